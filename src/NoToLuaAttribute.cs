@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// Marker with no data; only its presence on a member counts.
+/// </summary>
+public class NoToLuaAttribute : Attribute
+{
+    public NoToLuaAttribute() { }
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class ParticaleAnimator : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Awake()
+    {
+        particle = GetComponent<ParticleSystem>();
+    }
+
+    void Start()
+    {
+
+        lastTime = Time.realtimeSinceStartup;
+        
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // While time is paused, the particle is advanced by the real time that has passed.
+        // lastTime only updates on paused frames, so the first paused frame also counts the time
+        // since the last paused frame or since Start.
+        if (Time.timeScale==0)
+        {
+            float rtime22 = Time.realtimeSinceStartup-(float)lastTime;
+
+            particle.Simulate(rtime22, true, false);
+            lastTime = Time.realtimeSinceStartup;
+        }
+        
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine.Events;
+
+namespace RenderHeads.Media.AVProVideo
+{
+	[System.Serializable]
+	public partial class MediaPlayerEvent : UnityEvent<MediaPlayer, MediaPlayerEvent.EventType, ErrorCode>
+	{
+	}
+}
