@@ -1,0 +1,24 @@
+using System;
+
+namespace Mina
+{
+	/// <summary>
+	/// Log output of the Mina layer; messages below debugLevel are dropped.
+	/// </summary>
+	public class Dbg
+	{
+		public static DEBUGLEVEL debugLevel = DEBUGLEVEL.DEBUG;
+
+		public static void WARNING_MSG(object s)
+		{
+			if (DEBUGLEVEL.WARNING >= debugLevel)
+				Console.WriteLine("[Mina] WARNING: " + s);
+		}
+
+		public static void ERROR_MSG(object s)
+		{
+			if (DEBUGLEVEL.ERROR >= debugLevel)
+				Console.Error.WriteLine("[Mina] ERROR: " + s);
+		}
+	}
+}
