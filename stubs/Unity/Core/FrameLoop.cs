@@ -431,8 +431,10 @@ namespace UnityEngine
             Time.BeginFrame(realDelta);
             Input.BeginFrame();
             TickOperations();
-            while (Time.s_fixedTime + Time.fixedDeltaTime <= Time.s_time)
+            int maxSteps = (int)Math.Ceiling(Time.maximumDeltaTime / Time.fixedDeltaTime);
+            for (int step = 0; Time.s_fixedTime + Time.fixedDeltaTime <= Time.s_time; step++)
             {
+                if (step >= maxSteps) { Time.s_fixedTime = Time.s_time; break; }
                 Time.s_fixedTime += Time.fixedDeltaTime;
                 Time.s_inFixedStep = true;
                 try
