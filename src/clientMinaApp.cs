@@ -1,6 +1,4 @@
 using UnityEngine;
-using Happy;
-using Happy.GamePlay;
 using LitJson;
 using LuaInterface;
 using Mina;

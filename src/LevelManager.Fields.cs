@@ -1,0 +1,22 @@
+using UnityEngine;
+using LuaInterface;
+using FairyGUI;
+
+public partial class LevelManager
+{
+    GProgressBar pb;
+    GComponent loadingUI;
+    GTextField txtValue;
+    LuaFunction _loadSuccessCall;
+    AsyncOperation async;
+
+    float toPercent;        // target value of the bar
+    float m_tempo;          // bar speed per millisecond
+    int m_step;             // step reported with onLoadingStep once the target is reached
+    int currentMapID;
+
+    bool m_eventStatus;     // onLoadingStep already fired for the current target
+    bool m_bInTransition;
+    bool m_bInLoadingScene;
+    bool m_bGameRequire;
+}
