@@ -10,10 +10,11 @@ public partial class LevelManager
     LuaFunction _loadSuccessCall;
     AsyncOperation async;
 
-    float toPercent;        // target value of the bar
-    float m_tempo;          // bar speed per millisecond
-    int m_step;             // step reported with onLoadingStep once the target is reached
-    int currentMapID;
+    // toPercent, m_tempo and currentMapID are read and set from Lua (LevelManagerWrap).
+    public float toPercent;         // target value of the bar
+    public float m_tempo;           // bar speed per millisecond
+    int m_step;                     // step reported with onLoadingStep once the target is reached
+    public int currentMapID;
 
     bool m_eventStatus;     // onLoadingStep already fired for the current target
     bool m_bInTransition;
