@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using LuaFramework;
-using HighlightingSystem;
 
 
 public class SocketCommand : ControllerCommand
