@@ -1,4 +1,4 @@
-using System;
+using UnityEngine;
 
 namespace Mina
 {
@@ -12,13 +12,13 @@ namespace Mina
 		public static void WARNING_MSG(object s)
 		{
 			if (DEBUGLEVEL.WARNING >= debugLevel)
-				Console.WriteLine("[Mina] WARNING: " + s);
+				Debug.LogWarning(s);
 		}
 
 		public static void ERROR_MSG(object s)
 		{
 			if (DEBUGLEVEL.ERROR >= debugLevel)
-				Console.Error.WriteLine("[Mina] ERROR: " + s);
+				Debug.LogError(s);
 		}
 	}
 }
