@@ -54,6 +54,7 @@ namespace LuaInterface
             if (LuaDLL.luaL_loadbuffer(L, code, "=prelude") != 0) throw new LuaException(LuaDLL.lua_tostring(L, -1));
             LuaDLL.lua_pushlightuserdata(L, ErrorMarker);
             if (LuaDLL.lua_pcall(L, 1, 1, 0) != 0) throw new LuaException(LuaDLL.lua_tostring(L, -1));
+            ExtendPrelude();
             LuaDLL.lua_pushnil(L);
             while (LuaDLL.lua_next(L, -2) != 0)
             {
@@ -62,6 +63,8 @@ namespace LuaInterface
             }
             LuaDLL.lua_settop(L, 0);
         }
+
+        partial void ExtendPrelude();
 
         internal void PushHelper(IntPtr L, string name)
         {

@@ -101,6 +101,8 @@ namespace LuaInterface
             }
         }
 
+        static partial void TryTableAsUnityType(IntPtr L, int pos, Type t, ref object value, ref bool done);
+
         static partial void TryToUnityValue(IntPtr L, int pos, ref object value, ref bool done);
 
         static bool ToUnityValue(IntPtr L, int pos, out object value)
@@ -221,6 +223,9 @@ namespace LuaInterface
                     if (typeof(Delegate).IsAssignableFrom(t)) { result = DelegateTraitsFactory.Create(t, ToLuaFunction(L, pos)); return result != null; }
                     return false;
                 case LuaTypes.LUA_TTABLE:
+                    bool done = false;
+                    TryTableAsUnityType(L, pos, t, ref result, ref done);
+                    if (done) return true;
                     object v;
                     if (ToUnityValue(L, pos, out v)) { result = v; return t.IsInstanceOfType(v); }
                     if (t == typeof(LuaTable) || t == typeof(object)) { result = ToLuaTable(L, pos); return true; }
