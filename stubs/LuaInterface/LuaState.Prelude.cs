@@ -4,7 +4,7 @@ namespace LuaInterface
     public partial class LuaState
     {
         const string Prelude = @"
-local MARK = ...
+local MARK, LOG = ...
 local error, rawget, rawset, type, getmetatable, setmetatable, tostring, pairs = error, rawget, rawset, type, getmetatable, setmetatable, tostring, pairs
 local H = {}
 
@@ -51,7 +51,9 @@ local function assign(self, cls, k, v, instance)
       c = rawget(c, '.base')
     until c == nil
   end
-  if instance then error(""field or property '"" .. tostring(k) .. ""' does not exist or is read-only"", 3) end
+  if instance or lookup(self, cls, k, false) ~= nil then
+    error(""field or property '"" .. tostring(k) .. ""' does not exist or is read-only"", 3)
+  end
   rawset(self, k, v)
 end
 
@@ -130,6 +132,13 @@ end
 
 function H.get(t, k) return t[k] end
 function H.set(t, k, v) t[k] = v end
+
+-- print goes to the game log
+function print(...)
+  local n, t = select('#', ...), {}
+  for i = 1, n do t[i] = tostring((select(i, ...))) end
+  LOG(table.concat(t, '\t'))
+end
 
 -- scripts written for Lua 5.1/LuaJIT
 unpack = unpack or table.unpack

@@ -26,6 +26,7 @@ namespace LuaInterface
         static readonly List<LuaState> states = new List<LuaState>();
         static readonly Dictionary<Delegate, IntPtr> thunks = new Dictionary<Delegate, IntPtr>();
         static readonly LuaCSFunction gcFunction = GcCallback;
+        static readonly LuaCSFunction printFunction = PrintCallback;
 
         public LuaState()
         {
@@ -53,7 +54,8 @@ namespace LuaInterface
             byte[] code = Encoding.UTF8.GetBytes(Prelude);
             if (LuaDLL.luaL_loadbuffer(L, code, "=prelude") != 0) throw new LuaException(LuaDLL.lua_tostring(L, -1));
             LuaDLL.lua_pushlightuserdata(L, ErrorMarker);
-            if (LuaDLL.lua_pcall(L, 1, 1, 0) != 0) throw new LuaException(LuaDLL.lua_tostring(L, -1));
+            LuaDLL.lua_pushcclosure(L, Thunk(printFunction), 0);
+            if (LuaDLL.lua_pcall(L, 2, 1, 0) != 0) throw new LuaException(LuaDLL.lua_tostring(L, -1));
             ExtendPrelude();
             LuaDLL.lua_pushnil(L);
             while (LuaDLL.lua_next(L, -2) != 0)
@@ -343,6 +345,14 @@ namespace LuaInterface
                 LuaDLL.lua_pop(L, 2);
                 if (!live) state.translator.Remove(id, gen);
             }
+            catch (Exception) { }
+            return 0;
+        }
+
+        [MonoPInvokeCallback(typeof(LuaCSFunction))]
+        static int PrintCallback(IntPtr L)
+        {
+            try { Debugger.Log(LuaDLL.lua_tostring(L, 1)); }
             catch (Exception) { }
             return 0;
         }

@@ -1,0 +1,51 @@
+-- Entry script: LuaManager runs this file, then calls Main() (restart() after a reload,
+-- Fun_OpenToolFrame() for the tool frame). The globals below are the ones the C# side calls by name.
+
+utils = {}
+
+-- Texts the C# side asks for by id.
+utils.texts = {
+    [5198] = "Version",
+    [32018] = "Theme Task",
+    [32041] = "Limited Task",
+}
+
+function utils.GetTextById(id)
+    return utils.texts[id] or tostring(id)
+end
+
+GlobalFunc = {}
+
+-- LoginManager hands the login screen to Lua when it starts.
+function GlobalFunc.LoadingLoginUI()
+    print("GlobalFunc.LoadingLoginUI")
+end
+
+HandlerDownloadByStep = {}
+
+-- Called when the step-by-step download has finished and the player confirmed.
+function HandlerDownloadByStep.EndDownloadByStep()
+    print("HandlerDownloadByStep.EndDownloadByStep")
+end
+
+SceneManager = {}
+
+-- LevelManager calls this when a scene has finished loading.
+function SceneManager:EndLoadingHandler()
+    print("SceneManager:EndLoadingHandler")
+end
+
+function Main()
+    print("Main")
+end
+
+-- After LuaManager.ReStart (F4) has rebuilt the Lua state.
+function restart()
+    print("restart")
+    Main()
+end
+
+-- LuaReloadHelper.OpenToolFrame.
+function Fun_OpenToolFrame()
+    print("Fun_OpenToolFrame")
+end
