@@ -1,0 +1,134 @@
+// Stand-in for FairyGUI's Stage: the root of the display list; turns the player's mouse/touch input into UI events.
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace FairyGUI
+{
+    public class Stage : Container
+    {
+        static Stage _inst;
+
+        DisplayObject _touchBeginTarget;
+        Vector2 _lastTouchPosition;
+
+        public static Stage inst
+        {
+            get
+            {
+                if (_inst == null)
+                {
+                    _inst = new Stage();
+                    _inst.name = "Stage";
+                    _inst.gameObject.AddComponent<StageEngine>();
+                }
+                return _inst;
+            }
+        }
+
+        /// <summary>True while the mouse or first touch is over a UI object.</summary>
+        public static bool isTouchOnUI { get { return _inst != null && _inst.touchTarget != null; } }
+
+        public Stage()
+        {
+            SetSize(Screen.width, Screen.height);
+        }
+
+        public float stageWidth { get { return Screen.width; } }
+        public float stageHeight { get { return Screen.height; } }
+
+        /// <summary>Touch/mouse position in stage coordinates (y down).</summary>
+        public Vector2 touchPosition
+        {
+            get
+            {
+                Vector3 p = Input.touchCount > 0 ? (Vector3)Input.GetTouch(0).position : Input.mousePosition;
+                return new Vector2(p.x, Screen.height - p.y);
+            }
+        }
+
+        /// <summary>The UI object under the mouse or first touch, or null.</summary>
+        public DisplayObject touchTarget { get { return HitTest(touchPosition); } }
+
+        internal override DisplayObject HitTest(Vector2 stagePoint)
+        {
+            SetSize(Screen.width, Screen.height);
+            return base.HitTest(stagePoint);
+        }
+
+        static List<EventDispatcher> Chain(DisplayObject target)
+        {
+            List<EventDispatcher> chain = new List<EventDispatcher>();
+            for (DisplayObject d = target; d != null; d = d.parent)
+            {
+                chain.Add(d);
+                if (d.gOwner != null)
+                    chain.Add(d.gOwner);
+            }
+            return chain;
+        }
+
+        static void Bubble(DisplayObject target, string type)
+        {
+            EventContext context = new EventContext();
+            context.type = type;
+            context.initiator = target;
+            foreach (EventDispatcher dispatcher in Chain(target))
+            {
+                EventListener listener = dispatcher.TryGetListener(type);
+                if (listener == null || listener.isEmpty)
+                    continue;
+                listener.Invoke(context);
+                if (context._stopsPropagation)
+                    break;
+            }
+        }
+
+        /// <summary>One frame of input: touch begin, move, end and click, bubbling from the object hit.</summary>
+        internal void HandleInput()
+        {
+            bool down, up, pressed;
+            if (Input.touchCount > 0)
+            {
+                Touch touch = Input.GetTouch(0);
+                down = touch.phase == TouchPhase.Began;
+                up = touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled;
+                pressed = !up;
+            }
+            else
+            {
+                down = Input.GetMouseButtonDown(0);
+                up = Input.GetMouseButtonUp(0);
+                pressed = Input.GetMouseButton(0);
+            }
+            Vector2 pos = touchPosition;
+            if (down)
+            {
+                _touchBeginTarget = HitTest(pos);
+                Bubble(_touchBeginTarget ?? this, "onTouchBegin");
+            }
+            else if (pressed && _touchBeginTarget != null && pos != _lastTouchPosition)
+            {
+                Bubble(_touchBeginTarget, "onTouchMove");
+            }
+            if (up)
+            {
+                DisplayObject begin = _touchBeginTarget;
+                _touchBeginTarget = null;
+                DisplayObject hit = HitTest(pos);
+                Bubble(begin ?? hit ?? this, "onTouchEnd");
+                if (begin != null && hit != null && Chain(hit).Contains(begin))
+                    Bubble(begin, "onClick");
+            }
+            _lastTouchPosition = pos;
+        }
+    }
+
+    /// <summary>Drives the stage from the player's frames.</summary>
+    public class StageEngine : MonoBehaviour
+    {
+        void Update()
+        {
+            Stage.inst.HandleInput();
+        }
+    }
+}
