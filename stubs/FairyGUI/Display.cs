@@ -71,13 +71,9 @@ namespace FairyGUI
             if (disposed)
                 return;
             disposed = true;
-            if (_nativeTexture != null)
-            {
-                if (destroyMethod == DestroyMethod.Destroy)
-                    UnityEngine.Object.Destroy(_nativeTexture);
-                else if (destroyMethod == DestroyMethod.Unload)
-                    Resources.UnloadAsset(_nativeTexture);
-            }
+            // Unload leaves the asset to Resources, None to its owner.
+            if (_nativeTexture != null && destroyMethod == DestroyMethod.Destroy)
+                UnityEngine.Object.Destroy(_nativeTexture);
             _nativeTexture = null;
         }
     }
@@ -316,7 +312,8 @@ namespace FairyGUI
         {
             Vector2 a = TransformPoint(new Vector2(rect.xMin, rect.yMin), targetSpace);
             Vector2 b = TransformPoint(new Vector2(rect.xMax, rect.yMax), targetSpace);
-            return Rect.MinMaxRect(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Max(a.x, b.x), Mathf.Max(a.y, b.y));
+            float xMin = Mathf.Min(a.x, b.x), yMin = Mathf.Min(a.y, b.y);
+            return new Rect(xMin, yMin, Mathf.Max(a.x, b.x) - xMin, Mathf.Max(a.y, b.y) - yMin);
         }
 
         public Rect GetBounds(DisplayObject targetSpace)

@@ -57,7 +57,7 @@ namespace FairyGUI
 
         public void ApplyContentScaleFactor()
         {
-            SetSize(Mathf.CeilToInt(Screen.width / contentScaleFactor), Mathf.CeilToInt(Screen.height / contentScaleFactor));
+            SetSize((float)System.Math.Ceiling(Screen.width / contentScaleFactor), (float)System.Math.Ceiling(Screen.height / contentScaleFactor));
             SetScale(contentScaleFactor, contentScaleFactor);
         }
 

@@ -130,9 +130,10 @@ namespace FairyGUI
 
         void __touchMove(EventContext context)
         {
-            if (Input.touchCount < 2)
+            Touch[] touches = Input.touches;
+            if (touches.Length < 2)
                 return;
-            float distance = Vector2.Distance(Input.GetTouch(0).position, Input.GetTouch(1).position);
+            float distance = Vector2.Distance(touches[0].position, touches[1].position);
             if (!_started)
             {
                 _started = true;

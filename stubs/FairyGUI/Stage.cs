@@ -41,7 +41,8 @@ namespace FairyGUI
         {
             get
             {
-                Vector3 p = Input.touchCount > 0 ? (Vector3)Input.GetTouch(0).position : Input.mousePosition;
+                Touch[] touches = Input.touches;
+                Vector3 p = touches.Length > 0 ? (Vector3)touches[0].position : Input.mousePosition;
                 return new Vector2(p.x, Screen.height - p.y);
             }
         }
@@ -87,9 +88,10 @@ namespace FairyGUI
         internal void HandleInput()
         {
             bool down, up, pressed;
-            if (Input.touchCount > 0)
+            Touch[] touches = Input.touches;
+            if (touches.Length > 0)
             {
-                Touch touch = Input.GetTouch(0);
+                Touch touch = touches[0];
                 down = touch.phase == TouchPhase.Began;
                 up = touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled;
                 pressed = !up;

@@ -221,7 +221,7 @@ namespace FairyGUI
             callback(CreateObject(pkgName, resName));
         }
 
-        public GObject CreateObject(string resName) { return CreateObject(resName, null); }
+        public GObject CreateObject(string resName) { return CreateObject(resName, (System.Type)null); }
         public GObject CreateObject(string resName, System.Type userClass)
         {
             PackageItem pi;
