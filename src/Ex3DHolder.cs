@@ -1,7 +1,6 @@
 using UnityEngine;
 using FairyGUI;
 using FairyGUI.Utils;
-using HighlightingSystem;
 using LuaFramework;
 
 public partial class Ex3DHolder : GComponent

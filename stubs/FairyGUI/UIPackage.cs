@@ -245,6 +245,7 @@ namespace FairyGUI
                 gcom.ConstructTree(item.componentData, this);
             else
                 g.SetSize(item.width, item.height);
+            UIObjectFactory.OnConstructed(item, g);
             return g;
         }
 
@@ -352,6 +353,22 @@ namespace FairyGUI
     {
         static Dictionary<string, System.Type> _packageItemExtensions = new Dictionary<string, System.Type>();
         static System.Type _loaderType;
+        static Dictionary<string, System.Action<string, GObject>> _constructedCallbacks = new Dictionary<string, System.Action<string, GObject>>();
+
+        /// <summary>callback(url, obj) runs after an object of the item at url is built.</summary>
+        internal static void SetConstructedCallback(string url, System.Action<string, GObject> callback)
+        {
+            _constructedCallbacks[url] = callback;
+        }
+
+        internal static void OnConstructed(PackageItem pi, GObject obj)
+        {
+            string[] urls = { UIPackage.URL_PREFIX + pi.owner.id + pi.id, UIPackage.URL_PREFIX + pi.owner.name + "/" + pi.name };
+            System.Action<string, GObject> callback;
+            foreach (string url in urls)
+                if (_constructedCallbacks.TryGetValue(url, out callback))
+                    callback(url, obj);
+        }
 
         /// <summary>Objects made from the item at url are created as type (a GComponent subclass).</summary>
         public static void SetPackageItemExtension(string url, System.Type type)
@@ -365,6 +382,7 @@ namespace FairyGUI
         public static void Clear()
         {
             _packageItemExtensions.Clear();
+            _constructedCallbacks.Clear();
             _loaderType = null;
         }
 
