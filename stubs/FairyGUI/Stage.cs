@@ -8,6 +8,8 @@ namespace FairyGUI
     {
         static Stage _inst;
 
+        StageEngine _engine;
+
         DisplayObject _touchBeginTarget;
         Vector2 _lastTouchPosition;
 
@@ -19,8 +21,9 @@ namespace FairyGUI
                 {
                     _inst = new Stage();
                     _inst.name = "Stage";
-                    _inst.gameObject.AddComponent<StageEngine>();
                 }
+                if (_inst._engine == null)
+                    _inst._engine = _inst.gameObject.AddComponent<StageEngine>();
                 return _inst;
             }
         }

@@ -20,6 +20,8 @@ namespace FairyGUI
 
         static Timers _inst;
 
+        GameObject _engine;
+
         Dictionary<TimerCallback, Anymous_T> _items = new Dictionary<TimerCallback, Anymous_T>();
         List<Anymous_T> _toAdd = new List<Anymous_T>();
 
@@ -33,6 +35,8 @@ namespace FairyGUI
             {
                 if (_inst == null)
                     _inst = new Timers();
+                else if (_inst._engine == null)
+                    _inst.CreateEngine();
                 return _inst;
             }
         }
@@ -40,9 +44,15 @@ namespace FairyGUI
         public Timers()
         {
             _inst = this;
-            GameObject gameObject = new GameObject("[FairyGUI.Timers]");
-            Object.DontDestroyOnLoad(gameObject);
-            gameObject.AddComponent<TimersEngine>();
+            CreateEngine();
+        }
+
+        /// <summary>The engine object lives across scene loads; it is made again if the host destroyed it.</summary>
+        void CreateEngine()
+        {
+            _engine = new GameObject("[FairyGUI.Timers]");
+            Object.DontDestroyOnLoad(_engine);
+            _engine.AddComponent<TimersEngine>();
         }
 
         public void Add(float interval, int repeat, TimerCallback callback) { Add(interval, repeat, callback, null); }
