@@ -86,10 +86,15 @@ namespace UnityEngine
         }
 
         /// <summary>Host hook for tests: destroys every object (OnDisable/OnDestroy run), empties the loop's queues,
-        /// and resets time, input and the scene state.</summary>
+        /// unloads asset bundles,
+        /// and resets logging, time, input and the scene state.</summary>
         public static void Reset()
         {
             FrameLoop.Clear();
+            AssetBundle.UnloadAllAssetBundles(true);
+            Debug.unityLogger.logEnabled = true;
+            Debug.unityLogger.filterLogType = LogType.Log;
+            Application.targetFrameRate = -1;
             Time.Reset();
             Input.Reset();
             SceneManagement.SceneManager.Reset();

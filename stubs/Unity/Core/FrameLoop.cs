@@ -293,6 +293,7 @@ namespace UnityEngine
         {
             while (!co.m_done)
             {
+                if (!Object.IsAlive(co.m_owner)) { Finish(co); return; }
                 IEnumerator top = co.m_stack.Peek();
                 bool more;
                 try { more = top.MoveNext(); }
