@@ -17,6 +17,7 @@ namespace ResManager
         private HttpWebRequest _httpReq;
         private string _baseUrl;
         private Thread _thread;
+        private volatile bool _stopped;
         public DownloadThread(ResDownloader parent)
         {
             _parent = parent;
@@ -38,13 +39,14 @@ namespace ResManager
         {
             _tasks.Clear();
             _sizeDic.Clear();
-            _thread.Abort();
+            _stopped = true;
             _thread = null;
         }
         public void ThreadingDownload()
         {
-            foreach (var one in _tasks)
+            foreach (var one in _tasks.ToArray())
             {
+                if (_stopped) break;
                 string url = _baseUrl + one;
                 try
                 {

@@ -436,7 +436,7 @@ namespace ResManager
                 if (!ResourceLoad.SaveLocalAppInfo(localApp))
                 {
                     ResourceLoad.ClearLocalAppInfo();
-                    _isDownError = false;
+                    _isDownError = true;
                 }
             }
         }

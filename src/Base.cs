@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of the framework's managers and views.
+/// </summary>
+public partial class Base : MonoBehaviour {
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Marks a framework view.
+/// </summary>
+public interface IView {
+}
