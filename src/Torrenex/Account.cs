@@ -38,6 +38,7 @@ namespace Torrenex
         DidLoginCancel m_didLoginCancel = null;
         DidLogoutFinished m_didLogoutFinished = null;
         DidBindingFinished m_didBindingFinished = null;
+        static Delegate[] s_nativeCallbacks;
 
         #endregion
 
@@ -111,6 +112,7 @@ namespace Torrenex
             // The argument order must match the native signature: login finished, login cancel,
             // logout, binding finished.
             CAccountSetCallback(func1, func2, func3, func4);
+            s_nativeCallbacks = new Delegate[] { func1, func2, func3, func4 };
         }
 
         [DllImport(TORRENEXCoreDLL, CallingConvention=CallingConvention.Cdecl)]

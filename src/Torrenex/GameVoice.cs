@@ -160,7 +160,11 @@ namespace Torrenex
                 speechToTextDelegate,
                 streamSpeechToTextDelegate
                 );
+            s_nativeCallbacks = new Delegate[] { joinRoomDelegate, statusUpdateDelegate, quitRoomDelegate, updloadFileDelegate, downloadFileDelegate,
+                playRecordFileDelegate, applyMessageKeyDelegate, speechToTextDelegate, streamSpeechToTextDelegate };
         }
+
+        static Delegate[] s_nativeCallbacks;
 
         /// <summary>
         /// The attribute lets AOT builds call this static method from native code. The callback

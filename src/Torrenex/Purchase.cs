@@ -64,21 +64,26 @@ namespace Torrenex
         public Purchase()
         {
             CPurchaseInit();
-            // These delegate instances are locals only, so nothing on the managed side keeps them
-            // alive after the constructor returns. The static targets are marked
+            // These delegate instances are kept in s_nativeCallbacks so the collector cannot free
+            // them while native code holds them. The static targets are marked
             // MonoPInvokeCallback, which AOT platforms need in order to call back into managed
             // code.
             CPurchaseDidPurchaseFinishDelegate purchaseFinish = new CPurchaseDidPurchaseFinishDelegate(CPurchaseDidPurchaseFinished);
             CPurchaseDidPurchaseCancelDelegate purchaseCancel = new CPurchaseDidPurchaseCancelDelegate(CPurchaseDidPurchaseCancel);
             CPurchaseSetCallback(purchaseFinish, purchaseCancel);
+            s_nativeCallbacks = new Delegate[] { purchaseFinish, purchaseCancel };
         }
 
         [DllImport(TORRENEXCoreDLL, CallingConvention = CallingConvention.Cdecl)]
         private static extern void CPurchaseSetCallback(CPurchaseDidPurchaseFinishDelegate purchaseFinish, CPurchaseDidPurchaseCancelDelegate purchaseCancel);
 
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         delegate void CPurchaseDidPurchaseFinishDelegate(int errorCode, System.String error);
 
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         delegate void CPurchaseDidPurchaseCancelDelegate();
+
+        static Delegate[] s_nativeCallbacks;
 
         public delegate void DidPurchaseFinish(Error error);
 
