@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
-using UnityEngine.Networking;
 public class DeviceUtil
 {
     public DeviceUtil()
