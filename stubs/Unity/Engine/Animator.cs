@@ -66,16 +66,28 @@ namespace UnityEngine
 
     public sealed class Animator : Behaviour
     {
-        readonly Dictionary<string, object> m_params = new Dictionary<string, object>();
+        Dictionary<string, object> m_params = new Dictionary<string, object>();
+        int m_paramsOwner;
         string m_state;
         float m_time;
 
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public float speed { get; set; } = 1f;
 
-        public void SetInteger(string name, int value) { m_params[name] = value; }
+        // A clone (Instantiate copies fields) takes its own copy of the parameters on its first write.
+        Dictionary<string, object> Params()
+        {
+            if (m_paramsOwner != GetInstanceID())
+            {
+                m_params = new Dictionary<string, object>(m_params);
+                m_paramsOwner = GetInstanceID();
+            }
+            return m_params;
+        }
+
+        public void SetInteger(string name, int value) { Params()[name] = value; }
         public int GetInteger(string name) { object v; return m_params.TryGetValue(name, out v) && v is int i ? i : 0; }
-        public void SetTrigger(string name) { m_params[name] = true; }
+        public void SetTrigger(string name) { Params()[name] = true; }
 
         public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
 

@@ -5,6 +5,7 @@ namespace UnityEngine
     {
         Material[] m_shared = new Material[0];
         Material[] m_instanced;
+        int m_instancedOwner;
 
         public bool enabled { get; set; } = true;
 
@@ -25,6 +26,12 @@ namespace UnityEngine
         {
             get
             {
+                // A clone made by Instantiate shares the original's materials and instances its own on first access.
+                if (m_instancedOwner != GetInstanceID())
+                {
+                    m_instanced = null;
+                    m_instancedOwner = GetInstanceID();
+                }
                 if (m_instanced == null)
                 {
                     m_instanced = new Material[m_shared.Length];
@@ -39,7 +46,7 @@ namespace UnityEngine
                 }
                 return (Material[])m_instanced.Clone();
             }
-            set { sharedMaterials = value; m_instanced = (Material[])m_shared.Clone(); }
+            set { sharedMaterials = value; m_instanced = (Material[])m_shared.Clone(); m_instancedOwner = GetInstanceID(); }
         }
 
         public Material material
@@ -73,7 +80,17 @@ namespace UnityEngine
             set { System.Array.Resize(ref m_positions, value < 0 ? 0 : value); }
         }
 
-        public void SetPosition(int index, Vector3 position) { m_positions[index] = position; }
+        int m_positionsOwner;
+
+        public void SetPosition(int index, Vector3 position)
+        {
+            if (m_positionsOwner != GetInstanceID())
+            {
+                m_positions = (Vector3[])m_positions.Clone();
+                m_positionsOwner = GetInstanceID();
+            }
+            m_positions[index] = position;
+        }
     }
 
     public sealed class TrailRenderer : Renderer

@@ -28,7 +28,19 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        readonly Dictionary<int, object> m_props = new Dictionary<int, object>();
+        Dictionary<int, object> m_props = new Dictionary<int, object>();
+        int m_propsOwner;
+
+        // A copy made by Instantiate takes its own property table on its first write.
+        Dictionary<int, object> Props()
+        {
+            if (m_propsOwner != GetInstanceID())
+            {
+                m_props = new Dictionary<int, object>(m_props);
+                m_propsOwner = GetInstanceID();
+            }
+            return m_props;
+        }
 
         public Material(Shader shader) { this.shader = shader; }
 
@@ -37,13 +49,13 @@ namespace UnityEngine
             shader = source.shader;
             renderQueue = source.renderQueue;
             name = source.name;
-            foreach (KeyValuePair<int, object> kv in source.m_props) m_props[kv.Key] = kv.Value;
+            foreach (KeyValuePair<int, object> kv in source.m_props) Props()[kv.Key] = kv.Value;
         }
 
         // Copies the other material's property values over this one's; shader and name stay.
         public void CopyPropertiesFromMaterial(Material mat)
         {
-            foreach (KeyValuePair<int, object> kv in mat.m_props) m_props[kv.Key] = kv.Value;
+            foreach (KeyValuePair<int, object> kv in mat.m_props) Props()[kv.Key] = kv.Value;
         }
 
         public Shader shader { get; set; }
@@ -54,19 +66,19 @@ namespace UnityEngine
         public Vector2 mainTextureScale
         {
             get { object v; return m_props.TryGetValue(Shader.PropertyToID("_MainTex_ST_Scale"), out v) ? (Vector2)v : Vector2.one; }
-            set { m_props[Shader.PropertyToID("_MainTex_ST_Scale")] = value; }
+            set { Props()[Shader.PropertyToID("_MainTex_ST_Scale")] = value; }
         }
 
-        public void SetFloat(string name, float value) { m_props[Shader.PropertyToID(name)] = value; }
-        public void SetFloat(int nameID, float value) { m_props[nameID] = value; }
+        public void SetFloat(string name, float value) { Props()[Shader.PropertyToID(name)] = value; }
+        public void SetFloat(int nameID, float value) { Props()[nameID] = value; }
         public float GetFloat(string name) { object v; return m_props.TryGetValue(Shader.PropertyToID(name), out v) && v is float f ? f : 0f; }
 
-        public void SetColor(string name, Color value) { m_props[Shader.PropertyToID(name)] = value; }
-        public void SetColor(int nameID, Color value) { m_props[nameID] = value; }
+        public void SetColor(string name, Color value) { Props()[Shader.PropertyToID(name)] = value; }
+        public void SetColor(int nameID, Color value) { Props()[nameID] = value; }
         public Color GetColor(string name) { object v; return m_props.TryGetValue(Shader.PropertyToID(name), out v) && v is Color c ? c : new Color(0f, 0f, 0f, 0f); }
 
-        public void SetVector(string name, Vector4 value) { m_props[Shader.PropertyToID(name)] = value; }
-        public void SetVector(int nameID, Vector4 value) { m_props[nameID] = value; }
+        public void SetVector(string name, Vector4 value) { Props()[Shader.PropertyToID(name)] = value; }
+        public void SetVector(int nameID, Vector4 value) { Props()[nameID] = value; }
     }
 
     public class Texture : Object
