@@ -293,6 +293,7 @@ namespace UnityEngine
         {
             while (!co.m_done)
             {
+                if (!Object.IsAlive(co.m_owner)) { Finish(co); return; }
                 IEnumerator top = co.m_stack.Peek();
                 bool more;
                 try { more = top.MoveNext(); }
@@ -431,8 +432,10 @@ namespace UnityEngine
             Time.BeginFrame(realDelta);
             Input.BeginFrame();
             TickOperations();
-            while (Time.s_fixedTime + Time.fixedDeltaTime <= Time.s_time)
+            int maxSteps = (int)Math.Ceiling(Time.maximumDeltaTime / Time.fixedDeltaTime);
+            for (int step = 0; Time.s_fixedTime + Time.fixedDeltaTime <= Time.s_time; step++)
             {
+                if (step >= maxSteps) { Time.s_fixedTime = Time.s_time; break; }
                 Time.s_fixedTime += Time.fixedDeltaTime;
                 Time.s_inFixedStep = true;
                 try
