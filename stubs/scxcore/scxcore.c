@@ -251,6 +251,8 @@ static void sign_in(void) {
     char *id = setting("account.id", "");
     if (!*id) {
         free(id);
+        g_signedIn = 0;
+        dreset(&g_account);
         fire(LOGIN, 1, 0, "no local account: set account.id in the settings", NULL);
         return;
     }
