@@ -7,7 +7,7 @@ namespace LuaFramework
 	/// Battle unit that queues normal attacks as Hiter entries, plays them either in melee range or
 	/// as projectiles, and casts skills through coroutines that BreakInSkill can stop.
 	/// </summary>
-	public class CSummonArchon:CUnit
+	public partial class CSummonArchon:CUnit
 	{
 		public CSummonArchon (uint id):base (id)
 		{           

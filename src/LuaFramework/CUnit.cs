@@ -50,7 +50,7 @@ namespace LuaFramework
     /// trees.
     /// </summary>
     [DisallowMultipleComponent]
-    public class CUnit : CunitBase, CunitInterface
+    public partial class CUnit : CunitBase, CunitInterface
     {
         #region 公共方法
         public CUnit(UInt32 id)

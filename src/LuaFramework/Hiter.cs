@@ -3,7 +3,7 @@ using UnityEngine;
 namespace LuaFramework
 {
     //技能命中列表对象数据结构
-    public class Hiter
+    public partial class Hiter
     {
         public int _hiterID;
         public int _additionID;

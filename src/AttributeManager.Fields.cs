@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using UnityEngine;
+using LuaFramework;
+
+public partial class AttributeManager
+{
+    public bool log;
+    public CUnit mUnit;
+    public BattleManager m_battleManager;
+    public BattleProviderManager m_providerMgr;
+}

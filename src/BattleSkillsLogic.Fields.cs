@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using UnityEngine;
+using LuaFramework;
+
+public partial class BattleSkillsLogic
+{
+    public CameraShake m_CameraShake;
+    public ConfigManager m_ConfigManager;
+    public BattleManager m_battleManager;
+    public CorpsDataManager m_corpsDataManager;
+}

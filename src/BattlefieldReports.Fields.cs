@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+using UnityEngine;
+using LuaFramework;
+
+public partial class BattlefieldReports
+{
+    public ConfigManager m_ConfigManager;
+    public BattleManager m_battleManager;
+}

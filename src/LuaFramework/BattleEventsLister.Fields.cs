@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace LuaFramework
+{
+    public partial class BattleEventsLister
+    {
+        public Dictionary<BattleEventsEnum, List<Action<CUnit>>> mUnitEventsCallbackDic;
+        public Dictionary<BattleEventsEnum, List<Action<CUnit, int>>> mUnitUseSkillCallbackDic;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace LuaFramework
+{
+    public partial class BattlePrivilegeBuffManager
+    {
+        public BattleManager m_BattleManager;
+        public ConfigManager m_ConfigManager;
+    }
+}

@@ -1,0 +1,43 @@
+namespace LuaFramework
+{
+    /// <summary>A unit's hp/mp/morale/crit/miss as last shown, and the change since (CUnit, UIPanelManager).</summary>
+    public struct BaseUnitInfoStruct
+    {
+        public int b_hp;
+        public int b_mp;
+        public int b_morale;
+        public bool b_crit;
+        public bool b_miss;
+    }
+
+    /// <summary>A timed morale change of a troop (CTroop.m_MoraleOffsetDic).</summary>
+    public struct MoraleOffset
+    {
+        public string m_key;
+        public int m_value;
+        public float m_time;
+        public float m_timeCur;
+        public int m_index;
+        public int m_reset;
+        public bool m_enable;
+    }
+
+    /// <summary>Taunt status and the unit the taunted unit must attack.</summary>
+    public struct TauntStruct
+    {
+        public bool mIsTauntStatus;
+        public CUnit mTauntTarget;
+    }
+
+    /// <summary>Charges that cancel a killing hit bigger than m_deadly_Value.</summary>
+    public struct DeadlyStruct
+    {
+        public int m_deadly;
+        public int m_deadly_Value;
+    }
+
+    public struct BattlePrivilegeBuffDataStruct
+    {
+        public int mGodReduceCDTime;
+    }
+}

@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace LuaFramework
+{
+    public partial class BattlefieldLogic
+    {
+        public GameObject FX_xuanqukuan;
+        public GameObject FX_xuanqukuan_Link;
+        public GameObject FX_xuanqukuan_Link_Op;
+        public GameObject FX_xuanqukuan_Op;
+        public int Hero_Use_Skill_ID;
+        public Dictionary<uint, float> RemoveTroopObjDic;
+        public List<uint> RemoveTroopObjList;
+        public Dictionary<uint, CUnit> _dictObj;
+        public bool _iPause;
+        public bool bDrawLine;
+        public bool bDrawRect;
+        public bool bDrawRound;
+        public bool bDrawSector;
+        public GameObject battleField;
+        public GameObject battleRoot;
+        public GameObject fazhen;
+        public GameObject fazhen_Link;
+        public GameObject fazhen_Link_Op;
+        public GameObject fazhen_Op;
+        public Vector3 forwardVec;
+        public GameObject goal;
+        public GameObject goal_Link;
+        public GameObject goal_Link_Op;
+        public GameObject goal_Op;
+        public HeroBehaviorManager heroBehaviorMgr;
+        public int iFightResult;
+        public bool iOverFight;
+        public bool iReadyFight;
+        public bool iStartFight;
+        public float mDamageAddition;
+        public float mDamageReduction;
+        public int mDespicableCamp;
+        public CHeroAI mHeroAI;
+        public CHeroAI mHeroAIOp;
+        public Dictionary<int, Dictionary<int, float>> mProfessionalBeRestraintDic;
+        public Dictionary<int, Dictionary<int, float>> mProfessionalRestraintDic;
+        public Dictionary<string, CAmbush> m_AmbushDic;
+        public AmbushManager m_AmbushManager;
+        public Dictionary<int, int> m_AttributeTypeCountDic;
+        public BattlefieldReports m_BattlefieldReports;
+        public BuildingManager m_BuildingManager;
+        public CommonSkillsLogic m_CommonSkillsLogic;
+        public Dictionary<int, int> m_SequelaeTypeCountDic;
+        public bool m_SkipStatus;
+        public Dictionary<int, int> m_SupportDic;
+        public BattleGridMgr m_battleGridMgr;
+        public BattleManager m_battleManager;
+        public GameObject m_hero;
+        public GameObject m_heroOp;
+        public CHero m_heroScripts;
+        public CHero m_heroScriptsOp;
+        public float m_maxRadius;
+        public List<CProjectile> m_projectileObjList;
+        public BattleSkillsLogic m_skillLogic;
+        public Dictionary<uint, CTroop> m_troopObjDic;
+        public Dictionary<uint, CUnit> m_unitMap;
+        public float nowTime;
+        public Vector3 rectPos1;
+        public Vector3 rectPos2;
+        public Vector3 rectPos3;
+        public Vector3 rectPos4;
+        public Vector3 roundCenter;
+        public float roundRadius;
+        public float sectorAngle;
+        public Vector3 sectorCenter;
+        public Vector3 sectorEndPos1;
+        public Vector3 sectorEndPos2;
+        public float sectorRadius;
+        public Quaternion senderR;
+        public Vector3 v3e;
+        public Vector3 v3s;
+    }
+}

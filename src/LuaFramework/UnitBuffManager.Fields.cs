@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace LuaFramework
+{
+    public partial class UnitBuffManager
+    {
+        public CUnit m_unit;
+    }
+}
