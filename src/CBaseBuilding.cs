@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Building type with no behaviour of its own beyond CBuilding; its Start and Update are empty.
 /// </summary>
-public class CBaseBuilding : CBuilding
+public partial class CBaseBuilding : CBuilding
 {
     // Start is called before the first frame update
     private void Start()

@@ -17,7 +17,7 @@ public partial class CommonSkillsLogic
     public GameObject m_battleField;
     public Dictionary<uint, CUnit> m_dictObj;
     public Dictionary<uint, CTroop> m_dictTroop;
-    public bool m_mobilization_skill_1;
+    public List<MobilizationData> m_mobilization_skill_1;
     public Dictionary<uint, List<MobilizationData>> m_mobilization_skill_1_record;
     public List<MobilizationData> m_mobilization_skill_2;
     public Dictionary<uint, CTroop> m_troopObjDic;

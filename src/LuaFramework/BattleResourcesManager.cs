@@ -685,9 +685,8 @@ namespace LuaFramework
             OnUpdateCorpsOppDataList(ref m_corpsOppDataList, mCurNpcGroupInfo, nBattleType, isAi);
             // 刷新数据
             UpdateCorpsData(2);
-            // This line reads reliefTroops before the null check below. If monsterId has no group
-            // info, it throws here.
-            BattleReliefTroopsManager.Instance.InitReliefTroopsData(mCurNpcGroupInfo.reliefTroops);
+            if (mCurNpcGroupInfo != null)
+                BattleReliefTroopsManager.Instance.InitReliefTroopsData(mCurNpcGroupInfo.reliefTroops);
             if (mCurNpcGroupInfo != null
                 && mCurNpcGroupInfo.bosshp != 0
                 && SoundController.Instance != null)

@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace LuaFramework
 {
-    public class CBalckDragon : CUnit
+    public partial class CBalckDragon : CUnit
     {
         /// <summary>
         /// Pause checks at the top of the entry points keep a paused battle from advancing state or

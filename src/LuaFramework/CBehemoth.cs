@@ -9,7 +9,7 @@ namespace LuaFramework {
     /// Battle unit for the Behemoth troop type. It keeps its own queue of pending normal-attack
     /// hits and a list of running skill coroutines, so interrupts can cancel them.
     /// </summary>
-    public class CBehemoth : CUnit {
+    public partial class CBehemoth : CUnit {
 
         public CBehemoth(uint id)
             : base(id)

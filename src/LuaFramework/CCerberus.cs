@@ -9,7 +9,7 @@ namespace LuaFramework
 	/// (m_skillHiteList) on fixed-update timers, and applies two passive hooks located once in
 	/// init: an injured-threshold reaction and a chance-based damage reduction.
 	/// </summary>
-	public class CCerberus : CUnit
+	public partial class CCerberus : CUnit
 	{
 		public CCerberus(uint id) : base(id)
 		{

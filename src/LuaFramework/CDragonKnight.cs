@@ -8,7 +8,7 @@ namespace LuaFramework
     /// <summary>
     /// 龙骑士：伊恩
     /// </summary>
-    public class CDragonKnight : CUnit
+    public partial class CDragonKnight : CUnit
     {
         public CDragonKnight (uint id) : base( id )
         {

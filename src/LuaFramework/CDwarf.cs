@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 namespace LuaFramework{
-public class CDwarf : CUnit
+public partial class CDwarf : CUnit
 {
     public CDwarf(UInt32 id):base(id){
     }

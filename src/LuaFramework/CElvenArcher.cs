@@ -9,7 +9,7 @@ using BehaviorDesigner.Runtime.Tasks;
 
 namespace LuaFramework
 {
-    public class CElvenArcher : CUnit
+    public partial class CElvenArcher : CUnit
     {
         public CElvenArcher(uint id)
 			: base(id)

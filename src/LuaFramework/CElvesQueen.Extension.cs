@@ -10,7 +10,7 @@ using CSProtocol;
 namespace LuaFramework
 {
     // 血族女王
-    public class CElvesQueen : CUnit {
+    public partial class CElvesQueen : CUnit {
 
 		public CElvesQueen(uint id) : base(id) {
 		}

@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace LuaFramework
 {
-    public class CFireMage : CUnit
+    public partial class CFireMage : CUnit
     {
         public CFireMage(uint id)
             : base(id)

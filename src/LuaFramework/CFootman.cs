@@ -10,7 +10,7 @@ namespace LuaFramework
     /// Footman unit: drives its own timed basic attacks, skill casts, morale skills and passive
     /// effects on top of CUnit, and answers animation events raised by its clips.
     /// </summary>
-    public class CFootman : CUnit
+    public partial class CFootman : CUnit
     {
         public CFootman(uint id)
             : base(id)

@@ -8,7 +8,7 @@ namespace LuaFramework
     /// <summary>
     /// 士兵类- 金剑士
     /// </summary>
-    public class CGoldenSwordman : CUnit
+    public partial class CGoldenSwordman : CUnit
     {
         public CGoldenSwordman(uint id) : base(id)
         {

@@ -10,7 +10,7 @@ using LuaInterface;
 namespace LuaFramework
 {
     //兵棋类
-    public class CGriffin : CUnit
+    public partial class CGriffin : CUnit
     {
         public CGriffin(uint id) : base(id)
         {

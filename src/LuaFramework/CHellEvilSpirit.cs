@@ -10,7 +10,7 @@ using SLua;
 
 namespace LuaFramework
 {
-    public class CHellEvilSpirit : CUnit
+    public partial class CHellEvilSpirit : CUnit
     {
         public CHellEvilSpirit(uint id)
             : base(id)

@@ -11,7 +11,7 @@ namespace LuaFramework
     /// one-time skill cast on death. All per-frame work is gated on pause and on the battle being
     /// both ready and started and not over.
     /// </summary>
-    public class CHellfire : CUnit
+    public partial class CHellfire : CUnit
     {
         public CHellfire(uint id) : base(id)
         {

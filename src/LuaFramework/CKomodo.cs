@@ -5,7 +5,7 @@ using LuaFramework;
 
 namespace LuaFramework
 {
-    public class CKomodo : CUnit
+    public partial class CKomodo : CUnit
     {
         public CKomodo(uint id):base(id)
         {

@@ -6,7 +6,7 @@ using DG.Tweening;
 
 namespace LuaFramework
 {
-    public class CMagicLion : CUnit
+    public partial class CMagicLion : CUnit
     {
         //狮子 
         public CMagicLion(uint id) : base(id)

@@ -8,7 +8,7 @@ namespace LuaFramework {
     /// Hero unit that queues basic attacks as pooled Hiter entries, casts skills through coroutines
     /// tracked in m_skillHiteList, and fires one timed passive from its passive tree.
     /// </summary>
-    public class CNaturesProphet : CUnit {
+    public partial class CNaturesProphet : CUnit {
 
         //----------------- Constructor
         public CNaturesProphet(uint id) : base(id) {

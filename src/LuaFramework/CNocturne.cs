@@ -5,7 +5,7 @@ using System;
 
 namespace LuaFramework{
 
-	public class CNocturne : CUnit {
+	public partial class CNocturne : CUnit {
 		
 		public CNocturne(uint id) : base(id) {}
 		public override void Awake() {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 namespace LuaFramework
 {
-    public class COrc : CUnit
+    public partial class COrc : CUnit
     {
         public COrc(uint id)
             : base(id)

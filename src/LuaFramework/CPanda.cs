@@ -5,7 +5,7 @@ using UnityEngine;
 using Pathfinding;
 namespace LuaFramework
 {
-    public class CPanda : CUnit
+    public partial class CPanda : CUnit
     {
         public CPanda(uint id) : base(id)
         {

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace LuaFramework
 {
-    public class CPitFiend : CUnit
+    public partial class CPitFiend : CUnit
     {
         public CPitFiend(uint id ) : base( id)
         {

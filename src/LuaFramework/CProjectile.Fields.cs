@@ -5,6 +5,7 @@ namespace LuaFramework
 {
     public partial class CProjectile
     {
+        public bool m_enabled;
         public Dictionary<uint, CUnit> _dictObj;
         public Dictionary<uint, CTroop> _dictTroop;
         public bool _iDisappear;

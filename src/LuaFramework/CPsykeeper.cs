@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace LuaFramework
 {
-    public class CPsykeeper : CUnit
+    public partial class CPsykeeper : CUnit
     {
         public CPsykeeper(uint id) : base(id) { }
 

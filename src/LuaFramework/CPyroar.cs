@@ -8,7 +8,7 @@ using Debugger;
 
 namespace LuaFramework
 {
-	public class CPyroar : CUnit
+	public partial class CPyroar : CUnit
 	{
 		public CPyroar(uint id):base(id)
 		{

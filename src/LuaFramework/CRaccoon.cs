@@ -8,7 +8,7 @@ using Random = UnityEngine.Random;
 
 namespace LuaFramework
 {
-	public class CRaccoon : CUnit
+	public partial class CRaccoon : CUnit
 	{
 		public CRaccoon (System.UInt32 id)
 		: base(id)

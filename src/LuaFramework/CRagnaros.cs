@@ -11,7 +11,7 @@ namespace LuaFramework {
     /// timed skill stages as coroutines. The coroutines are kept in m_skillHiteList so that a
     /// forced interrupt can stop them.
     /// </summary>
-    public class CRagnaros : CUnit {
+    public partial class CRagnaros : CUnit {
 
 		public CRagnaros(uint id) : base(id) {
             // The melee/ranged threshold is set here and again in Awake, ReSetData and Start, so

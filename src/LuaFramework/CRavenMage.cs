@@ -5,7 +5,7 @@ namespace LuaFramework
     using System.Collections.Generic;
     using UnityEngine;
 
-    public class CRavenMage : CUnit
+    public partial class CRavenMage : CUnit
     {
         public CRavenMage(uint id)
             : base(id)

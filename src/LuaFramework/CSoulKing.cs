@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System;
 
 namespace LuaFramework {
-    public class CSoulKing : CUnit {
+    public partial class CSoulKing : CUnit {
         public CSoulKing(uint id) : base(id) { }
 
         public override void Awake() 

@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace LuaFramework
 {
-    public class CSpirit : CUnit
+    public partial class CSpirit : CUnit
     {
         public CSpirit(uint id) : base(id)
         {

@@ -13,7 +13,7 @@ namespace LuaFramework
     /// Battle unit with queued normal attacks, cooldown-gated skills, projectiles, summons that
     /// also strike nearby foes, and a passive counterattack fired when it hits an enemy.
     /// </summary>
-    public class CSuccubus : CUnit
+    public partial class CSuccubus : CUnit
     {
         public CSuccubus( uint id )
             : base( id )

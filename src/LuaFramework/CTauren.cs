@@ -9,7 +9,7 @@ namespace LuaFramework {
     /// per-skill or shared cooldown slots, raises a passive effect when its health crosses a
     /// threshold, and stops linked partners' combo skills when it dies.
     /// </summary>
-    public class CTauren : CUnit {
+    public partial class CTauren : CUnit {
         public CTauren(uint id) : base(id) {
         }
 

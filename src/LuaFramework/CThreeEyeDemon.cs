@@ -10,7 +10,7 @@ namespace LuaFramework
 	/// fired one at a time from FixedUpdate. Skills run as delayed coroutines that are stopped
 	/// together on an interrupt. Kill-count passives fire extra skill effects.
 	/// </summary>
-	public class CThreeEyeDemon : CUnit
+	public partial class CThreeEyeDemon : CUnit
 	{
 		public CThreeEyeDemon(uint id):
 			base(id)

@@ -10,7 +10,7 @@ namespace LuaFramework
     /// through coroutines it tracks so they can be interrupted, and stacks an attack bonus per
     /// qualifying kill that CleanAllAttribute removes again.
     /// </summary>
-    public class CTiger : CUnit
+    public partial class CTiger : CUnit
     {
         public CTiger(uint id)
             : base(id)

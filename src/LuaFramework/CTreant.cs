@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace LuaFramework
 {    
-    public class CTreant : CUnit
+    public partial class CTreant : CUnit
     {
         public CTreant(uint id) : base(id)
         {

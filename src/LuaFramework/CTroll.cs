@@ -5,7 +5,7 @@ namespace LuaFramework
     using System.Collections.Generic;
     using UnityEngine;
 
-    public class CTroll : CUnit
+    public partial class CTroll : CUnit
     {
         public CTroll(uint id) : base(id)
         {

@@ -9,7 +9,7 @@ namespace LuaFramework
     /// delay, active skills run as coroutines stepped in fixed-update counts, and passives are
     /// toggled through a flag dictionary keyed by a ulong key.
     /// </summary>
-    public class CUnicorn : CUnit
+    public partial class CUnicorn : CUnit
     {
         public CUnicorn(uint id)
             : base(id)

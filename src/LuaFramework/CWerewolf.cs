@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace LuaFramework
 {
-    public class CWerewolf : CUnit
+    public partial class CWerewolf : CUnit
     {
         public CWerewolf(uint id) : base(id)
         {

@@ -6,7 +6,7 @@ namespace LuaFramework
     using System.Runtime.CompilerServices;
     using UnityEngine;
 
-    public class CWolfKing : CUnit
+    public partial class CWolfKing : CUnit
     {
         public CWolfKing(uint id) : base(id)
         {

@@ -169,7 +169,6 @@ namespace LuaFramework
                 if (info != null)
                 {
                     m_CopyDataManager.MoveAndTrigger(info.floor, info.x, info.z, info.objName);
-                    m_CopyDataManager.MoveAndTrigger(info.floor, info.x, info.z, info.objName);
                 }
                 m_levelManager.DoLuaString("GlobalFunc:LoadingCopyUi()");
                 m_levelManager.UnDoLoading();

@@ -7,7 +7,7 @@ using BehaviorDesigner.Runtime.Tasks;
 namespace LuaFramework
 {
 
-    public class Cyclops : CUnit
+    public partial class Cyclops : CUnit
     {
         public Cyclops(uint id) : base(id)
         {

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace LuaFramework
 {
     //能量球数据结构
-    public class EnergyBall
+    public partial class EnergyBall
     {
         /// <summary>
         /// Marks whether this energy ball has been used.

@@ -42,5 +42,14 @@ namespace LuaFramework
         public Transition uiTransiton_2;
         public Transition uiTransiton_3;
         public AttributeManager m_AttributeManager;
+        public FairyGUI.GProgressBar uiHpBar_other;
+        public FairyGUI.GProgressBar uiHpBar_public;
+        public FairyGUI.GProgressBar uiHpBar_self;
+        public FairyGUI.GGroup uiHp_Group;
+        public FairyGUI.GTextField uiSkillText;
+        public FairyGUI.Transition uiTranCrit;
+        public FairyGUI.Transition uiTranMiss;
+        public FairyGUI.Transition uiTran_Skill_Hide;
+        public FairyGUI.Transition uiTran_Skill_Show;
     }
 }

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using UnityEngine;
+using LuaFramework;
+
+public partial class CEnergyTower
+{
+    public GameObject hitEffect;
+    public int mCamp;
+    public int mCurRound;
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using UnityEngine;
+using LuaFramework;
+
+public partial class CMosterPoint
+{
+    public BattleManager mBattleManager;
+    public int mCamp;
+    public Dictionary<uint, CTroop> mChildMonsterTroop;
+    public int mCurRefershCount;
+    public float mCurRefershTime;
+    public int mCurRound;
+    public CTroop[5] mMosterArray;
+    public Dictionary<int, RefreshMonsterDataInfo> mRefreshMonsterDataInfoDic;
+    public int mMaxRefershCount;
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace LuaFramework
+{
+    public partial class CFootman
+    {
+        public int m_IMPACTFunction;
+        public int m_ResurgenceFunction;
+        public int m_ResurgenceFunction_rid;
+        public int m_addAtkFunction;
+        public int m_addAtkFunction_rid;
+        public int m_hpChangeFunction;
+        public int m_hpChangeFunction_rid;
+        public int m_passPassiveIMPACT_rid;
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace LuaFramework
+{
+    public partial class CGoldenSwordman
+    {
+        public int m_addAtkFunction;
+        public int m_addAtkFunction_rid;
+        public int m_hpChangeFunction;
+        public int m_hpChangeFunction_rid;
+        public string m_swordTrail;
+        public string m_swordWeapon;
+    }
+}

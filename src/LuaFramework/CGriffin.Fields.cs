@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace LuaFramework
+{
+    public partial class CGriffin
+    {
+        public List<CUnit> m_linkList;
+        public int m_structDownFunction;
+        public int m_structDownFunction_rid;
+    }
+}

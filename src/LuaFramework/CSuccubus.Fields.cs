@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace LuaFramework
+{
+    public partial class CSuccubus
+    {
+        public int m_CounterattackFunction;
+        public int m_CounterattackFunction_rid;
+        public float m_SkillBulletAngle;
+    }
+}
