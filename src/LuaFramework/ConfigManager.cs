@@ -133,8 +133,8 @@ namespace LuaFramework
                 copyMapItemInfo.preNodeId = int.Parse(_table["preNodeId"].ToString());
                 copyMapItemInfo.killEnergy = int.Parse(_table["killEnergy"].ToString());
                 copyMapItemInfo.killGift = int.Parse(_table["killGift"].ToString());
-                copyMapItemInfo.posYs = _table["posXs"].ToString();
-                copyMapItemInfo.posXs = _table["posYs"].ToString();
+                copyMapItemInfo.posXs = _table["posXs"].ToString();
+                copyMapItemInfo.posYs = _table["posYs"].ToString();
                 copyMapItemInfo.nodeType = int.Parse(_table["nodeType"].ToString());
                 copyMapItemInfo.nodeParam1 = int.Parse(_table["nodeParam1"].ToString());
                 copyMapItemInfo.nodeParam2 = int.Parse(_table["nodeParam2"].ToString());
@@ -198,7 +198,7 @@ namespace LuaFramework
                 BaseDataInfo.nQuality = int.Parse(_table["qualityLv"].ToString());
                 BaseDataInfo.nIsGroup = int.Parse(_table["isGroup"].ToString());
                 BaseDataInfo.nSellPrice = int.Parse(_table["sellPrice"].ToString());
-                BaseDataInfo.nSellPrice = int.Parse(_table["canUse"].ToString());
+                BaseDataInfo.nCanUse = int.Parse(_table["canUse"].ToString());
                 BaseDataInfo.nAutoUse = int.Parse(_table["autoUse"].ToString());
                 BaseDataInfo.nNeedLevel = int.Parse(_table["usedNeedLevel"].ToString());
 

@@ -1549,9 +1549,7 @@ namespace LuaFramework
                         }
                         if (copyConfig.MonsDic.ContainsKey(nodeId))
                         {
-                            // Monsters listed in saigaio2 also get sModel_1, unlike items, which
-                            // get sModel_2.
-                            copyConfig.MonsDic[nodeId].sModel = copyConfig.MonsDic[nodeId].sModel_1;
+                            copyConfig.MonsDic[nodeId].sModel = copyConfig.MonsDic[nodeId].sModel_2;
                         }
                     }
                 }
@@ -1570,14 +1568,12 @@ namespace LuaFramework
                 int nodeId = int.Parse(jd["nodeId"].ToString());
                 int saigao = int.Parse(jd["saigao"].ToString());
 
-                // ModelData always records skin 1 here, while the rebuild below uses the pushed
-                // saigao value.
-                if (ModelData.ContainsKey(nodeId)) { ModelData[nodeId].saigao = 1;}
+                if (ModelData.ContainsKey(nodeId)) { ModelData[nodeId].saigao = saigao;}
                 else
                 {
                     ModelChangeInfo info = new ModelChangeInfo();
                     info.nodeId = nodeId;
-                    info.saigao = 1;
+                    info.saigao = saigao;
                     ModelData.Add(nodeId, info);
                 }
                 //塔

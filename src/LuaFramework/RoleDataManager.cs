@@ -9,7 +9,7 @@ namespace LuaFramework {
     /// applies partial and power updates, mirrors coin, gold, energy and exp into the bag, and
     /// notifies the scripted interface.
     /// </summary>
-    public class RoleDataManager : Manager {
+    public partial class RoleDataManager : Manager {
 
         public RoleDataManager(){
         }
