@@ -10,5 +10,6 @@ public static class LuaBinder
 	{
 		SceneNameWrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
+		Mina_MinaClientWrap.Register(L);
 	}
 }
