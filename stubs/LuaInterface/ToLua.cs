@@ -59,7 +59,7 @@ namespace LuaInterface
         public static void PushSealed(IntPtr L, object o) { Push(L, o); }
         public static void PushSealed<T>(IntPtr L, T o) { Push(L, o); }
         public static void PushValue(IntPtr L, object o) { Push(L, o); }
-        public static void PushValue<T>(IntPtr L, T o) where T : struct { Push(L, o); }
+        public static void PushValue<T>(IntPtr L, T o) { Push(L, o); }
         public static void PushStruct(IntPtr L, object o) { Push(L, o); }
 
         [MonoPInvokeCallback(typeof(LuaCSFunction))]
