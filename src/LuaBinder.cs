@@ -8,7 +8,35 @@ public static class LuaBinder
 {
 	public static void Bind(LuaState L)
 	{
+		CHeroAI_ParmeWrap.Register(L);
+		FairyGUI_DisplayObjectWrap.Register(L);
+		FairyGUI_DragDropManagerComWrap.Register(L);
+		FairyGUI_EaseTypeWrap.Register(L);
+		FairyGUI_GScrollBarWrap.Register(L);
+		FairyGUI_LongPressGestureWrap.Register(L);
+		FairyGUI_LuaUIHelperWrap.Register(L);
+		FairyGUI_LuaWindowWrap.Register(L);
+		FairyGUI_PinchGestureWrap.Register(L);
+		FairyGUI_PixelHitTestWrap.Register(L);
+		FairyGUI_RelationsWrap.Register(L);
+		FairyGUI_TextFormatWrap.Register(L);
+		FairyGUI_UIPainterWrap.Register(L);
+		LuaFramework_BaseDataInfoWrap.Register(L);
+		LuaFramework_BaseWeaponComboInfoWrap.Register(L);
+		LuaFramework_CopyMonsterObjWrap.Register(L);
+		LuaFramework_CorpsDataWrap.Register(L);
+		LuaFramework_HTTPResponseWrap.Register(L);
+		LuaFramework_RoleCopyDataWrap.Register(L);
+		LuaFramework_UrlManagerWrap.Register(L);
+		LuaFramework_WeaponDataWrap.Register(L);
+		RenderImageWrap.Register(L);
+		Report_TroopWrap.Register(L);
+		Report_UnitWrap.Register(L);
+		Reports_SkillsWrap.Register(L);
+		ResManager_LanguageTypeWrap.Register(L);
 		SceneNameWrap.Register(L);
+		SerialInformation_SkillsWrap.Register(L);
+		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
 	}
 }
