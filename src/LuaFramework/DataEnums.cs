@@ -69,4 +69,22 @@ namespace LuaFramework
         DEFAULTCAMP = 1,
         ENEMYCAMP = 2,
     }
+
+    /// <summary>
+    /// Node type of a random dungeon node (RandomNodeItemConfig.nodeType); 0 is a monster, as in
+    /// CopyMapNodeType.
+    /// </summary>
+    public enum CopyNodeType
+    {
+        Monster = 0,
+        Buff = 1,
+        Item = 2,
+    }
+
+    /// <summary>
+    /// Source group of a pushed random node ("sourceType").
+    /// </summary>
+    public enum CopyNodeGroupType
+    {
+    }
 }
