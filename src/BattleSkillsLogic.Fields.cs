@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Text;
 using UnityEngine;
+using LuaInterface;
 using LuaFramework;
 
 public partial class BattleSkillsLogic

@@ -2153,7 +2153,7 @@ public partial class BattleSkillsLogic
         return true;
     }
 
-    public bool HarmFunction(CUnit sender, ref CUnit receiver, BattleSkillInfo battleSkillInfo, bool iCommon, Vector3 targetPositon, int nIndex, CommonSkillsLogic nCommonSkillsLogic = null, CAmbush nAmbush = null, CHero hero = null, List<SattributeData> sattributeDatas = null)
+    public bool HarmFunction(CUnit sender, ref CUnit receiver, BattleSkillInfo battleSkillInfo, bool iCommon, Vector3 targetPositon, int nIndex = 0, CommonSkillsLogic nCommonSkillsLogic = null, CAmbush nAmbush = null, CHero hero = null, List<SattributeData> sattributeDatas = null)
     {
         if (nIndex == 0 && sender != null)
         {
@@ -2678,7 +2678,7 @@ public partial class BattleSkillsLogic
         return true;
     }
 
-    public bool AssistFuntion(CUnit sender, ref CUnit receiver, BattleSkillInfo battleSkillInfo, Vector3 targetPositon, int nIndex, CommonSkillsLogic nCommonSkillsLogic = null, CAmbush nAmbush = null, CHero hero = null)
+    public bool AssistFuntion(CUnit sender, ref CUnit receiver, BattleSkillInfo battleSkillInfo, Vector3 targetPositon, int nIndex = 0, CommonSkillsLogic nCommonSkillsLogic = null, CAmbush nAmbush = null, CHero hero = null)
     {
         m_Atkdifference = 0;
 
@@ -3160,7 +3160,7 @@ public partial class BattleSkillsLogic
         return true;
     }
     //技能的逻辑审核IE
-    public bool Skill_Logic_IE(CUnit mouseTarget, Vector3 targetPositon, bool iCommon, BattleSkillInfo battleSkillInfo, CUnit sender, ref Dictionary<uint, CUnit> dictObj, ref Dictionary<uint, CTroop> dictTroop, int nIndex, List<SattributeData> sattributeDatas = null)
+    public bool Skill_Logic_IE(CUnit mouseTarget, Vector3 targetPositon, bool iCommon, BattleSkillInfo battleSkillInfo, CUnit sender, ref Dictionary<uint, CUnit> dictObj, ref Dictionary<uint, CTroop> dictTroop, int nIndex = 0, List<SattributeData> sattributeDatas = null)
     {
         //获取技能，然后循环伤害表中的结构体数据，然后对相应目标单位施行伤害结构体的信息
         //获取技能信息

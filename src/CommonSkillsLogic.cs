@@ -682,7 +682,7 @@ public partial class CommonSkillsLogic : MonoBehaviour
         while (emu.MoveNext())
         {
             CTroop troop = emu.Current.Value;
-            m_BattlefieldLogic.Attend_A_War_Logic_Start(ref troop);
+            m_BattlefieldLogic.Attend_A_War_Logic_Start(ref troop, false, Quaternion.identity);
         }
         m_BattlefieldLogic.HeroBehaviorMgr.SetUpdateManual();
     }

@@ -1,6 +1,6 @@
-using System;
 using System.Collections.Generic;
-using LuaInterface;
+using UnityEngine;
+using LuaFramework;
 
 public partial class DelegateFactory
 {

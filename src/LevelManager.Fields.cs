@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using UnityEngine;
-using LuaInterface;
 using FairyGUI;
+using LuaInterface;
+using LuaFramework;
 
 public partial class LevelManager
 {

@@ -98,7 +98,7 @@ public partial class UnitSoundManager : MonoBehaviour, IBattleProvider
     /// <summary>
     /// Same stop as the animation-event version, for calls from code; the skill id is ignored.
     /// </summary>
-    public void OnAnimatorSoundStop3D(int nSkillid)
+    public void OnAnimatorSoundStop3D(int nSkillid = 0)
     {
         if (m_soundSource == null || SoundController.Instance == null)
         {

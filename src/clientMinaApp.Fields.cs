@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using UnityEngine;
 using LuaInterface;
+using LuaFramework;
 
 public partial class clientMinaApp
 {

@@ -83,10 +83,53 @@ namespace LuaFramework
     public enum CollectionAnchors
     {
         Front,
+        Center,
     }
 
     public enum SkillsCDtype
     {
         Morale,
+    }
+}
+
+namespace LuaFramework
+{
+    /// <summary>Camp of a summoned object: the attacking side is camp 1, the defending side camp 2.</summary>
+    public enum ECampType
+    {
+        EAttack = 1,
+        EDefence = 2,
+    }
+
+    /// <summary>A skill's _utype as the reports count it (SkillsType numbering).</summary>
+    public enum UType
+    {
+        Initiative = 1,
+        Passive_Skill = 2,
+        Boss_Generals_Skill = 6,
+    }
+
+    /// <summary>A skill's _uidExtType values that take a privilege buff (UidExtType numbering).</summary>
+    public enum Uid_AdvanceType
+    {
+        CLAN_DEBUFF = 10,
+        GOD_ATK = 11,
+        NO_ACTION = 12,
+        FIXED = 13,
+    }
+
+    public enum Sattributes
+    {
+        MaxCrit = 150,
+    }
+}
+
+namespace GALNETRA
+{
+    /// <summary>Camp damage multipliers of AttributeManager's damage formulas.</summary>
+    public static class Menu
+    {
+        public const float DefMul = 1f;
+        public const float AtkMul = 1f;
     }
 }

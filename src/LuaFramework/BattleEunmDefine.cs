@@ -137,6 +137,7 @@ namespace LuaFramework
         SummonedObjectType_Human,
         SummonedObjectType_EnergyBall,
         SummonedObjectType_Unit,
+        Weapon, EnergyBall, Unit,
     }
     /// <summary>
     /// Nothing is the only member declared, so zero is the only named value.
@@ -228,7 +229,8 @@ namespace LuaFramework
         Result_Weapon_Mastery_Nunchucks = 501,//武器精通，获得双节棍
         Result_Weapon_Mastery_Gloves = 502,//武器精通，获得拳套
 
-        Result_ADD_Hp_Limit = 1000  //提升hp
+        Result_ADD_Hp_Limit = 1000,  //提升hp
+        Result_Skill_ATK, Result_ShieldDestroyCallBack,
     }
 
     /// <summary>
@@ -400,7 +402,8 @@ namespace LuaFramework
         Self = 1,//作用自己
         Other = 2,//作用其他单位
         Target = 3,//技能的作用目标
-        Custom = 4 //自定义类型
+        Custom = 4, //自定义类型
+        Extent,
     }
     //作用范围
     public enum ScopeType
@@ -418,7 +421,8 @@ namespace LuaFramework
         SelfOffsetPosPart = 11,//自己偏移位置作用AOE(脚底)
         HorizontalEmbattle = 12,//直线型法杖
         VerticalEmbattle = 13,//直线型法杖
-        AroundEmbattle = 14//以自己为中心 点开始往外发散
+        AroundEmbattle = 14,//以自己为中心 点开始往外发散
+        Self, ArmyMember, FullFieldExceptSelf, Across, Local, Enemy, TeamMember, TeamMemberExceptSelf, FrontalLine, HaveSequelaes, HaveNoSequelaes, ContinuousMove, Self_Move, SelfAndBullet, Bullet_ContainingSelf, RoundEnemy, StandardBoss, Lancer, Tracer, TracerNoUnitID, TracerNoUnitGroup, Stab, EnemySingle, TigerSkill,
     }
     //技能运动轨迹
     public enum Trajectory
@@ -493,7 +497,8 @@ namespace LuaFramework
         /// <summary>
         /// 用于SBuff中特殊标记某个Sbuff当做单独一个类型使用
         /// </summary>
-        SBuffType_Other = 99
+        SBuffType_Other = 99,
+        Invalid, SkillDamageOffsetBuf,
     };
     //服务器的SBuffSbuffCategory
     public enum SBuffSbuffCategory
@@ -541,6 +546,7 @@ namespace LuaFramework
         Taunt_Move, //受到嘲讽
         ChannelSkill, //持续性管道技能
         Skill_Raid, //跑到对面进攻
+        Hold_Position, Break_Move, Hold_Position_Flash, MOVETYPE_INPLACE, MOVETYPE_FIRE, MOVETYPE_SOUL, MOVETYPE_SHAKE, Projectile_Disperse, Projectile, Projectile_ADD, Projectile_Ray, Projectile_Ray_GoBack, TowardsTarget, HitfixationMove, FixationMove,
     }
 
     /** 属性字段*/
@@ -584,7 +590,7 @@ namespace LuaFramework
         UidExtType_HellCorpsBuff = 10,//地狱佣兵buff 
         UidExtType_GodBuff = 11,//神力替换
         UidExtType_SuddenStrikeExt = 12,//突袭技能替换
-
+        jump, nipBalistic, jumpMutation, UidExtType_0, UidExtType_1, UidExtType_2, Top, Bottom, Contact, Part,
     }
 
     public enum TriggerType
@@ -601,7 +607,8 @@ namespace LuaFramework
         /// COUNT equals the number of trigger types before it and only stays correct if it remains
         /// last.
         /// </summary>
-        COUNT
+        COUNT,
+        OTHER, BREAK, BUILDDUY, OWNER, NextCopy, QieCuo, NewBuilding, GIFT, ANSWER,
     }
 
     /// <summary>
@@ -675,6 +682,7 @@ namespace LuaFramework
         Opposite_Troop_Race_Hell, // 对方炼狱军团
         Opposite_Troop_Race_Machine,// 对方机械族军团
         Opposite_Troop_Race_Nagas, // 对方纳迦军团
+        enemy, NoSeted,
     }
 
     public enum SummonUseSkillCondition
@@ -724,6 +732,7 @@ namespace LuaFramework
         MonsterPoint,
         MainBuilding,
         EnergyTower,
+        Base, MonsterRefreshPoint, TowerGroup,
     }
 
     public enum EColorType
@@ -788,6 +797,7 @@ namespace LuaFramework
         EKillUnit,
         EUnitUseSkill,
         EKillTroop,
+        ETimeStamp,
     }
 
     public enum EVictoryConditionType

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
+using LuaInterface;
 
 namespace LuaFramework
 {

@@ -14,6 +14,7 @@ namespace LuaFramework
     /// </summary>
     internal interface IBattleProvider
     {
+        void OnRegisterCUnit(CUnit _unit);
         void OnInitProvider();
         void UpdateProvider();
     }

@@ -40,4 +40,31 @@ namespace LuaFramework
     {
         public int mGodReduceCDTime;
     }
+
+    public struct Burn_Struct
+    {
+        public int m_Layer;
+        public int m_MaxLayer;
+        public float m_Multiple;
+    }
+
+    public struct Crit_Common_Satisfy
+    {
+        public bool m_Crit_Common_Satisfy;
+        public int m_Crit_Common_Satisfy_Count;
+    }
+
+    public struct DamnationStruct
+    {
+        public int m_buffLayers;
+        public int m_buffMaxLayers;
+    }
+
+    public struct Atk_Speed_Ext_Struct
+    {
+        public string m_key;
+        public int m_count;
+        public int m_MaxCount;
+    }
+
 }

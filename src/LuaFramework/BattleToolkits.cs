@@ -623,7 +623,7 @@ namespace LuaFramework
             return true;
         }
         //需求远程部队
-        public static bool Demanded_Troop_Career_Long(ref List<int> nTroopList, int nCamp, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic)
+        public static bool Demanded_Troop_Career_Long(ref List<int> nTroopList, int nCamp, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic = null)
         {
             Dictionary<uint, CTroop>.Enumerator tWaitEnum = nTroopObjDic.GetEnumerator();
             while (tWaitEnum.MoveNext())
@@ -644,7 +644,7 @@ namespace LuaFramework
             return true;
         }
         //需求远程部队
-        public static bool Demanded_Troop_Career_Long(ref Dictionary<uint, CTroop> nTroopDic, int nCamp, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic)
+        public static bool Demanded_Troop_Career_Long(ref Dictionary<uint, CTroop> nTroopDic, int nCamp, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic = null)
         {
             Dictionary<uint, CTroop>.Enumerator tWaitEnum = nTroopObjDic.GetEnumerator();
             while (tWaitEnum.MoveNext())
@@ -665,7 +665,7 @@ namespace LuaFramework
             return true;
         }
         //需求近战部队
-        public static bool Demanded_Troop_Career_Near(ref List<int> nTroopList, int nCamp, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic)
+        public static bool Demanded_Troop_Career_Near(ref List<int> nTroopList, int nCamp, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic = null)
         {
             Dictionary<uint, CTroop>.Enumerator tWaitEnum = nTroopObjDic.GetEnumerator();
             while (tWaitEnum.MoveNext())
@@ -686,7 +686,7 @@ namespace LuaFramework
             return true;
         }
         //需求近战部队
-        public static bool Demanded_Troop_Career_Near(ref Dictionary<uint, CTroop> nTroopDic, int nCamp, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic)
+        public static bool Demanded_Troop_Career_Near(ref Dictionary<uint, CTroop> nTroopDic, int nCamp, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic = null)
         {
             Dictionary<uint, CTroop>.Enumerator tWaitEnum = nTroopObjDic.GetEnumerator();
             while (tWaitEnum.MoveNext())
@@ -729,7 +729,7 @@ namespace LuaFramework
         }
 
         //需求部队最大数兵种
-        public static bool Demanded_Troop_Max_Amount(out uint tid, List<int> nTroopList, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic)
+        public static bool Demanded_Troop_Max_Amount(out uint tid, List<int> nTroopList, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic = null)
         {
             tid = 0u;
 
@@ -754,7 +754,7 @@ namespace LuaFramework
             }
             return true;
         }
-        public static bool Demanded_Troop_Max_Amount(out uint tid, int nCamp, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic)
+        public static bool Demanded_Troop_Max_Amount(out uint tid, int nCamp, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic = null)
         {
             int nMaxValue = 0;
             Dictionary<uint, CTroop>.Enumerator tWaitEnum = nTroopObjDic.GetEnumerator();
@@ -780,7 +780,7 @@ namespace LuaFramework
         }
 
         //需求部队种族 
-        public static bool Demanded_Troop_Race(ref List<uint> tidList, int nCamp, Army_Race nArmy_Race, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic)
+        public static bool Demanded_Troop_Race(ref List<uint> tidList, int nCamp, Army_Race nArmy_Race, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic = null)
         {
             Dictionary<uint, CTroop>.Enumerator tWaitEnum = nTroopObjDic.GetEnumerator();
             while (tWaitEnum.MoveNext())
@@ -872,7 +872,7 @@ namespace LuaFramework
             return true;
         }
         //需求临时气血最小军队
-        public static bool Demanded_Troop_Min_Hp(out uint tid2, int nCamp, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic)
+        public static bool Demanded_Troop_Min_Hp(out uint tid2, int nCamp, Dictionary<uint, CTroop> nTroopObjDic, Dictionary<uint, CTroop> nFilteredTroopDic = null)
         {
             int nMaxValue = int.MaxValue;
             tid2 = 0u;

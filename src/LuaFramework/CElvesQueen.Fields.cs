@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
+using LuaFramework;
+using DG.Tweening;
 
 namespace LuaFramework
 {

@@ -478,9 +478,9 @@ namespace LuaFramework
             //清空攻击hp
             RemoveAllFightInfo();
 
-            GetPassivenessManager().Init();
-            GetBufferManager().Init();
-            GetInitiativenessManager().Init();
+            GetPassivenessManager().Init(mlog);
+            GetBufferManager().Init(mlog);
+            GetInitiativenessManager().Init(mlog);
 
             //目标转换标志更新
             m_curTargetObj = null;

@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
+using LuaInterface;
+using DG.Tweening;
+using BehaviorDesigner.Runtime;
 
 namespace LuaFramework
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace LuaFramework
 {
     //技能战斗序列帧单元数据结构
-    public class UnitInfo
+    public partial class UnitInfo
     {
         /// <summary>
         /// _serverId is not copied by the copy constructor or by CopyTo.

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
 
 namespace LuaFramework {
     public partial class UrlManager {

@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using UnityEngine;
+using LuaFramework;
+
 namespace Torrenex.Editor
 {
     public partial class NodeBehavior
