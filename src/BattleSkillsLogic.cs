@@ -1313,7 +1313,7 @@ public partial class BattleSkillsLogic
         //如果被提前结束也好处理
         CTroop nCtroop = m_battleManager.Attend_A_War(ref _info, true);
         m_battleManager.GetBattlefieldLodgic().Attend_A_War_Logic(ref nCtroop, true, SceneName.Battle, sender);
-        m_battleManager.GetBattlefieldLodgic().CommonSkillsLogic.OnUpdateUnitSkill_By_Mobilization(ref nCtroop);
+        m_battleManager.GetBattlefieldLodgic().CommonSkillsLogic.OnUpdateUnitSkill_By_Mobilization(ref nCtroop, true);
 
         Quaternion angles = Quaternion.identity;
         // With the sender present and _localAngle 0, the summon takes the sender's facing. A

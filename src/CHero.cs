@@ -1398,7 +1398,7 @@ public partial class CHero : MonoBehaviour
                     {
                         selectCamp = (_camp == (int)Camp.Player) ? (int)(Camp.Enemy) : (int)(Camp.Player);
                     }
-                    CUnit tempCUnit = BattleToolkits.FindUnit_With_Lost_Hp(m_battlefieldLogic.TroopObjDic, selectCamp);
+                    CUnit tempCUnit = BattleToolkits.FindUnit_With_Lost_Hp(m_battlefieldLogic.TroopObjDic, selectCamp, 0);
                     if (tempCUnit != null)
                     {
                         Vector3 targetPosition = tempCUnit.gameObject.transform.position;
@@ -1418,7 +1418,7 @@ public partial class CHero : MonoBehaviour
                     {
                         selectCamp = (_camp == (int)Camp.Player) ? (int)(Camp.Enemy) : (int)(Camp.Player);
                     }
-                    CUnit tempCUnit = BattleToolkits.FindUnit_With_ATK(m_battlefieldLogic.TroopObjDic, selectCamp);
+                    CUnit tempCUnit = BattleToolkits.FindUnit_With_ATK(m_battlefieldLogic.TroopObjDic, selectCamp, 0);
                     if (tempCUnit != null)
                     {
                         Vector3 targetPosition = tempCUnit.gameObject.transform.position;

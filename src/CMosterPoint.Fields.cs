@@ -10,7 +10,7 @@ public partial class CMosterPoint
     public int mCurRefershCount;
     public float mCurRefershTime;
     public int mCurRound;
-    public CTroop[5] mMosterArray;
+    public CTroop[] mMosterArray;
     public Dictionary<int, RefreshMonsterDataInfo> mRefreshMonsterDataInfoDic;
     public int mMaxRefershCount;
 }

@@ -6,8 +6,8 @@ public partial class InitiativenessManager
 {
     public int _basecommonAtkCD;
     public int _commonAtkCD;
-    public double _commonAtkOffset;
-    public double _commonAtkOffsetExt;
+    public int _commonAtkOffset;
+    public int _commonAtkOffsetExt;
     public int _skillIDCur;
     public List<int> _skillsCDKeysList;
     public Dictionary<int, CDStruct> _skillsCDMap;

@@ -133,3 +133,18 @@ namespace GALNETRA
         public const float AtkMul = 1f;
     }
 }
+
+namespace LuaFramework
+{
+    /// <summary>Who uses a skill whose resources are loaded outside a troop (passed as its leader value).</summary>
+    public enum BattleBarrageEmitItemUseType
+    {
+        Ambush_Skill = 0,
+    }
+
+    /// <summary>_uidExtType of a skill that makes its targets immune to damage skill effects (after the UidExtType values).</summary>
+    public enum BuffType
+    {
+        EImmuneDamageSkillEffect = 14,
+    }
+}

@@ -1504,13 +1504,13 @@ namespace LuaFramework
             {
                 GameObject prefab = null;
                 BattlePrefabManager.Instance.CreateBattleUnitObjPool(item.Key, item.Value._modePath, item.Value._count,
-                   item.Value._maxCount,out prefab, (int)Camp.Enemy);
+                   item.Value._maxCount,ref prefab, (int)Camp.Enemy);
             }
             foreach (var item in BattleWarriorManager.Instance.SelfWarriorNameDic)
             {
                 GameObject prefab = null;
                 BattlePrefabManager.Instance.CreateBattleUnitObjPool(item.Key, item.Value._modePath, item.Value._count,
-                    item.Value._maxCount,out prefab, (int)Camp.Self);
+                    item.Value._maxCount,ref prefab, (int)Camp.Self);
             }
 
             BattlePrefabManager.Instance.CreateSelfAnimationEventsPrefab();

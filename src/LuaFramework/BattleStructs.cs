@@ -10,18 +10,6 @@ namespace LuaFramework
         public bool b_miss;
     }
 
-    /// <summary>A timed morale change of a troop (CTroop.m_MoraleOffsetDic).</summary>
-    public struct MoraleOffset
-    {
-        public string m_key;
-        public int m_value;
-        public float m_time;
-        public float m_timeCur;
-        public int m_index;
-        public int m_reset;
-        public bool m_enable;
-    }
-
     /// <summary>Taunt status and the unit the taunted unit must attack.</summary>
     public struct TauntStruct
     {

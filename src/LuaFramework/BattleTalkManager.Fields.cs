@@ -9,16 +9,16 @@ namespace LuaFramework
         public BattleManager mBattleManager;
         public float mCurTime;
         public Dictionary<int, List<BattleTalkData>> mHpRatioBattleTalkDatas;
-        public Action mKillUnitLister;
+        public Action<CUnit> mKillUnitLister;
         public Dictionary<int, List<BattleTalkData>> mKillUnitTalkDatas;
-        public Action mRemainingTroopLister;
+        public Action<float> mRemainingTroopLister;
         public Dictionary<int, List<BattleTalkData>> mRemainingTroopsTalkDatas;
         public List<BattleTalkData> mTimeBattleTalkDatas;
         public Stack<UITalkController> mUITalkControllerPools;
-        public Action mUnitHpLister;
-        public Action mUnitKillTroopLister;
+        public Action<CUnit> mUnitHpLister;
+        public Action<CUnit> mUnitKillTroopLister;
         public Dictionary<int, List<BattleTalkData>> mUnitKillTroopTalkDatas;
-        public Action mUnitUseSkillLister;
+        public Action<CUnit, int> mUnitUseSkillLister;
         public Dictionary<int, BattleTalkData> mUnitUseSkillTalkDatas;
         public string talkPrefabPath;
     }

@@ -458,7 +458,7 @@ namespace LuaFramework
 			}
 			string nActionName = nAnimationEvent.stringParameter;
 			float delay = nAnimationEvent.floatParameter;
-			BattleSkillInfo _battleSkillInfo = !isExist ? GetInitiativenessManager ().GetCommonSkill_Addition () : GetInitiativenessManager ().GetSkillsMap () [nKey];
+			BattleSequenceSkillInfo _battleSkillInfo = !isExist ? GetInitiativenessManager ().GetCommonSkill_Addition () : GetInitiativenessManager ().GetSkillsMap () [nKey];
 			SetSkillName (_battleSkillInfo, delay);
 		}
 

@@ -482,7 +482,7 @@ namespace LuaFramework
 			}
 			string actionName=nAnimationEvent.stringParameter;
 			float clip_time=nAnimationEvent.floatParameter;
-			BattleSkillInfo battleSkillInfo= (!haveSkill)? GetInitiativenessManager().GetCommonSkill_Addition(): GetInitiativenessManager ().GetSkillsMap () [_sid]; 
+			BattleSequenceSkillInfo battleSkillInfo= (!haveSkill)? GetInitiativenessManager().GetCommonSkill_Addition(): GetInitiativenessManager ().GetSkillsMap () [_sid]; 
 			SetSkillName(battleSkillInfo,clip_time);
 		}
 

@@ -5,6 +5,18 @@ namespace LuaFramework
 {
     public partial class CTroop
     {
+        /// <summary>A timed morale change of a troop (CTroop.m_MoraleOffsetDic).</summary>
+        public struct MoraleOffset
+        {
+            public string m_key;
+            public int m_value;
+            public float m_time;
+            public float m_timeCur;
+            public int m_index;
+            public int m_reset;
+            public bool m_enable;
+        }
+
         public float MoraleShowIntervalTime;
         public float MoraleShowTime;
         public List<uint> RemoveTroopList;
@@ -28,7 +40,7 @@ namespace LuaFramework
         public Dictionary<uint, CUnit> _unitsMap;
         public Vector3 m_HandleOnPlacePostion;
         public int m_Morale;
-        public Dictionary<string, CTroop.MoraleOffset> m_MoraleOffsetDic;
+        public Dictionary<string, MoraleOffset> m_MoraleOffsetDic;
         public List<string> m_MoraleOffsetList;
         public List<int> m_MoraleShowList;
         public List<int> m_MoraleShowOffsetList;

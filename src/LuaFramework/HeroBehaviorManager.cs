@@ -10,7 +10,7 @@ namespace LuaFramework
 	/// Loads the hero behaviour tree assets once, attaches them to units by resource path, and
 	/// ticks Behavior Designer by hand.
 	/// </summary>
-	public class HeroBehaviorManager
+	public partial class HeroBehaviorManager
 	{
 		private bool m_preIsTick;
 

@@ -7,8 +7,8 @@ namespace LuaFramework
     public partial class HpSliderPanel
     {
         public GameObject hpSlider;
-        public Vector3 mHpHight;
-        public Vector3 mHpScale;
+        public float mHpHight;
+        public float mHpScale;
         public Controller uiCtrl_Cool;
         public Controller uiCtrl_Type_other;
         public Controller uiCtrl_Type_self;

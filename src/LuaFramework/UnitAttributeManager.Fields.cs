@@ -5,7 +5,7 @@ using LuaFramework;
 
 namespace LuaFramework
 {
-    public partial class UnitAttributeManager
+    partial class UnitAttributeManager
     {
         public CUnit m_unit;
     }

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace LuaFramework
 {
-    public partial class UnitBuffManager
+    partial class UnitBuffManager
     {
         public CUnit m_unit;
     }

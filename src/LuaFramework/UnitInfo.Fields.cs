@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 namespace LuaFramework
 {
     // Read by CunitBase.init's stage block; nothing sets them, so they keep their defaults.
