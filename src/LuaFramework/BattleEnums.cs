@@ -62,10 +62,12 @@ namespace LuaFramework
         EndingCondition_CountDown_Customization_1,
     }
 
-    /// <summary>Index of a unit's behaviour tree in CUnit.m_arrayBehaviorTree; Length is the count.</summary>
+    /// <summary>Index of a unit's behaviour tree in CUnit.m_arrayBehaviorTree; Length is the count. The numbers are
+    /// the slots HeroBehaviorManager.Init gives each loaded tree (ExternalBehaviorTree.BehaviorTreeType).</summary>
     public enum BehaviorTreeType
     {
-        Attack, Skill, SkillSword, SkillDragonKnight, SkillJump, SkillRaid, SuddenStrike, Charm, ChannelSkill, TDMode, Length,
+        Attack = 0, Skill = 1, SkillSword = 2, SkillDragonKnight = 3, SkillJump = 4, SuddenStrike = 5, Charm = 6, TDMode = 7,
+        ChannelSkill = 8, SkillRaid = 9, Length = 10,
     }
 
     public enum MonsterType
