@@ -6,7 +6,7 @@ using LuaFramework;
 /// <summary>
 /// 天赋自动控制
 /// </summary>
-public class CHeroAI_Parme
+public partial class CHeroAI_Parme
 {
     /// <summary>
     /// 技能编号
@@ -203,7 +203,7 @@ public partial class CHeroAI: MonoBehaviour
                     { 
                         mHero.ClearDictTroop();
                         int located = skillData._skills_auto_location;
-                        bool Break = mHero.SelectTargetObject_Manual(nNextSid, mHero._skillsMap, mHero.GetCamp(), located);
+                        bool Break = mHero.SelectTargetObject_Manual(nNextSid, mHero._skillsMap, mHero.GetCamp(), located, false);
  
                         // m_CHeroAI_Parme is one shared instance that is overwritten before every
                         // event. Listeners should read it during the event and not keep the
@@ -212,7 +212,7 @@ public partial class CHeroAI: MonoBehaviour
                         m_CHeroAI_Parme.nCamp = mCamp;
                         Mina.Event.fireOut("onWindEventToLua", "SHOW_SKILL_TEXT", m_CHeroAI_Parme);  
                         GameObject mCurGoal = m_battleManager.GetBattlefieldLodgic().GetGoal(mHero.GetCamp());
-                        mHero.UseSkill_Hero(nNextSid, ref mCurGoal);
+                        mHero.UseSkill_Hero(nNextSid, ref mCurGoal, null);
                         // Resetting the timer after a cast makes the AI wait a full interval
                         // before the next cast.
                         m_PutIntoTimeCur = 0f;
@@ -301,12 +301,12 @@ public partial class CHeroAI: MonoBehaviour
                     //超能技
                     if (nNextSid / 10000000 * 10000000 == 90000000)
                     {
-                        mHero.UseSkill_Hero(nNextSid, ref mCurGoal);
+                        mHero.UseSkill_Hero(nNextSid, ref mCurGoal, null);
                     }
                     //神技
                     if (nNextSid / 10000000 * 10000000 == 70000000)
                     {
-                        mHero.UseGodSkill_Hero(nNextSid, ref mCurGoal);
+                        mHero.UseGodSkill_Hero(nNextSid, ref mCurGoal, null);
                     }
 
                     m_PutIntoTimeCur = 0f;
@@ -350,7 +350,7 @@ public partial class CHeroAI: MonoBehaviour
                             nNextSid, 
                             mHero._skillsMap, 
                             mHero.GetCamp(), 
-                            located);
+                            located, false);
 
                         // With no valid target the skill stays in the standby queue and the next
                         // queued skill is tried.
@@ -365,7 +365,7 @@ public partial class CHeroAI: MonoBehaviour
                         Mina.Event.fireOut("onWindEventToLua", "SHOW_SKILL_TEXT", m_CHeroAI_Parme);
 
                         GameObject mCurGoal = m_battleManager.GetBattlefieldLodgic().GetGoal(mHero.GetCamp());
-                        mHero.UseSkill_Hero(nNextSid, ref mCurGoal);
+                        mHero.UseSkill_Hero(nNextSid, ref mCurGoal, null);
                         m_PutIntoTimeCur = 0f;
                         mStandByDic.Remove(nNextSid);
                         break;
@@ -405,12 +405,12 @@ public partial class CHeroAI: MonoBehaviour
                     //超能技
                     if (nNextSid / 10000000 * 10000000 == 90000000)
                     {
-                        mHero.UseSkill_Hero(nNextSid, ref mCurGoal);
+                        mHero.UseSkill_Hero(nNextSid, ref mCurGoal, null);
                     }
                     //神技
                     if (nNextSid / 10000000 * 10000000 == 70000000)
                     {
-                        mHero.UseGodSkill_Hero(nNextSid, ref mCurGoal);
+                        mHero.UseGodSkill_Hero(nNextSid, ref mCurGoal, null);
                     }
                      
                     m_PutIntoTimeCur = 0f;

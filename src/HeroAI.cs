@@ -24,8 +24,6 @@ public class CombinationOrder
     public Boolean _used; //是否已经使用
 }
 ///帮定参数
-public class CHeroAI_Parme
+public partial class CHeroAI_Parme
 {
-    public Int32 nSid;  //技能Id
-    public Int32 nCamp; //阵营
 }

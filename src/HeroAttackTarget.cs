@@ -4,7 +4,7 @@ using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 
 // 击中目标
-public class HeroAttackTarget : Action
+public partial class HeroAttackTarget : Action
 {
 	/// <summary>
 	/// Turn rate used by updateTransformRotation. It is set once on awake from the unit's radius.

@@ -4,7 +4,7 @@ using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 
 //打断当前自己正在执行的技能
-public class HeroBreakInCurSkill : Action
+public partial class HeroBreakInCurSkill : Action
 {
     public HeroBreakInCurSkill()
     {

@@ -4,7 +4,7 @@ using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 
 //是否能释放攻击
-public class HeroCanAttack : Conditional
+public partial class HeroCanAttack : Conditional
 {
     private float m_sqrAttDistance;
     private float m_targetDistance;

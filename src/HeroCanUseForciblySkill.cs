@@ -4,7 +4,7 @@ using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 
 //是否能释放强制技能
-public class HeroCanUseForciblySkill : Conditional
+public partial class HeroCanUseForciblySkill : Conditional
 {
     public HeroCanUseForciblySkill()
     {

@@ -4,7 +4,7 @@ using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 
 //是否能释放技能
-public class HeroCanUseSkill : Conditional
+public partial class HeroCanUseSkill : Conditional
 {
     public HeroCanUseSkill()
     {

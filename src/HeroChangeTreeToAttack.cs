@@ -4,7 +4,7 @@ using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 
 //切换到攻击行为树
-public class HeroChangeTreeToAttack : Action
+public partial class HeroChangeTreeToAttack : Action
 {
     public HeroChangeTreeToAttack()
     {

@@ -4,7 +4,7 @@ using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 
 //切换到技能行为树
-public class HeroChangeTreeToSkill : Action
+public partial class HeroChangeTreeToSkill : Action
 {
     public HeroChangeTreeToSkill()
     {

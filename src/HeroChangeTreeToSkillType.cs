@@ -4,7 +4,7 @@ using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 
 //根据技能类型切换行为树
-public class HeroChangeTreeToSkillType : Action
+public partial class HeroChangeTreeToSkillType : Action
 {
     public HeroChangeTreeToSkillType()
     {

@@ -5,7 +5,7 @@ using BehaviorDesigner.Runtime.Tasks;
 
 //清除目标
 
-public class HeroClearTarget : Action
+public partial class HeroClearTarget : Action
 {
     public HeroClearTarget()
     {

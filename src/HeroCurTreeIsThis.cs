@@ -3,7 +3,7 @@ using UnityEngine;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 
-public class HeroCurTreeIsThis : Conditional
+public partial class HeroCurTreeIsThis : Conditional
 {
     public BehaviorTreeType m_thisTreeTyoe;
     public HeroCurTreeIsThis()

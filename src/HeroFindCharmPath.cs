@@ -4,7 +4,7 @@ using UnityEngine;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 
-public class HeroFindCharmPath : Action
+public partial class HeroFindCharmPath : Action
 {
     private MoveType m_moveType;
     private Vector3 m_targetPos;

@@ -3,7 +3,7 @@ using UnityEngine;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 
-public class HeroFindPathTarget : Action
+public partial class HeroFindPathTarget : Action
 {
     public string[] ObstacleTags = new string[1] {"Army"};
 

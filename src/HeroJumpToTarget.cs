@@ -2,7 +2,7 @@ using BehaviorDesigner.Runtime.Tasks;
 using LuaFramework;
 using UnityEngine;
 
-public class HeroJumpToTarget : Action
+public partial class HeroJumpToTarget : Action
 {
 	public float m_curDistance;
 

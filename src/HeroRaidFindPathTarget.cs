@@ -6,7 +6,7 @@ using UnityEngine;
 /// Chases the current target for a charge skill until it is in attack reach or the 4 second budget
 /// runs out.
 /// </summary>
-public class HeroRaidFindPathTarget : Action
+public partial class HeroRaidFindPathTarget : Action
 {
 	private MoveType m_moveType;
 	private Vector3  m_targetPos;

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Fails only when the object has no CUnit; otherwise it does nothing and succeeds.
 /// </summary>
-public class HeroRemoveFromAStarList : Action
+public partial class HeroRemoveFromAStarList : Action
 {
 	public override void OnAwake()
 	{

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Always succeeds; no target search is done here.
 /// </summary>
-public class HeroSeekTarget : Action
+public partial class HeroSeekTarget : Action
 {
 	public override void OnAwake()
 	{

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Fails only when the object has no CUnit; otherwise it succeeds with no other effect.
 /// </summary>
-public class HeroSetMapCantMove : Action
+public partial class HeroSetMapCantMove : Action
 {
 	public override void OnAwake()
 	{

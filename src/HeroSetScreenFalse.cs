@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Fails only when the object has no CUnit; otherwise it succeeds with no other effect.
 /// </summary>
-public class HeroSetScreenFalse : Action
+public partial class HeroSetScreenFalse : Action
 {
 	public override void OnAwake()
 	{

@@ -6,7 +6,7 @@ using LuaFramework;
 /// <summary>
 /// Reports the current skill as failed, with no target and the hero's position, then succeeds.
 /// </summary>
-public class HeroSkillCallback : Action
+public partial class HeroSkillCallback : Action
 {
 	public override void OnAwake()
     {

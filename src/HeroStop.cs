@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Stops the unit's current action under the "HeroStop" tag, then succeeds.
 /// </summary>
-public class HeroStop : Action
+public partial class HeroStop : Action
 {
 	public override void OnAwake()
 	{

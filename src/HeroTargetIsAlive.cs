@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Fails when the target is null, dead or void, and clears it so later nodes pick a new one.
 /// </summary>
-public class HeroTargetIsAlive : Conditional
+public partial class HeroTargetIsAlive : Conditional
 {
 	public override void OnAwake()
 	{

@@ -7,7 +7,7 @@ using UnityEngine;
 /// Casts the current skill, or the added skill when m_IsAdditionSkill is set, in one tick; every
 /// rejection returns Failure with no cast.
 /// </summary>
-public class HeroUseSkill : Action
+public partial class HeroUseSkill : Action
 {
 	public bool m_IsAdditionSkill;
 
@@ -151,11 +151,11 @@ public class HeroUseSkill : Action
 						{
 							// The pre-cast skill runs before the main cast, so its effect applies
 							// first.
-							m_unit.AddOneBattleSkill_Pre(m_unit, m_unit.transform.position, false, skillS._nBattleSkillInfoBy, 0f);
+							m_unit.AddOneBattleSkill_Pre(m_unit, m_unit.transform.position, false, skillS._nBattleSkillInfoBy, 0f, 0);
 						}
 
 
-					var skillResult = m_unit.UseSkill_Unit(m_unit.CurSkillId, target);
+					var skillResult = m_unit.UseSkill_Unit(m_unit.CurSkillId, target, 0);
 					//释放后马上记为 技能释放后事件
 					if (skillResult == true)
 					{
@@ -186,11 +186,11 @@ public class HeroUseSkill : Action
 					if (skillS != null)
 						if (skillS._nBattleSkillInfoBy > 0)
 						{
-							target.AddOneBattleSkill_Pre(target, target.transform.position, false, skillS._nBattleSkillInfoBy, 0f);
+							target.AddOneBattleSkill_Pre(target, target.transform.position, false, skillS._nBattleSkillInfoBy, 0f, 0);
 						}
 
 
-					var skillResult = target.UseSkill_Unit(target.CurSkillId, target);
+					var skillResult = target.UseSkill_Unit(target.CurSkillId, target, 0);
 					//释放后马上记为 技能释放后事件
 					if (skillResult == true)
 					{
@@ -209,10 +209,10 @@ public class HeroUseSkill : Action
 				if (skillS != null)
 					if (skillS._nBattleSkillInfoBy > 0)
 					{
-						m_unit.AddOneBattleSkill_Pre(m_unit, m_unit.transform.position, false, skillS._nBattleSkillInfoBy, 0f);
+						m_unit.AddOneBattleSkill_Pre(m_unit, m_unit.transform.position, false, skillS._nBattleSkillInfoBy, 0f, 0);
 					}
 
-				var skillResult = m_unit.UseSkill_Unit(m_unit.CurSkillId, m_unit);
+				var skillResult = m_unit.UseSkill_Unit(m_unit.CurSkillId, m_unit, 0);
 				//释放后马上记为 技能释放后事件
 				if (skillResult == true)
 				{
@@ -258,7 +258,7 @@ public class HeroUseSkill : Action
 				{
 					if (skillS._nBattleSkillInfoBy > 0)
 					{
-						tuple.Value.AddOneBattleSkill_Pre(tuple.Value, tuple.Value.transform.position, false, skillS._nBattleSkillInfoBy, 0f);
+						tuple.Value.AddOneBattleSkill_Pre(tuple.Value, tuple.Value.transform.position, false, skillS._nBattleSkillInfoBy, 0f, 0);
 					}
 				}
 
@@ -277,7 +277,7 @@ public class HeroUseSkill : Action
 
 				// CurSkillId is set before the cast so each unit's state names the joint skill.
 				tuple.Value.CurSkillId = nSID;
-				tuple.Value.UseSkill_Unit(nSID, nTarget);
+				tuple.Value.UseSkill_Unit(nSID, nTarget, 0);
 			}
 
 			// Cleared on both paths so the dictionary never carries units into the next tick.

@@ -2,9 +2,6 @@ using UnityEngine;
 using Pathfinding;
 using Pathfinding.RVO;
 using LuaFramework;
-using Debugger = LuaFramework.Debugger;
-using BehaviorDesigner.Runtime.Tasks.Actions;
-using Pathfinding.Examples;
 
 public partial class SimpleRVOAI : MonoBehaviour,LuaFramework.IBattleProvider
 {

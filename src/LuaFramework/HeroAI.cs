@@ -683,7 +683,7 @@ namespace LuaFramework
                         // targets camp 1. The same mapping is used in every case below.
                         int tagCamp = m_unit.GetAttributeManager().GetCamp() == 1 ? 2 : 1;
                         uint tagTrooID = 0;
-                        BattleToolkits.Demanded_Troop_Max_Amount(out tagTrooID, tagCamp, m_unit.BFLogic.TroopObjDic);
+                        BattleToolkits.Demanded_Troop_Max_Amount(out tagTrooID, tagCamp, m_unit.BFLogic.TroopObjDic, null);
                         // The troop ID is unsigned, so this only catches 0, meaning no troop was
                         // found; a random enemy is then used. An ID that is not in TroopObjDic
                         // leaves the skill refused.
@@ -697,7 +697,7 @@ namespace LuaFramework
                         else if (m_unit.BFLogic.TroopObjDic.ContainsKey(tagTrooID))
                         {
                             CTroop tagTroop = m_unit.BFLogic.TroopObjDic[tagTrooID];
-                            CUnit resultUnit = BattleToolkits.FindUnit_With_Hp(tagTroop.UnitsMap);
+                            CUnit resultUnit = BattleToolkits.FindUnit_With_Hp(tagTroop.UnitsMap, 0);
                             if (resultUnit != null)
                             {
                                 m_unit.CurTargetUnit = resultUnit;

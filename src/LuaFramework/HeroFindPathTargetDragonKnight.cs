@@ -8,7 +8,7 @@ namespace LuaFramework
     /// frame until within contact range; every exit closes pathfinding first and then reports the
     /// skill result through UseSkill_Unit_Callback.
     /// </summary>
-    public class HeroFindPathTargetDragonKnight : BehaviorDesigner.Runtime.Tasks.Action
+    public partial class HeroFindPathTargetDragonKnight : BehaviorDesigner.Runtime.Tasks.Action
     {
         MoveType m_moveType;
         Vector3 m_targetPos;

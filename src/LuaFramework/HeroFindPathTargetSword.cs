@@ -7,7 +7,7 @@ namespace LuaFramework
     /// Moves the unit with Skill_Move pathfinding until the current skill is in range, then closes
     /// pathfinding and succeeds.
     /// </summary>
-    public class HeroFindPathTargetSword : BehaviorDesigner.Runtime.Tasks.Action
+    public partial class HeroFindPathTargetSword : BehaviorDesigner.Runtime.Tasks.Action
     {
         MoveType m_moveType;
         Transform m_transform;

@@ -9,7 +9,7 @@ namespace LuaFramework
     /// left in front, or is disabled, and each case reports success or failure through its own
     /// callback.
     /// </summary>
-    public class HeroFindSuddenStrikePath : BehaviorDesigner.Runtime.Tasks.Action
+    public partial class HeroFindSuddenStrikePath : BehaviorDesigner.Runtime.Tasks.Action
     {
         float mMoveSpeed;
 

@@ -6,7 +6,7 @@ namespace LuaFramework
     /// <summary>
     /// Picks a new target from all enemies every tick and fails when none is found.
     /// </summary>
-    public class HeroFindTarget : BehaviorDesigner.Runtime.Tasks.Conditional
+    public partial class HeroFindTarget : BehaviorDesigner.Runtime.Tasks.Conditional
     {
         public HeroFindTarget()
         {

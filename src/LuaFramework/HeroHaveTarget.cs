@@ -7,7 +7,7 @@ namespace LuaFramework
     /// Succeeds only when a live, non-void target exists; while taunted, the taunter replaces the
     /// current target.
     /// </summary>
-    public class HeroHaveTarget : BehaviorDesigner.Runtime.Tasks.Conditional
+    public partial class HeroHaveTarget : BehaviorDesigner.Runtime.Tasks.Conditional
     {
         public HeroHaveTarget()
         {

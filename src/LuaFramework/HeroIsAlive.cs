@@ -7,7 +7,7 @@ namespace LuaFramework
     /// Fails while the unit is dead or void, has its tree-ready flag set, is in its birth or roar
     /// animation, is in the Cooperate state, or is not activated.
     /// </summary>
-    public class HeroIsAlive : BehaviorDesigner.Runtime.Tasks.Conditional
+    public partial class HeroIsAlive : BehaviorDesigner.Runtime.Tasks.Conditional
     {
         public HeroIsAlive()
         {

@@ -6,7 +6,7 @@ namespace LuaFramework
     /// <summary>
     /// Succeeds while the unit is in an attack action or a sequence skill.
     /// </summary>
-    public class HeroIsAttackAction : BehaviorDesigner.Runtime.Tasks.Conditional
+    public partial class HeroIsAttackAction : BehaviorDesigner.Runtime.Tasks.Conditional
     {
         public HeroIsAttackAction()
         {

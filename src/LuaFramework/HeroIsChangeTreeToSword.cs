@@ -7,7 +7,7 @@ namespace LuaFramework
     /// Same check as HeroIsAttackAction: it succeeds while the unit is in an action or a sequence
     /// skill.
     /// </summary>
-    public class HeroIsChangeTreeToSword : BehaviorDesigner.Runtime.Tasks.Conditional
+    public partial class HeroIsChangeTreeToSword : BehaviorDesigner.Runtime.Tasks.Conditional
     {
         public HeroIsChangeTreeToSword()
         {

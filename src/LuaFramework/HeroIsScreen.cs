@@ -6,7 +6,7 @@ namespace LuaFramework
     /// <summary>
     /// Fails in every case, so any branch guarded by this condition never runs.
     /// </summary>
-    public class HeroIsScreen : BehaviorDesigner.Runtime.Tasks.Conditional
+    public partial class HeroIsScreen : BehaviorDesigner.Runtime.Tasks.Conditional
     {
         public HeroIsScreen()
         {

@@ -7,7 +7,7 @@ namespace LuaFramework
     /// While a sequence skill plays, setting mIsRunning makes this condition return Running, so the
     /// tree stays here instead of re-evaluating.
     /// </summary>
-    public class HeroIsSkillAction : BehaviorDesigner.Runtime.Tasks.Conditional
+    public partial class HeroIsSkillAction : BehaviorDesigner.Runtime.Tasks.Conditional
     {
         public bool mIsRunning;
 

@@ -7,7 +7,7 @@ namespace LuaFramework
     /// Maps the skill's move type to the skill-tree variant stored on the unit, and succeeds only
     /// for variants other than None.
     /// </summary>
-    public class HeroIsSkillChangeType : BehaviorDesigner.Runtime.Tasks.Conditional
+    public partial class HeroIsSkillChangeType : BehaviorDesigner.Runtime.Tasks.Conditional
     {
         public bool m_IsAdditionSkill;
         public HeroIsSkillChangeType()

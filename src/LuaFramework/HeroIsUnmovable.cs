@@ -7,7 +7,7 @@ namespace LuaFramework
     /// Success means the unit cannot act: it is unmovable, in the Cooperate state, or not
     /// activated.
     /// </summary>
-    public class HeroIsUnmovable : BehaviorDesigner.Runtime.Tasks.Conditional
+    public partial class HeroIsUnmovable : BehaviorDesigner.Runtime.Tasks.Conditional
     {
         public HeroIsUnmovable()
         {

@@ -1,6 +1,4 @@
 using FairyGUI;
-using Mina.Serialization.Codec.Coder;
-using Mina.Serialization.Codec.Decoder;
 using UnityEngine;
 using UnityEngine.AI;
 

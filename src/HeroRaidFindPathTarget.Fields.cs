@@ -1,0 +1,10 @@
+using LuaFramework;
+
+/// <summary>The task's own state, set up in OnAwake.</summary>
+public partial class HeroRaidFindPathTarget
+{
+    private UnitAiFindPath mUniAiFindPath;
+    private BattleManager m_battleManager;
+    private BattlefieldLogic m_battlefieldLogic;
+    private CUnit m_unit;
+}

@@ -1,0 +1,8 @@
+namespace LuaFramework
+{
+    /// <summary>The task's own state, set up in OnAwake.</summary>
+    public partial class HeroIsScreen
+    {
+        private CUnit m_unit;
+    }
+}
