@@ -9,15 +9,6 @@ using LuaFramework;
 public partial class CHeroAI_Parme
 {
     /// <summary>
-    /// 技能编号
-    /// </summary>
-    public int   nSid;
-    
-    /// <summary>
-    /// 阵营编号
-    /// </summary>
-    public int nCamp;
-    /// <summary>
     /// 位置编号
     /// </summary>
     public int nGridID;

@@ -26,4 +26,6 @@ public class CombinationOrder
 ///帮定参数
 public partial class CHeroAI_Parme
 {
+    public Int32 nSid;  //技能Id
+    public Int32 nCamp; //阵营
 }
