@@ -36,6 +36,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void MinaMainRunsOutEventsEachFrame()
+        {
+            UnityEngine.Player.Reset();
+            new UnityEngine.GameObject("GameManager").AddComponent<Mina.MinaMain>();
+            var l = new Listener();
+            Mina.Event.registerOut("scene.test.frame", l, "onStatus");
+            var t = new Thread(() => Mina.Event.fireOut("scene.test.frame", false));
+            t.Start(); t.Join();
+            UnityEngine.Player.RunFrames(1);
+            Assert.Equal(new[] { "status:False" }, l.got);
+            Assert.Equal(Thread.CurrentThread.ManagedThreadId, l.thread);
+            UnityEngine.Player.Reset();
+        }
+
+        [Fact]
         public void DeregisterStopsDeliveryAndDropsQueuedCalls()
         {
             var a = new Listener();
