@@ -7,6 +7,10 @@ namespace BehaviorDesigner.Runtime.Tasks
 {
     public enum TaskStatus { Inactive, Failure, Success, Running }
 
+    /// <summary>Which conditional tasks of a composite are checked again while a task after them runs:
+    /// Self (its own), LowerPriority (for the branches after it in its parent), Both.</summary>
+    public enum AbortType { None, Self, LowerPriority, Both }
+
     /// <summary>A node of a tree. The owning BehaviorTree sets gameObject/transform/Owner, calls OnAwake once,
     /// then OnStart each time the task is entered, OnUpdate each tick while it runs, OnEnd when it finishes.</summary>
     public abstract class Task
@@ -16,6 +20,7 @@ namespace BehaviorDesigner.Runtime.Tasks
         public Behavior Owner { get; private set; }
 
         internal bool m_running;
+        internal TaskStatus m_lastStatus;
 
         public virtual void OnAwake() { }
         public virtual void OnStart() { }
@@ -42,6 +47,7 @@ namespace BehaviorDesigner.Runtime.Tasks
                 OnStart();
             }
             TaskStatus status = Execute();
+            m_lastStatus = status;
             if (status != TaskStatus.Running) Stop();
             return status;
         }
@@ -73,43 +79,67 @@ namespace BehaviorDesigner.Runtime.Tasks
 
     public abstract class Composite : ParentTask
     {
+        public AbortType abortType;
         protected int currentChildIndex;
+        internal int m_lastIndex;
 
-        public override void OnStart() { currentChildIndex = 0; }
+        public override void OnStart() { currentChildIndex = 0; m_lastIndex = 0; }
+
+        /// <summary>A conditional evaluated again: true when it now answers differently.</summary>
+        static bool Changed(Task t)
+        {
+            return t is Conditional && t.OnUpdate() != t.m_lastStatus;
+        }
+
+        /// <summary>Before a running child is resumed: checks the conditionals the aborts cover (this composite's
+        /// earlier ones for Self, those of earlier sibling composites for LowerPriority). When one changed, the
+        /// running child is stopped and the run goes back to that branch.</summary>
+        void CheckAborts()
+        {
+            if (currentChildIndex >= Children.Count || !Children[currentChildIndex].m_running) return;
+            for (int i = 0; i < currentChildIndex; i++)
+            {
+                Task child = Children[i];
+                bool restart = false;
+                if (abortType == AbortType.Self || abortType == AbortType.Both) restart = Changed(child);
+                Composite c = child as Composite;
+                if (!restart && c != null && (c.abortType == AbortType.LowerPriority || c.abortType == AbortType.Both))
+                    for (int k = 0; k <= c.m_lastIndex && k < c.Children.Count && !restart; k++) restart = Changed(c.Children[k]);
+                if (restart)
+                {
+                    Children[currentChildIndex].Stop();
+                    currentChildIndex = i;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>Runs children from the current one; stops at the first whose status is Running or stopAt.</summary>
+        protected TaskStatus RunChildren(TaskStatus stopAt, TaskStatus whenAllDone)
+        {
+            CheckAborts();
+            while (currentChildIndex < Children.Count)
+            {
+                m_lastIndex = currentChildIndex;
+                TaskStatus status = Children[currentChildIndex].Run();
+                if (!Owner.m_active) return TaskStatus.Inactive;
+                if (status == TaskStatus.Running || status == stopAt) return status;
+                currentChildIndex++;
+            }
+            return whenAllDone;
+        }
     }
 
     /// <summary>Runs its children in order until one fails; a running child is resumed on the next tick.</summary>
     public class Sequence : Composite
     {
-        internal override TaskStatus Execute()
-        {
-            while (currentChildIndex < Children.Count)
-            {
-                TaskStatus status = Children[currentChildIndex].Run();
-                if (!Owner.m_active) return TaskStatus.Inactive;
-                if (status == TaskStatus.Running) return status;
-                if (status == TaskStatus.Failure) return status;
-                currentChildIndex++;
-            }
-            return TaskStatus.Success;
-        }
+        internal override TaskStatus Execute() { return RunChildren(TaskStatus.Failure, TaskStatus.Success); }
     }
 
     /// <summary>Runs its children in order until one succeeds; a running child is resumed on the next tick.</summary>
     public class Selector : Composite
     {
-        internal override TaskStatus Execute()
-        {
-            while (currentChildIndex < Children.Count)
-            {
-                TaskStatus status = Children[currentChildIndex].Run();
-                if (!Owner.m_active) return TaskStatus.Inactive;
-                if (status == TaskStatus.Running) return status;
-                if (status == TaskStatus.Success) return status;
-                currentChildIndex++;
-            }
-            return TaskStatus.Failure;
-        }
+        internal override TaskStatus Execute() { return RunChildren(TaskStatus.Success, TaskStatus.Failure); }
     }
 
     /// <summary>Runs its one child; DoInterrupt stops the child and makes this task end with the given status.</summary>
