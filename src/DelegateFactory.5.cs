@@ -1,5 +1,4 @@
 using System;
-using Report;
 using Torrenex;
 using LuaInterface;
 
