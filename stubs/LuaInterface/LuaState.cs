@@ -40,6 +40,7 @@ namespace LuaInterface
             }
             RunPrelude();
             GetOrCreateClass(typeof(object));
+            RegisterArray();
         }
 
         /// <summary>The state a (main or coroutine) lua_State belongs to.</summary>
