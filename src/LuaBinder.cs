@@ -38,5 +38,6 @@ public static class LuaBinder
 		SerialInformation_SkillsWrap.Register(L);
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
+		Mina_MinaClientWrap.Register(L);
 	}
 }
