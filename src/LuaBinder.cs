@@ -9,6 +9,8 @@ public static class LuaBinder
 	public static void Bind(LuaState L)
 	{
 		CHeroAI_ParmeWrap.Register(L);
+		DG_Tweening_Core_ABSSequentiableWrap.Register(L);
+		DeviceUtilWrap.Register(L);
 		FairyGUI_DisplayObjectWrap.Register(L);
 		FairyGUI_DragDropManagerComWrap.Register(L);
 		FairyGUI_EaseTypeWrap.Register(L);
@@ -26,9 +28,12 @@ public static class LuaBinder
 		LuaFramework_CopyMonsterObjWrap.Register(L);
 		LuaFramework_CorpsDataWrap.Register(L);
 		LuaFramework_HTTPResponseWrap.Register(L);
+		LuaFramework_MonsterLuaInfoWrap.Register(L);
 		LuaFramework_RoleCopyDataWrap.Register(L);
 		LuaFramework_UrlManagerWrap.Register(L);
 		LuaFramework_WeaponDataWrap.Register(L);
+		LutifyWrap.Register(L);
+		Mina_MinaClientWrap.Register(L);
 		RenderImageWrap.Register(L);
 		Report_TroopWrap.Register(L);
 		Report_UnitWrap.Register(L);
@@ -38,6 +43,5 @@ public static class LuaBinder
 		SerialInformation_SkillsWrap.Register(L);
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
-		Mina_MinaClientWrap.Register(L);
 	}
 }
