@@ -62,10 +62,12 @@ namespace LuaFramework
         EndingCondition_CountDown_Customization_1,
     }
 
-    /// <summary>Index of a unit's behaviour tree in CUnit.m_arrayBehaviorTree; Length is the count.</summary>
+    /// <summary>Index of a unit's behaviour tree in CUnit.m_arrayBehaviorTree; Length is the count. The numbers are
+    /// the slots HeroBehaviorManager.Init gives each loaded tree (ExternalBehaviorTree.BehaviorTreeType).</summary>
     public enum BehaviorTreeType
     {
-        Attack, Skill, SkillSword, SkillDragonKnight, SkillJump, SkillRaid, SuddenStrike, Charm, ChannelSkill, TDMode, Length,
+        Attack = 0, Skill = 1, SkillSword = 2, SkillDragonKnight = 3, SkillJump = 4, SuddenStrike = 5, Charm = 6, TDMode = 7,
+        ChannelSkill = 8, SkillRaid = 9, Length = 10,
     }
 
     public enum MonsterType
@@ -83,10 +85,68 @@ namespace LuaFramework
     public enum CollectionAnchors
     {
         Front,
+        Center,
     }
 
     public enum SkillsCDtype
     {
         Morale,
+    }
+}
+
+namespace LuaFramework
+{
+    /// <summary>Camp of a summoned object: the attacking side is camp 1, the defending side camp 2.</summary>
+    public enum ECampType
+    {
+        EAttack = 1,
+        EDefence = 2,
+    }
+
+    /// <summary>A skill's _utype as the reports count it (SkillsType numbering).</summary>
+    public enum UType
+    {
+        Initiative = 1,
+        Passive_Skill = 2,
+        Boss_Generals_Skill = 6,
+    }
+
+    /// <summary>A skill's _uidExtType values that take a privilege buff (UidExtType numbering).</summary>
+    public enum Uid_AdvanceType
+    {
+        CLAN_DEBUFF = 10,
+        GOD_ATK = 11,
+        NO_ACTION = 12,
+        FIXED = 13,
+    }
+
+    public enum Sattributes
+    {
+        MaxCrit = 150,
+    }
+}
+
+namespace GALNETRA
+{
+    /// <summary>Camp damage multipliers of AttributeManager's damage formulas.</summary>
+    public static class Menu
+    {
+        public const float DefMul = 1f;
+        public const float AtkMul = 1f;
+    }
+}
+
+namespace LuaFramework
+{
+    /// <summary>Who uses a skill whose resources are loaded outside a troop (passed as its leader value).</summary>
+    public enum BattleBarrageEmitItemUseType
+    {
+        Ambush_Skill = 0,
+    }
+
+    /// <summary>_uidExtType of a skill that makes its targets immune to damage skill effects (after the UidExtType values).</summary>
+    public enum BuffType
+    {
+        EImmuneDamageSkillEffect = 14,
     }
 }
