@@ -39,5 +39,7 @@ public static class LuaBinder
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
 		Mina_MinaClientWrap.Register(L);
+		MainCityCameraCtrlWrap.Register(L);
+		MainCityTouchControllerWrap.Register(L);
 	}
 }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public partial class CameraLookAt
+{
+    public Transform mTarget;
+    public Transform mCamera;
+}

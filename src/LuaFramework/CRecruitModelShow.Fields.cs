@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace LuaFramework
+{
+	public partial class CRecruitModelShow
+	{
+		bool bShowActionFinish;
+		Animator pRecruitModel;
+	}
+}
