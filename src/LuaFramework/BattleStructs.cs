@@ -10,18 +10,6 @@ namespace LuaFramework
         public bool b_miss;
     }
 
-    /// <summary>A timed morale change of a troop (CTroop.m_MoraleOffsetDic).</summary>
-    public struct MoraleOffset
-    {
-        public string m_key;
-        public int m_value;
-        public float m_time;
-        public float m_timeCur;
-        public int m_index;
-        public int m_reset;
-        public bool m_enable;
-    }
-
     /// <summary>Taunt status and the unit the taunted unit must attack.</summary>
     public struct TauntStruct
     {
@@ -40,4 +28,31 @@ namespace LuaFramework
     {
         public int mGodReduceCDTime;
     }
+
+    public struct Burn_Struct
+    {
+        public int m_Layer;
+        public int m_MaxLayer;
+        public float m_Multiple;
+    }
+
+    public struct Crit_Common_Satisfy
+    {
+        public bool m_Crit_Common_Satisfy;
+        public int m_Crit_Common_Satisfy_Count;
+    }
+
+    public struct DamnationStruct
+    {
+        public int m_buffLayers;
+        public int m_buffMaxLayers;
+    }
+
+    public struct Atk_Speed_Ext_Struct
+    {
+        public string m_key;
+        public int m_count;
+        public int m_MaxCount;
+    }
+
 }

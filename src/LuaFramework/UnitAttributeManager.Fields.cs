@@ -1,9 +1,11 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
+using LuaFramework;
 
 namespace LuaFramework
 {
-    public partial class UnitAttributeManager
+    partial class UnitAttributeManager
     {
         public CUnit m_unit;
     }

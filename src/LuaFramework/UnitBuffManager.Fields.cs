@@ -1,9 +1,10 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 namespace LuaFramework
 {
-    public partial class UnitBuffManager
+    partial class UnitBuffManager
     {
         public CUnit m_unit;
     }
