@@ -231,7 +231,7 @@ public partial class Build : MonoBehaviour
                     // Whenever Bind_Foot exists, its first child is taken as the flashing sprite,
                     // so Bind_Foot needs at least one child.
                     Transform a = m_currBuild.Find("Bind_Foot");
-                    if (a)
+                    if (a && "chengbao" != m_currBuild.name)
                     {
                         lzc = a.GetChild(0);
                     }

@@ -1,6 +1,8 @@
 -- Entry script: LuaManager runs this file, then calls Main() (restart() after a reload,
 -- Fun_OpenToolFrame() for the tool frame). The globals below are the ones the C# side calls by name.
 
+require "BaseBuildingDataMgr"
+
 utils = {}
 
 -- Texts the C# side asks for by id.

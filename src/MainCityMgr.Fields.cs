@@ -1,0 +1,4 @@
+public partial class MainCityMgr
+{
+    LevelManager m_levelManager;
+}
