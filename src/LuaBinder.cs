@@ -33,6 +33,8 @@ public static class LuaBinder
 		LuaFramework_UrlManagerWrap.Register(L);
 		LuaFramework_WeaponDataWrap.Register(L);
 		LutifyWrap.Register(L);
+		MainCityCameraCtrlWrap.Register(L);
+		MainCityTouchControllerWrap.Register(L);
 		Mina_MinaClientWrap.Register(L);
 		RenderImageWrap.Register(L);
 		Report_TroopWrap.Register(L);
