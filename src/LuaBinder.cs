@@ -44,6 +44,8 @@ public static class LuaBinder
 		LuaFramework_WeaponDataWrap.Register(L);
 		LuaFramework_WeaponPartDataWrap.Register(L);
 		LutifyWrap.Register(L);
+		MainCityCameraCtrlWrap.Register(L);
+		MainCityTouchControllerWrap.Register(L);
 		Mina_MinaClientWrap.Register(L);
 		RenderImageWrap.Register(L);
 		Report_TroopWrap.Register(L);
