@@ -1,3 +1,4 @@
+using System.Reflection;
 using LuaInterface;
 using UnityEngine;
 using Xunit;
@@ -56,7 +57,7 @@ namespace Game.Tests
                 Assert.True(p.x < 20f && p.x > ctrl.borderRight, "x " + p.x);
                 Assert.Equal(20f, p.y, 4);
                 Assert.Equal(-5f, p.z, 4);
-                Assert.Equal("begin,move,end", string.Join(",", lua.DoString("return table.concat(calls, ',')")));
+                Assert.Equal("begin,move,end", lua.DoString("return table.concat(calls, ',')")[0]);
 
                 // A long fast drag runs into borderRight and is held there.
                 Drag(lua, 100, 150, 10);
@@ -64,6 +65,62 @@ namespace Game.Tests
                 Assert.Equal(ctrl.borderRight, cam.transform.position.x, 4);
                 Assert.Equal(-5f, cam.transform.position.z, 4);
             }
+        }
+
+        [Fact]
+        public void ATouchOnTheUiPansOnlyThroughPanelTouch()
+        {
+            Player.Reset();
+            Camera cam = CityCamera(new Vector3(20f, 20f, -5f));
+            MainCityCameraCtrl ctrl = cam.gameObject.AddComponent<MainCityCameraCtrl>();
+            FairyGUI.GComponent panel = new FairyGUI.GComponent();
+            panel.SetSize(Screen.width, Screen.height);
+            panel.opaque = true;
+            panel.name = "Panel_Main";
+            FairyGUI.GRoot.inst.AddChild(panel);
+            Replay("[{\"time\": 0, \"type\": \"mouse\", \"x\": 960, \"y\": 540}]");
+            Player.RunFrames(1);
+            try
+            {
+                using (LuaState lua = NewLua())
+                {
+                    lua["ctrl"] = ctrl;
+                    lua.DoString(@"
+                        calls = {}
+                        ctrl:SetCameraMoveBegin(function() calls[#calls + 1] = 'begin' end)
+                        ctrl:SetCameraMoveCall(function() if calls[#calls] ~= 'move' then calls[#calls + 1] = 'move' end end)
+                        function drag(x0, dx, n)
+                            ctrl:DealTouchEvent(0, {x = x0, y = 540}, 1)
+                            for i = 1, n do coroutine.yield(); ctrl:DealTouchEvent(0, {x = x0 + dx * i, y = 540}, 2) end
+                            ctrl:DealTouchEvent(0, {x = x0 + dx * n, y = 540}, 3)
+                        end");
+
+                    // Lua hears of the touch, but another panel keeps the map still.
+                    Drag(lua, 960, 20, 3);
+                    Player.RunFrames(30);
+                    Assert.Equal(new Vector3(20f, 20f, -5f), cam.transform.position);
+                    Assert.Equal("begin", lua.DoString("return table.concat(calls, ',')")[0]);
+
+                    panel.name = "Panel_Touch";
+                    Drag(lua, 960, 20, 3);
+                    Player.RunFrames(30);
+                    Assert.True(cam.transform.position.x < 20f);
+                    Assert.Equal("begin,begin,move", lua.DoString("return table.concat(calls, ',')")[0]);
+                }
+            }
+            finally
+            {
+                panel.RemoveFromParent();
+            }
+        }
+
+        /// <summary>Feeds the Input stand-in a recorded event list, as the player's --input does; times count from Player.Reset.</summary>
+        static void Replay(string json)
+        {
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, json);
+            typeof(Input).GetMethod("LoadReplay", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { file });
+            System.IO.File.Delete(file);
         }
 
         /// <summary>Runs the Lua drag as a coroutine, one touch move per frame.</summary>
