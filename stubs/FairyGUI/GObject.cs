@@ -20,7 +20,7 @@ namespace FairyGUI
         GComponent _parent;
         bool _disposed;
         bool _pivotAsAnchor;
-        internal List<GObject> _relationDependents;
+        internal List<Relations> _relationDependents;
 
         public GObject()
         {
@@ -79,8 +79,8 @@ namespace FairyGUI
                 return;
             displayObject.SetXY(xv, yv);
             if (_relationDependents != null)
-                foreach (GObject dependent in _relationDependents.ToArray())
-                    dependent.relations.OnTargetXYChanged(this, dx, dy);
+                foreach (Relations dependent in _relationDependents.ToArray())
+                    dependent.OnTargetXYChanged(this, dx, dy);
             DispatchEvent("onPositionChanged");
         }
 
@@ -100,8 +100,8 @@ namespace FairyGUI
             HandleSizeChanged();
             relations.OnOwnerSizeChanged(dw, dh, _pivotAsAnchor || !ignorePivot);
             if (_relationDependents != null)
-                foreach (GObject dependent in _relationDependents.ToArray())
-                    dependent.relations.OnTargetSizeChanged(this, dw, dh);
+                foreach (Relations dependent in _relationDependents.ToArray())
+                    dependent.OnTargetSizeChanged(this, dw, dh);
             DispatchEvent("onSizeChanged");
         }
 

@@ -53,9 +53,9 @@ namespace FairyGUI
             item.usePercent = usePercent;
             _items.Add(item);
             if (target._relationDependents == null)
-                target._relationDependents = new List<GObject>();
-            if (!target._relationDependents.Contains(_owner))
-                target._relationDependents.Add(_owner);
+                target._relationDependents = new List<Relations>();
+            if (!target._relationDependents.Contains(this))
+                target._relationDependents.Add(this);
         }
 
         public void Remove(GObject target, RelationType relationType)
@@ -111,7 +111,7 @@ namespace FairyGUI
         void Unlink(GObject target)
         {
             if (!Contains(target) && target._relationDependents != null)
-                target._relationDependents.Remove(_owner);
+                target._relationDependents.Remove(this);
         }
 
         /// <summary>
