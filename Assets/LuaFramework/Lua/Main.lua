@@ -2,6 +2,7 @@
 -- Fun_OpenToolFrame() for the tool frame). The globals below are the ones the C# side calls by name.
 
 require "BaseBuildingDataMgr"
+require "Data/DataTables"
 
 utils = {}
 

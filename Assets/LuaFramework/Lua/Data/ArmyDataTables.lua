@@ -1,0 +1,60 @@
+-- Weapons (artifacts), troops, monster formations, heroes and hero skills (made-up rows). The
+-- ids match the server stand-in's pushes: weapons 101/102 with parts 501/502, heroes 101/102,
+-- skills 3001/3002.
+
+NewDataMgr("BaseWeaponDataMgr", { des = "", part1 = 0, part2 = 0, part3 = 0, part4 = 0, part5 = 0, part6 = 0 }, {
+    { id = 101, name = "Storm Hammer", des = "Calls lightning on the front rank.", skill = 3001, part1 = 501, part2 = 502 },
+    { id = 102, name = "Frost Bow", des = "Slows the enemy archers.", skill = 3002, part1 = 502 },
+})
+
+NewDataMgr("WeaponComboDataMgr", {
+    weapon1 = 0, skill1 = 0, list1 = 0, weapon2 = 0, skill2 = 0, list2 = 0, weapon3 = 0, skill3 = 0,
+    list3 = 0, weapon4 = 0, skill4 = 0, list4 = 0, times = 0, comboskill = 0,
+}, {
+    { id = 1, weapon1 = 101, skill1 = 3001, list1 = 1, weapon2 = 102, skill2 = 3002, list2 = 2, times = 2, comboskill = 3003 },
+    { id = 2, weapon1 = 102, skill1 = 3002, list1 = 1, times = 1, comboskill = 3004 },
+})
+
+NewDataMgr("BaseCorpsDataMgr", {
+    super = false, lev = 1, star = 1, des = "", race = 1, type = 1, soldier1 = 0, soldier2 = 0,
+    soldier3 = 0, soldier4 = 0, soldier5 = 0, summonSoldier = 0, value1 = 0, value2 = 0, value3 = 0,
+    value4 = 0, value5 = 0, summonSoldierNum = 0, formation = 1, patchId = 0, patchvalue = 0,
+    sIcon = "", bIcon = "", picture = "", visible = 0,
+}, {
+    { id = 301, name = "Footmen", des = "Shield wall infantry.", race = 1, type = 1, soldier1 = 401, value1 = 20, sIcon = "corps_301" },
+    { id = 302, name = "Archers", des = "Long range volleys.", race = 2, type = 2, soldier1 = 402, value1 = 15, sIcon = "corps_302" },
+    { id = 303, name = "Griffin Riders", lev = 5, star = 3, race = 3, type = 3, soldier1 = 403, value1 = 6, super = true, visible = 1 },
+})
+
+-- Monster formations: monsterN is the troop in slot N and infoN its "level|star|quality".
+local formationDefaults = {
+    auraEffectInfo = "", bossPos = 0, bosshp = 0, atkParam = 1, defParam = 1, mdefParam = 1, hpParam = 1,
+    bossparam = 1, atkBossParam = 1, defBossParam = 1, mdefBossParam = 1, skillLv = 1, skillLock = 0,
+    skillIntensive = 0, weapon1 = 0, weapon1Lv = 0, weapon2 = 0, weapon2Lv = 0, weapon3 = 0, weapon3Lv = 0,
+    weapon4 = 0, weapon4Lv = 0, battleLv = 1, tdot = 1, ambush = 0, mapid = 1, conditions = 1,
+    intelligence = 0, knowledge = 0, reliefTroops = 0, despise = 0, battleTalkId = 0, roleLv = 1,
+}
+for i = 1, 12 do
+    formationDefaults["monster" .. i] = 0
+    formationDefaults["info" .. i] = "0|0|0"
+end
+local formations = NewDataMgr("BaseMonsterFormationDataMgr", formationDefaults, {
+    { id = 601, monster1 = 301, info1 = "3|1|2", monster2 = 302, info2 = "3|1|1", battleLv = 3, roleLv = 3 },
+    { id = 602, monster1 = 303, info1 = "6|3|4", bossPos = 1, bosshp = 5000, weapon1 = 101, weapon1Lv = 2,
+      auraEffectInfo = "Effect/aura_red,Effect/aura_dust", battleLv = 6, roleLv = 6 },
+})
+-- This table is read with "FuncGetById".
+BaseMonsterFormationDataMgr.FuncGetById = formations.FunGetById
+
+NewDataMgr("BaseHeroDataMgr", {
+    passiveSkill = 0, resourse1 = "", resourse2 = "", resourse3 = "", resourse1Perfabs = "",
+    resourse2Perfabs = "", resourse3Perfabs = "", bSkill = 0, model = "", robotmodel = "",
+}, {
+    { id = 101, skill = 3001, passiveSkill = 3002, model = "Hero/paladin", robotmodel = "Hero/paladin_ai" },
+    { id = 102, skill = 3002, model = "Hero/ranger", robotmodel = "Hero/ranger_ai" },
+})
+
+NewDataMgr("BaseHeroSkillDataMgr", { benefit = 0, cdt = 0, affectBattle = 0 }, {
+    { id = 3001, type = 1, benefit = 1, cdt = 20, affectBattle = 1 },
+    { id = 3002, type = 2, benefit = 1, cdt = 0, affectBattle = 1 },
+})

@@ -1,0 +1,86 @@
+-- Battle configuration tables that ConfigManager.Init reads as Lua globals (made-up rows).
+-- Camps: 1 own side, 2 enemy. Map 1 is the battle map that formations 601/602 name.
+
+EndingCondition = {
+    { conditionID = 1, kills = 0, fightingTime = 180, specialType = 0, percent = 0, ntype = 1, camp = 1 },
+    { conditionID = 2, kills = 20, fightingTime = 120, specialType = 1, percent = 0.5, ntype = 2, camp = 2 },
+}
+
+AllVictoryConditions = {
+    { conditionID = 1, fightingTime = 180, specialTarget = 0, percent = 0,
+      victoryConditionTable = { { camp = 1, conditionTypes = { 1, 2 } }, { camp = 2, conditionTypes = { 1 } } } },
+}
+
+-- Troop slots of the player's army, by formation (embattle) id.
+BaseTdot = {
+    { embattle_id = 1, embattle = {
+        { x = -6, y = 0, z = -10, rx = 0, ry = 0, rz = 0 },
+        { x = 0, y = 0, z = -10, rx = 0, ry = 0, rz = 0 },
+        { x = 6, y = 0, z = -10, rx = 0, ry = 0, rz = 0 } } },
+}
+
+Ambush = {
+    { ambush_id = 1, AmbushTable = {
+        { x = 10, y = 0, z = 25, rx = 0, ry = 180, rz = 0, radius = 6, rect = 0, perpetually = 0, intervalTime = 3,
+          sid = 302, lev = 3, inlev = 1, aCamp = 2, modeidPath = "Ambush/archers" } } },
+}
+
+Terrains = {
+    { mapid = 1,
+      terrain01 = { { x = 0, y = 0, z = 0, rx = 0, ry = 0, rz = 0, sx = 1, sy = 1, sz = 1, name = "ground_grass" } },
+      terrain02 = { { x = 0, y = 0, z = 40, rx = 0, ry = 0, rz = 0, sx = 60, sy = 4, sz = 2, name = "wall_north" } },
+      terrain03 = { { x = 12, y = 0, z = 5, rx = 0, ry = 45, rz = 0, sx = 1, sy = 1, sz = 1, name = "rock_01" } } },
+}
+
+Buildings = {
+    { mapid = 1, buildingTable = {
+        { x = 0, y = 0, z = 30, rx = 0, ry = 180, rz = 0, refreshID = 1, camp = 2, modelPath = "Building/tower",
+          buildingType = 1, hp = 3000, radius = 4, specialTime = 0 } } },
+}
+
+RefreshMonsterData = {
+    { refreshID = 1, roundCount = 2, RefresDataTable = {
+        { coprsID = 301, refresTime = 10, roundFlag = 0 },
+        { coprsID = 302, refresTime = 20, roundFlag = 1 } } },
+}
+
+SpecialBattlesData = {
+    { specialID = 1,
+      CorpsData = {
+        { corpsid = 301, camp = 1, placeid = 1, tid = 1, cid = 101, skill1Lv = 1, skill2Lv = 1, skill3Lv = 0, skill4Lv = 0,
+          skill1BreakLv = 0, skill2BreakLv = 0, skill3BreakLv = 0, skill4BreakLv = 0 },
+        { corpsid = 303, camp = 2, placeid = 1, tid = 2, cid = 102, skill1Lv = 2, skill2Lv = 1, skill3Lv = 1, skill4Lv = 0,
+          skill1BreakLv = 1, skill2BreakLv = 0, skill3BreakLv = 0, skill4BreakLv = 0 } },
+      WeaponData = { { weaponid = 101, camp = 1 } } },
+}
+
+BattleCGDatas = {
+    { mapid = 1, CGPrefab = "cg_gate", CGPrefabPath = "Prefabs/CG/cg_gate" },
+}
+
+-- Keyed by despise id (formations' "despise").
+BattleDespicableData = {
+    [1] = {
+        levelDespicableTable = {
+            { LvDifferenceMin = 5, LvDifferenceMax = 10, damageAddition = 0.1, damageReduction = 0.05, condition = 1, conditionCamp = 1 } },
+        powerDespicableTable = {
+            { PowRatioMin = 2, PowRatioMax = 4, damageAddition = 0.2, damageReduction = 0.1, condition = 2, conditionCamp = 2 } } },
+}
+
+GodSkillsChargedData = {
+    { MapId = 1, EnergyMax = 100, EnergyGrow = 2, TimeCharged = 1, SelfLoseHpCharged = 3, EnemyLoseHpCharged = 2,
+      SelfTroopDeadCharged = 10, EnemyTroopDeadCharged = 8 },
+}
+
+-- Resources to preload for a battle, by the prefab that needs them.
+BattlePreloadData = {
+    Footmen = { { name = "fx_hit", path = "Effect/fx_hit", count = 4, targetCamp = 0, condtionSkills = 0, resType = 1, countFlag = 0 } },
+    Archers = { { name = "arrow", path = "Projectile/arrow", count = 20, targetCamp = 2, condtionSkills = 0, resType = 2, countFlag = 1 } },
+}
+
+-- Monster shouts on the dungeon map, numbered from 1 by kind.
+SpeakContent = {
+    Ordinary = { { talk = { CH = "冲啊！", EN = "Charge!" } }, { talk = { CH = "守住！", EN = "Hold!" } } },
+    Elite = { { talk = { CH = "你逃不掉。", EN = "You cannot escape." } } },
+    Boss = { { talk = { CH = "跪下！", EN = "Kneel!" } } },
+}
