@@ -258,7 +258,7 @@ namespace LuaFramework {
                     nHiter._additionID = nSelect;
                     // Each queued hit takes a fresh id from the manager. BreakInCommonAttack later
                     // flags only the hit whose id equals the manager's current id.
-                    GetInitiativenessManager().UpdateHiterID();
+                    GetInitiativenessManager().UpdateHiterID(1);
                     nHiter._hiterID = GetInitiativenessManager().GetHiterID();
 
                     nHiter._iBreakin = false;

@@ -676,7 +676,7 @@ public partial class CDwarf : CUnit
                 m_battleManager.GetBattlefieldLodgic().m_skillLogic.UseSkill_Unit_Strang (iFlag, ref sDic, _sid, this);
                 // Restarts this skill's current CD. Entries with cooldown type 0 also pass through
                 // here.
-                GetInitiativenessManager().Update_Unit_CD_Time_Cur(_sid, 0);
+                GetInitiativenessManager().Update_Unit_CD_Time_Cur(_sid, 0, 0);
                 
             }
             

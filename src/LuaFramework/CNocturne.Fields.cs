@@ -13,7 +13,7 @@ namespace LuaFramework
         public Dictionary<uint, CUnit> m_CooperateDic;
         public int m_DeadSkillCount;
         public int m_DeadSkillFunction;
-        public List<int> m_DeadSkillFunction_rid;
+        public Dictionary<int, int> m_DeadSkillFunction_rid;
         public int m_UnitDeadPSkillFunction;
         public int m_UnitDeadPSkillFunction_rid;
     }

@@ -583,7 +583,7 @@ namespace LuaFramework
                     hit._additionID = nSelect;
                     // The id is advanced before it is read, so each hit gets a fresh id and
                     // BreakInCommonAttack targets the newest one.
-                    GetInitiativenessManager().UpdateHiterID();
+                    GetInitiativenessManager().UpdateHiterID(1);
                     hit._hiterID = GetInitiativenessManager().GetHiterID();
                     hit._iBreakin = false;
                     hit.iAction = false;

@@ -13,7 +13,7 @@ namespace LuaFramework
         public string m_Drunk_Fist_Path_Winebibber;
         public string m_Hit_Name_Winebibber;
         public string m_Hit_Path_Winebibber;
-        public Vector3 m_JumpSpeed;
+        public float m_JumpSpeed;
         public float m_JumpTime;
         public int m_Panda_Gloves_Moid;
         public int m_Panda_Nunchucks_Moid;

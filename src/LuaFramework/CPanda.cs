@@ -435,7 +435,7 @@ namespace LuaFramework
                 BattleSkillsManager.Instance.initAnimationEventsEffect(m_Drunk_Fist_Name_Winebibber, m_Drunk_Fist_Path_Winebibber, 1, GetAttributeManager().GetCamp());
                 //醉拳打到敌人
                 int nMaxNumPre = 0;
-                BattleSkillsManager.Instance.CalculateNum(ref nMaxNumPre, m_Panda_Stick_Skill_Radius);
+                BattleSkillsManager.Instance.CalculateNum(ref nMaxNumPre, m_Panda_Stick_Skill_Radius, 0, 0);
                 BattleSkillsManager.Instance.initAnimationEventsEffect(m_Hit_Name_Winebibber, m_Hit_Path_Winebibber, nMaxNumPre, GetAttributeManager().GetCamp());
             }
 
@@ -1734,8 +1734,8 @@ namespace LuaFramework
                         //醉棒继承分身特效
                         if (info._uid == m_Panda_Stick_Battle)
                         {
-                            nUnit.GetInitiativenessManager().SetSkillToBattleSkill_Radius(ref info, m_Panda_Stick_Skill_Radius);
-                            nUnit.GetInitiativenessManager().SetSkillToBattleSkill_Hit_Effect(ref info, m_Hit_Name_Winebibber, m_Hit_Path_Winebibber);
+                            nUnit.GetInitiativenessManager().SetSkillToBattleSkill_Radius(ref info, m_Panda_Stick_Skill_Radius, 0);
+                            nUnit.GetInitiativenessManager().SetSkillToBattleSkill_Hit_Effect(ref info, m_Hit_Name_Winebibber, m_Hit_Path_Winebibber, info._endModeCategory);
                         }
 
                         // The drunken fist body effect is attached to the first inherited hit

@@ -346,7 +346,7 @@ namespace LuaFramework
             {
                 if (battleSkillInfoVec[i]._scope == (int)ScopeType.Single || battleSkillInfoVec[i]._scope == (int)ScopeType.MultipleSingle)
                 {
-                    m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, battleSkillInfoVec[i], true);
+                    m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, battleSkillInfoVec[i], true, targetPosition);
                 }
                 else
                 {
@@ -389,7 +389,7 @@ namespace LuaFramework
                     hiter._hiter = unit;
                     hiter._sid = GetInitiativenessManager().GetCommonSkill()._sid;
                     hiter._additionID = nSelect;
-                    GetInitiativenessManager().UpdateHiterID();
+                    GetInitiativenessManager().UpdateHiterID(1);
                     hiter._hiterID = GetInitiativenessManager().GetHiterID();
                     hiter._iBreakin = false;
                     hiter.iAction = false;
@@ -1040,11 +1040,12 @@ namespace LuaFramework
                             projectileStr,
                             m_battleManager,
                             nBattleSkillInfo,
-                            usePower:true,
-                            index:nIndex,
-                            senderPoint:senderPoint,
-                            isMagic:false,
-                            nSkip:nSkip);  
+                            null,
+                            true,
+                            nIndex,
+                            senderPoint,
+                            false,
+                            nSkip);  
             projectile.SetDelegate(this, "CPaviseSpearmen");
             if (BFLogic)
             {

@@ -449,7 +449,7 @@ namespace LuaFramework
 					m_battleManager.GetBattlefieldLodgic().m_skillLogic.UseSkill_Unit_Condition( _iCommon, ref _skillMap, _sid, ref m_iAttack, ref m_countDowm_Atk, this );
 					//技能释放的连携技
 					m_battleManager.GetBattlefieldLodgic().m_skillLogic.UseSkill_Unit_Strang( _iCommon, ref _skillMap, _sid, this );
-					GetInitiativenessManager().Update_Unit_CD_Time_Cur( _sid );
+					GetInitiativenessManager().Update_Unit_CD_Time_Cur( _sid, 0, 0 );
 				}
 			}
 

@@ -490,7 +490,7 @@ namespace LuaFramework
                     m_battleManager.GetBattlefieldLodgic().m_skillLogic.UseSkill_Unit_Strang(_normal, ref functionInfo, _sid, this);
 
                     // The current cooldown for this skill is reset to 0 after the cast is set up.
-                    GetInitiativenessManager().Update_Unit_CD_Time_Cur(_sid, 0);
+                    GetInitiativenessManager().Update_Unit_CD_Time_Cur(_sid, 0, 0);
 
                     if (_moveVe == 5 && GetUnitSoundManager() != null)
                     {
@@ -855,7 +855,7 @@ namespace LuaFramework
                 yield return Yielders.FixedUpdate;
             }
             //导致他死亡的单位 就是目标单位
-            m_battleManager.GetBattlefieldLodgic().m_skillLogic.SummonFunction_Unit(sender, sender, results._uidExtData, gameObject.transform.position, script);
+            m_battleManager.GetBattlefieldLodgic().m_skillLogic.SummonFunction_Unit(sender, sender, results._uidExtData, gameObject.transform.position, script, 0);
             iResurgence = false;
         }
 

@@ -13,7 +13,7 @@ namespace LuaFramework
         public int m_CurFervorLayer;
         public int m_FervorFunction;
         public int m_FervorFunction_rid;
-        public double m_commonAtkOffset_Temp;
+        public int m_commonAtkOffset_Temp;
         public float m_intervalUpdateTime_Fervor;
         public float m_mCountDown_Fervor;
         public uint m_target_Uid;

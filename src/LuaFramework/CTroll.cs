@@ -841,7 +841,7 @@ namespace LuaFramework
                         , _sid , this);
                     // The skill's cooldown starts only after a cast has gone through, never on the
                     // skipped paths.
-                    GetInitiativenessManager().Update_Unit_CD_Time_Cur(_sid);
+                    GetInitiativenessManager().Update_Unit_CD_Time_Cur(_sid, 0, 0);
                 }
             }
             return true;

@@ -481,7 +481,7 @@ namespace LuaFramework
 
 
                     //reset CD
-                    GetInitiativenessManager().Update_Unit_CD_Time_Cur(_sid, 0f);
+                    GetInitiativenessManager().Update_Unit_CD_Time_Cur(_sid, 0f, 0f);
                     //Pull sound effects in the special skillInfo
                     if (_moveType == (int)SkillMoveType.PushAndPull && GetUnitSoundManager() != null)
                     {

@@ -106,7 +106,7 @@ namespace LuaFramework
     /// Definition of one skill hit: damage, area, visuals, timing, the attribute and sequelae rows
     /// it applies, and any extra or summoned skills.
     /// </summary>
-    public class BattleSkillInfo
+    public partial class BattleSkillInfo
     {
         public int _sid;
         public int _uid;

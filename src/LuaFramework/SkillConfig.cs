@@ -20,7 +20,7 @@ namespace LuaFramework
     /// _valueList is a reference, so copies of this struct share one list, and it is null until
     /// assigned.
     /// </summary>
-    internal struct EmbattleStruct
+    internal partial struct EmbattleStruct
     {
         public int _eid;        //编队索引
         public int _count;      //格子数量
