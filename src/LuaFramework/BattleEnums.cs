@@ -150,3 +150,11 @@ namespace LuaFramework
         EImmuneDamageSkillEffect = 14,
     }
 }
+
+namespace LuaFramework
+{
+    /// <summary>Slot of a value in UnitAttributeManager's attribute array (0 to 199).</summary>
+    public enum Attribute
+    {
+    }
+}

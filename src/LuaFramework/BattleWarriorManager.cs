@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Protocol.Types;
 using UnityEngine;
 
 namespace LuaFramework

@@ -4,7 +4,6 @@ using UnityEngine;
 using LuaFramework;
 using DG.Tweening;
 using System;
-using UnityEngine.UI;
 using LuaInterface;
 
 namespace LuaFramework

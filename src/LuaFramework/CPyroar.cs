@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 #if GROUP_DEBUG
-using Debugger;
 #endif
 
 namespace LuaFramework

@@ -3,7 +3,6 @@ using UnityEngine;
 using System;
 using BehaviorDesigner.Runtime;
 using LuaInterface;
-using SimpleJSON;
 using DG.Tweening;
 using CString = global::CString;
 using LBS = global::LBStage;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace LuaFramework{
 	public partial class StateBuffEffect : MonoBehaviour{
