@@ -4,7 +4,7 @@ using LuaFramework;
 
 public partial class EffectSoundManager
 {
-    public eResType mResType;
+    public SoundController.eResType mResType;
     public bool m_IsLoop;
     public bool m_isPlayOnAwake;
     public bool m_playOnEnable;

@@ -8,7 +8,7 @@ using Mina;
 /// <summary>
 /// Sound controller, managing audio resources.
 /// </summary>
-public class SoundController : MonoBehaviour
+public partial class SoundController : MonoBehaviour
 {
 
     /// <summary>
