@@ -196,5 +196,60 @@ namespace Game.Tests
             Assert.Null(events.getEventDatasById(2));
             Stop(lm);
         }
+        [Fact]
+        public void EmbattleGroupsSurviveASaveAndOnlyUnplacedTroopsCanJoin()
+        {
+            Player.Reset();
+            string saved = System.IO.Path.Combine(Application.persistentDataPath, "embattle.txt");
+            System.IO.File.Delete(saved);
+            CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
+            foreach (uint tid in new uint[] { 11, 12, 13 })
+            {
+                CorpsData c = new CorpsData();
+                c.CorpsId = (int)tid;
+                c.Tid = tid;
+                c.Enable = tid != 13;
+                corps.getDictionaryCorpsData().Add(c.CorpsId, c);
+            }
+            corps.AddEmbattleData(1, 3, 11);
+            Assert.Equal(new[] { 12 }, corps.getCanEmbattleCropsArg(1).ConvertAll(c => c.CorpsId));
+            Assert.Equal(2, corps.getCanEmbattleCropsArg(2).Count);
+            corps.UpdateCorpsData(3, 1);
+            Assert.True(corps.getCorpsDataById(11).DoBattle);
+            Assert.Equal(3, corps.getCorpsDataById(11).PlaceID);
+            corps.SaveEmbattleToConfig();
+
+            Player.Reset();
+            corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
+            Assert.Equal(11u, corps.GetEmbatDataTid(1, "3"));
+            Assert.Equal(0u, corps.GetEmbatDataTid(1, "4"));
+            Assert.Null(corps.GetEmbatData(2));
+            System.IO.File.Delete(saved);
+            Player.Reset();
+        }
+
+        [Fact]
+        public void ABattleReportLeavesTheTroopItsSurvivingSoldiers()
+        {
+            Player.Reset();
+            CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
+            BaseCorpsInfo info = new BaseCorpsInfo();
+            info._soldier1 = 401;
+            info._soldier2 = 402;
+            info._value1 = 20;
+            info._value2 = 10;
+            Report_Troop troop = new Report_Troop();
+            troop.soldierList = new List<Report_Unit>();
+            foreach (int[] u in new[] { new[] { 401, 30 }, new[] { 401, 0 }, new[] { 401, 12 }, new[] { 402, 5 }, new[] { 999, 40 } })
+            {
+                Report_Unit unit = new Report_Unit();
+                unit._modeid = u[0];
+                unit._curHp = u[1];
+                troop.soldierList.Add(unit);
+            }
+            corps.UpdateBaseCorpsFormation(ref info, troop, 1);
+            Assert.Equal(new[] { 2, 1, 0 }, new[] { info._value1, info._value2, info._value3 });
+            Player.Reset();
+        }
     }
 }
