@@ -197,6 +197,27 @@ namespace Game.Tests
             Stop(lm);
         }
         [Fact]
+        public void LuaReadsTheBagTheProfileAndTheConfigThroughTheWraps()
+        {
+            LuaManager lm = StartLua();
+            ConfigManager cfg = AppFacade.Instance.AddManager<ConfigManager>("ConfigManager");
+            RoleDataManager roles = AppFacade.Instance.AddManager<RoleDataManager>("RoleDataManager");
+            ItemDataManager bag = AppFacade.Instance.GetManager<ItemDataManager>("ItemDataManager");
+            Push(3, "{\"role\":{\"id\":20001,\"name\":\"Commander\",\"level\":5,\"coin\":1000}}");
+            Push(400, "{\"outfits\":[{\"id\":3,\"baseOutfitID\":2001,\"count\":2}]}");
+            lm.lua["cfg"] = cfg;
+            lm.lua["roles"] = roles;
+            lm.lua["bag"] = bag;
+            object[] r = lm.lua.DoString(@"
+                local potion = bag:GetItemData(2001)
+                local role = roles:getRoleData()
+                return bag:GetItemCount(1), potion.nCount, potion:getBaseData().sName, role.Name, role.MaxExp,
+                    cfg:getBaseDataConfigByDefId(1001).nSafetyItemId");
+            Assert.Equal(new object[] { 1000.0, 2.0, "Energy Potion", "Commander", 300.0, 1002.0 }, r);
+            Stop(lm);
+        }
+
+        [Fact]
         public void EmbattleGroupsSurviveASaveAndOnlyUnplacedTroopsCanJoin()
         {
             Player.Reset();
