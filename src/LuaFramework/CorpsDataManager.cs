@@ -12,16 +12,8 @@ namespace LuaFramework
     /// manager's own, not copies); the battle code reads them and copies troop data into its
     /// BaseCorpsInfo/UnitSquareInfo/UnitInfo carriers.
     /// </summary>
-    public class CorpsDataManager : Manager
+    public partial class CorpsDataManager : Manager
     {
-        /// <summary>Pool of the troop show models made by preloadCorpsShowModelTemp.</summary>
-        public static string CorpsPoolName = "CorpsPool";
-
-        /// <summary>Pool name -> kind (0 object pool, 1 limit pool), for every pool made here.</summary>
-        public Dictionary<string, int> m_poolNameMap = new Dictionary<string, int>();
-
-        const int PoolKindObject = 0;
-        const int PoolKindLimit = 1;
         const string EmbattleFile = "embattle.txt";
 
         private Dictionary<int, CorpsData> m_CorpsDataDic = new Dictionary<int, CorpsData>();
@@ -126,27 +118,6 @@ namespace LuaFramework
             corpsData._skill_8_Value = src._skill_8_Value;
         }
 
-        /// <summary>
-        /// Name and description of a troop skill at a level: the troop's own skill when it has one,
-        /// else its front-rank skill, else its back-rank skill.
-        /// </summary>
-        public CorpsSkillData getCorpsSkillData(int corpsSkillLv, int corpsLv, int corpsSkillID_Front, int corpsSkillID_Back, int corpsSkillID_Self)
-        {
-            int sid = corpsSkillID_Self != 0 ? corpsSkillID_Self : (corpsSkillID_Front != 0 ? corpsSkillID_Front : corpsSkillID_Back);
-            if (sid == 0)
-                return null;
-            CorpsSkillData data = new CorpsSkillData();
-            data.BaseId = sid;
-            BattleSequenceSkillInfo info = new BattleSequenceSkillInfo();
-            if (BattleSkillsManager.Instance.GetSequenceSkillInfo(sid, ref info))
-            {
-                BattleSkillsManager.Instance.UpdateSkillInfo(ref info, corpsSkillLv, 0, 0);
-                data.Name = info._name;
-                data.Des = info._des;
-            }
-            return data;
-        }
-
         /// <summary>The troop's own level, star, quality, formation and soldier kinds over the configured ones.</summary>
         public void UpdateBaseCorpsInfo(ref BaseCorpsInfo baseCorpsInfo, CorpsData corpsData)
         {
@@ -179,45 +150,6 @@ namespace LuaFramework
             baseCorpsInfo._value3 = alive[2];
             baseCorpsInfo._value4 = alive[3];
             baseCorpsInfo._value5 = alive[4];
-        }
-
-        /// <summary>Each unit's hp from the battle report, unit by unit in place order.</summary>
-        public void UpdateUnitSquareInfo_Hp(ref UnitSquareInfo unitSquareInfo, Report_Troop troop, int battleType)
-        {
-            List<Report_Unit> units = troop.getSoldierList();
-            for (int i = 0; i < unitSquareInfo._units.Length && i < units.Count; i++)
-            {
-                unitSquareInfo._units[i]._hp = units[i]._curHp;
-            }
-        }
-
-        /// <summary>The unit takes its troop's camp and the troop's skill levels (target is the troop).</summary>
-        public void UpdateUnitInfoCopyData(ref UnitSquareInfo unitSquareInfo, ref UnitInfo unitInfo, CorpsData target)
-        {
-            unitInfo._camp = unitSquareInfo._camp;
-            SetUnitSkillLevels(unitInfo, target);
-        }
-
-        /// <summary>
-        /// The unit of a troop given by id (the player's own for camp 1, else the enemy's) takes
-        /// the camp and the troop's skill levels; an unknown troop leaves the skill levels alone.
-        /// </summary>
-        public void UpdateUnitInfo(ref UnitInfo unitInfo, int camp, int corpsId, int battleType = 0)
-        {
-            unitInfo._camp = camp;
-            CorpsData corps = camp == (int)Config_BattleCamp.DEFAULTCAMP ? getCorpsDataById(corpsId) : getEnemyCorpsDataById(corpsId);
-            if (corps != null)
-                SetUnitSkillLevels(unitInfo, corps);
-        }
-
-        static void SetUnitSkillLevels(UnitInfo unitInfo, CorpsData corps)
-        {
-            if (unitInfo._skillList == null || unitInfo._skillTreeDic == null)
-                return;
-            for (int i = 0; i < unitInfo._skillList.Count; i++)
-            {
-                unitInfo._skillTreeDic[unitInfo._skillList[i]] = corps.GetSkillLv(i + 1);
-            }
         }
 
         /// <summary>Marks the troop placed at position index of the embattle group for battle there.</summary>
@@ -326,90 +258,6 @@ namespace LuaFramework
                     lines.Add(group.Key + "," + placed.Key + "," + placed.Value);
             }
             File.WriteAllLines(Path.Combine(Application.persistentDataPath, EmbattleFile), lines);
-        }
-
-        /// <summary>
-        /// Pools the show model of each of the player's troops (its first soldier's model), so the
-        /// troop screens take them from GetPoolObject instead of loading them.
-        /// </summary>
-        public void preloadCorpsShowModelTemp()
-        {
-            ConfigManager config = AppFacade.Instance.GetManager<ConfigManager>("ConfigManager");
-            foreach (CorpsData corps in m_CorpsDataDic.Values)
-            {
-                BaseCorpsInfo info = config.getBaseCorpsConfigId(corps.BaseId);
-                UnitInfo soldier;
-                if (info != null && BattleWarriorManager.Instance.WarriorDataDic.TryGetValue(info._soldier1, out soldier)
-                    && !string.IsNullOrEmpty(soldier._path) && !m_poolNameMap.ContainsKey(soldier._path))
-                {
-                    CreateObjPool(soldier._path, soldier._path, 1, 1);
-                }
-            }
-        }
-
-        public void DestroyCorpsShowModel()
-        {
-            foreach (string name in m_poolNameMap.Where(kv => kv.Value == PoolKindObject).Select(kv => kv.Key).ToList())
-            {
-                DestroyObjectToPool(name);
-            }
-        }
-
-        public void CreateLimitPool(string objName, List<string> prefList)
-        {
-            LimitManager().GenerateLimitObjList(objName, prefList);
-            m_poolNameMap[objName] = PoolKindLimit;
-        }
-
-        public void UpdateLimitPrefList(string key, string[] prefList)
-        {
-            LimitManager().UpdateLimitPrefList(key, new List<string>(prefList));
-        }
-
-        public void CreateObjPool(string objName, string prefResPath, int initCount, int maxCount)
-        {
-            if (PoolManager().CreatePool(objName, initCount, maxCount, prefResPath) != null)
-                m_poolNameMap[objName] = PoolKindObject;
-        }
-
-        /// <summary>An object from the named pool, or null when there is no such pool (the caller loads it then).</summary>
-        public GameObject GetPoolObject(string objName)
-        {
-            int kind;
-            if (!m_poolNameMap.TryGetValue(objName, out kind))
-                return null;
-            return kind == PoolKindLimit ? LimitManager().CurObjectFromLimit(objName) : PoolManager().GetObject(objName);
-        }
-
-        public void ReturnObjectToPool(string objName, GameObject clone)
-        {
-            int kind;
-            if (!m_poolNameMap.TryGetValue(objName, out kind))
-                return;
-            if (kind == PoolKindLimit)
-                LimitManager().ReleaseObject(objName, clone);
-            else
-                PoolManager().Release(objName, clone);
-        }
-
-        public void DestroyObjectToPool(string objName)
-        {
-            int kind;
-            if (!m_poolNameMap.TryGetValue(objName, out kind))
-                return;
-            if (kind == PoolKindObject)
-                PoolManager().DestroyObject(objName, null);
-            m_poolNameMap.Remove(objName);
-        }
-
-        static ObjectPoolManager PoolManager()
-        {
-            return AppFacade.Instance.AddManager<ObjectPoolManager>(ManagerName.ObjectPool);
-        }
-
-        static ObjectLimitManager LimitManager()
-        {
-            return AppFacade.Instance.AddManager<ObjectLimitManager>(ManagerName.ObjectLimitPool);
         }
 
         static T ById<T>(Dictionary<int, T> dic, int id) where T : class
