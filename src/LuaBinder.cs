@@ -28,6 +28,7 @@ public static class LuaBinder
 		LuaFramework_CopyMonsterObjWrap.Register(L);
 		LuaFramework_CorpsDataWrap.Register(L);
 		LuaFramework_HTTPResponseWrap.Register(L);
+		LuaFramework_LuaManagerWrap.Register(L);
 		LuaFramework_MonsterLuaInfoWrap.Register(L);
 		LuaFramework_RoleCopyDataWrap.Register(L);
 		LuaFramework_UrlManagerWrap.Register(L);

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using LuaFramework;
 using LuaInterface;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -83,6 +86,93 @@ namespace Game.Tests
                 Assert.Equal(new object[] { 2.0, true, true, false }, r);
                 Assert.Throws<LuaException>(() => lua.DoString("local l = System.Collections.Generic.List_LuaFramework_CorpsData.New(); return l[0]"));
             }
+        }
+    
+        /// <summary>LuaManager added to the GameManager object and started, the log lines it wrote collected.</summary>
+        static LuaManager StartLua(List<string> log)
+        {
+            Player.Reset();
+            Application.logMessageReceived += (condition, stackTrace, type) => log.Add(condition);
+            LuaManager lm = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
+            lm.InitStart();
+            return lm;
+        }
+
+        static void Stop(LuaManager lm)
+        {
+            lm.Close();
+            Player.Reset();
+        }
+
+        [Fact]
+        public void LuaManagerRunsMainLuaAndAddsTheLooper()
+        {
+            var log = new List<string>();
+            LuaManager lm = StartLua(log);
+            Assert.Contains("Main", log);
+            Assert.NotNull(lm.GetComponent<LuaLooper>());
+            Assert.Equal(SceneName.Battle, lm.lua.DoString("return SceneName.Battle")[0]);
+            Stop(lm);
+        }
+
+        [Fact]
+        public void CSharpCallsLuaFunctionsAndReadsTheirResults()
+        {
+            LuaManager lm = StartLua(new List<string>());
+            Assert.Equal(new object[] { "Version" }, Util.CallMethod("utils", "GetTextById", 5198));
+            Assert.Equal(new object[] { "77" }, Util.CallMethod("utils", "GetTextById", 77));
+            Assert.Null(Util.CallMethod("utils", "NoSuchFunction"));
+            lm.DoString("Cfg = { rows = { { id = 3, name = 'a', tags = { 5, 6 } } } }");
+            LuaTable row = (LuaTable)lm.GetLuaTable("Cfg.rows")[1];
+            Assert.Equal(3, Util.GetLuaTableValue<int>(row, "id"));
+            Assert.Equal("a", Util.GetLuaTableValue<string>(row, "name"));
+            Assert.Equal(new object[] { 5.0, 6.0 }, Util.GetLuaTableValue<object[]>(row, "tags"));
+            Assert.Equal(0, Util.GetLuaTableValue<int>(row, "missing"));
+            Stop(lm);
+        }
+
+        [Fact]
+        public void LuaFunctionsPassedToWrapsRunAsDelegates()
+        {
+            LuaManager lm = StartLua(new List<string>());
+            object[] r = lm.lua.DoString(@"
+                local list = System.Collections.Generic.List_LuaFramework_CorpsData.New()
+                for _, lv in ipairs({ 5, 2, 9 }) do
+                    local c = LuaFramework.CorpsData.New()
+                    c.Lv = lv
+                    list:Add(c)
+                end
+                local found = list:Find(function(c) return c.Lv < 5 end)
+                local removed = list:RemoveAll(function(c) return c.Lv > 8 end)
+                local seen = {}
+                list:ForEach(function(c) seen[#seen + 1] = c.Lv end)
+                return found.Lv, removed, table.concat(seen, ',')");
+            Assert.Equal(new object[] { 2.0, 1.0, "5,2" }, r);
+            LuaFunction add = lm.lua.GetFunction("utils.GetTextById");
+            var provider = (FairyGUI.ListItemProvider)DelegateFactory.dict[typeof(FairyGUI.ListItemProvider)](add, null, false);
+            Assert.Equal("Version", provider(5198));
+            // a predicate must return a boolean
+            lm.lua.DoString("bad = System.Collections.Generic.List_LuaFramework_CorpsData.New(); bad:Add(LuaFramework.CorpsData.New())");
+            Assert.Contains("boolean expected", Assert.Throws<LuaException>(() => lm.lua.DoString("bad:Find(function(c) return 1 end)")).Message);
+            Stop(lm);
+        }
+
+        [Fact]
+        public void ReloadRestartsLuaAndToolFrameRunsItsFunction()
+        {
+            var log = new List<string>();
+            LuaManager lm = StartLua(log);
+            LuaState first = lm.lua;
+            lm.DoString("leftover = 1");
+            LuaReloadHelper.ReloadAllFile();
+            Assert.NotSame(first, lm.lua);
+            Assert.False(first.IsAlive);
+            Assert.Contains("restart", log);
+            Assert.Null(lm.lua["leftover"]);
+            Assert.NotNull(lm.GetComponent<LuaLooper>());
+            LuaReloadHelper.OpenToolFrame();
+            Assert.Contains("Fun_OpenToolFrame", log);
+            Stop(lm);
         }
     }
 }
