@@ -1,3 +1,5 @@
+using System;
+using LuaInterface;
 using System.Collections.Generic;
 using UnityEngine;
 using LuaFramework;
