@@ -1,4 +1,3 @@
-using JALLARIX.Scripts.Core.Assets;
 using LuaInterface;
 using UnityEngine;
 

@@ -7,7 +7,7 @@ using System.Linq;
 /// Applies per-mode child scales and collider shape once, in Start. Later changes are not
 /// reapplied.
 /// </summary>
-public class CorpConfigBehaviour : MonoBehaviour {
+public partial class CorpConfigBehaviour : MonoBehaviour {
     public enum CorpType
     {
         Copy,
@@ -21,21 +21,9 @@ public class CorpConfigBehaviour : MonoBehaviour {
     /// </summary>
     CorpType mCorpType = CorpType.Copy;
 
-    public void SetShowType(CorpType type) { mCorpType = type; }
-
     public List<Vector3> bipScaleList = null;
     public List<Vector3> colliderCenterList = null;
     public List<float> colliderRadiusList = null;
-    public CapsuleCollider UnitCapsuleCollider = null;
-
-    /// <summary>
-    /// Does nothing when no collider is assigned.
-    /// </summary>
-    public void SetCapsuleColliderEnabled( bool value ){ 
-        if( UnitCapsuleCollider != null ){
-            UnitCapsuleCollider.enabled = value;
-        }
-    }
 
     private void TweenScale() {
         if (mCorpType == CorpType.Battle) {

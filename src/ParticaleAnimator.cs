@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 public partial class ParticaleAnimator : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LuaInterface;
 using System.Text;
-using K_Mats;
 
 using UnityEngine;
 

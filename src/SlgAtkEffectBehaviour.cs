@@ -1,5 +1,4 @@
 using UnityEngine;
-using Debugger;
 using ResManager;
 
 public class SlgAtkEffectBehaviour : BaseActionEventBehaviour

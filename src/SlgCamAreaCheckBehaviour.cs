@@ -1,10 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using tGame;
 using ResManager;
-using CateGory;
-using Debugger;
 public partial class SlgCamAreaCheckBehaviour : MonoBehaviour
 {
 

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using Debugger;
-using LuaWrap;
 using LuaInterface;
 
 public partial class SlgCollisionBehaviour : MonoBehaviour

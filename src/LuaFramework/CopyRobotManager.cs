@@ -1,7 +1,5 @@
 using FairyGUI;
 using LuaFramework;
-using Mina.Serialization.Codec.Coder;
-using Mina.Serialization.Codec.Decoder;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AI;
