@@ -54,7 +54,6 @@ public static class LuaBinder
 		Reports_SkillsWrap.Register(L);
 		ResManager_LanguageTypeWrap.Register(L);
 		SceneNameWrap.Register(L);
-		SerialInformation_SkillsWrap.Register(L);
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
 	}
