@@ -36,7 +36,7 @@ public partial class SoundController
     /// <summary>How many times each sound is playing now (at most a few at once).</summary>
     public Dictionary<string, int> AudioDictionary = new Dictionary<string, int>();
     /// <summary>How many copies of a sound started in the same short window.</summary>
-    public Dictionary<string, int> mSameAudioDictionary;
+    public Dictionary<string, int> mSameAudioDictionary = new Dictionary<string, int>();
     internal Dictionary<string, List<AudioDataStruct>> mAudioDataDic;
     /// <summary>The last voice source per corps voice resource.</summary>
     public Dictionary<string, AudioClip> corpsVoiceList = new Dictionary<string, AudioClip>();

@@ -7,10 +7,10 @@ namespace LuaFramework
     public partial class EffectChildDelay
     {
         /// <summary>Children shown after their delay (delayOpenTime) and hidden after theirs (delayCloseTime), by index.</summary>
-        public GameObject[] delayOpenObject;
-        public float[] delayOpenTime;
-        public GameObject[] delayCloseObject;
-        public float[] delayCloseTime;
+        public GameObject[] delayOpenObject = new GameObject[0];
+        public float[] delayOpenTime = new float[0];
+        public GameObject[] delayCloseObject = new GameObject[0];
+        public float[] delayCloseTime = new float[0];
         public bool UnScaledTime;
         public bool mIsStart;
     }
