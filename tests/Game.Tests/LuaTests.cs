@@ -174,5 +174,18 @@ namespace Game.Tests
             Assert.Contains("Fun_OpenToolFrame", log);
             Stop(lm);
         }
+    
+        [Fact]
+        public void LuaManagerOpensTheModulesScriptsRequire()
+        {
+            LuaManager lm = StartLua(new List<string>());
+            object[] r = lm.lua.DoString(@"
+                local t = require('cjson').decode('{""a"":[1,2]}')
+                return t.a[2], require('cjson.safe').decode('{bad'), bit.band(12, 10)");
+            Assert.Equal(new object[] { 2.0, null, 8.0 }, r);
+            Assert.Throws<LuaException>(() => lm.lua.DoString("require('cjson').decode('{bad')"));
+            Assert.Throws<LuaException>(() => lm.lua.DoString("require('pb').decode('x', '')"));
+            Stop(lm);
+        }
     }
 }
