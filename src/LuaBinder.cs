@@ -35,6 +35,7 @@ public static class LuaBinder
 		LuaFramework_EventDatasWrap.Register(L);
 		LuaFramework_GodDataWrap.Register(L);
 		LuaFramework_HTTPResponseWrap.Register(L);
+		LuaFramework_LuaManagerWrap.Register(L);
 		LuaFramework_MonsterLuaInfoWrap.Register(L);
 		LuaFramework_NodeBaseInfoWrap.Register(L);
 		LuaFramework_RoleCopyDataWrap.Register(L);
@@ -53,7 +54,6 @@ public static class LuaBinder
 		Reports_SkillsWrap.Register(L);
 		ResManager_LanguageTypeWrap.Register(L);
 		SceneNameWrap.Register(L);
-		SerialInformation_SkillsWrap.Register(L);
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
 	}
