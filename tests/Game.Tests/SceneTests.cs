@@ -50,6 +50,36 @@ namespace Game.Tests
             UnityEngine.Player.Reset();
         }
 
+        static LuaFramework.LuaManager StartLua(string chunk)
+        {
+            UnityEngine.Player.Reset();
+            UnityEngine.Object.DontDestroyOnLoad(new UnityEngine.GameObject("GameManager"));
+            var luaMgr = AppFacade.Instance.AddManager<LuaFramework.LuaManager>(LuaFramework.ManagerName.Lua);
+            luaMgr.lua.Start();
+            luaMgr.DoString(chunk);
+            return luaMgr;
+        }
+
+        [Fact]
+        public void LoginManagerHandsTheLoginUiToLua()
+        {
+            var luaMgr = StartLua("GlobalFunc = {LoadingLoginUI = function() shown = (shown or 0) + 1 end}");
+            AppFacade.Instance.AddManager<LuaFramework.LoginManager>("LoginManager");
+            Assert.Equal(1L, System.Convert.ToInt64(luaMgr.lua["shown"]));
+            UnityEngine.Player.Reset();
+        }
+
+        [Fact]
+        public void SocketCommandPassesTheMessageToLua()
+        {
+            var luaMgr = StartLua("Network = {OnSocket = function(id, buf) got = id; gotBuf = buf ~= nil end}");
+            var buffer = new LuaFramework.ByteBuffer();
+            new SocketCommand().Execute(new Message("DispatchMessage", new KeyValuePair<int, LuaFramework.ByteBuffer>(102, buffer)));
+            Assert.Equal(102L, System.Convert.ToInt64(luaMgr.lua["got"]));
+            Assert.Equal(true, luaMgr.lua["gotBuf"]);
+            UnityEngine.Player.Reset();
+        }
+
         [Fact]
         public void DeregisterStopsDeliveryAndDropsQueuedCalls()
         {
