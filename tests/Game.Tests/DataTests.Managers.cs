@@ -62,6 +62,27 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ConfigInitBuildsTheDungeonDutyAndBattleTablesFromLua()
+        {
+            LuaManager lm = StartLua();
+            ConfigManager cfg = AppFacade.Instance.AddManager<ConfigManager>("ConfigManager");
+            cfg.Init();
+
+            CopyConfig floor1 = cfg.GetCopyConfigDataByFloor(1);
+            Assert.Equal(new Vector3(12.5f, 0, 30), floor1.MonsDic[11].vecPostion);
+            Assert.Equal(new List<int> { 11 }, floor1.ItemDic[12].nPreNodeIds);
+            Assert.True(floor1.DialogNpcDic.ContainsKey(13));
+            Assert.Equal(new List<int> { 11, 13 }, cfg.GetJailMonsters(1, 1));
+            Assert.Equal(new List<int> { 11, 21 }, cfg.GetClearMonsters(1));
+            Assert.Equal("The Old Chest", cfg.GetBaseDuty(501).name);
+            Assert.True(cfg.GetBaseDutyInNode(12).ContainsKey(501));      // its condition is "reach node 12"
+            Assert.Equal(new List<int> { 1, 2 }, cfg.GetBattleVictoryCondition(1).mVictoryConditionInfoList[0].conditionTypeList);
+            Assert.Equal("Charge!", cfg.GetSpeakContent(MonsterType.Ordinary, 1, SystemLanguage.English));
+            Assert.Equal(2, cfg.getBaseWeaponComboInfo().Count);
+            Stop(lm);
+        }
+
+        [Fact]
         public void ItemRowKeepsSellPriceAndCanUseApart()
         {
             LuaManager lm = StartLua();
