@@ -56,7 +56,7 @@ public partial class NavMeshSourceTag : MonoBehaviour
     }
     static private List<MeshFilter> m_Meshes = new List<MeshFilter>();
 	static private List<Terrain> m_Terrains = new List<Terrain>();
-	static private List<int> m_AeasIndexsList = new List<int>();
+	static public List<int> m_AeasIndexsList = new List<int>();
 
 	/// <summary>
 	/// Every enabled tag adds one area entry, even without a MeshFilter, so the area list can be

@@ -11,9 +11,9 @@ using FairyGUI;
 /// </summary>
 public partial class PlayerArmy : MonoBehaviour
 {
-    static string stepPath = "Map/copyMap/Step";
+    public static string stepPath = "Map/copyMap/Step";
 
-    static string targetPath = "Map/copyMap/TargetPoint";
+    public static string targetPath = "Map/copyMap/TargetPoint";
 
 	private void Start()
 	{

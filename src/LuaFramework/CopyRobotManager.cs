@@ -25,9 +25,9 @@ namespace LuaFramework
         /// <summary>
         /// Puppets move on a separate plane at this Y, apart from the visible robot models.
         /// </summary>
-        private static float PuppetLineY = -49;
+        public static float PuppetLineY = -49;
 
-        private static int PuppetAreaIndex = 4;
+        public static int PuppetAreaIndex = 4;
         /// <summary>
         /// Area 4 gives mask 16. Puppet agents and destination sampling use only that area.
         /// </summary>

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.AI;
+using LuaFramework;
+
+public partial class NavMeshSourceTag
+{
+    public int mAeasIndex;
+}
