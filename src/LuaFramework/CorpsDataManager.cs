@@ -196,9 +196,11 @@ namespace LuaFramework
                 m_EnemyCorpsDataDic.Remove(corps.CorpsId);
             }
             m_CorpsOppDataList.Clear();
+            Dictionary<string, uint> placed = GetEmbatData(group);
             foreach (CorpsData corps in m_CorpsDataDic.Values)
             {
-                corps.DoBattle = false;
+                if (placed != null && placed.ContainsValue(corps.Tid))
+                    corps.DoBattle = false;
             }
         }
 

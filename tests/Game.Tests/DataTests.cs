@@ -46,6 +46,38 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void OpponentsAndReinforcementsComeFromTheEnemyTroopsAndLeaveOnAWin()
+        {
+            Player.Reset();
+            CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
+            foreach (int id in new[] { 21, 22, 23 })
+            {
+                CorpsData c = new CorpsData();
+                c.CorpsId = id;
+                corps.getEnemyDictionaryCorpsData().Add(id, c);
+            }
+            CorpsData own = new CorpsData();
+            own.CorpsId = 11;
+            own.Tid = 1011;
+            corps.getDictionaryCorpsData().Add(11, own);
+            corps.AddEmbattleData(4, 1, 1011);
+            corps.UpdateCorpsData(1, 4);
+
+            corps.OnUpdateCorpsOppDataList(2, 1, 4);
+            corps.OnUpdateReliefTroopsCorpData(5, 9);
+            Assert.Equal(new[] { 21, 22 }, corps.getCorpsOppDataList().ConvertAll(c => c.CorpsId));
+            Assert.True(corps.getEnemyCorpsDataById(21).DoBattle);
+            Assert.Equal(new[] { 23 }, corps.getReliefTroopsCorpsDataList().ConvertAll(c => c.CorpsId));
+            Assert.Equal(9, corps.getEmReliefTroopsTalkId());
+
+            corps.OnUpdateWin_MagicBattleData(4);
+            Assert.Equal(new[] { 23 }, new List<int>(corps.getEnemyDictionaryCorpsData().Keys));
+            Assert.Empty(corps.getCorpsOppDataList());
+            Assert.False(own.DoBattle);
+            Player.Reset();
+        }
+
+        [Fact]
         public void ABattleReportLeavesTheTroopItsSurvivingSoldiers()
         {
             Player.Reset();
