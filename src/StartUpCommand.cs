@@ -1,13 +1,12 @@
 using LuaFramework;
 
 /// <summary>
-/// Adds the managers the game starts with. LuaManager comes before GameManager, whose Awake
-/// starts the Lua VM through it.
+/// Adds the managers the game starts with. LuaManager comes first: GameManager's Awake starts the
+/// Lua VM through it. (GameManager is added last, once it is in the build.)
 /// </summary>
 public class StartUpCommand : ControllerCommand {
     public override void Execute(IMessage message) {
         AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
         AppFacade.Instance.AddManager<ObjectPoolManager>(ManagerName.ObjectPool);
-        AppFacade.Instance.AddManager<GameManager>(ManagerName.Game);
     }
 }
