@@ -52,8 +52,11 @@ public static class LuaBinder
 		Report_TroopWrap.Register(L);
 		Report_UnitWrap.Register(L);
 		Reports_SkillsWrap.Register(L);
+		ResManager_AppInfoWrap.Register(L);
 		ResManager_LanguageTypeWrap.Register(L);
+		ResManager_ResourceLoadWrap.Register(L);
 		SceneNameWrap.Register(L);
+		SerialInformation_SkillsWrap.Register(L);
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
 	}
