@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using FairyGUI;
@@ -27,6 +29,92 @@ namespace Game.Tests
             GComponent item = new GComponent();
             item.SetSize(100, height);
             return item;
+        }
+
+        static void AddTestPackage(string name, string items)
+        {
+            UIPackage.AddPackage(Encoding.UTF8.GetBytes("{\"id\":\"" + name + "\",\"name\":\"" + name + "\",\"items\":[" + items + "]}"), name, null);
+        }
+
+        [Fact]
+        public void UpdatePackageLoadsByNameAndItsWindowsHaveTheChildrenTheUpdateCodeReads()
+        {
+            ExUIPackage.LoadPackage("检查更新");
+
+            GComponent update = UIPackage.CreateObject("检查更新", "更新版本界面").asCom;
+            Assert.NotNull(update.GetChild("Txt_ResVersion").asTextField);
+            GProgressBar pb = update.GetChild("pb").asProgress;
+            Assert.NotNull(pb.asCom.GetChild("title_Value").asTextField);
+            foreach (string item in new[] { "更新提示界面", "更新确认界面" })
+            {
+                GComponent tip = UIPackage.CreateObject("检查更新", item).asCom;
+                Assert.NotNull(tip.GetChild("Txt_Title").asTextField);
+                Assert.NotNull(tip.GetChild("Txt_Tip").asTextField);
+                Assert.NotNull(tip.GetChild("Btn_Sure").asButton);
+            }
+            ExUIPackage.UnloadPackage("检查更新");
+        }
+
+        [Fact]
+        public void TipWindowButtonHidesTheWindowAndRunsTheRetryCallback()
+        {
+            ExUIPackage.LoadPackage("检查更新");
+            Type type = typeof(ExUIPackage).Assembly.GetType("ResManager.UpdateLoadingManager");
+            object manager = Activator.CreateInstance(type, true);
+            int retries = 0;
+            type.GetMethod("ShowTipWnd").Invoke(manager, new object[] { "cannot reach the server", "retry", (EventCallback0)(() => retries++) });
+
+            Window tipWnd = (Window)type.GetField("tipWnd", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+            Assert.True(tipWnd.isShowing);
+            Assert.Equal("cannot reach the server", tipWnd.contentPane.GetChild("Txt_Tip").text);
+            GButton sure = tipWnd.contentPane.GetChild("Btn_Sure").asButton;
+            Assert.Equal("retry", sure.title);
+
+            sure.onClick.Call();
+            Assert.Equal(1, retries);
+            Assert.False(tipWnd.isShowing);
+
+            type.GetMethod("OnDestroy").Invoke(manager, null);
+            Assert.True(tipWnd.isDisposed);
+        }
+
+        [Fact]
+        public void PackageIsRemovedOnlyAfterEveryLoadIsUnloadedAndTheCheckTimerRuns()
+        {
+            UnityEngine.Player.Reset();
+            ExUIPackage.LoadPackage("加载界面");
+            ExUIPackage.LoadPackage("加载界面");
+            ExUIPackage.UnloadPackage("加载界面");
+            UnityEngine.Player.RunFrames(6 * 30);
+            Assert.NotNull(UIPackage.GetByName("加载界面"));
+
+            ExUIPackage.UnloadPackage("加载界面");
+            UnityEngine.Player.RunFrames(4 * 30);
+            Assert.NotNull(UIPackage.GetByName("加载界面"));   // the check runs 5 s after the unload
+            UnityEngine.Player.RunFrames(2 * 30);
+            Assert.Null(UIPackage.GetByName("加载界面"));
+        }
+
+        [Fact]
+        public void ExLoaderSwapsI18nItemsForTheLanguageItemAndLeavesMissingTexturesEmpty()
+        {
+            ExUIPackage.LoadPackage("Extension");       // sets ExLoader as the loader extension
+            string mark = ResManager.ResourceLoad.GetLanguageMark();
+            AddTestPackage("ExLoaderTest",
+                "{\"id\":\"0\",\"name\":\"i18n_bg\",\"type\":\"image\",\"width\":10,\"height\":10}," +
+                "{\"id\":\"1\",\"name\":\"" + mark + "_bg\",\"type\":\"image\",\"width\":20,\"height\":20}," +
+                "{\"id\":\"2\",\"name\":\"i18n_only\",\"type\":\"image\",\"width\":30,\"height\":30}," +
+                "{\"id\":\"3\",\"name\":\"panel\",\"children\":[{\"name\":\"icon\",\"type\":\"loader\"}]}");
+            GLoader loader = UIPackage.CreateObject("ExLoaderTest", "panel").asCom.GetChild("icon").asLoader;
+            Assert.IsType<ExLoader>(loader);
+
+            loader.url = "ui://ExLoaderTest/i18n_bg";
+            Assert.Equal(20, loader.texture.width);
+            loader.url = "ui://ExLoaderTest/i18n_only";     // no language item: the item itself
+            Assert.Equal(30, loader.texture.width);
+            loader.url = "tex://Icon/none";                 // no sprite atlas for it
+            Assert.Null(loader.texture);
+            UIPackage.RemovePackage("ExLoaderTest");
         }
 
         [Fact]
