@@ -21,6 +21,8 @@ namespace FairyGUI
         static Timers _inst;
 
         GameObject _engine;
+        int _engineFrame;
+        int _lastTickFrame = -1;
 
         Dictionary<TimerCallback, Anymous_T> _items = new Dictionary<TimerCallback, Anymous_T>();
         List<Anymous_T> _toAdd = new List<Anymous_T>();
@@ -35,7 +37,7 @@ namespace FairyGUI
             {
                 if (_inst == null)
                     _inst = new Timers();
-                else if (_inst._engine == null)
+                else if (_inst._engine == null || _inst.EngineStalled())
                     _inst.CreateEngine();
                 return _inst;
             }
@@ -47,9 +49,21 @@ namespace FairyGUI
             CreateEngine();
         }
 
+        /// <summary>
+        /// Frames ran without the engine ticking: its object was made while the host was tearing the
+        /// scene down (e.g. from an OnDestroy during a reset) and is no longer updated.
+        /// </summary>
+        bool EngineStalled()
+        {
+            int last = Mathf.Max(_engineFrame, _lastTickFrame);
+            return Time.frameCount != last && Time.frameCount != last + 1;
+        }
+
         /// <summary>The engine object lives across scene loads; it is made again if the host destroyed it.</summary>
         void CreateEngine()
         {
+            _engineFrame = Time.frameCount;
+            _lastTickFrame = -1;
             _engine = new GameObject("[FairyGUI.Timers]");
             Object.DontDestroyOnLoad(_engine);
             _engine.AddComponent<TimersEngine>();
@@ -110,6 +124,9 @@ namespace FairyGUI
         /// <summary>Advances every timer by Time.deltaTime and runs those due.</summary>
         public void Update()
         {
+            if (_lastTickFrame == Time.frameCount)
+                return;
+            _lastTickFrame = Time.frameCount;
             float dt = Time.unscaledDeltaTime;
             _running.AddRange(_toAdd);
             _toAdd.Clear();
