@@ -441,18 +441,18 @@ public partial class CopyMapManager : MonoBehaviour
         runAwayBehaviour.StartAction();
     }
 
-	public void SetObjectVisible(int nNodeID, bool state)
+	public void SetObjectVisible(int nNodeID, bool visible)
 	{
 		GameObject obj = GetMapItemById(nNodeID);
 		if (null != obj)
 		{
-			obj.SetActive(state);
+			obj.SetActive(visible);
 		}
 		
 		GameObject Effect = null;
 		if(m_CopyDataManager.EffectDic.TryGetValue(nNodeID, out Effect))
 		{
-			Effect.SetActive(state);
+			Effect.SetActive(visible);
 		}
 		
 		//显示怪物
@@ -466,9 +466,9 @@ public partial class CopyMapManager : MonoBehaviour
                 GameObject nodeObj = null;
 				if (m_CopyDataManager.MapMonsterDic.TryGetValue(monsterId, out nodeObj))
 				{
-					nodeObj.SetActive(state);
+					nodeObj.SetActive(visible);
                     //开始动作，播放怪物从地下冒出的效果
-                    if(state)
+                    if(visible)
                         m_CopyDataManager.SetModelStartAction(nodeInfo.startAction,nodeObj);
                 }
 			}
