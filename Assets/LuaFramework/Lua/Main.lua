@@ -17,7 +17,7 @@ function utils.GetTextById(id)
     return utils.texts[id] or tostring(id)
 end
 
-GlobalFunc = {}
+GlobalFunc = GlobalFunc or {}
 
 -- LoginManager hands the login screen to Lua when it starts.
 function GlobalFunc.LoadingLoginUI()

@@ -1,0 +1,106 @@
+-- The battle's own input (made-up rows): the soldiers the corps are made of (BattleWarriorManager),
+-- the formations (CFormation "EmbattleConfig"), the skill tables ConfigManager.Init hands to
+-- BattleSkillsManager, and the GlobalFunc / HandleBattleData calls of the battle classes.
+-- Two small armies: own corps 301 Footmen + 302 Archers, enemy monster formation 601 (the same two).
+
+GlobalFunc = GlobalFunc or {}
+
+-- Soldiers: scriptName picks the unit class (CTroop.GetScriptsTemplate); "skill" is the common
+-- attack (a sequence skill of utype 1); hp/atk/def as the unit starts.
+NewDataMgr("BaseSoldierDataMgr", {
+    modeName = "", path = "", scriptName = "CFootman", speed = 3, hp = 100, mp = 0, radius = 0.5, height = 2,
+    hpHeight = 2.5, attackDis = 2, guardDis = 12, atk = 10, def = 2, mDef = 1, proportion = 1, scale = 1,
+    race = 1, fetter = 0, leader = 0, utype = 1, moveCollision = 1, stopCollision = 1, collisionRadius = 0.5,
+    baseBehaviorTree1 = "null", baseBehaviorTree2 = "null", ExtBehaviorTree1 = "null", ExtBehaviorTree2 = "null",
+    ExtBehaviorTree3 = "null", AIScriptName = "0", ProfessionalSkill = 0,
+    skill = 0, skill1 = 0, skill2 = 0, skill3 = 0, skill4 = 0, skill5 = 0, skill6 = 0, skill7 = 0, skill8 = 0,
+}, {
+    { id = 401, name = "Footman", modeName = "footman", path = "Prefabs/Unit/footman", scriptName = "CFootman",
+      hp = 120, atk = 12, def = 4, attackDis = 2, skill = 1001 },
+    { id = 402, name = "Archer", modeName = "archer", path = "Prefabs/Unit/archer", scriptName = "CElvenArcher",
+      hp = 80, atk = 9, def = 1, attackDis = 14, race = 2, skill = 1002 },
+    { id = 403, name = "Griffin Rider", modeName = "griffin", path = "Prefabs/Unit/griffin", scriptName = "CGriffin",
+      hp = 300, atk = 25, def = 6, attackDis = 3, race = 3, leader = 1, skill = 1003 },
+})
+
+-- Formations by eid: maxCount slot markers follow the named keys (array part 1..maxCount).
+EmbattleConfig = {
+    { eid = 1, count = 20, maxCount = 4, row = 4, col = 5, space = 1.5, 1, 1, 1, 1 },
+    { eid = 2, count = 6, maxCount = 2, row = 2, col = 3, space = 2, 1, 1 },
+}
+
+-- Hits: one row per sub-skill uid. atk is the damage of the hit (harmType 2: physics), scope 1 a
+-- single target, nocuity 1 the opposite side.
+SkillsConfig = {
+    { uid = 100101, utype = 1, name = "Slash", atk = 12, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 2, target = 1 },
+    { uid = 100201, utype = 1, name = "Arrow", atk = 9, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 14, target = 1,
+      trajectory = 2, projectile = "arrow" },
+    { uid = 100301, utype = 1, name = "Talon", atk = 25, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 3, target = 1 },
+}
+SkillsConfigExt = {}
+SkillsConfigExt_1 = {}
+
+-- Sequence skills (what a unit casts): utype 1 = initiative; sequence lists the hit uids.
+SequenceSkillsConfig = {
+    { sid = 1001, utype = 1, des = "Footman attack", cd = 1000, cdtype = 6, actionName = "Attack", radius = 2, nocuity = 1,
+      actionTime_1 = 0.3, sequence = { { uid = 100101 } } },
+    { sid = 1002, utype = 1, des = "Archer volley", cd = 1500, cdtype = 6, actionName = "Attack", radius = 14, nocuity = 1,
+      actionTime_1 = 0.4, sequence = { { uid = 100201 } } },
+    { sid = 1003, utype = 1, des = "Griffin strike", cd = 1200, cdtype = 6, actionName = "Attack", radius = 3, nocuity = 1,
+      actionTime_1 = 0.3, sequence = { { uid = 100301 } } },
+}
+MoraleConfig = {}
+PassiveConditions = {}
+PassiveResults = {}
+PassiveSkillsConfig = {}
+
+-- Skill display names by sequence skill id.
+SkillMovieDataMgr = {}
+local skillNames = { [1001] = "Slash", [1002] = "Volley", [1003] = "Dive" }
+function SkillMovieDataMgr.FunGetNameBySkillId(sid)
+    return { name = skillNames[sid] or tostring(sid) }
+end
+
+-- The battle asks Lua which battle it is: a copy battle against monster formation 601.
+function GlobalFunc.GetCorpsOppData()
+    return { monsterId = 601, btype = 1, battleType = 1, isAi = 0, specialBattleID = 0 }
+end
+
+-- The corps ids the player may deploy, per list key (embattlelimitData / embattleData).
+function GlobalFunc.GetEmbattleData()
+    return { other = 0, embattlelimitData = { 301, 302 }, embattleData = { 301, 302 } }
+end
+
+-- Weapon (artifact) and god skills in use, per camp: none.
+function GlobalFunc.GetSequenceSkillsData()
+    return { god = 0, skillsData = {} }, { god = 0, skillsData = {} }
+end
+
+function GlobalFunc:UpdateSequenceSkillsData()
+end
+
+function GlobalFunc.GetMobilizationData()
+    return { MyMobilization = {}, OtherMobilization = {} }
+end
+
+-- The battle UI: 0 when loading ends, 2 when the fight is over.
+function GlobalFunc:ShowBattleUi(state)
+    print("GlobalFunc:ShowBattleUi", state)
+end
+
+function GlobalFunc:LoadingBattleUi(state)
+    print("GlobalFunc:LoadingBattleUi", state)
+end
+
+HandleBattleData = HandleBattleData or {}
+
+-- The soldiers' final properties after the battle (BattlefieldReports.SetWarEnd).
+function HandleBattleData.setCheckSoldierPropertyData(unitPropertyInfoDic, battleType)
+    HandleBattleData.lastSoldierPropertyData = unitPropertyInfoDic
+    HandleBattleData.lastBattleType = battleType
+end
+
+-- Privilege buffs by id ("501" weapon harm add, ...): none.
+function HandleBattleData.GetBattleBenefitInfo()
+    return {}
+end
