@@ -8,6 +8,7 @@ public static class LuaBinder
 {
 	public static void Bind(LuaState L)
 	{
+		BuildWrap.Register(L);
 		CHeroAI_ParmeWrap.Register(L);
 		DG_Tweening_Core_ABSSequentiableWrap.Register(L);
 		DeviceUtilWrap.Register(L);

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Reflection;
+using LuaFramework;
 using LuaInterface;
 using UnityEngine;
 using Xunit;
@@ -112,6 +114,114 @@ namespace Game.Tests
             {
                 panel.RemoveFromParent();
             }
+        }
+
+        public class WindListener
+        {
+            public readonly List<KeyValuePair<string, object>> got = new List<KeyValuePair<string, object>>();
+            public void onWindEventToLua(string eventid, object obj) { got.Add(new KeyValuePair<string, object>(eventid, obj)); }
+        }
+
+        /// <summary>
+        /// Map 4 as its scene would stand: Lua started (Main.lua requires the building table), the city
+        /// camera, and the buildings under one Build: "chengbao" whose Bind_Foot holds "quan" then "lzc",
+        /// and "bingying" whose Bind_Foot holds "guang".
+        /// </summary>
+        static Build City(out Camera cam, out WindListener wind)
+        {
+            Player.Reset();
+            Mina.Event.clearFiredEvents();
+            wind = new WindListener();
+            Mina.Event.registerOut("onWindEventToLua", wind, "onWindEventToLua");
+            AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua).InitStart();
+            cam = CityCamera(new Vector3(20f, 20f, -12f));
+            GameObject root = new GameObject("Buildings");
+            Build build = root.AddComponent<Build>();
+            build.mainCamera = cam;
+            Building(root, "chengbao", new Vector3(20f, 0f, 0f), "quan", "lzc");
+            Building(root, "bingying", new Vector3(30f, 0f, 4f), "guang");
+            return build;
+        }
+
+        static void Building(GameObject root, string name, Vector3 position, params string[] sprites)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(root.transform);
+            go.transform.position = position;
+            go.AddComponent<BoxCollider>().size = new Vector3(4f, 4f, 4f);
+            GameObject foot = new GameObject("Bind_Foot");
+            foot.transform.SetParent(go.transform, false);
+            foreach (string s in sprites)
+            {
+                GameObject sprite = new GameObject(s);
+                sprite.transform.SetParent(foot.transform, false);
+                sprite.AddComponent<SpriteRenderer>();
+            }
+        }
+
+        /// <summary>A left click (press, then release a few frames later) at the building's place on the screen.</summary>
+        static Vector3 Tap(Camera cam, string building)
+        {
+            Vector3 p = cam.WorldToScreenPoint(GameObject.Find("Buildings/" + building).transform.position);
+            Replay(string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                "[{{\"time\": 0.1, \"type\": \"mouse\", \"x\": {0}, \"y\": {1}, \"button\": 0, \"down\": true}}," +
+                " {{\"time\": 0.2, \"type\": \"mouse\", \"button\": 0, \"down\": false}}]", p.x, p.y));
+            Player.RunFrames(10);
+            Mina.Event.processOutEvents();
+            return p;
+        }
+
+        static void Close()
+        {
+            AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua).Close();
+            Player.Reset();
+        }
+
+        [Fact]
+        public void TappingABuildingSendsItsRowToLua()
+        {
+            Camera cam;
+            WindListener wind;
+            City(out cam, out wind);
+            Vector3 screen = Tap(cam, "bingying");
+            var click = Assert.Single(wind.got);
+            Assert.Equal("CLICK_MAIN_CITY", click.Key);
+            var info = Assert.IsType<CityBuildInfo>(click.Value);
+            Assert.Equal(new object[] { 2, 201, 8f }, new object[] { info.type, info.id, info.zoom });
+            Assert.Equal(new Vector3(30f, 0f, 4f), info.hitPos);
+            Vector2 ui = FairyGUI.GRoot.inst.GlobalToLocal(new Vector2(screen.x, Screen.height - screen.y));
+            Assert.Equal(ui.x, info.x, 3);
+            Assert.Equal(ui.y, info.y, 3);
+            Close();
+        }
+
+        [Fact]
+        public void TappingTheCastlePulsesItsLzcSpriteNotTheFirstChild()
+        {
+            Camera cam;
+            WindListener wind;
+            City(out cam, out wind);
+            Tap(cam, "chengbao");
+            Assert.Equal("CLICK_MAIN_CITY", Assert.Single(wind.got).Key);
+            Assert.True(GameObject.Find("Buildings/chengbao/Bind_Foot/lzc").GetComponent<SpriteRenderer>().color.r < 1f);
+            Assert.Equal(Color.white, GameObject.Find("Buildings/chengbao/Bind_Foot/quan").GetComponent<SpriteRenderer>().color);
+            Close();
+        }
+
+        [Fact]
+        public void LuaZoomOnABuildingGlidesTheCameraThereAndSaysZoomFinished()
+        {
+            Camera cam;
+            WindListener wind;
+            Build build = City(out cam, out wind);
+            LuaState lua = AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua).lua;
+            lua["build"] = build;
+            lua.DoString("build:set_m_currBuild('bingying'); build:zoomCamera(5)");
+            Assert.True(Player.RunUntil(() => { Mina.Event.processOutEvents(); return wind.got.Count > 0; }, 10f));
+            Assert.Equal("ZOOM_FINISHED", Assert.Single(wind.got).Key);
+            // Height 20 - 5, 2.5 in front of the building, above it in x.
+            Assert.Equal(new Vector3(30f, 15f, 1.5f), cam.transform.position);
+            Close();
         }
 
         /// <summary>Feeds the Input stand-in a recorded event list, as the player's --input does; times count from Player.Reset.</summary>
