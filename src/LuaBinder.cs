@@ -8,6 +8,7 @@ public static class LuaBinder
 {
 	public static void Bind(LuaState L)
 	{
+		BuildWrap.Register(L);
 		CHeroAI_ParmeWrap.Register(L);
 		DG_Tweening_Core_ABSSequentiableWrap.Register(L);
 		DeviceUtilWrap.Register(L);
@@ -52,8 +53,11 @@ public static class LuaBinder
 		Report_TroopWrap.Register(L);
 		Report_UnitWrap.Register(L);
 		Reports_SkillsWrap.Register(L);
+		ResManager_AppInfoWrap.Register(L);
 		ResManager_LanguageTypeWrap.Register(L);
+		ResManager_ResourceLoadWrap.Register(L);
 		SceneNameWrap.Register(L);
+		SerialInformation_SkillsWrap.Register(L);
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
 	}
