@@ -118,6 +118,45 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void Ex3DHolderPlacesTheModelAtItsPivotAndTurnsItOnAHorizontalDrag()
+        {
+            UnityEngine.Player.Reset();
+            GRoot.inst.SetContentScaleFactor(1920, 1080);
+            ExUIPackage.LoadPackage("Extension");
+            Ex3DHolder holder = Assert.IsType<Ex3DHolder>(UIPackage.CreateObject("Extension", "3D模型UI容器"));
+            GRoot.inst.AddChild(holder);
+            holder.SetPivot(0.5f, 0.5f);
+            UnityEngine.GameObject model = new UnityEngine.GameObject("model");
+            holder.SetModel_Perfabs(model, UnityEngine.Vector3.one * 2, UnityEngine.Vector3.zero);
+
+            Assert.Equal(new UnityEngine.Vector3(200, -200, 1000), holder.ModelPosition);   // 400x400 at pivot 0.5, y down
+            Assert.Equal(UnityEngine.Vector3.one * 2 * GRoot.contentScaleFactor, holder.ModelScale);
+            Assert.Same(model, ((GoWrapper)holder.GetChild("holder").asGraph.nativeObject).wrapTarget);
+
+            // A drag of 50 px to the right over the holder (screen y up: 900 is 180 px from the top).
+            string replay = Path.Combine(Path.GetTempPath(), "ex3dholder-drag-" + Guid.NewGuid() + ".json");
+            File.WriteAllText(replay, "[{\"time\":0,\"type\":\"mouse\",\"x\":100,\"y\":900}," +
+                "{\"time\":0.05,\"type\":\"mouse\",\"button\":0,\"down\":true}," +
+                "{\"time\":0.15,\"type\":\"mouse\",\"x\":150,\"y\":900}," +
+                "{\"time\":0.25,\"type\":\"mouse\",\"x\":150,\"y\":850}," +
+                "{\"time\":0.35,\"type\":\"mouse\",\"button\":0,\"down\":false}]");
+            holder.CanRotation = true;
+            typeof(UnityEngine.Input).GetMethod("LoadReplay", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { replay });
+            try
+            {
+                UnityEngine.Player.RunFrames(6);
+                Assert.Equal(310, model.transform.localEulerAngles.y, 1);   // 50 px right turns it by -50 around y
+                UnityEngine.Player.RunFrames(9);
+                Assert.Equal(310, model.transform.localEulerAngles.y, 1);   // a vertical drag does not turn it
+            }
+            finally
+            {
+                File.Delete(replay);
+                UnityEngine.Player.Reset();
+            }
+        }
+
+        [Fact]
         public void LuaRelationsThroughTheWrapKeepAChildAsWideAsItsParent()
         {
             GComponent parent = Item(100);
