@@ -174,6 +174,41 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LoginAgainstTheServerStandInGetsTheReplyAndThePushes()
+        {
+            var srv = new ServerProcess();
+            var l = new Listener();
+            var client = new Mina.MinaClient();
+            try
+            {
+                Mina.Event.registerOut("onConnectStatus", l, "onConnectStatus");
+                Mina.Event.registerOut("onEventBackFromServer", l, "onEventBackFromServer");
+                client.ConnectServer("127.0.0.1", srv.TcpPort);
+                Pump(() => l.status.Count == 1);
+                Assert.True(l.status[0]);
+
+                client.SendClientCall(3, "account", "u1");      // the login request: reply, then the pushes
+                Pump(() => l.msgs.Exists(m => (int)m[0] == 400));
+                object[] reply = l.msgs[0];
+                Assert.Equal(3, reply[0]);
+                Assert.Equal(1, reply[1]);
+                Assert.True(((JsonData)reply[2]).Keys.Contains("role"));
+                object[] bag = l.msgs.Find(m => (int)m[0] == 400);  // stored with "gzip": true
+                Assert.True(((JsonData)bag[2])["outfits"].IsArray);
+
+                srv.Dispose();                                  // server stopped: the disconnect event
+                srv = null;
+                Pump(() => l.msgs.Exists(m => (int)m[0] == -1));
+                Assert.False(client.IsConnecting());
+            }
+            finally
+            {
+                client.destroy();
+                srv?.Dispose();
+            }
+        }
+
+        [Fact]
         public void ARefusedConnectionReportsFalse()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
