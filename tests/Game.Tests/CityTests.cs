@@ -224,6 +224,24 @@ namespace Game.Tests
             Close();
         }
 
+        [Fact]
+        public void CameraSettingTurnsDepthIntoScreenHeight()
+        {
+            Player.Reset();
+            Camera cam = CityCamera(new Vector3(0f, 0f, -10f));
+            cam.transform.rotation = Quaternion.identity;
+            cam.gameObject.AddComponent<CameraSetting>();
+            Vector3 a = new Vector3(1f, 2f, 5f);
+            Vector3 plain = cam.WorldToScreenPoint(a + Vector3.forward);
+            Player.RunFrames(1);
+            Assert.Equal(TransparencySortMode.Orthographic, cam.transparencySortMode);
+            // One unit further away now draws as one unit lower, at almost the same depth.
+            Vector3 deeper = cam.WorldToScreenPoint(a + Vector3.forward);
+            Vector3 lower = cam.WorldToScreenPoint(a + Vector3.down);
+            Assert.True(Mathf.Abs(deeper.y - lower.y) < 1f, deeper + " " + lower);
+            Assert.True(Mathf.Abs(deeper.y - plain.y) > 10f);
+        }
+
         /// <summary>Feeds the Input stand-in a recorded event list, as the player's --input does; times count from Player.Reset.</summary>
         static void Replay(string json)
         {
