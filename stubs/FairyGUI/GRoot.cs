@@ -27,6 +27,8 @@ namespace FairyGUI
             {
                 if (_inst == null)
                     _inst = new GRoot();
+                else
+                    Stage.EnsureEngine();
                 return _inst;
             }
         }

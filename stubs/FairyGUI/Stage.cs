@@ -9,6 +9,8 @@ namespace FairyGUI
         static Stage _inst;
 
         StageEngine _engine;
+        int _engineFrame;
+        int _lastInputFrame = -1;
 
         DisplayObject _touchBeginTarget;
         Vector2 _lastTouchPosition;
@@ -22,10 +24,26 @@ namespace FairyGUI
                     _inst = new Stage();
                     _inst.name = "Stage";
                 }
-                if (_inst._engine == null)
-                    _inst._engine = _inst.gameObject.AddComponent<StageEngine>();
+                EnsureEngine();
                 return _inst;
             }
+        }
+
+        /// <summary>(Re)makes the engine that feeds input when the host destroyed it or stopped updating it.</summary>
+        internal static void EnsureEngine()
+        {
+            if (_inst == null || (_inst._engine != null && !_inst.EngineStalled()))
+                return;
+            _inst._engineFrame = Time.frameCount;
+            _inst._lastInputFrame = -1;
+            _inst._engine = _inst.gameObject.AddComponent<StageEngine>();
+        }
+
+        /// <summary>Frames ran without the engine: it was made while the host tore the scene down and is not updated.</summary>
+        bool EngineStalled()
+        {
+            int last = Mathf.Max(_engineFrame, _lastInputFrame);
+            return Time.frameCount != last && Time.frameCount != last + 1;
         }
 
         /// <summary>True while the mouse or first touch is over a UI object.</summary>
@@ -90,6 +108,9 @@ namespace FairyGUI
         /// <summary>One frame of input: touch begin, move, end and click, bubbling from the object hit.</summary>
         internal void HandleInput()
         {
+            if (_lastInputFrame == Time.frameCount)
+                return;
+            _lastInputFrame = Time.frameCount;
             bool down, up, pressed;
             Touch[] touches = Input.touches;
             if (touches.Length > 0)
