@@ -43,6 +43,11 @@ namespace Mina
 			return register(events_in, eventname, obj, funcname);
 		}
 
+		public static bool deregisterOut(object obj)
+		{
+			return deregister(events_out, firedEvents_out, obj);
+		}
+
 		public static bool deregisterIn(string eventname, object obj, string funcname)
 		{
 			return deregister(events_in, firedEvents_in, eventname, obj, funcname);

@@ -20,8 +20,11 @@ namespace Mina
 			Event.processOutEvents();
 		}
 
+		// A host that is gone stops its client and stops listening (its subclass registers in Start).
 		protected virtual void OnDestroy()
 		{
+			Event.deregisterIn(this);
+			Event.deregisterOut(this);
 			if (gameapp != null)
 			{
 				gameapp.destroy();
