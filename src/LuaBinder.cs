@@ -25,6 +25,7 @@ public static class LuaBinder
 		FairyGUI_TextFormatWrap.Register(L);
 		FairyGUI_UIPainterWrap.Register(L);
 		LuaFramework_BaseDataInfoWrap.Register(L);
+		LuaFramework_BaseMonsterFormationDataWrap.Register(L);
 		LuaFramework_BaseWeaponComboInfoWrap.Register(L);
 		LuaFramework_CopyMonsterObjWrap.Register(L);
 		LuaFramework_CorpsDataWrap.Register(L);
@@ -49,6 +50,7 @@ public static class LuaBinder
 		MainCityCameraCtrlWrap.Register(L);
 		MainCityTouchControllerWrap.Register(L);
 		Mina_MinaClientWrap.Register(L);
+		NcUvAnimationWrap.Register(L);
 		RenderImageWrap.Register(L);
 		Report_TroopWrap.Register(L);
 		Report_UnitWrap.Register(L);

@@ -176,7 +176,7 @@ namespace LuaInterface
             return luaL_throw(L, ExceptionMessage(e));
         }
 
-        public static int toluaL_exception(IntPtr L, Exception e, object o, string msg)
+        public static int toluaL_exception(IntPtr L, Exception e, object o, string msg = null)
         {
             if (o == null && msg != null) return luaL_throw(L, msg);
             return luaL_throw(L, ExceptionMessage(e));
