@@ -78,6 +78,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TroopModelPoolsHandOutTheirModelsUntilDestroyed()
+        {
+            Player.Reset();
+            CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
+            Assert.Null(corps.GetPoolObject("footman"));       // no pool: the caller loads it
+            corps.CreateObjPool("footman", "footman", 1, 2);
+            GameObject model = corps.GetPoolObject("footman");
+            Assert.NotNull(model);
+            corps.ReturnObjectToPool("footman", model);
+            Assert.Same(model, corps.GetPoolObject("footman"));
+            corps.DestroyCorpsShowModel();
+            Assert.Null(corps.GetPoolObject("footman"));
+            Assert.Empty(corps.m_poolNameMap);
+            Player.Reset();
+        }
+
+        [Fact]
         public void ABattleReportLeavesTheTroopItsSurvivingSoldiers()
         {
             Player.Reset();
