@@ -171,8 +171,9 @@ namespace Game.Tests
             return p;
         }
 
-        static void Close()
+        static void Close(WindListener wind)
         {
+            Mina.Event.deregisterOut(wind);
             AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua).Close();
             Player.Reset();
         }
@@ -192,7 +193,7 @@ namespace Game.Tests
             Vector2 ui = FairyGUI.GRoot.inst.GlobalToLocal(new Vector2(screen.x, Screen.height - screen.y));
             Assert.Equal(ui.x, info.x, 3);
             Assert.Equal(ui.y, info.y, 3);
-            Close();
+            Close(wind);
         }
 
         [Fact]
@@ -205,7 +206,7 @@ namespace Game.Tests
             Assert.Equal("CLICK_MAIN_CITY", Assert.Single(wind.got).Key);
             Assert.True(GameObject.Find("Buildings/chengbao/Bind_Foot/lzc").GetComponent<SpriteRenderer>().color.r < 1f);
             Assert.Equal(Color.white, GameObject.Find("Buildings/chengbao/Bind_Foot/quan").GetComponent<SpriteRenderer>().color);
-            Close();
+            Close(wind);
         }
 
         [Fact]
@@ -221,7 +222,7 @@ namespace Game.Tests
             Assert.Equal("ZOOM_FINISHED", Assert.Single(wind.got).Key);
             // Height 20 - 5, 2.5 in front of the building, above it in x.
             Assert.Equal(new Vector3(30f, 15f, 1.5f), cam.transform.position);
-            Close();
+            Close(wind);
         }
 
         [Fact]
