@@ -31,6 +31,13 @@ namespace UnityEngine
             if (withChildren) ForChildren(p => p.Clear(false));
         }
 
+        /// <summary>Advances the system's time by t seconds (from 0 when restart).</summary>
+        public void Simulate(float t, bool withChildren, bool restart)
+        {
+            time = restart ? t : time + t;
+            if (withChildren) ForChildren(p => p.Simulate(t, false, restart));
+        }
+
         void ForChildren(System.Action<ParticleSystem> act)
         {
             foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>(true))

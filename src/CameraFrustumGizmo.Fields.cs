@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public partial class CameraFrustumGizmo
+{
+    private Camera _camera;
+}

@@ -1,0 +1,4 @@
+public partial class DebugManager
+{
+    public float updateInterval;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace JALLARIX.Tools
+{
+    /// <summary>
+    /// Marks a painted object under an IsometricObjectRoot or a painter's preview.
+    /// </summary>
+    public class IsometricObject : MonoBehaviour
+    {
+    }
+}

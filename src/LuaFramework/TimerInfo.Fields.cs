@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace LuaFramework
+{
+    public partial class TimerInfo
+    {
+        public Object target;
+    }
+}

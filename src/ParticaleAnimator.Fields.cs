@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public partial class ParticaleAnimator
+{
+    private ParticleSystem particle;
+    private double lastTime;
+}
