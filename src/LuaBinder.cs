@@ -8,9 +8,14 @@ public static class LuaBinder
 {
 	public static void Bind(LuaState L)
 	{
+		AlarmClockItemWrap.Register(L);
+		AlarmClockManagerWrap.Register(L);
+		AnimationEventListenerWrap.Register(L);
 		BuildWrap.Register(L);
 		CHeroAI_ParmeWrap.Register(L);
+		CorpsModeEventControllerWrap.Register(L);
 		DG_Tweening_Core_ABSSequentiableWrap.Register(L);
+		DelayedDestroyControllerWrap.Register(L);
 		DeviceUtilWrap.Register(L);
 		FairyGUI_DisplayObjectWrap.Register(L);
 		FairyGUI_DragDropManagerComWrap.Register(L);
@@ -34,16 +39,19 @@ public static class LuaBinder
 		LuaFramework_CorpsRaceDataWrap.Register(L);
 		LuaFramework_CorpsSkillDataWrap.Register(L);
 		LuaFramework_CorpsSoulHeartsDataWrap.Register(L);
+		LuaFramework_DelegateDisposeManagerWrap.Register(L);
 		LuaFramework_EventDatasWrap.Register(L);
 		LuaFramework_GodDataWrap.Register(L);
 		LuaFramework_HTTPResponseWrap.Register(L);
 		LuaFramework_LuaManagerWrap.Register(L);
 		LuaFramework_MonsterLuaInfoWrap.Register(L);
 		LuaFramework_NodeBaseInfoWrap.Register(L);
+		LuaFramework_RandomCreatorWrap.Register(L);
 		LuaFramework_RoleCopyDataWrap.Register(L);
 		LuaFramework_RoleDataWrap.Register(L);
 		LuaFramework_SoldierDataWrap.Register(L);
 		LuaFramework_UrlManagerWrap.Register(L);
+		LuaFramework_VideoManagerWrap.Register(L);
 		LuaFramework_WeaponDataWrap.Register(L);
 		LuaFramework_WeaponPartDataWrap.Register(L);
 		LutifyWrap.Register(L);

@@ -8,5 +8,8 @@ public class StartUpCommand : ControllerCommand {
     public override void Execute(IMessage message) {
         AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
         AppFacade.Instance.AddManager<ObjectPoolManager>(ManagerName.ObjectPool);
+        AppFacade.Instance.AddManager<AlarmClockManager>(ManagerName.AlarmClock);
+        AppFacade.Instance.AddManager<VideoManager>(ManagerName.Video);
+        AppFacade.Instance.AddManager<DelegateDisposeManager>(ManagerName.DelegateDispose);
     }
 }

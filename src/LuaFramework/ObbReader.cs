@@ -139,11 +139,12 @@ namespace LuaFramework
 				return null;
 			}
 
-			// The buffer is sized from the entry's uncompressed size.
+			// The buffer is sized from the entry's uncompressed size; a Read may return less than asked
+			// (an inflating stream), so it reads until the buffer is full or the stream ends.
 			long size = ze.Size;
 			byte[] data = new byte[size];
 			System.IO.Stream inputStream = m_zipFile.GetInputStream(ze.ZipFileIndex);
-			inputStream.Read(data,0,(int)size);
+			for (int read = 0, n; read < size && (n = inputStream.Read(data,read,(int)size - read)) > 0; read += n) { }
 			inputStream.Close();
 			return data;
 		}

@@ -219,7 +219,7 @@ EXPORT int CDeviceGetNotchWidth(void) { return 0; }
 EXPORT int CDeviceGetNotchHeight(void) { return 0; }
 EXPORT char *CDeviceGetAppVersion(void) { return setting("app.version", "1.0.0"); }
 EXPORT char *CDeviceGetAppBuild(void) { return setting("app.build", "1"); }
-EXPORT char *CDeviceGetObbPath(void) { return sdup(""); }
+EXPORT char *CDeviceGetObbPath(void) { return setting("device.obbPath", ""); }
 
 /* ---- Account ----------------------------------------------------------------------------------- */
 static Dict g_account, a_other, a_sync, a_params;
