@@ -284,7 +284,7 @@ internal partial class SceneBlock
 
    public void LoadObjectByIndex(int index)
     {
-        if (index > _zoneItem.prefabs.Count)
+        if (index >= _zoneItem.prefabs.Count)
         {
             return;
         }

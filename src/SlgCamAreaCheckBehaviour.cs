@@ -260,8 +260,7 @@ public partial class SlgCamAreaCheckBehaviour : MonoBehaviour
         {
             ProcessSceneVisiblity();
             ProcessLoadAndUnload();
-            // The flag is set true again, so visibility is recomputed every frame once dirty.
-            m_isDirty = true;
+            m_isDirty = false;
         }
 
         // Without a full drain, at most one block loads and one unloads per frame to spread cost.

@@ -12,7 +12,7 @@ public partial class SlgObjectManager : Manager
     /// Half-width of the square load zone around the centre: a task loads only if both axes are
     /// within 7.
     /// </summary>
-    private static readonly int LOADZONE = 7;
+    public static int LOADZONE = 7;
     private Vector2 m_centerVec = new Vector2();
 
     //加载任务记录

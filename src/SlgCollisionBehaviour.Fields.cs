@@ -1,0 +1,6 @@
+using LuaInterface;
+
+public partial class SlgCollisionBehaviour
+{
+    private LuaFunction _clickCall;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public partial class SlgSpriteBehaviour
+{
+    private SpriteRenderer m_sr;
+}
