@@ -60,6 +60,12 @@ public static class LuaBinder
 		ResManager_ResourceLoadWrap.Register(L);
 		SceneNameWrap.Register(L);
 		SerialInformation_SkillsWrap.Register(L);
+		SlgAtkEffectBehaviourWrap.Register(L);
+		SlgCamAreaCheckBehaviourWrap.Register(L);
+		SlgObjectManagerWrap.Register(L);
+		SlgSoldierMoveBehaviourWrap.Register(L);
+		SlgSpriteBehaviourWrap.Register(L);
+		SlgTouchControllerWrap.Register(L);
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
 	}
