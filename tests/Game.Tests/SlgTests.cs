@@ -1,0 +1,246 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using LitJson;
+using LuaFramework;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The SLG world map (map 3) on the made-up world in Assets/Resources/TerrainData/Slg: 2x2 blocks of
+    // 40x40 from the origin, a Ground grid of 8x6.
+    [Collection("Mina")]
+    public class SlgTests
+    {
+        static LuaState NewLua()
+        {
+            var lua = new LuaState();
+            LuaBinder.Bind(lua);
+            lua.Start();
+            return lua;
+        }
+
+        /// <summary>
+        /// Map 3 as its scene would stand: "GameManager" with the SlgObjectManager, and the
+        /// world camera (orthographic, looking straight down from 50 up) carrying the area check, whose blocks go under
+        /// "SlgArea", and the touch controller.
+        /// </summary>
+        static SlgCamAreaCheckBehaviour WorldMap(Vector3 camPos, out SlgTouchController touch)
+        {
+            Player.Reset();
+            Mina.Event.clearFiredEvents();
+            AppFacade.Instance.AddManager<SlgObjectManager>(ManagerName.SlgObjManager);
+            GameObject go = new GameObject("SlgCamera");
+            go.SetActive(false);
+            go.transform.position = camPos;
+            go.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
+            go.AddComponent<Camera>().orthographic = true;
+            SlgCamAreaCheckBehaviour area = go.AddComponent<SlgCamAreaCheckBehaviour>();
+            touch = go.AddComponent<SlgTouchController>();
+            area.areaParentTrans = new GameObject("SlgArea").transform;
+            go.SetActive(true);
+            return area;
+        }
+
+        /// <summary>Corners of the loaded terrains, sorted.</summary>
+        static string Terrains(SlgCamAreaCheckBehaviour area)
+        {
+            return string.Join(" ", area.areaParentTrans.GetComponentsInChildren<Terrain>()
+                .Select(t => t.transform.position.x + "," + t.transform.position.z).OrderBy(s => s));
+        }
+
+        [Fact]
+        public void MovingTheCameraLoadsAndUnloadsOneBlockAFrame()
+        {
+            SlgTouchController touch;
+            // The view (±5 x ±8.9, widened by a cell) holds the centres of the bottom row only.
+            SlgCamAreaCheckBehaviour area = WorldMap(new Vector3(20f, 50f, -20f), out touch);
+            Assert.Equal("", Terrains(area));
+            Player.RunFrames(1);
+            Assert.Equal("0,0", Terrains(area));
+            Player.RunFrames(1);
+            Assert.Equal("0,0 40,0", Terrains(area));
+            // The zone's bLoadNow tree came with the block, its rock a frame later.
+            Assert.NotNull(GameObject.Find("SlgArea/zone_0_0/tree_1_1"));
+            Player.RunFrames(1);
+            Assert.NotNull(GameObject.Find("SlgArea/zone_0_0/rock_1_1"));
+
+            // Panning to the top row: one block loads and one unloads each frame.
+            touch.SetCameraPosition(new Vector3(20f, 50f, 100f));
+            Player.RunFrames(1);
+            Assert.Equal("0,40 40,0", Terrains(area));
+            Player.RunFrames(1);
+            Assert.Equal("0,40 40,40", Terrains(area));
+            Assert.Null(GameObject.Find("SlgArea/zone_0_0"));
+            Terrain left = area.areaParentTrans.GetComponentsInChildren<Terrain>().Single(t => t.transform.position.x == 0f);
+            Terrain right = area.areaParentTrans.GetComponentsInChildren<Terrain>().Single(t => t.transform.position.x == 40f);
+            Assert.Same(right, left.rightNeighbor);
+            Assert.Same(left, right.leftNeighbor);
+            Player.Reset();
+        }
+
+        [Fact]
+        public void TheAreaIsRecomputedOnlyWhenMarkedDirty()
+        {
+            SlgTouchController touch;
+            SlgCamAreaCheckBehaviour area = WorldMap(new Vector3(20f, 50f, -20f), out touch);
+            touch.SetCameraPosition(new Vector3(20f, 50f, 100f));
+            Player.RunFrames(3);
+            Assert.Equal("0,40 40,40", Terrains(area));
+            // Moving the camera behind the controller's back changes nothing until someone marks the area dirty.
+            area.transform.position = new Vector3(20f, 50f, -20f);
+            Player.RunFrames(3);
+            Assert.Equal("0,40 40,40", Terrains(area));
+            area.IsDirty = true;
+            Player.RunFrames(3);
+            Assert.Equal("0,0 40,0", Terrains(area));
+            Player.Reset();
+        }
+
+        [Fact]
+        public void GroundCellTypeAnswersFromTheGroundFile()
+        {
+            SlgTouchController touch;
+            WorldMap(new Vector3(20f, 50f, -20f), out touch);
+            Assert.Equal(1, SlgCamAreaCheckBehaviour.GetGroundCellType(0, 0));
+            Assert.Equal(1, SlgCamAreaCheckBehaviour.GetGroundCellType(7, 3));
+            Assert.Equal(0, SlgCamAreaCheckBehaviour.GetGroundCellType(2, 3));
+            Assert.Equal(0, SlgCamAreaCheckBehaviour.GetGroundCellType(8, 3));
+            Assert.Equal(-1, SlgCamAreaCheckBehaviour.GetGroundCellType(-1, 3));
+            using (LuaState lua = NewLua())
+                Assert.Equal(2.0, lua.DoString("return SlgCamAreaCheckBehaviour.GetGroundCellType(3, 2)")[0]);
+            Player.Reset();
+        }
+
+        [Fact]
+        public void ObjectsLoadThroughTheManagerWithTheirLuaCallbackNearTheCentreOnly()
+        {
+            SlgTouchController touch;
+            WorldMap(new Vector3(20f, 50f, -20f), out touch);
+            SlgObjectManager mgr = LuaHelper.GetSlgObjectManager();
+            using (LuaState lua = NewLua())
+            {
+                lua["mgr"] = mgr;
+                lua.DoString(@"
+                    loaded, objs = {}, {}
+                    local function onLoad(go, key) loaded[#loaded + 1] = key; objs[key] = go end
+                    mgr:CreateObjectAsync('TerrainData/Slg/Prefabs/City', 'city_3_4', 3, 4, onLoad)
+                    mgr:CreateObjectAsync('TerrainData/Slg/Prefabs/City', 'city_20_20', 20, 20, onLoad)");
+                Player.RunFrames(2);
+                Assert.Equal("city_3_4", lua.DoString("return table.concat(loaded, ',')")[0]);
+                GameObject city = (GameObject)lua.DoString("return objs.city_3_4")[0];
+                Assert.Equal("City(Clone)", city.name);
+
+                // The far one waits until the centre comes within 7 of it (checked at most once a second).
+                lua.DoString("mgr:SetCenterVec(18, 18)");
+                Assert.True(Player.RunUntil(() => (double)lua.DoString("return #loaded")[0] == 2, 5f));
+                Assert.Equal("city_3_4,city_20_20", lua.DoString("return table.concat(loaded, ',')")[0]);
+            }
+            Player.Reset();
+        }
+
+        /// <summary>What clientMinaApp does with "onWindEventToLua": the event as JSON to a Lua function.</summary>
+        public class WindToLua
+        {
+            public LuaFunction call;
+            public void onWindEventToLua(string eventid, object obj)
+            {
+                call.BeginPCall();
+                call.Push(eventid);
+                call.Push(JsonMapper.ToObject(JsonUtility.ToJson(obj)));
+                call.PCall();
+                call.EndPCall();
+            }
+        }
+
+        static double Num(JsonData d) { return d.IsDouble ? (double)d : d.IsInt ? (int)d : (long)d; }
+
+        [Fact]
+        public void ATapOnTheMapReachesLuaAsSlgClickEvent()
+        {
+            SlgTouchController touch;
+            SlgCamAreaCheckBehaviour area = WorldMap(new Vector3(20f, 50f, 20f), out touch);
+            GameObject hill = new GameObject("Hill");
+            hill.transform.position = new Vector3(22f, 0f, 18f);
+            hill.AddComponent<BoxCollider>().size = new Vector3(2f, 2f, 2f);
+            Vector3 screen = area.GetComponent<Camera>().WorldToScreenPoint(new Vector3(22.5f, 1f, 18.5f));
+            using (LuaState lua = NewLua())
+            {
+                lua.DoString("got = {}; function onWind(id, data) got[#got + 1] = id; last = data end");
+                WindToLua wind = new WindToLua { call = lua.GetFunction("onWind") };
+                Mina.Event.registerOut("onWindEventToLua", wind, "onWindEventToLua");
+                try
+                {
+                    Replay(string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                        "[{{\"time\": 0.1, \"type\": \"touch\", \"phase\": \"Began\", \"fingerId\": 0, \"x\": {0}, \"y\": {1}}}," +
+                        " {{\"time\": 0.2, \"type\": \"touch\", \"phase\": \"Ended\", \"fingerId\": 0, \"x\": {0}, \"y\": {1}}}]", screen.x, screen.y));
+                    Player.RunFrames(10);
+                    Mina.Event.processOutEvents();
+                    Assert.Equal(SlgTouchController.ON_SLG_CLICK_EVENT, lua.DoString("return table.concat(got, ',')")[0]);
+                    JsonData info = (JsonData)lua.DoString("return last")[0];
+                    Assert.Equal("Hill", (string)info["collisionName"]);
+                    Assert.Equal(22.0, Num(info["collisionWorldPos"]["x"]), 3);
+                    Assert.Equal(22.5, Num(info["touchPoint"]["x"]), 3);
+                    Assert.Equal(1.0, Num(info["touchPoint"]["y"]), 3);
+                }
+                finally
+                {
+                    Mina.Event.deregisterOut(wind);
+                }
+            }
+            Player.Reset();
+        }
+
+        [Fact]
+        public void AMarchingTroopArrivesAndCallsItsArriveCallbackOnce()
+        {
+            SlgTouchController touch;
+            WorldMap(new Vector3(20f, 50f, -20f), out touch);
+            using (LuaState lua = NewLua())
+            {
+                lua["mgr"] = LuaHelper.GetSlgObjectManager();
+                lua.DoString("troop = mgr:CreateObject('TerrainData/Slg/Prefabs/Troop'); mgr:BindAttackModelScript(troop)");
+                GameObject troop = (GameObject)lua["troop"];
+                lua["mover"] = troop.GetComponent<SlgSoldierMoveBehaviour>();
+                lua.DoString(@"
+                    arrived, moves = 0, 0
+                    mover:SetMoveCall(function(m) moves = moves + 1 end)
+                    mover:SetArriveCall(function(m) arrived = arrived + 1 end)
+                    mover:InitTargetAndSpeed(Vector3.New(6, 0, 8), 25)");
+                Assert.True(Player.RunUntil(() => (double)lua["arrived"] == 1, 5f));
+                Assert.Equal(new Vector3(6f, 0f, 8f), troop.transform.localPosition);
+                Player.RunFrames(5);
+                Assert.Equal(1.0, lua["arrived"]);
+                Assert.True((double)lua["moves"] >= 1);
+                Object.Destroy(troop);
+                Player.RunFrames(1);
+            }
+            Player.Reset();
+        }
+
+        [Fact]
+        public void AZonePrefabIndexPastTheListIsIgnored()
+        {
+            SlgTouchController touch;
+            SlgCamAreaCheckBehaviour area = WorldMap(new Vector3(20f, 50f, -20f), out touch);
+            Player.RunFrames(3);
+            object block = ((System.Array)typeof(SlgCamAreaCheckBehaviour).GetField("blocks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(area)).GetValue(0, 0);
+            MethodInfo load = block.GetType().GetMethod("LoadObjectByIndex");
+            // Zone 1_1 holds two prefabs: index 2 is one past the end.
+            load.Invoke(block, new object[] { 2 });
+            Assert.Equal(2, GameObject.Find("SlgArea/zone_0_0").transform.childCount);
+            Player.Reset();
+        }
+
+        /// <summary>Feeds the Input stand-in a recorded event list, as the player's --input does; times count from Player.Reset.</summary>
+        static void Replay(string json)
+        {
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, json);
+            typeof(Input).GetMethod("LoadReplay", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { file });
+            System.IO.File.Delete(file);
+        }
+    }
+}
