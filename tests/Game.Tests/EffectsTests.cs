@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using ICSharpCode.SharpZipLib.Zip;
 using LuaFramework;
+using LuaInterface;
 using UnityEngine;
 using Xunit;
 
@@ -39,6 +41,163 @@ namespace Game.Tests
                 Assert.Null(reader.ReadAll("ui/none.ab"));
             }
             finally { ScxTestSetSetting("device.obbPath", null); }
+        }
+        static LuaState NewLua()
+        {
+            var lua = new LuaState();
+            LuaBinder.Bind(lua);
+            lua.Start();
+            return lua;
+        }
+
+        [Fact]
+        public void AlarmsFireTheirLuaFunctionAtTheirSecondAndAResyncReplaysMissedSeconds()
+        {
+            Player.Reset();
+            new StartUpCommand().Execute(null);
+            using (LuaState lua = NewLua())
+            {
+                lua.DoString(@"
+                    fired = {}
+                    local function ring(key) return function() fired[#fired + 1] = key end end
+                    clock = AlarmClockManager.Instance
+                    clock:SetStartTime(100.2)
+                    clock:AddACTime('a', AlarmClockItem.New(101, ring('a')))
+                    clock:AddACTime('b', AlarmClockItem.New(103, ring('b')))
+                    clock:AddACTime('c', AlarmClockItem.New(104, ring('c')))
+                    clock:AddACTime('gone', AlarmClockItem.New(102, ring('gone')))
+                    clock:RemoveACItem('gone')
+                    -- the server says 103.5: the seconds 101..103 pass at once
+                    clock:SetStartTime(103.5)");
+                object[] r = lua.DoString("return table.concat(fired, ','), clock:GetTime(), clock:GetAccurateTime()");
+                Assert.Equal("a,b", r[0]);
+                Assert.Equal(103.0, Convert.ToDouble(r[1]));
+                Assert.Equal(103.5, Convert.ToDouble(r[2]), 3);
+
+                // 104 comes with the clock (real time, about half a second on), and rings once.
+                Assert.True(Player.RunUntil(() => (string)lua.DoString("return table.concat(fired, ',')")[0] == "a,b,c", 3f));
+                lua.DoString("clock:SetStartTime(clock:GetAccurateTime() + 2)");
+                Assert.Equal("a,b,c", lua.DoString("return table.concat(fired, ',')")[0]);
+            }
+        }
+
+        [Fact]
+        public void AnAnimationEventShowsTheEffectAtItsBoneAndItIsDestroyedAfterItsDelay()
+        {
+            Player.Reset();
+            GameObject model = new GameObject("Corps");
+            GameObject bone = new GameObject("Bind_Hit");
+            bone.transform.SetParent(model.transform);
+            bone.transform.localPosition = new Vector3(0f, 1.5f, 0.5f);
+            model.transform.position = new Vector3(10f, 0f, 0f);
+            CorpsModeEventController events = model.AddComponent<CorpsModeEventController>();
+
+            GameObject prefab = new GameObject("HitEffect");
+            CorpsEffectController effect = prefab.AddComponent<CorpsEffectController>();
+            effect.mBoneStr = "Bind_Hit";
+            effect.mDestoryTime = 1f;
+
+            events.onEffectLinkPos(new AnimationEvent { objectReferenceParameter = prefab });
+            Transform shown = bone.transform.Find("HitEffect(Clone)");
+            Assert.NotNull(shown);
+            Assert.Equal(14, shown.gameObject.layer);
+            Assert.Equal(new Vector3(10f, 1.5f, 0.5f), shown.position);
+
+            Player.RunFrames(15);
+            Assert.True(shown != null, "still shown at 0.5 s");
+            Player.RunFrames(20);
+            Assert.True(shown == null, "destroyed after 1 s");
+            Assert.True(prefab != null);
+        }
+
+        [Fact]
+        public void AMonsterFadeReachesTransparentThenCallsBack()
+        {
+            Player.Reset();
+            GameObject monster = new GameObject("Monster");
+            GameObject body = new GameObject("Body");
+            body.transform.SetParent(monster.transform);
+            SpriteRenderer sprite = body.AddComponent<SpriteRenderer>();
+            sprite.color = new Color(1f, 0.5f, 0.25f, 1f);
+            GameObject aura = new GameObject("Aura");
+            aura.transform.SetParent(monster.transform);
+            aura.AddComponent<ParticleSystem>();
+            MonsterTransparencyCtrl ctrl = monster.AddComponent<MonsterTransparencyCtrl>();
+
+            int done = 0;
+            ctrl.SetMonsterFadeOut(() => done++, 0.2f);
+            Player.RunFrames(3);
+            Assert.Equal(1f, sprite.color.a);
+            Player.RunFrames(11);
+            Assert.InRange(sprite.color.a, 0.3f, 0.7f);
+            Assert.False(aura.activeSelf);
+            Assert.Equal(0, done);
+            Player.RunFrames(15);
+            Assert.Equal(new Color(1f, 0.5f, 0.25f, 0f), sprite.color);
+            Assert.Equal(1, done);
+
+            ctrl.SetMonsterShow();
+            Assert.Equal(1f, sprite.color.a);
+            Assert.True(aura.activeSelf);
+        }
+
+        public class WindListener
+        {
+            public readonly List<string> got = new List<string>();
+            public void onWindEventToLua(string eventid, object obj) { got.Add(eventid); }
+        }
+
+        [Fact]
+        public void LuaLoadsPlaysLoopsAndStopsAVideoAndItsEventsGoOut()
+        {
+            Player.Reset();
+            Mina.Event.clearFiredEvents();
+            WindListener wind = new WindListener();
+            Mina.Event.registerOut("onWindEventToLua", wind, "onWindEventToLua");
+            new StartUpCommand().Execute(null);
+            GameObject screen = new GameObject("VideoScreen");
+            FairyGUI.GLoader loader = new FairyGUI.GLoader();
+            try
+            {
+                using (LuaState lua = NewLua())
+                {
+                    lua["screen"] = screen;
+                    lua["loader"] = loader;
+                    lua.DoString(@"
+                        video = LuaFramework.VideoManager.Instance
+                        video:InitVideoObj(screen, loader)
+                        video:LoadVideo('Video/placeholder.mp4')");
+                    RenderHeads.Media.AVProVideo.MediaPlayer mp = screen.GetComponent<RenderHeads.Media.AVProVideo.MediaPlayer>();
+                    Player.RunFrames(2);
+                    Mina.Event.processOutEvents();
+                    // m_AutoStart: playing from the open; the first frame reaches the loader.
+                    Assert.Equal(new[] { "WND_EVENT_VIDEO_FIRSTFRAMEREADY", "WND_EVENT_VIDEO_READYFIRSTFRAME" }, wind.got);
+                    Assert.True(mp.Control.IsPlaying());
+                    Assert.NotNull(loader.texture);
+
+                    // Looping: it plays on past the clip's end; then it plays out and says so.
+                    lua.DoString("video:setLoadVideoLoop(true)");
+                    Player.RunFrames((int)(RenderHeads.Media.AVProVideo.MediaPlayer.ClipSeconds * 30) + 10);
+                    Assert.True(mp.Control.IsPlaying());
+                    lua.DoString("video:setLoadVideoLoop(false)");
+                    Player.RunFrames((int)(RenderHeads.Media.AVProVideo.MediaPlayer.ClipSeconds * 30) + 10);
+                    Mina.Event.processOutEvents();
+                    Assert.False(mp.Control.IsPlaying());
+                    Assert.Equal("WND_EVENT_VIDEO_FINISHEDPLAYING", wind.got[wind.got.Count - 1]);
+
+                    lua.DoString("video:playLoadVideo()");
+                    Player.RunFrames(3);
+                    Assert.True(mp.Control.IsPlaying());
+                    lua.DoString("video:stopLoadVideo(); video:releaseGloaderTexture()");
+                    Player.RunFrames(3);
+                    Assert.False(mp.Control.IsPlaying());
+
+                    // A file that is not there does not open.
+                    lua.DoString("video:LoadVideo('Video/none.mp4')");
+                    Assert.Null(mp.Control);
+                }
+            }
+            finally { Mina.Event.deregisterOut(wind); }
         }
     }
 }
