@@ -187,5 +187,22 @@ namespace Game.Tests
             Assert.Throws<LuaException>(() => lm.lua.DoString("require('pb').decode('x', '')"));
             Stop(lm);
         }
+    
+        [Fact]
+        public void DelegateFactoryBindsSelfAndSharesTheEmptyCallback()
+        {
+            LuaManager lm = StartLua(new List<string>());
+            lm.DoString("Counter = { n = 0 }; function Counter:Add(k) self.n = self.n + k end");
+            LuaFunction add = lm.lua.GetFunction("Counter.Add");
+            LuaTable counter = lm.GetLuaTable("Counter");
+            var withSelf = (Action<int>)DelegateFactory.dict[typeof(Action<int>)](add, counter, true);
+            withSelf(4);
+            withSelf(3);
+            Assert.Equal(7.0, lm.lua["Counter.n"]);
+            Delegate empty = DelegateFactory.dict[typeof(Action)](null, null, false);
+            Assert.Same(empty, DelegateFactory.dict[typeof(Action)](null, null, false));
+            ((Action)empty)();
+            Stop(lm);
+        }
     }
 }
