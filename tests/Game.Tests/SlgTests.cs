@@ -193,6 +193,136 @@ namespace Game.Tests
             Player.Reset();
         }
 
+        static string TapJson(Vector3 screen)
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                "[{{\"time\": 0.1, \"type\": \"touch\", \"phase\": \"Began\", \"fingerId\": 0, \"x\": {0}, \"y\": {1}}}," +
+                " {{\"time\": 0.2, \"type\": \"touch\", \"phase\": \"Ended\", \"fingerId\": 0, \"x\": {0}, \"y\": {1}}}]", screen.x, screen.y);
+        }
+
+        [Fact]
+        public void ATapOnABuildingCallsItsOwnLuaClickFunctionInstead()
+        {
+            SlgTouchController touch;
+            SlgCamAreaCheckBehaviour area = WorldMap(new Vector3(20f, 50f, 20f), out touch);
+            using (LuaState lua = NewLua())
+            {
+                lua["mgr"] = LuaHelper.GetSlgObjectManager();
+                lua.DoString(@"
+                    clicked = {}
+                    city = mgr:CreateObject('TerrainData/Slg/Prefabs/City')
+                    mgr:BindCollision2GO(city, Vector3.New(4, 4, 4), Vector3.New(0, 2, 0), function(b) clicked[#clicked + 1] = b end)");
+                GameObject city = (GameObject)lua["city"];
+                city.transform.position = new Vector3(16f, 0f, 24f);
+                var wind = new CityTests.WindListener();
+                Mina.Event.registerOut("onWindEventToLua", wind, "onWindEventToLua");
+                try
+                {
+                    Replay(TapJson(area.GetComponent<Camera>().WorldToScreenPoint(new Vector3(16.5f, 4f, 24.5f))));
+                    Player.RunFrames(10);
+                    Mina.Event.processOutEvents();
+                    Assert.Same(city.GetComponent<SlgCollisionBehaviour>(), lua.DoString("return clicked[1]")[0]);
+                    Assert.Equal(1.0, lua.DoString("return #clicked")[0]);
+                    Assert.Empty(wind.got);
+                }
+                finally
+                {
+                    Mina.Event.deregisterOut(wind);
+                }
+            }
+            Player.Reset();
+        }
+
+        [Fact]
+        public void ADragPansTheCameraUpToTheVisibleBoundsTellingLua()
+        {
+            SlgTouchController touch;
+            SlgCamAreaCheckBehaviour area = WorldMap(new Vector3(20f, 50f, -20f), out touch);
+            // Tilt the camera so the ground has a forward direction to drag along; it looks at (20, 0, 0).
+            area.transform.rotation = Quaternion.Euler(60f, 0f, 0f);
+            area.transform.position = new Vector3(20f, 50f, -50f / Mathf.Tan(60f * Mathf.Deg2Rad));
+            Player.RunFrames(1);
+            using (LuaState lua = NewLua())
+            {
+                lua["touch"] = touch;
+                lua.DoString(@"
+                    moves, sizes = 0, {}
+                    touch:SetCameraListener(function(t) moves = moves + 1 end, function(t, size) sizes[#sizes + 1] = size end)
+                    touch:SetCameraSize(20, 2, 8)
+                    touch:SetVisibleVec(Vector2.New(0, -10), Vector2.New(80, 6))");
+                Assert.Equal(8.0, lua.DoString("return sizes[1]")[0]);
+                Assert.Equal(20f, touch.GetCenterPoint().x, 3);
+                Assert.Equal(0f, touch.GetCenterPoint().z, 3);
+
+                // A finger sliding 720 px down the screen drags the map down: the camera goes forward, up the
+                // map, until its ground centre reaches the bound.
+                double t0 = Time.unscaledTime + 0.05;
+                var events = new List<string>();
+                for (int i = 0; i <= 13; i++)
+                    events.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                        "{{\"time\": {0}, \"type\": \"touch\", \"phase\": \"{1}\", \"fingerId\": 0, \"x\": 960, \"y\": {2}}}",
+                        t0 + i / 30.0, i == 0 ? "Began" : i == 13 ? "Ended" : "Moved", 900 - 60 * System.Math.Min(i, 12)));
+                Replay("[" + string.Join(",", events) + "]");
+                Player.RunFrames(60);
+                Vector3 center = touch.GetCenterPoint();
+                Assert.Equal(20f, center.x, 3);
+                Assert.Equal(6f, center.z, 3);
+                Assert.True((double)lua["moves"] > 1);
+                lua.DoString("touch:RemoveCameraCall()");
+            }
+            Player.Reset();
+        }
+
+        [Fact]
+        public void AnObjectTaskRemovedBeforeItLoadsNeverLoads()
+        {
+            SlgTouchController touch;
+            WorldMap(new Vector3(20f, 50f, -20f), out touch);
+            using (LuaState lua = NewLua())
+            {
+                lua["mgr"] = LuaHelper.GetSlgObjectManager();
+                lua.DoString(@"
+                    loaded = {}
+                    function onLoad(go, key) loaded[#loaded + 1] = key end
+                    mgr:CreateObjectAsync('TerrainData/Slg/Prefabs/City', 'a', 1, 1, onLoad)
+                    mgr:CreateObjectAsync('TerrainData/Slg/Prefabs/City', 'b', 2, 2, onLoad)
+                    mgr:CreateObjectAsync('TerrainData/Slg/Prefabs/City', 'far', 30, 30, onLoad)
+                    mgr:RemoveLoadTaskByKey('b')
+                    mgr:RemoveLoadTaskByKey('far')
+                    mgr:SetCenterVec(30, 30)");
+                // 'a' loads at once; 'b' was queued behind it (skipped when its turn comes), 'far' only registered.
+                Player.RunUntil(() => false, 1.5f);
+                Assert.Equal("a", lua.DoString("return table.concat(loaded, ',')")[0]);
+                // A removed key can be asked for again.
+                lua.DoString("mgr:CreateObjectAsync('TerrainData/Slg/Prefabs/City', 'far', 30, 30, onLoad)");
+                Player.RunFrames(2);
+                Assert.Equal("a,far", lua.DoString("return table.concat(loaded, ',')")[0]);
+            }
+            Player.Reset();
+        }
+
+        [Fact]
+        public void HiddenCellsStayHiddenForObjectsThatComeLater()
+        {
+            SlgTouchController touch;
+            SlgCamAreaCheckBehaviour area = WorldMap(new Vector3(20f, 50f, -20f), out touch);
+            GameObject before = new GameObject("before");
+            area.InsertIsoObject("3|-1", before);
+            using (LuaState lua = NewLua())
+            {
+                lua["area"] = area;
+                lua.DoString("area:HideObjInPosition(3.7, -0.2)");
+            }
+            Assert.False(before.activeSelf);
+            GameObject after = new GameObject("after");
+            area.InsertIsoObject("3|-1", after);
+            Assert.False(after.activeSelf);
+            GameObject elsewhere = new GameObject("elsewhere");
+            area.InsertIsoObject("3|0", elsewhere);
+            Assert.True(elsewhere.activeSelf);
+            Player.Reset();
+        }
+
         [Fact]
         public void AMarchingTroopArrivesAndCallsItsArriveCallbackOnce()
         {
