@@ -2,7 +2,7 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Lua binding for SlgCamAreaCheckBehaviour: hiding objects on a cell, the ground cell type, an immediate area update.
+/// Lua binding for SlgCamAreaCheckBehaviour: hiding objects on a cell and the ground cell type.
 /// </summary>
 public class SlgCamAreaCheckBehaviourWrap
 {
@@ -11,7 +11,6 @@ public class SlgCamAreaCheckBehaviourWrap
 		L.BeginClass(typeof(SlgCamAreaCheckBehaviour), typeof(UnityEngine.MonoBehaviour));
 		L.RegFunction("HideObjInPosition", new LuaCSFunction(HideObjInPosition));
 		L.RegFunction("GetGroundCellType", new LuaCSFunction(GetGroundCellType));
-		L.RegFunction("UpdateImmediately", new LuaCSFunction(UpdateImmediately));
 		L.RegFunction("__eq", new LuaCSFunction(op_Equality));
 		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
 		L.EndClass();
@@ -46,22 +45,6 @@ public class SlgCamAreaCheckBehaviourWrap
 			int o = SlgCamAreaCheckBehaviour.GetGroundCellType(arg0, arg1);
 			LuaDLL.lua_pushinteger(L, o);
 			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int UpdateImmediately(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			SlgCamAreaCheckBehaviour obj = (SlgCamAreaCheckBehaviour)ToLua.CheckObject<SlgCamAreaCheckBehaviour>(L, 1);
-			obj.UpdateImmediately();
-			return 0;
 		}
 		catch (Exception e)
 		{

@@ -2,7 +2,7 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Lua binding for SlgTouchController: the camera calls Lua makes on the world map (listeners, centre, bounds, size, position).
+/// Lua binding for SlgTouchController: the camera calls Lua makes on the world map (listeners, new centre, bounds, size, position).
 /// </summary>
 public class SlgTouchControllerWrap
 {
@@ -10,12 +10,10 @@ public class SlgTouchControllerWrap
 	{
 		L.BeginClass(typeof(SlgTouchController), typeof(UnityEngine.MonoBehaviour));
 		L.RegFunction("SetCameraListener", new LuaCSFunction(SetCameraListener));
-		L.RegFunction("GetCenterPoint", new LuaCSFunction(GetCenterPoint));
 		L.RegFunction("SetNewCenterPoint", new LuaCSFunction(SetNewCenterPoint));
 		L.RegFunction("SetVisibleVec", new LuaCSFunction(SetVisibleVec));
 		L.RegFunction("SetCameraSize", new LuaCSFunction(SetCameraSize));
 		L.RegFunction("SetCameraPosition", new LuaCSFunction(SetCameraPosition));
-		L.RegFunction("RemoveCameraCall", new LuaCSFunction(RemoveCameraCall));
 		L.RegFunction("__eq", new LuaCSFunction(op_Equality));
 		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
 		L.EndClass();
@@ -32,23 +30,6 @@ public class SlgTouchControllerWrap
 			LuaFunction arg1 = ToLua.CheckLuaFunction(L, 3);
 			obj.SetCameraListener(arg0, arg1);
 			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int GetCenterPoint(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			SlgTouchController obj = (SlgTouchController)ToLua.CheckObject<SlgTouchController>(L, 1);
-			UnityEngine.Vector3 o = obj.GetCenterPoint();
-			ToLua.Push(L, o);
-			return 1;
 		}
 		catch (Exception e)
 		{
@@ -119,22 +100,6 @@ public class SlgTouchControllerWrap
 			SlgTouchController obj = (SlgTouchController)ToLua.CheckObject<SlgTouchController>(L, 1);
 			UnityEngine.Vector3 arg0 = ToLua.ToVector3(L, 2);
 			obj.SetCameraPosition(arg0);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
-	static int RemoveCameraCall(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			SlgTouchController obj = (SlgTouchController)ToLua.CheckObject<SlgTouchController>(L, 1);
-			obj.RemoveCameraCall();
 			return 0;
 		}
 		catch (Exception e)

@@ -82,6 +82,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LuaCentringTheCameraSwapsAllBlocksAtOnce()
+        {
+            SlgTouchController touch;
+            SlgCamAreaCheckBehaviour area = WorldMap(new Vector3(20f, 50f, -20f), out touch);
+            Player.RunFrames(2);
+            Assert.Equal("0,0 40,0", Terrains(area));
+            using (LuaState lua = NewLua())
+            {
+                lua["touch"] = touch;
+                lua.DoString("touch:SetNewCenterPoint(Vector3.New(20, 7, 100))");
+            }
+            Assert.Equal(50f, area.transform.position.y, 4);
+            Assert.Equal(100f, area.transform.position.z, 3);
+            // Both queues were drained in the call; the old terrains go at the end of the frame.
+            Player.RunFrames(1);
+            Assert.Equal("0,40 40,40", Terrains(area));
+            Player.Reset();
+        }
+
+        [Fact]
         public void TheAreaIsRecomputedOnlyWhenMarkedDirty()
         {
             SlgTouchController touch;
@@ -268,7 +288,7 @@ namespace Game.Tests
                 Assert.Equal(20f, center.x, 3);
                 Assert.Equal(6f, center.z, 3);
                 Assert.True((double)lua["moves"] > 1);
-                lua.DoString("touch:RemoveCameraCall()");
+                touch.RemoveCameraCall();
             }
             Player.Reset();
         }
