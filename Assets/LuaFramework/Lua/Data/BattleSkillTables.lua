@@ -6,12 +6,13 @@
 GlobalFunc = GlobalFunc or {}
 
 -- Soldiers: scriptName picks the unit class (CTroop.GetScriptsTemplate); "skill" is the common
--- attack (a sequence skill of utype 1); hp/atk/def as the unit starts.
+-- attack (a sequence skill of utype 1); hp/atk/def as the unit starts; the behaviour trees are the
+-- hero AI assets (Assets/Resources/BehaviorTreeAssets).
 NewDataMgr("BaseSoldierDataMgr", {
     modeName = "", path = "", scriptName = "CFootman", speed = 3, hp = 100, mp = 0, radius = 0.5, height = 2,
     hpHeight = 2.5, attackDis = 2, guardDis = 12, atk = 10, def = 2, mDef = 1, proportion = 1, scale = 1,
     race = 1, fetter = 0, leader = 0, utype = 1, moveCollision = 1, stopCollision = 1, collisionRadius = 0.5,
-    baseBehaviorTree1 = "null", baseBehaviorTree2 = "null", ExtBehaviorTree1 = "null", ExtBehaviorTree2 = "null",
+    baseBehaviorTree1 = "BehaviorTreeAssets/HeroAIAttack", baseBehaviorTree2 = "BehaviorTreeAssets/HeroAISkill", ExtBehaviorTree1 = "null", ExtBehaviorTree2 = "null",
     ExtBehaviorTree3 = "null", AIScriptName = "0", ProfessionalSkill = 0,
     skill = 0, skill1 = 0, skill2 = 0, skill3 = 0, skill4 = 0, skill5 = 0, skill6 = 0, skill7 = 0, skill8 = 0,
 }, {
@@ -32,6 +33,7 @@ EmbattleConfig = {
 -- Hits: one row per sub-skill uid. atk is the damage of the hit (harmType 2: physics), scope 1 a
 -- single target, nocuity 1 the opposite side.
 SkillsConfig = {
+    { uid = 100001, utype = 1, name = "Hit", atk = 10, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 2, target = 1 },
     { uid = 100101, utype = 1, name = "Slash", atk = 12, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 2, target = 1 },
     { uid = 100201, utype = 1, name = "Arrow", atk = 9, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 14, target = 1,
       trajectory = 2, projectile = "arrow" },
@@ -42,6 +44,9 @@ SkillsConfigExt_1 = {}
 
 -- Sequence skills (what a unit casts): utype 1 = initiative; sequence lists the hit uids.
 SequenceSkillsConfig = {
+    -- 10001000: the common attack a unit falls back on before its own is set (InitiativenessManager).
+    { sid = 10001000, utype = 1, des = "Common attack", cd = 1000, cdtype = 6, actionName = "Attack", radius = 2, nocuity = 1,
+      actionTime_1 = 0.3, sequence = { { uid = 100001 } } },
     { sid = 1001, utype = 1, des = "Footman attack", cd = 1000, cdtype = 6, actionName = "Attack", radius = 2, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100101 } } },
     { sid = 1002, utype = 1, des = "Archer volley", cd = 1500, cdtype = 6, actionName = "Attack", radius = 14, nocuity = 1,
@@ -71,9 +76,9 @@ function GlobalFunc.GetEmbattleData()
     return { other = 0, embattlelimitData = { 301, 302 }, embattleData = { 301, 302 } }
 end
 
--- Weapon (artifact) and god skills in use, per camp: none.
+-- Weapon (artifact) skills in use (four slots, 0 = empty) and the god skill, per camp: none.
 function GlobalFunc.GetSequenceSkillsData()
-    return { god = 0, skillsData = {} }, { god = 0, skillsData = {} }
+    return { god = 0, skillsData = { 0, 0, 0, 0 } }, { god = 0, skillsData = { 0, 0, 0, 0 } }
 end
 
 function GlobalFunc:UpdateSequenceSkillsData()
