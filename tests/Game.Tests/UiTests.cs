@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using FairyGUI;
@@ -27,6 +29,131 @@ namespace Game.Tests
             GComponent item = new GComponent();
             item.SetSize(100, height);
             return item;
+        }
+
+        static void AddTestPackage(string name, string items)
+        {
+            UIPackage.AddPackage(Encoding.UTF8.GetBytes("{\"id\":\"" + name + "\",\"name\":\"" + name + "\",\"items\":[" + items + "]}"), name, null);
+        }
+
+        [Fact]
+        public void UpdatePackageLoadsByNameAndItsWindowsHaveTheChildrenTheUpdateCodeReads()
+        {
+            ExUIPackage.LoadPackage("检查更新");
+
+            GComponent update = UIPackage.CreateObject("检查更新", "更新版本界面").asCom;
+            Assert.NotNull(update.GetChild("Txt_ResVersion").asTextField);
+            GProgressBar pb = update.GetChild("pb").asProgress;
+            Assert.NotNull(pb.asCom.GetChild("title_Value").asTextField);
+            foreach (string item in new[] { "更新提示界面", "更新确认界面" })
+            {
+                GComponent tip = UIPackage.CreateObject("检查更新", item).asCom;
+                Assert.NotNull(tip.GetChild("Txt_Title").asTextField);
+                Assert.NotNull(tip.GetChild("Txt_Tip").asTextField);
+                Assert.NotNull(tip.GetChild("Btn_Sure").asButton);
+            }
+            ExUIPackage.UnloadPackage("检查更新");
+        }
+
+        [Fact]
+        public void TipWindowButtonHidesTheWindowAndRunsTheRetryCallback()
+        {
+            ExUIPackage.LoadPackage("检查更新");
+            Type type = typeof(ExUIPackage).Assembly.GetType("ResManager.UpdateLoadingManager");
+            object manager = Activator.CreateInstance(type, true);
+            int retries = 0;
+            type.GetMethod("ShowTipWnd").Invoke(manager, new object[] { "cannot reach the server", "retry", (EventCallback0)(() => retries++) });
+
+            Window tipWnd = (Window)type.GetField("tipWnd", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+            Assert.True(tipWnd.isShowing);
+            Assert.Equal("cannot reach the server", tipWnd.contentPane.GetChild("Txt_Tip").text);
+            GButton sure = tipWnd.contentPane.GetChild("Btn_Sure").asButton;
+            Assert.Equal("retry", sure.title);
+
+            sure.onClick.Call();
+            Assert.Equal(1, retries);
+            Assert.False(tipWnd.isShowing);
+
+            type.GetMethod("OnDestroy").Invoke(manager, null);
+            Assert.True(tipWnd.isDisposed);
+        }
+
+        [Fact]
+        public void PackageIsRemovedOnlyAfterEveryLoadIsUnloadedAndTheCheckTimerRuns()
+        {
+            UnityEngine.Player.Reset();
+            ExUIPackage.LoadPackage("加载界面");
+            ExUIPackage.LoadPackage("加载界面");
+            ExUIPackage.UnloadPackage("加载界面");
+            UnityEngine.Player.RunFrames(6 * 30);
+            Assert.NotNull(UIPackage.GetByName("加载界面"));
+
+            ExUIPackage.UnloadPackage("加载界面");
+            UnityEngine.Player.RunFrames(4 * 30);
+            Assert.NotNull(UIPackage.GetByName("加载界面"));   // the check runs 5 s after the unload
+            UnityEngine.Player.RunFrames(2 * 30);
+            Assert.Null(UIPackage.GetByName("加载界面"));
+        }
+
+        [Fact]
+        public void ExLoaderSwapsI18nItemsForTheLanguageItemAndLeavesMissingTexturesEmpty()
+        {
+            ExUIPackage.LoadPackage("Extension");       // sets ExLoader as the loader extension
+            string mark = ResManager.ResourceLoad.GetLanguageMark();
+            AddTestPackage("ExLoaderTest",
+                "{\"id\":\"0\",\"name\":\"i18n_bg\",\"type\":\"image\",\"width\":10,\"height\":10}," +
+                "{\"id\":\"1\",\"name\":\"" + mark + "_bg\",\"type\":\"image\",\"width\":20,\"height\":20}," +
+                "{\"id\":\"2\",\"name\":\"i18n_only\",\"type\":\"image\",\"width\":30,\"height\":30}," +
+                "{\"id\":\"3\",\"name\":\"panel\",\"children\":[{\"name\":\"icon\",\"type\":\"loader\"}]}");
+            GLoader loader = UIPackage.CreateObject("ExLoaderTest", "panel").asCom.GetChild("icon").asLoader;
+            Assert.IsType<ExLoader>(loader);
+
+            loader.url = "ui://ExLoaderTest/i18n_bg";
+            Assert.Equal(20, loader.texture.width);
+            loader.url = "ui://ExLoaderTest/i18n_only";     // no language item: the item itself
+            Assert.Equal(30, loader.texture.width);
+            loader.url = "tex://Icon/none";                 // no sprite atlas for it
+            Assert.Null(loader.texture);
+            UIPackage.RemovePackage("ExLoaderTest");
+        }
+
+        [Fact]
+        public void Ex3DHolderPlacesTheModelAtItsPivotAndTurnsItOnAHorizontalDrag()
+        {
+            UnityEngine.Player.Reset();
+            GRoot.inst.SetContentScaleFactor(1920, 1080);
+            ExUIPackage.LoadPackage("Extension");
+            Ex3DHolder holder = Assert.IsType<Ex3DHolder>(UIPackage.CreateObject("Extension", "3D模型UI容器"));
+            GRoot.inst.AddChild(holder);
+            holder.SetPivot(0.5f, 0.5f);
+            UnityEngine.GameObject model = new UnityEngine.GameObject("model");
+            holder.SetModel_Perfabs(model, UnityEngine.Vector3.one * 2, UnityEngine.Vector3.zero);
+
+            Assert.Equal(new UnityEngine.Vector3(200, -200, 1000), holder.ModelPosition);   // 400x400 at pivot 0.5, y down
+            Assert.Equal(UnityEngine.Vector3.one * 2 * GRoot.contentScaleFactor, holder.ModelScale);
+            Assert.Same(model, ((GoWrapper)holder.GetChild("holder").asGraph.nativeObject).wrapTarget);
+
+            // A drag of 50 px to the right over the holder (screen y up: 900 is 180 px from the top).
+            string replay = Path.Combine(Path.GetTempPath(), "ex3dholder-drag-" + Guid.NewGuid() + ".json");
+            File.WriteAllText(replay, "[{\"time\":0,\"type\":\"mouse\",\"x\":100,\"y\":900}," +
+                "{\"time\":0.05,\"type\":\"mouse\",\"button\":0,\"down\":true}," +
+                "{\"time\":0.15,\"type\":\"mouse\",\"x\":150,\"y\":900}," +
+                "{\"time\":0.25,\"type\":\"mouse\",\"x\":150,\"y\":850}," +
+                "{\"time\":0.35,\"type\":\"mouse\",\"button\":0,\"down\":false}]");
+            holder.CanRotation = true;
+            typeof(UnityEngine.Input).GetMethod("LoadReplay", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { replay });
+            try
+            {
+                UnityEngine.Player.RunFrames(6);
+                Assert.Equal(310, model.transform.localEulerAngles.y, 1);   // 50 px right turns it by -50 around y
+                UnityEngine.Player.RunFrames(9);
+                Assert.Equal(310, model.transform.localEulerAngles.y, 1);   // a vertical drag does not turn it
+            }
+            finally
+            {
+                File.Delete(replay);
+                UnityEngine.Player.Reset();
+            }
         }
 
         [Fact]
