@@ -82,6 +82,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnAlarmReAddedFromItsOwnRingSurvivesTheTickAndABackwardResyncRingsNothing()
+        {
+            Player.Reset();
+            new StartUpCommand().Execute(null);
+            using (LuaState lua = NewLua())
+            {
+                lua.DoString(@"
+                    rung = {}
+                    clock = AlarmClockManager.Instance
+                    clock:SetStartTime(200)
+                    function every(n)
+                        clock:AddACTime('tick', AlarmClockItem.New(n, function() rung[#rung + 1] = n; every(n + 1) end))
+                    end
+                    every(201)
+                    clock:SetStartTime(203.5)");
+                Assert.Equal("201,202,203", lua.DoString("return table.concat(rung, ',')")[0]);
+                lua.DoString("clock:SetStartTime(150.25)");
+                object[] r = lua.DoString("return #rung, clock:GetTime(), clock:GetAccurateTime()");
+                Assert.Equal(3.0, Convert.ToDouble(r[0]));
+                Assert.Equal(150.0, Convert.ToDouble(r[1]));
+                Assert.Equal(150.25, Convert.ToDouble(r[2]), 3);
+            }
+        }
+
+        [Fact]
         public void AnAnimationEventShowsTheEffectAtItsBoneAndItIsDestroyedAfterItsDelay()
         {
             Player.Reset();
