@@ -12,7 +12,7 @@ using Xunit;
 namespace Game.Tests
 {
     [Collection("Mina")]
-    public class NetworkTests
+    public partial class NetworkTests
     {
         public class Listener
         {

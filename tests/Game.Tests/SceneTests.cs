@@ -6,7 +6,7 @@ namespace Game.Tests
 {
     // Mina.Event is process-wide; tests touching it share one collection so they do not run at once.
     [Collection("Mina")]
-    public class SceneTests
+    public partial class SceneTests
     {
         public class Listener
         {
