@@ -384,6 +384,78 @@ namespace Game.Tests
             Player.Reset();
         }
 
+        [Fact]
+        public void AnAttackAnimationEventHangsItsEffectOnTheTroop()
+        {
+            Player.Reset();
+            GameObject troop = new GameObject("Troop");
+            new GameObject("RecycleRoot").AddComponent<SlgObjectManager>().BindAttackModelScript(troop);
+            SlgAtkEffectBehaviour atk = troop.GetComponent<SlgAtkEffectBehaviour>();
+            troop.transform.position = new Vector3(5f, 0f, 5f);
+            atk.OnTriggerSlgEvent(new AnimationEvent { functionName = "OnTriggerSlgEvent", stringParameter = "TerrainData/Slg/Prefabs/Effect" });
+            Transform effect = troop.transform.Find("Effect(Clone)");
+            Assert.NotNull(effect);
+            Assert.Equal(new Vector3(5f, 0f, 5f), effect.position);
+            Player.Reset();
+        }
+
+        [Fact]
+        public void LuaChangesAMapSpriteByPathAndAMissingOneKeepsIt()
+        {
+            Player.Reset();
+            GameObject flag = new GameObject("Flag");
+            SpriteRenderer sr = flag.AddComponent<SpriteRenderer>();
+            SlgSpriteBehaviour sb = flag.AddComponent<SlgSpriteBehaviour>();
+            using (LuaState lua = NewLua())
+            {
+                lua["sb"] = sb;
+                lua.DoString("sb:ChangeSprite('TerrainData/Slg/Sprites/Flag')");
+                Assert.Equal("Flag", sr.sprite.name);
+                lua.DoString("sb:ChangeSprite('TerrainData/Slg/Sprites/None')");
+                Assert.Equal("Flag", sr.sprite.name);
+            }
+            Player.Reset();
+        }
+
+        [Fact]
+        public void AFadingSpriteBlinksBetweenOpaqueAndClear()
+        {
+            Player.Reset();
+            GameObject go = new GameObject("Mark");
+            go.SetActive(false);
+            SpriteRenderer sr = go.AddComponent<SpriteRenderer>();
+            sr.material = new Material((Shader)null) { color = Color.white };
+            SlgSpriteFadeCtrl fade = go.AddComponent<SlgSpriteFadeCtrl>();
+            fade.fadeTime = 0.5f;
+            go.SetActive(true);
+            // 1/30 s frames: alpha starts at 1, falls to 0 over 0.5 s, then rises again.
+            Player.RunFrames(10);
+            Assert.Equal(1f - 9f / 15f, sr.material.color.a, 3);
+            Player.RunFrames(8);
+            Assert.Equal(1f / 15f, sr.material.color.a, 3);
+            fade.OnReset();
+            Assert.Equal(1f, sr.material.color.a);
+            Player.Reset();
+        }
+
+        [Fact]
+        public void APathLineStretchesFromItsStartTowardItsEnd()
+        {
+            Player.Reset();
+            GameObject go = new GameObject("Line");
+            go.AddComponent<MeshRenderer>().material = new Material((Shader)null);
+            MoveLine line = go.AddComponent<MoveLine>();
+            line.SetLine(new Vector3(2f, 0f, 1f), new Vector3(2f, 0f, 11f));
+            // Length 10, doubled: z scale 0.05 * 20, texture tiled 20 times, turned 90 about x and 0 about y.
+            Assert.Equal(1f, go.transform.localScale.z, 4);
+            Assert.Equal(0.05f, go.transform.localScale.x, 4);
+            Assert.Equal(new Vector2(1f, 20f), go.GetComponent<Renderer>().material.mainTextureScale);
+            Assert.Equal(0f, go.transform.eulerAngles.y, 3);
+            Assert.Equal(90f, go.transform.eulerAngles.x, 1);
+            Assert.NotNull(go.GetComponent<UnityEngine.AI.NavMeshAgent>());
+            Player.Reset();
+        }
+
         /// <summary>Feeds the Input stand-in a recorded event list, as the player's --input does; times count from Player.Reset.</summary>
         static void Replay(string json)
         {
