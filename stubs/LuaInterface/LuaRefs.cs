@@ -227,6 +227,8 @@ namespace LuaInterface
 
         public LuaDictTable(LuaTable table) { this.table = table; }
 
+        public object this[object key] { get { return key is int i ? table[i] : table[key.ToString()]; } }
+
         public Hashtable ToHashtable()
         {
             Hashtable h = new Hashtable();

@@ -88,6 +88,7 @@ namespace UnityEngine
         public void SetInteger(string name, int value) { Params()[name] = value; }
         public int GetInteger(string name) { object v; return m_params.TryGetValue(name, out v) && v is int i ? i : 0; }
         public void SetTrigger(string name) { Params()[name] = true; }
+        public void SetBool(string name, bool value) { Params()[name] = value; }
 
         public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
 
