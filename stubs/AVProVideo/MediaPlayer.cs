@@ -46,10 +46,7 @@ namespace RenderHeads.Media.AVProVideo
         public enum FileLocation
         {
             AbsolutePathOrURL,
-            RelativeToProjectFolder,
             RelativeToStreamingAssetsFolder,
-            RelativeToDataFolder,
-            RelativeToPeristentDataFolder,
         }
 
         /// <summary>Placeholder length of every clip, in seconds.</summary>
@@ -57,7 +54,6 @@ namespace RenderHeads.Media.AVProVideo
 
         public bool m_AutoOpen = true;
         public bool m_AutoStart = true;
-        public bool m_Loop = false;
 
         MediaPlayerEvent m_events;
         Playback m_playback;
@@ -73,15 +69,13 @@ namespace RenderHeads.Media.AVProVideo
         {
             string fullPath = path;
             if (location == FileLocation.RelativeToStreamingAssetsFolder) fullPath = Path.Combine(Application.streamingAssetsPath, path);
-            else if (location == FileLocation.RelativeToDataFolder) fullPath = Path.Combine(Application.dataPath, path);
-            else if (location == FileLocation.RelativeToPeristentDataFolder) fullPath = Path.Combine(Application.persistentDataPath, path);
             if (string.IsNullOrEmpty(path) || !File.Exists(fullPath))
             {
                 m_playback = null;
                 Events.Invoke(this, MediaPlayerEvent.EventType.Error, ErrorCode.LoadFailed);
                 return false;
             }
-            m_playback = new Playback { autoPlay = autoPlay, looping = m_Loop };
+            m_playback = new Playback { autoPlay = autoPlay };
             return true;
         }
 
