@@ -2,7 +2,7 @@ using LuaFramework;
 
 /// <summary>
 /// Adds the managers the game starts with. LuaManager comes first: GameManager's Awake starts the
-/// Lua VM through it. (GameManager is added last, once it is in the build.)
+/// Lua VM through it, so GameManager is added last.
 /// </summary>
 public class StartUpCommand : ControllerCommand {
     public override void Execute(IMessage message) {
@@ -11,5 +11,6 @@ public class StartUpCommand : ControllerCommand {
         AppFacade.Instance.AddManager<AlarmClockManager>(ManagerName.AlarmClock);
         AppFacade.Instance.AddManager<VideoManager>(ManagerName.Video);
         AppFacade.Instance.AddManager<DelegateDisposeManager>(ManagerName.DelegateDispose);
+        AppFacade.Instance.AddManager<GameManager>(ManagerName.Game);
     }
 }
