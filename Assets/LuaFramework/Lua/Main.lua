@@ -24,6 +24,18 @@ function GlobalFunc.LoadingLoginUI()
     print("GlobalFunc.LoadingLoginUI")
 end
 
+-- CopyManager shows the dungeon UI when the floor's loading ends.
+function GlobalFunc:LoadingCopyUi()
+    print("GlobalFunc:LoadingCopyUi")
+end
+
+-- CopyMapManager asks whether the floor is the forced tutorial one (nGuide 1: the default model).
+HandlerRookieGuideMain = {}
+
+function HandlerRookieGuideMain.CheckIsGuideCopy()
+    return { nGuide = 0 }
+end
+
 HandlerDownloadByStep = {}
 
 -- Called when the step-by-step download has finished and the player confirmed.

@@ -59,7 +59,7 @@ namespace UnityEngine
         {
             string name = Path.GetFileNameWithoutExtension(file);
             if (IsText(file)) return new TextAsset(name, read());
-            if (type.IsAssignableFrom(typeof(GameObject))) return BlankPrefab(name);
+            if (type.IsAssignableFrom(typeof(GameObject))) return PrefabFile.Build(name, file.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase) ? read() : null);
             Object o = (Object)Activator.CreateInstance(type, true);
             o.name = name;
             return o;

@@ -30,7 +30,10 @@ namespace UnityEngine.SceneManagement
 
         static Scene StartScene() { return new Scene("Scene0", 0); }
 
-        internal static void Reset() { s_active = StartScene(); }
+        internal static void Reset() { s_active = StartScene(); sceneLoaded = null; }
+
+        /// <summary>Raised when a load has put its scene in place (where the scene's own objects would wake).</summary>
+        public static event UnityEngine.Events.UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
         public static Scene GetActiveScene() { return s_active; }
 
@@ -74,6 +77,7 @@ namespace UnityEngine.SceneManagement
                     Time.s_levelLoadTime = Time.s_time;
                 }
                 Complete();
+                if (sceneLoaded != null) sceneLoaded(m_scene, m_mode);
                 return true;
             }
         }

@@ -22,6 +22,13 @@ NewDataMgr("BaseDnfRdmNodeCfgDataMgr", {
     { id = 21, nodeId = 21, copyId = 2, nodeType = 0, name = "Orc Warband", monsters = 602, isBoss = 1,
       posXs = 40, posYs = 44, killEnergy = 10, killGift = 9002, preNodeId = 0,
       modelPath = "Monster/orc", changeModelPath1 = "Monster/orc_snow", changeModelPath2 = "Monster/orc_lava" },
+    -- Floor 3 (map Resources/Map/copyMap/data/copymap_3): a bandit camp and a chest ("0": no effect/skin).
+    { id = 31, nodeId = 31, copyId = 3, nodeType = 0, name = "Bandit Camp", monsters = 603, posXs = 30, posYs = 20,
+      killEnergy = 5, killGift = 9001, modelPath = "Model/Copy/bandit", changeModelPath1 = "0", changeModelPath2 = "0",
+      effectPath = "0", fogEffect = "0" },
+    { id = 32, nodeId = 32, copyId = 3, nodeType = 5, name = "Iron Chest", itemid = 2002, trigger = 5, showtype = 1,
+      posXs = 12, posYs = 24, modelPath = "Model/Copy/chest", changeModelPath1 = "0", changeModelPath2 = "0",
+      effectPath = "0", fogEffect = "0", rewardEffect = "1" },
 })
 
 NewDataMgr("BaseDnfJailDataMgr", { giftId = 0, energyCost = 0, duration = 0 }, {

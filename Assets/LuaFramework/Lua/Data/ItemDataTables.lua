@@ -16,6 +16,7 @@ NewDataMgr("BaseOutfitDataMgr", {
     { id = 1002, name = "Protected Iron Ore", type = 2, qualityLv = 2, sellPrice = 8 },
     { id = 2001, name = "Energy Potion", type = 3, des = "Restores 20 energy.", qualityLv = 3,
       sellPrice = 20, canUse = 1, autoUse = 0, usedNeedLevel = 3, effectType1 = 3, effectValue1 = 20 },
+    { id = 2002, name = "Gold Coins", type = 3, des = "Found in dungeon chests.", modelPath = "Model/Copy/coin" },
 })
 
 -- Exp needed to leave a level, by table type (eConfigLevelUp: 1 the player).

@@ -1,0 +1,67 @@
+// Stand-in for Unity's prefab asset: a .prefab file is empty (a blank GameObject) or JSON naming the
+// components (type plus field values) and children (name, position, components, children) it carries.
+using System;
+using System.Reflection;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    internal static class PrefabFile
+    {
+        internal static GameObject Build(string name, byte[] bytes)
+        {
+            GameObject go = AssetFiles.BlankPrefab(name);
+            if (bytes == null || bytes.Length == 0) return go;
+            using (JsonDocument doc = JsonDocument.Parse(bytes)) Fill(go, doc.RootElement);
+            return go;
+        }
+
+        static void Fill(GameObject go, JsonElement e)
+        {
+            if (e.TryGetProperty("position", out JsonElement p))
+                go.transform.localPosition = new Vector3(p[0].GetSingle(), p[1].GetSingle(), p[2].GetSingle());
+            if (e.TryGetProperty("children", out JsonElement kids))
+                foreach (JsonElement k in kids.EnumerateArray())
+                {
+                    GameObject child = AssetFiles.BlankPrefab(k.GetProperty("name").GetString());
+                    child.transform.SetParentRaw(go.transform);
+                    Fill(child, k);
+                }
+            if (e.TryGetProperty("components", out JsonElement comps))
+                foreach (JsonElement c in comps.EnumerateArray())
+                {
+                    Component comp = go.AddComponent(FindType(c.GetProperty("type").GetString()));
+                    foreach (JsonProperty f in c.EnumerateObject())
+                        if (f.Name != "type") Set(comp, f.Name, f.Value);
+                }
+        }
+
+        static Type FindType(string fullName)
+        {
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type t = a.GetType(fullName);
+                if (t != null) return t;
+            }
+            throw new ArgumentException("prefab component type not found: " + fullName);
+        }
+
+        static void Set(object target, string member, JsonElement v)
+        {
+            Type t = target.GetType();
+            FieldInfo f = t.GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            PropertyInfo p = f == null ? t.GetProperty(member) : null;
+            Type mt = f != null ? f.FieldType : p.PropertyType;
+            object value;
+            if (v.ValueKind == JsonValueKind.Array)
+            {
+                // A Transform[] reference: the children named, found under the component's object.
+                Transform[] refs = new Transform[v.GetArrayLength()];
+                for (int i = 0; i < refs.Length; i++) refs[i] = ((Component)target).transform.Find(v[i].GetString());
+                value = refs;
+            }
+            else value = v.ValueKind == JsonValueKind.String ? v.GetString() : Convert.ChangeType(v.GetDouble(), mt);
+            if (f != null) f.SetValue(target, value); else p.SetValue(target, value);
+        }
+    }
+}
