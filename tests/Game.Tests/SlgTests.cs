@@ -161,18 +161,11 @@ namespace Game.Tests
             Player.Reset();
         }
 
-        /// <summary>What clientMinaApp does with "onWindEventToLua": the event as JSON to a Lua function.</summary>
-        public class WindToLua
+        static string TapJson(Vector3 screen)
         {
-            public LuaFunction call;
-            public void onWindEventToLua(string eventid, object obj)
-            {
-                call.BeginPCall();
-                call.Push(eventid);
-                call.Push(JsonMapper.ToObject(JsonUtility.ToJson(obj)));
-                call.PCall();
-                call.EndPCall();
-            }
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                "[{{\"time\": 0.1, \"type\": \"touch\", \"phase\": \"Began\", \"fingerId\": 0, \"x\": {0}, \"y\": {1}}}," +
+                " {{\"time\": 0.2, \"type\": \"touch\", \"phase\": \"Ended\", \"fingerId\": 0, \"x\": {0}, \"y\": {1}}}]", screen.x, screen.y);
         }
 
         static double Num(JsonData d) { return d.IsDouble ? (double)d : d.IsInt ? (int)d : (long)d; }
@@ -186,38 +179,24 @@ namespace Game.Tests
             hill.transform.position = new Vector3(22f, 0f, 18f);
             hill.AddComponent<BoxCollider>().size = new Vector3(2f, 2f, 2f);
             Vector3 screen = area.GetComponent<Camera>().WorldToScreenPoint(new Vector3(22.5f, 1f, 18.5f));
+            // The scene's GameManager: clientMinaApp hands "onWindEventToLua" to the Lua function set on it.
+            clientMinaApp app = GameObject.Find("GameManager").AddComponent<clientMinaApp>();
+            Player.RunFrames(1);
             using (LuaState lua = NewLua())
             {
-                lua.DoString("got = {}; function onWind(id, data) got[#got + 1] = id; last = data end");
-                WindToLua wind = new WindToLua { call = lua.GetFunction("onWind") };
-                Mina.Event.registerOut("onWindEventToLua", wind, "onWindEventToLua");
-                try
-                {
-                    Replay(string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                        "[{{\"time\": 0.1, \"type\": \"touch\", \"phase\": \"Began\", \"fingerId\": 0, \"x\": {0}, \"y\": {1}}}," +
-                        " {{\"time\": 0.2, \"type\": \"touch\", \"phase\": \"Ended\", \"fingerId\": 0, \"x\": {0}, \"y\": {1}}}]", screen.x, screen.y));
-                    Player.RunFrames(10);
-                    Mina.Event.processOutEvents();
-                    Assert.Equal(SlgTouchController.ON_SLG_CLICK_EVENT, lua.DoString("return table.concat(got, ',')")[0]);
-                    JsonData info = (JsonData)lua.DoString("return last")[0];
-                    Assert.Equal("Hill", (string)info["collisionName"]);
-                    Assert.Equal(22.0, Num(info["collisionWorldPos"]["x"]), 3);
-                    Assert.Equal(22.5, Num(info["touchPoint"]["x"]), 3);
-                    Assert.Equal(1.0, Num(info["touchPoint"]["y"]), 3);
-                }
-                finally
-                {
-                    Mina.Event.deregisterOut(wind);
-                }
+                lua["app"] = app;
+                lua.DoString("got = {}; app:SetWindEventCall(function(id, data) got[#got + 1] = id; last = data end)");
+                Replay(TapJson(screen));
+                Player.RunFrames(10);
+                Assert.Equal(SlgTouchController.ON_SLG_CLICK_EVENT, lua.DoString("return table.concat(got, ',')")[0]);
+                JsonData info = (JsonData)lua.DoString("return last")[0];
+                Assert.Equal("Hill", (string)info["collisionName"]);
+                Assert.Equal(22.0, Num(info["collisionWorldPos"]["x"]), 3);
+                Assert.Equal(22.5, Num(info["touchPoint"]["x"]), 3);
+                Assert.Equal(1.0, Num(info["touchPoint"]["y"]), 3);
+                app.RemoveWindEventCall();
             }
             Player.Reset();
-        }
-
-        static string TapJson(Vector3 screen)
-        {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                "[{{\"time\": 0.1, \"type\": \"touch\", \"phase\": \"Began\", \"fingerId\": 0, \"x\": {0}, \"y\": {1}}}," +
-                " {{\"time\": 0.2, \"type\": \"touch\", \"phase\": \"Ended\", \"fingerId\": 0, \"x\": {0}, \"y\": {1}}}]", screen.x, screen.y);
         }
 
         [Fact]
