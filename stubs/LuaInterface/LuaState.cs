@@ -24,7 +24,8 @@ namespace LuaInterface
         bool started;
 
         static readonly List<LuaState> states = new List<LuaState>();
-        static readonly Dictionary<Delegate, IntPtr> thunks = new Dictionary<Delegate, IntPtr>();
+        // Keyed by the method (static callbacks) or the delegate: delegates of static methods all hash alike.
+        static readonly Dictionary<object, KeyValuePair<Delegate, IntPtr>> thunks = new Dictionary<object, KeyValuePair<Delegate, IntPtr>>();
         static readonly LuaCSFunction gcFunction = GcCallback;
         static readonly LuaCSFunction printFunction = PrintCallback;
 
@@ -76,11 +77,12 @@ namespace LuaInterface
 
         internal static IntPtr Thunk(LuaCSFunction f)
         {
+            object key = f.Target == null ? (object)f.Method : f;
             lock (thunks)
             {
-                IntPtr p;
-                if (!thunks.TryGetValue(f, out p)) { p = Marshal.GetFunctionPointerForDelegate(f); thunks[f] = p; }
-                return p;
+                KeyValuePair<Delegate, IntPtr> t;
+                if (!thunks.TryGetValue(key, out t)) { t = new KeyValuePair<Delegate, IntPtr>(f, Marshal.GetFunctionPointerForDelegate(f)); thunks[key] = t; }
+                return t.Value;
             }
         }
 

@@ -204,5 +204,22 @@ namespace Game.Tests
             ((Action)empty)();
             Stop(lm);
         }
+    
+        [Fact]
+        public void StartUpStartsLuaThroughGameManager()
+        {
+            var log = new List<string>();
+            Player.Reset();
+            Application.logMessageReceived += (condition, stackTrace, type) => log.Add(condition);
+            AppFacade.Instance.RegisterCommand(NotiConst.START_UP, typeof(StartUpCommand));
+            AppFacade.Instance.StartUp();
+            LuaManager lm = AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua);
+            Assert.NotNull(AppFacade.Instance.GetManager<GameManager>(ManagerName.Game));
+            Assert.Contains("Main", log);
+            Assert.NotNull(lm.GetComponent<LuaLooper>());
+            Player.RunFrames(2);
+            Assert.True(lm.lua.IsAlive);
+            Player.Reset();
+        }
     }
 }
