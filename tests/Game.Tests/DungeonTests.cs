@@ -97,6 +97,7 @@ namespace Game.Tests
             lua.DoString("function onFloorLoaded() floorLoaded = true end");
             level.LoadLevel(2, lua.lua.GetFunction("onFloorLoaded"), true);
             Assert.True(Player.RunUntil(() => true.Equals(lua.lua["floorLoaded"]), 10));
+            level.UnDoLoadingHandler();                              // Lua's last word: the loading UI goes
             return GameObject.Find("EnvironmentRoot/CopySceneRoot/CopyMapRoot").GetComponent<CopyManager>();
         }
 
