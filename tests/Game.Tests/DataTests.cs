@@ -191,10 +191,12 @@ namespace Game.Tests
                 Assert.Equal(new[] { 5, 300, 6, 400 }, new[] { role.OldLevel, role.OldMaxExp, role.Level, role.MaxExp });
                 Assert.Equal(120, role.OldExp);
                 Assert.Equal(new[] { 4600, 800 }, new[] { role.Power, role.WeaponPower });
-                Assert.Equal(new[] { "WND_EVENT_UPDATE_LEVEL", "WND_EVENT_UPDATE_POWER" }, wind.ids);
+                // managers of earlier tests still listen (EventManager keeps them), so an event may come twice
+                Assert.Equal(new[] { "WND_EVENT_UPDATE_LEVEL", "WND_EVENT_UPDATE_POWER" }, System.Linq.Enumerable.Distinct(wind.ids));
             }
             finally
             {
+                Mina.Event.deregisterOut(wind);
                 Mina.Event.clearFiredEvents();
                 Stop(lm);
             }
@@ -235,6 +237,53 @@ namespace Game.Tests
             Assert.Equal(new List<int> { 3001, 3002 }, gods.GetSkillList());   // skills accumulate
             Assert.Equal(1, gods.GetGodDataById(102).Skill);        // affectBattle of its skill 3002
             Stop(lm);
+        }
+
+        [Fact]
+        public void ALoginAgainstTheServerStandInFillsTheDataManagers()
+        {
+            Player.Reset();
+            GameObject gm = new GameObject("GameManager");
+            Object.DontDestroyOnLoad(gm);
+            LuaManager lm = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
+            lm.InitStart();
+            clientMinaApp app = gm.AddComponent<clientMinaApp>();
+            Player.RunFrames(1);                                // Start registers onEventBackFromServer
+            // the managers GameManager.FirstLoginInit adds
+            AppFacade.Instance.AddManager<ConfigManager>("ConfigManager");
+            AppFacade.Instance.AddManager<ItemDataManager>("ItemDataManager");
+            AppFacade.Instance.AddManager<RoleDataManager>("RoleDataManager");
+            AppFacade.Instance.AddManager<WeaponDataManager>("WeaponDataManager");
+            AppFacade.Instance.AddManager<GodsDataManager>("GodsDataManager");
+            var srv = new ServerProcess();
+            var client = new Mina.MinaClient();
+            try
+            {
+                client.ConnectServer("127.0.0.1", srv.TcpPort);
+                Assert.True(Player.RunUntil(() => client.IsConnecting(), 5));
+                client.SendClientCall(3, "account", "u1");      // the login: reply 3, then the pushes
+                GodsDataManager gods = AppFacade.Instance.GetManager<GodsDataManager>("GodsDataManager");
+                Assert.True(Player.RunUntil(() => gods.GetGodCur() != null, 5));
+
+                RoleData role = AppFacade.Instance.GetManager<RoleDataManager>("RoleDataManager").getRoleData();
+                ItemDataManager bag = AppFacade.Instance.GetManager<ItemDataManager>("ItemDataManager");
+                WeaponDataManager weapons = AppFacade.Instance.GetManager<WeaponDataManager>("WeaponDataManager");
+                Assert.Equal("Commander", role.Name);
+                Assert.Equal(300, role.MaxExp);
+                Assert.Equal(new[] { 4600, 800 }, new[] { role.Power, role.WeaponPower });
+                Assert.Equal(1200, bag.GetItemCount((int)eConsumeType.gain));
+                Assert.Equal(15, bag.GetItemCount(1001));
+                Assert.Equal(760, weapons.getListWeaponDataByBaseId(101).power);
+                Assert.Equal(502, weapons.getListWeaponPartDataById(12).BaseId);
+                Assert.Equal(101, gods.GetGodCur().GodId);
+            }
+            finally
+            {
+                client.destroy();
+                srv.Dispose();
+                Mina.Event.deregisterOut(app);
+                Stop(lm);
+            }
         }
 
         [Fact]
