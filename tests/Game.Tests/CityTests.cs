@@ -243,6 +243,89 @@ namespace Game.Tests
             Assert.True(Mathf.Abs(deeper.y - plain.y) > 10f);
         }
 
+        [Fact]
+        public void LoadingMapFourEndsThroughMainCityMgr()
+        {
+            Player.Reset();
+            Object.DontDestroyOnLoad(new GameObject("GameManager"));
+            LuaManager luaMgr = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
+            luaMgr.InitStart();
+            luaMgr.DoString("function SceneManager:EndLoadingHandler() ended = loaded end function onLoaded() loaded = true end");
+            FairyGUI.UIPackage.AddPackage("UI/Loading/Loading");
+            AppFacade.Instance.AddManager<MainCityMgr>(ManagerName.MainCity);
+            LevelManager lm = AppFacade.Instance.GetManager<LevelManager>("LevelManager");
+            lm.LoadLevel(4, luaMgr.lua.GetFunction("onLoaded"), true);
+            // Step 0 sends the bar to 100, step 1 ends the loading in Lua.
+            Assert.True(Player.RunUntil(() => true.Equals(luaMgr.lua["ended"]), 5));
+            Assert.True(lm.preLoadLoadingUiObj().GetChild("pb_new").asProgress.value >= 100);
+            Assert.Equal(4, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+            lm.UnDoLoadingHandler();
+            luaMgr.Close();
+            Player.Reset();
+        }
+
+        [Fact]
+        public void BuildManagerStartsOnPresetZeroAndSaveCameraMakesTheViewPresetZero()
+        {
+            Player.Reset();
+            Camera cam = CityCamera(new Vector3(1f, 2f, 3f));
+            BuildManager bm = new GameObject("BuildManager").AddComponent<BuildManager>();
+            Player.RunFrames(1);
+            Assert.Equal(new Vector3(10.56f, 20f, -12.72f), cam.transform.position);
+            Assert.Equal(34f, cam.fieldOfView);
+
+            cam.transform.position = new Vector3(15f, 18f, -9f);
+            cam.transform.rotation = Quaternion.Euler(70f, 10f, 0f);
+            cam.fieldOfView = 40f;
+            bm.SaveCamera();
+            bm.ChangeCamera(4);
+            Assert.Equal(new Vector3(1135.49f, 3.48f, 14.95f), cam.transform.position);
+            bm.ChangeCamera(0);
+            Assert.Equal(new Vector3(15f, 18f, -9f), cam.transform.position);
+            Assert.True(Quaternion.Angle(Quaternion.Euler(70f, 10f, 0f), cam.transform.rotation) < 0.01f);
+            Assert.Equal(new[] { 40f, 3.24f, 10000f }, new[] { cam.fieldOfView, cam.nearClipPlane, cam.farClipPlane });
+            Player.Reset();
+        }
+
+        [Fact]
+        public void RecruitWithNothingLeftToShowFinishesAtOnce()
+        {
+            Player.Reset();
+            WindListener wind = new WindListener();
+            Mina.Event.clearFiredEvents();
+            Mina.Event.registerOut("onWindEventToLua", wind, "onWindEventToLua");
+            AppFacade.Instance.AddManager<ObjectPoolManager>("ObjectPoolManager");
+            recruitCameraCtorl recruit = new GameObject("RecruitCamera").AddComponent<recruitCameraCtorl>();
+            recruit.wayPoints = new[] { new GameObject("recruit01").transform, new GameObject("recruit02").transform };
+            using (LuaState lua = NewLua())
+            {
+                lua["recruit"] = recruit;
+                lua.DoString("recruit:DoiTweenMoveTo(-1, 0, '')");
+            }
+            Mina.Event.processOutEvents();
+            Assert.Equal("WND_EVENT_RECRUIT_FINISH", Assert.Single(wind.got).Key);
+            Assert.Null(recruit.GetComponent<iTween>());
+            Mina.Event.deregisterOut(wind);
+            Player.Reset();
+        }
+
+        [Fact]
+        public void CamFollowScriptedPanStopsOnItsEndPoint()
+        {
+            Player.Reset();
+            GameObject go = new GameObject("Copy Camera");
+            go.transform.position = new Vector3(1f, 10f, 1f);
+            CamFollow follow = go.AddComponent<CamFollow>();
+            follow.SetColseFollow(true);
+            // 2.5 units a second from where it is to (6, 10, 1).
+            follow.SetCameraMoveValue(250, 0, 0, 600, 100);
+            Player.RunFrames(30);
+            Assert.True(go.transform.position.x > 3f && go.transform.position.x < 6f, go.transform.position.ToString());
+            Player.RunFrames(60);
+            Assert.Equal(new Vector3(6f, 10f, 1f), go.transform.position);
+            Player.Reset();
+        }
+
         /// <summary>Feeds the Input stand-in a recorded event list, as the player's --input does; times count from Player.Reset.</summary>
         static void Replay(string json)
         {
