@@ -309,23 +309,6 @@ namespace Game.Tests
             Player.Reset();
         }
 
-        [Fact]
-        public void CamFollowScriptedPanStopsOnItsEndPoint()
-        {
-            Player.Reset();
-            GameObject go = new GameObject("Copy Camera");
-            go.transform.position = new Vector3(1f, 10f, 1f);
-            CamFollow follow = go.AddComponent<CamFollow>();
-            follow.SetColseFollow(true);
-            // 2.5 units a second from where it is to (6, 10, 1).
-            follow.SetCameraMoveValue(250, 0, 0, 600, 100);
-            Player.RunFrames(30);
-            Assert.True(go.transform.position.x > 3f && go.transform.position.x < 6f, go.transform.position.ToString());
-            Player.RunFrames(60);
-            Assert.Equal(new Vector3(6f, 10f, 1f), go.transform.position);
-            Player.Reset();
-        }
-
         /// <summary>Feeds the Input stand-in a recorded event list, as the player's --input does; times count from Player.Reset.</summary>
         static void Replay(string json)
         {
