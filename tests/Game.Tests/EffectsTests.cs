@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using ICSharpCode.SharpZipLib.Zip;
@@ -54,7 +53,8 @@ namespace Game.Tests
         public void AlarmsFireTheirLuaFunctionAtTheirSecondAndAResyncReplaysMissedSeconds()
         {
             Player.Reset();
-            new StartUpCommand().Execute(null);
+            // As StartUpCommand adds it.
+            AppFacade.Instance.AddManager<AlarmClockManager>(ManagerName.AlarmClock);
             using (LuaState lua = NewLua())
             {
                 lua.DoString(@"
@@ -85,7 +85,7 @@ namespace Game.Tests
         public void AnAlarmReAddedFromItsOwnRingSurvivesTheTickAndABackwardResyncRingsNothing()
         {
             Player.Reset();
-            new StartUpCommand().Execute(null);
+            AppFacade.Instance.AddManager<AlarmClockManager>(ManagerName.AlarmClock);
             using (LuaState lua = NewLua())
             {
                 lua.DoString(@"
@@ -166,63 +166,58 @@ namespace Game.Tests
             Assert.True(aura.activeSelf);
         }
 
-        public class WindListener
-        {
-            public readonly List<string> got = new List<string>();
-            public void onWindEventToLua(string eventid, object obj) { got.Add(eventid); }
-        }
-
         [Fact]
-        public void LuaLoadsPlaysLoopsAndStopsAVideoAndItsEventsGoOut()
+        public void LuaLoadsPlaysLoopsAndStopsAVideoAndItsEventsReachLua()
         {
             Player.Reset();
             Mina.Event.clearFiredEvents();
-            WindListener wind = new WindListener();
-            Mina.Event.registerOut("onWindEventToLua", wind, "onWindEventToLua");
-            new StartUpCommand().Execute(null);
+            // As StartUpCommand adds it; clientMinaApp hands the window events to Lua.
+            AppFacade.Instance.AddManager<VideoManager>(ManagerName.Video);
+            clientMinaApp app = new GameObject("MinaApp").AddComponent<clientMinaApp>();
             GameObject screen = new GameObject("VideoScreen");
             FairyGUI.GLoader loader = new FairyGUI.GLoader();
-            try
+            using (LuaState lua = NewLua())
             {
-                using (LuaState lua = NewLua())
-                {
-                    lua["screen"] = screen;
-                    lua["loader"] = loader;
-                    lua.DoString(@"
-                        video = LuaFramework.VideoManager.Instance
-                        video:InitVideoObj(screen, loader)
-                        video:LoadVideo('Video/placeholder.mp4')");
-                    RenderHeads.Media.AVProVideo.MediaPlayer mp = screen.GetComponent<RenderHeads.Media.AVProVideo.MediaPlayer>();
-                    Player.RunFrames(2);
-                    Mina.Event.processOutEvents();
-                    // m_AutoStart: playing from the open; the first frame reaches the loader.
-                    Assert.Equal(new[] { "WND_EVENT_VIDEO_FIRSTFRAMEREADY", "WND_EVENT_VIDEO_READYFIRSTFRAME" }, wind.got);
-                    Assert.True(mp.Control.IsPlaying());
-                    Assert.NotNull(loader.texture);
+                lua["app"] = app;
+                lua["screen"] = screen;
+                lua["loader"] = loader;
+                lua.DoString(@"
+                    got = {}
+                    app:SetWindEventCall(function(id, data) got[#got + 1] = id end)
+                    video = LuaFramework.VideoManager.Instance
+                    video:InitVideoObj(screen, loader)
+                    video:LoadVideo('Video/placeholder.mp4')");
+                Func<string> got = () => (string)lua.DoString("return table.concat(got, ',')")[0];
+                RenderHeads.Media.AVProVideo.MediaPlayer mp = screen.GetComponent<RenderHeads.Media.AVProVideo.MediaPlayer>();
+                Player.RunFrames(3);
+                // m_AutoStart: playing from the open; the first frame reaches the loader.
+                Assert.Equal("WND_EVENT_VIDEO_FIRSTFRAMEREADY,WND_EVENT_VIDEO_READYFIRSTFRAME", got());
+                Assert.True(mp.Control.IsPlaying());
+                Assert.NotNull(loader.texture);
 
-                    // Looping: it plays on past the clip's end; then it plays out and says so.
-                    lua.DoString("video:setLoadVideoLoop(true)");
-                    Player.RunFrames((int)(RenderHeads.Media.AVProVideo.MediaPlayer.ClipSeconds * 30) + 10);
-                    Assert.True(mp.Control.IsPlaying());
-                    lua.DoString("video:setLoadVideoLoop(false)");
-                    Player.RunFrames((int)(RenderHeads.Media.AVProVideo.MediaPlayer.ClipSeconds * 30) + 10);
-                    Mina.Event.processOutEvents();
-                    Assert.False(mp.Control.IsPlaying());
-                    Assert.Equal("WND_EVENT_VIDEO_FINISHEDPLAYING", wind.got[wind.got.Count - 1]);
+                // Looping: it plays on past the clip's end; then it plays out and says so.
+                int clipFrames = (int)(RenderHeads.Media.AVProVideo.MediaPlayer.ClipSeconds * 30) + 10;
+                lua.DoString("video:setLoadVideoLoop(true)");
+                Player.RunFrames(clipFrames);
+                Assert.True(mp.Control.IsPlaying());
+                lua.DoString("video:setLoadVideoLoop(false)");
+                Player.RunFrames(clipFrames);
+                Assert.False(mp.Control.IsPlaying());
+                Assert.EndsWith(",WND_EVENT_VIDEO_FINISHEDPLAYING", got());
 
-                    lua.DoString("video:playLoadVideo()");
-                    Player.RunFrames(3);
-                    Assert.True(mp.Control.IsPlaying());
-                    lua.DoString("video:stopLoadVideo(); video:releaseGloaderTexture()");
-                    Player.RunFrames(3);
-                    Assert.False(mp.Control.IsPlaying());
+                lua.DoString("video:playLoadVideo()");
+                Player.RunFrames(3);
+                Assert.True(mp.Control.IsPlaying());
+                lua.DoString("video:stopLoadVideo(); video:releaseGloaderTexture()");
+                Player.RunFrames(3);
+                Assert.False(mp.Control.IsPlaying());
+                Assert.Null(loader.texture);
 
-                    // A file that is not there does not open.
-                    lua.DoString("video:LoadVideo('Video/none.mp4')");
-                    Assert.Null(mp.Control);
-                }
+                // A file that is not there does not open.
+                lua.DoString("video:LoadVideo('Video/none.mp4')");
+                Assert.Null(mp.Control);
+                lua.DoString("app:SetWindEventCall(nil)");
             }
-            finally { Mina.Event.deregisterOut(wind); }
         }
     }
 }
