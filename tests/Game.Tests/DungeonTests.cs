@@ -134,5 +134,128 @@ namespace Game.Tests
                 finally { Stop(lua); }
             }
         }
+
+        public class WindListener
+        {
+            public readonly List<KeyValuePair<string, string>> got = new List<KeyValuePair<string, string>>();
+            // What clientMinaApp hands Lua: the object as JsonUtility writes it.
+            public void onWindEventToLua(string eventid, object obj) { got.Add(new KeyValuePair<string, string>(eventid, JsonUtility.ToJson(obj))); }
+        }
+
+        static string WindIds(LuaManager lua)
+        {
+            return (string)lua.lua.DoString("local t = {} for _, w in ipairs(wind) do t[#t + 1] = w.id end return table.concat(t, ',')")[0];
+        }
+
+        /// <summary>Lua sends the army to a node (CopyDataManager.MoveAndTrigger through its Wrap) with
+        /// "act on arrival" on, as the dungeon UI does when a node is chosen.</summary>
+        static void MoveTo(LuaManager lua, int x, int z, string node)
+        {
+            lua.lua["copyData"] = AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager");
+            lua.lua["copyMap"] = CopyMapManager.Current;
+            lua.DoString("copyMap:SetBDoTaskWhenArriving(true) copyData:MoveAndTrigger(3, " + x + ", " + z + ", '" + node + "')");
+        }
+
+        [Fact]
+        public void TheArmyWalksToTheBanditsRecordsItsPlaceAndTellsLuaWhatItReached()
+        {
+            using (ServerProcess srv = new ServerProcess())
+            {
+                LevelManager level;
+                LuaManager lua = Start(srv, out level);
+                WindListener wind = new WindListener();
+                try
+                {
+                    EnterFloor(lua, level);
+                    Mina.Event.registerOut("onWindEventToLua", wind, "onWindEventToLua");
+                    GameObject role = CopyMapManager.Current.playerArm;
+                    MoveTo(lua, 26, 20, "31");
+                    Assert.True(Player.RunUntil(() => Answered(lua, 312), 10));   // the place reached the server
+
+                    Assert.Equal("ARRIVE_TARGET_POS,CLICK_COPY_MONSTER", WindIds(lua));
+                    Assert.Equal(new[] { "ARRIVE_TARGET_POS", "CLICK_COPY_MONSTER" }, wind.got.ConvertAll(w => w.Key));
+                    LitJson.JsonData clicked = LitJson.JsonMapper.ToObject(wind.got[1].Value);
+                    Assert.Equal(new object[] { 31, 603, "Bandit Camp" }, new object[] { (int)clicked["nNodeId"], (int)clicked["nMonsterGroupId"], (string)clicked["CopyNodeName"] });
+
+                    // Stopped within the camp's reach (collider radius 1.5 + 3), and that place is the one kept.
+                    Vector3 at = role.transform.position;
+                    Assert.True(Vector3.Distance(at, new Vector3(30f, 0f, 20f)) < 4.5f, at.ToString());
+                    Assert.Equal(new Vector3(at.x, 0f, at.z), AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager").getCurrentPosition());
+                    Assert.Empty(CopyMapManager.Current.selectObject);
+                }
+                finally
+                {
+                    Mina.Event.deregisterOut(wind);
+                    Stop(lua);
+                }
+            }
+        }
+
+        [Fact]
+        public void OpeningTheChestHidesItAndScattersItsRewards()
+        {
+            using (ServerProcess srv = new ServerProcess())
+            {
+                LevelManager level;
+                LuaManager lua = Start(srv, out level);
+                try
+                {
+                    EnterFloor(lua, level);
+                    CopyDataManager data = AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager");
+                    GameObject chest = data.MapItemDic[TriggerType.Gift][32];
+                    // On reaching the chest Lua asks to open it (303); the server's answer opens it.
+                    MoveTo(lua, 14, 22, "32");
+                    Assert.True(Player.RunUntil(() => WindIds(lua).EndsWith("CLICK_COPY_MONSTER"), 10));
+                    Assert.False(data.GetGiftIsPick(32));
+                    lua.DoString("client:SendClientCall(303, 'nodeId', 32)");
+                    Assert.True(Player.RunUntil(() => Answered(lua, 303), 5));
+
+                    Assert.True(data.GetGiftIsPick(32));
+                    Assert.False(chest.activeSelf);
+                    CopyBoxOpenManager box = GameObject.Find("EnvironmentRoot/CopySceneRoot/CopyMapRoot/BoxOpenEffect(Clone)").GetComponent<CopyBoxOpenManager>();
+                    Assert.Equal(chest.transform.position, box.transform.position);
+                    // One reward with a model: one slot lights, and its coin drops half a second later.
+                    Assert.True(Player.RunUntil(() => GameObject.Find("EnvironmentRoot/CopySceneRoot/CopyMapRoot/coin(Clone)") != null, 3));
+                    Assert.Single(System.Array.FindAll(box.Effect, t => t.gameObject.activeSelf));
+                }
+                finally { Stop(lua); }
+            }
+        }
+
+        [Fact]
+        public void TheGuideArrowReportsOnlyWhenTheArmyEntersOrLeavesATarget()
+        {
+            using (ServerProcess srv = new ServerProcess())
+            {
+                LevelManager level;
+                LuaManager lua = Start(srv, out level);
+                WindListener wind = new WindListener();
+                try
+                {
+                    EnterFloor(lua, level);
+                    Mina.Event.registerOut("onWindEventToLua", wind, "onWindEventToLua");
+                    CopyDataManager data = AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager");
+                    data.AddArrowTarget(7, new List<Vector3> { new Vector3(20f, 0f, 30f) }, new List<int> { 5 },
+                        new List<float> { 3f }, new List<string> { "" }, true);
+                    Player.RunFrames(5);
+                    MoveTo(lua, 20, 30, "0");                         // no node 0: just walk there
+                    Assert.True(Player.RunUntil(() => wind.got.Count == 2, 10));
+                    Player.RunFrames(5);
+
+                    Assert.Equal(2, wind.got.Count);
+                    Assert.All(wind.got, w => Assert.Equal("ARROW_DIS_UPDATE", w.Key));
+                    LitJson.JsonData outside = LitJson.JsonMapper.ToObject(wind.got[0].Value);
+                    LitJson.JsonData inside = LitJson.JsonMapper.ToObject(wind.got[1].Value);
+                    Assert.Equal(new object[] { 7, false }, new object[] { (int)outside["eventId"], (bool)outside["bRange"] });
+                    Assert.Equal(new object[] { 7, true, 5 }, new object[] { (int)inside["eventId"], (bool)inside["bRange"], (int)inside["posId"] });
+                    Assert.False(CopyMapManager.Current.playerArm.transform.Find("Arrow").gameObject.activeSelf);   // shown only outside
+                }
+                finally
+                {
+                    Mina.Event.deregisterOut(wind);
+                    Stop(lua);
+                }
+            }
+        }
     }
 }
