@@ -314,12 +314,14 @@ namespace Game.Tests
             lm.lua["cfg"] = cfg;
             lm.lua["roles"] = roles;
             lm.lua["bag"] = bag;
+            lm.lua["corps"] = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
             object[] r = lm.lua.DoString(@"
                 local potion = bag:GetItemData(2001)
                 local role = roles:getRoleData()
+                corps:AddEmbattleData(2, 3, 1011)
                 return bag:GetItemCount(1), potion.nCount, potion:getBaseData().sName, role.Name, role.MaxExp,
-                    cfg:getBaseDataConfigByDefId(1001).nSafetyItemId");
-            Assert.Equal(new object[] { 1000.0, 2.0, "Energy Potion", "Commander", 300.0, 1002.0 }, r);
+                    cfg:getBaseDataConfigByDefId(1001).nSafetyItemId, corps:GetEmbatDataTid(2, '3')");
+            Assert.Equal(new object[] { 1000.0, 2.0, "Energy Potion", "Commander", 300.0, 1002.0, 1011.0 }, r);
             Stop(lm);
         }
 
