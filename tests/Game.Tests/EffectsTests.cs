@@ -136,6 +136,43 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ASkillTintFromAnAnimationEventFadesInToItsColourThenRevertsAndFreesItsSlot()
+        {
+            Player.Reset();
+            GameObject unit = new GameObject("Unit");
+            GameObject body = new GameObject("Body");
+            body.transform.SetParent(unit.transform);
+            SkinnedMeshRenderer skin = body.AddComponent<SkinnedMeshRenderer>();
+            skin.sharedMaterials = new[] { new Material((Shader)null) };
+            ShaderColorController tint = unit.AddComponent<ShaderColorController>();
+            int skill = (int)EColorType.EUseSkill1Color;
+            tint.mColors[skill] = new Color(1f, 0f, 0f, 0.4f);
+            tint.mChangeTimes = new float[10];
+            tint.mStayTimes = new float[10];
+            tint.mRevertTimes = new float[10];
+            tint.mChangeTimes[skill] = 0.5f;
+            tint.mStayTimes[skill] = 0.2f;
+            tint.mRevertTimes[skill] = 0.5f;
+            Material m = skin.materials[0];
+
+            tint.OnColorChangeByAction(new AnimationEvent { intParameter = skill });
+            Assert.Equal(new Color(1f, 0f, 0f, 0.4f), m.GetColor("_Color3"));
+            Player.RunFrames(8);
+            Assert.InRange(m.GetFloat("_Change_Value1"), 0.4f, 0.6f);
+            Player.RunFrames(9);
+            // Change phase over: the tint is full and the body at the colour's alpha.
+            Assert.Equal(1f, m.GetFloat("_Change_Value1"), 3);
+            Assert.Equal(0.4f, m.GetFloat("_TransVal"), 3);
+            // The same tint again while it runs is ignored.
+            tint.OnColorChangeByAction(new AnimationEvent { intParameter = skill });
+            Assert.Equal(1f, m.GetFloat("_Change_Value1"), 3);
+
+            Player.RunFrames(30);
+            Assert.Equal(0f, m.GetFloat("_Change_Value1"), 3);
+            Assert.Equal(EColorType.ENoneColor, tint.mCurDefaultColorType);
+        }
+
+        [Fact]
         public void AMonsterFadeReachesTransparentThenCallsBack()
         {
             Player.Reset();
