@@ -37,7 +37,7 @@ public partial class SoundController
     public Dictionary<string, int> AudioDictionary = new Dictionary<string, int>();
     /// <summary>How many copies of a sound started in the same short window.</summary>
     public Dictionary<string, int> mSameAudioDictionary = new Dictionary<string, int>();
-    internal Dictionary<string, List<AudioDataStruct>> mAudioDataDic;
+    internal Dictionary<string, List<AudioDataStruct>> mAudioDataDic = new Dictionary<string, List<AudioDataStruct>>();
     /// <summary>The last voice source per corps voice resource.</summary>
     public Dictionary<string, AudioClip> corpsVoiceList = new Dictionary<string, AudioClip>();
     public float mPreBGMVolume;
@@ -46,7 +46,8 @@ public partial class SoundController
     static bool _applicationIsQuitting;
     static SoundController instance;
     public int mAllCurAudioCount;
-    public int mAllMaxAudioCount;
+    /// <summary>Size of the battle source pool, and the cap of Low and Mid sounds (High has 16, VHigh 5).</summary>
+    public int mAllMaxAudioCount = 30;
     public GameObject mAudioResourceObj;
     public bool mBGMIsOpen;
     public AudioClip mBGMResource;
@@ -61,7 +62,8 @@ public partial class SoundController
     public List<AudioSource> mPreAudioSourceList;
     public int[] mPriorityCurCount;
     public int[] mPriorityMaxCount;
-    public float mSameTime;
+    /// <summary>Seconds after a play during which the same sound name is not started again.</summary>
+    public float mSameTime = 0.1f;
     public SoundController.eSecenceResType mSecenceResType;
     public Dictionary<string, AudioSource> mUIVoiceDic;
     public Dictionary<string, AudioClip> m_AudioClipDic;

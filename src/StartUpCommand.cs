@@ -11,6 +11,9 @@ public class StartUpCommand : ControllerCommand {
         AppFacade.Instance.AddManager<AlarmClockManager>(ManagerName.AlarmClock);
         AppFacade.Instance.AddManager<VideoManager>(ManagerName.Video);
         AppFacade.Instance.AddManager<DelegateDisposeManager>(ManagerName.DelegateDispose);
+        AppFacade.Instance.AddManager<SoundManager>(ManagerName.Sound);
+        // The sound controller copies the settings above and must hear the first scene's onSceneInitFinish.
+        _ = SoundController.Instance;
         AppFacade.Instance.AddManager<GameManager>(ManagerName.Game);
     }
 }

@@ -62,6 +62,7 @@ namespace UnityEngine
             if (type.IsAssignableFrom(typeof(GameObject))) return BlankPrefab(name);
             Object o = (Object)Activator.CreateInstance(type, true);
             o.name = name;
+            if (o is AudioClip clip) clip.length = AudioClip.LengthOf(read());
             return o;
         }
 

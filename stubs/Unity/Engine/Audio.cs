@@ -7,6 +7,22 @@ namespace UnityEngine
         public delegate void PCMSetPositionCallback(int position);
 
         public float length { get; set; }
+
+        /// <summary>A clip file's length: a RIFF/WAVE file's data size over its byte rate; 0 for other files.</summary>
+        internal static float LengthOf(byte[] file)
+        {
+            if (file.Length < 12 || System.Text.Encoding.ASCII.GetString(file, 0, 4) != "RIFF" || System.Text.Encoding.ASCII.GetString(file, 8, 4) != "WAVE") return 0f;
+            int byteRate = 0;
+            for (int at = 12; at + 8 <= file.Length; )
+            {
+                string id = System.Text.Encoding.ASCII.GetString(file, at, 4);
+                int size = System.BitConverter.ToInt32(file, at + 4);
+                if (id == "fmt " && at + 20 <= file.Length) byteRate = System.BitConverter.ToInt32(file, at + 16);
+                else if (id == "data") return byteRate > 0 ? (float)size / byteRate : 0f;
+                at += 8 + size + (size & 1);
+            }
+            return 0f;
+        }
     }
 
     public sealed class AudioSource : Behaviour

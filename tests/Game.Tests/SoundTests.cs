@@ -1,0 +1,121 @@
+using System.Linq;
+using System.Reflection;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Scene music, the battle sound pool and UI sounds (issue 15, sound half). The video is in EffectsTests.
+    public class SoundTests
+    {
+        // The controller as the program starts it (StartUpCommand). Its OnDestroy at an earlier Player.Reset
+        // marks the application as quitting, which only a new process clears in the game.
+        static SoundController StartSound()
+        {
+            Player.Reset();
+            Mina.Event.clearFiredEvents();
+            typeof(SoundController).GetField("_applicationIsQuitting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            new StartUpCommand().Execute(null);
+            return SoundController.Instance;
+        }
+
+        static LuaState NewLua()
+        {
+            var lua = new LuaState();
+            LuaBinder.Bind(lua);
+            lua.Start();
+            return lua;
+        }
+
+        [Fact]
+        public void TheMusicChangesWithTheMapThatFinishedLoading()
+        {
+            SoundController sound = StartSound();
+
+            // The main city (4): its music and its ambient loop.
+            Mina.Event.fireIn("onSceneInitFinish", 4);
+            Mina.Event.processInEvents();
+            AudioSource city = sound.BGMAudioSource;
+            Assert.Equal("mainCityBGM", city.clip.name);
+            Assert.True(city.isPlaying && city.loop);
+            Assert.Equal("mainCityEffectBGM", sound.mEffectBGMSource.clip.name);
+            Assert.True(sound.mEffectBGMSource.isPlaying);
+            Player.RunFrames(45);
+            Assert.True(city.isPlaying, "the 1 s clip loops");
+
+            // A battle (1): the battle music replaces it and the ambient loop goes.
+            Mina.Event.fireIn("onSceneInitFinish", 1);
+            Mina.Event.processInEvents();
+            Player.RunFrames(1);
+            Assert.Equal("battleBGM", sound.BGMAudioSource.clip.name);
+            Assert.True(sound.BGMAudioSource.isPlaying);
+            Assert.Null(sound.mEffectBGMSource);
+            Assert.True(city == null, "the city music's object is gone");
+        }
+
+        [Fact]
+        public void ABattlesSoundPoolCapsSimultaneousSoundsByPriority()
+        {
+            SoundController sound = StartSound();
+            // As BattleManager readies a battle: the pool, then the common battle sounds.
+            sound.InitBattleSoundData();
+            sound.LoadAudioResource("Audio/BattleAudio/Common");
+
+            string[] ids = { "20028500", "20028501", "20028502", "20028503", "20028504", "20030800" };
+            UnitSoundManager[] units = ids.Select((id, i) =>
+            {
+                GameObject go = new GameObject("Unit" + i);
+                go.transform.position = new Vector3(i * 10f, 0f, 0f);
+                UnitSoundManager unit = go.AddComponent<UnitSoundManager>();
+                unit.m_soundSource = go.AddComponent<AudioSource>();
+                return unit;
+            }).ToArray();
+            int vhigh = (int)SoundController.ePriority.ePriority_VHigh;
+            System.Func<AudioSource[]> playing = () => sound.mPreAudioSourceList.Where(s => s.isPlaying).ToArray();
+
+            // Six units' animations ask for a very-high sound at once: five play.
+            for (int i = 0; i < units.Length; i++)
+                units[i].onAnimatorSoundPlay3DShot(new AnimationEvent { stringParameter = ids[i], intParameter = vhigh });
+            Assert.Equal(5, playing().Length);
+            Assert.Equal(5, sound.mPriorityCurCount[vhigh]);
+            Assert.Equal(new Vector3(40f, 0f, 0f), playing().Single(s => s.clip.name == "20028504").transform.position);
+            Assert.DoesNotContain(playing(), s => s.clip.name == "20030800");
+
+            // A low-priority hit sound still gets a source.
+            units[5].onHitSoundPlay3D("20030800", (int)SoundController.ePriority.ePriority_Low);
+            Assert.Equal(6, playing().Length);
+
+            // When the 1 s clips end their sources return to the pool and the caps free up.
+            Player.RunFrames(35);
+            Assert.Empty(playing());
+            Assert.All(sound.mPreAudioSourceList, s => Assert.False(s.enabled));
+            Assert.Equal(0, sound.mPriorityCurCount[vhigh]);
+            Assert.Equal(0, sound.mAllCurAudioCount);
+            units[5].onAnimatorSoundPlay3DShot(new AnimationEvent { stringParameter = ids[5], intParameter = vhigh });
+            Assert.Single(playing());
+        }
+
+        [Fact]
+        public void AUISoundFromLuaPlaysAndStops()
+        {
+            SoundController sound = StartSound();
+            using (LuaState lua = NewLua())
+            {
+                lua.DoString("SoundController.Instance:PlayUISound('Sound/UI/click')");
+                AudioSource ui = sound.mUIVoiceDic["Sound/UI/click"];
+                Assert.Equal("click", ui.clip.name);
+                Assert.True(ui.isPlaying);
+                Assert.False(ui.loop);
+                lua.DoString("SoundController.Instance:StopUISound('Sound/UI/click')");
+                Assert.False(ui.isPlaying);
+
+                // Played again, it ends by itself after its half second.
+                lua.DoString("SoundController.Instance:PlayUISound('Sound/UI/click')");
+                Assert.True(ui.isPlaying);
+                Player.RunFrames(20);
+                Assert.False(ui.isPlaying);
+            }
+        }
+    }
+}
