@@ -153,7 +153,7 @@ namespace Game.Tests
         {
             lua.lua["copyData"] = AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager");
             lua.lua["copyMap"] = CopyMapManager.Current;
-            lua.DoString("copyMap:SetBDoTaskWhenArriving(true) copyData:MoveAndTrigger(3, " + x + ", " + z + ", '" + node + "')");
+            lua.DoString("wind = {} copyMap:SetBDoTaskWhenArriving(true) copyData:MoveAndTrigger(3, " + x + ", " + z + ", '" + node + "')");
         }
 
         [Fact]
