@@ -117,5 +117,98 @@ namespace Game.Tests
                 Assert.False(ui.isPlaying);
             }
         }
+        [Fact]
+        public void MusicAndEffectsSwitchedOffFromLuaHoldTheMusicPausedAndSilenceEffects()
+        {
+            SoundController sound = StartSound();
+            sound.InitBattleSoundData();
+            sound.LoadAudioResource("Audio/BattleAudio/Common");
+            GameObject unit = new GameObject("Unit");
+            AudioSource voice = unit.AddComponent<AudioSource>();
+            using (LuaState lua = NewLua())
+            {
+                lua.DoString("sc = SoundController.Instance; sc.BGMIsOpen = false; sc.EffectIsOpen = false");
+                // The next map's music is set up but waits paused.
+                Mina.Event.fireIn("onSceneInitFinish", 2);
+                Mina.Event.processInEvents();
+                Assert.Equal("dnfBGM", sound.BGMAudioSource.clip.name);
+                Assert.False(sound.BGMAudioSource.isPlaying);
+                // Effects off: a UI sound runs silent, a battle sound is not started.
+                lua.DoString("sc:PlayUISound('Sound/UI/click')");
+                Assert.Equal(0f, sound.mUIVoiceDic["Sound/UI/click"].volume);
+                sound.SoundPlay3DOneShot("20028500", voice, SoundController.eResType.BattleCommon, 0);
+                Assert.Equal(0, sound.mAllCurAudioCount);
+
+                lua.DoString("sc.BGMIsOpen = true; sc:BGMReplay()");
+                Assert.True(sound.BGMAudioSource.isPlaying);
+            }
+        }
+
+        [Fact]
+        public void TheSameSoundAskedTwiceAtOnceStartsOnceAndAgainAfterItsWindow()
+        {
+            SoundController sound = StartSound();
+            sound.InitBattleSoundData();
+            sound.LoadAudioResource("Audio/BattleAudio/Common");
+            UnitSoundManager a = new GameObject("A").AddComponent<UnitSoundManager>();
+            a.m_soundSource = a.gameObject.AddComponent<AudioSource>();
+            UnitSoundManager b = new GameObject("B").AddComponent<UnitSoundManager>();
+            b.m_soundSource = b.gameObject.AddComponent<AudioSource>();
+
+            a.onHitSoundPlay3D("20030800", 1);
+            b.onHitSoundPlay3D("20030800", 1);
+            Assert.Equal(1, sound.mAllCurAudioCount);
+            Player.RunFrames(4);
+            b.onHitSoundPlay3D("20030800", 1);
+            Assert.Equal(2, sound.mAllCurAudioCount);
+            Assert.Equal(2, sound.mPreAudioSourceList.Count(s => s.isPlaying && s.clip.name == "20030800"));
+        }
+
+        [Fact]
+        public void ABuffEffectsLoopSoundStartsAfterItsDelayLoopsAndStops()
+        {
+            SoundController sound = StartSound();
+            sound.InitBattleSoundData();
+            sound.LoadAudioResource("Audio/BattleAudio/Common");
+            GameObject fx = new GameObject("BuffFx");
+            fx.AddComponent<ParticleSystem>();
+            AudioSource source = fx.AddComponent<AudioSource>();
+            EffectSoundManager fxSound = fx.AddComponent<EffectSoundManager>();
+            fxSound.m_soundStr = "20028503";
+            fxSound.m_soundSource = source;
+            fxSound.n_is3DSound = true;
+            fxSound.m_IsLoop = true;
+            fxSound.mResType = SoundController.eResType.BattleCommon;
+            fxSound.m_soundDelayTime = 0.2f;
+            LuaFramework.StateBuffEffect buff = fx.AddComponent<LuaFramework.StateBuffEffect>();
+
+            buff.PlayEffect();
+            Player.RunFrames(3);
+            Assert.False(source.isPlaying);
+            Player.RunFrames(5);
+            Assert.True(source.isPlaying && source.loop);
+            Assert.Equal("20028503", source.clip.name);
+            Player.RunFrames(40);
+            Assert.True(source.isPlaying, "loops past the 1 s clip");
+
+            fxSound.StopLoopSound();
+            Assert.False(source.isPlaying);
+            Assert.Equal(0, sound.mAllCurAudioCount);
+        }
+
+        [Fact]
+        public void AnAnimationEventDucksTheMusicForItsTime()
+        {
+            SoundController sound = StartSound();
+            Mina.Event.fireIn("onSceneInitFinish", 3);
+            Mina.Event.processInEvents();
+            GameObject skill = new GameObject("SkillFx");
+            EffectSoundManager fxSound = skill.AddComponent<EffectSoundManager>();
+
+            fxSound.OnAnimatorSetBGMScale(new AnimationEvent { stringParameter = "duck", intParameter = 40, floatParameter = 1f });
+            Assert.Equal(0.4f, sound.BGMAudioSource.volume, 3);
+            Player.RunFrames(35);
+            Assert.Equal(1f, sound.BGMAudioSource.volume, 3);
+        }
     }
 }
