@@ -9,12 +9,20 @@ namespace Game.Tests
     // on a unit, ticked by hand as the battle does after StartFight.
     public class AiTests
     {
+        // A unit on its model (which carries the Animator the unit plays).
+        static CUnit Model(string name)
+        {
+            GameObject go = new GameObject(name);
+            go.AddComponent<Animator>();
+            return go.AddComponent<CDragonKnight>();
+        }
+
         // A unit in play, with the given trees attached by HeroBehaviorManager; the scene holds the BattleRoot the tasks look up.
         static CUnit NewUnit(HeroBehaviorManager mgr, params string[] trees)
         {
             GameObject env = new GameObject("EnvironmentRoot");
             new GameObject("BattleRoot").transform.SetParent(env.transform, false);
-            CUnit unit = new GameObject("hero").AddComponent<CDragonKnight>();
+            CUnit unit = Model("hero");
             unit.m_BehaviorTreeReady = false;
             unit.GetAttributeManager().SetHp(100, 100);
             unit.GetAttributeManager().SetActivate(true);
@@ -57,7 +65,7 @@ namespace Game.Tests
             Player.Reset();
             HeroBehaviorManager mgr = new HeroBehaviorManager();
             CUnit unit = NewUnit(mgr, "HeroAIAttack", "HeroAICharm");
-            CUnit charmer = new GameObject("charmer").AddComponent<CDragonKnight>();
+            CUnit charmer = Model("charmer");
             unit.GetAttributeManager().SetCharmStatus(true);
             unit.CurTargetUnit = charmer;
             unit.ChangeBehaviorTree(BehaviorTreeType.Charm);
@@ -71,6 +79,36 @@ namespace Game.Tests
             Assert.Null(unit.CurTargetUnit);
             Assert.True(Enabled(unit, BehaviorTreeType.Attack));
             Assert.False(Enabled(unit, BehaviorTreeType.Charm));
+            Player.Reset();
+        }
+
+        [Fact]
+        public void PathFindingWalksTheUnitToItsTargetAndStopsInAttackRange()
+        {
+            Player.Reset();
+            HeroBehaviorManager mgr = new HeroBehaviorManager();
+            CUnit unit = NewUnit(mgr);
+            CUnit target = Model("enemy");
+            target.GetAttributeManager().SetHp(100, 100);
+            target.GetAttributeManager().SetActivate(true);
+            target.GetAttributeManager().SetCamp(2);
+            target.transform.position = new Vector3(0f, 0f, 20f);
+            AttributeManager attr = unit.GetAttributeManager();
+            attr.SetCamp(1);
+            attr.SetAttackDistance(2f);
+            attr.SetSpeed_Update(5f);
+            unit.AI = HeroAIFactory.Inst.CreateAI(unit, "CDragonKnight");
+            unit.CurTargetUnit = target;
+
+            UnitAiFindPath path = unit.ProviderMgr.Get<UnitAiFindPath>();
+            path.CloseAIFindPath();
+            Assert.True(path.OpenAIFindPath(MoveType.Normal_Move));
+            Player.RunFrames(30);
+            float walked = unit.transform.position.z;
+            Assert.True(walked > 1f, "walked " + walked);
+            Player.RunFrames(150);                        // 2 + 0 + 0: attack distance plus both radii
+            float left = Vector3.Distance(unit.transform.position, target.transform.position);
+            Assert.True(left <= 2f && left > 1.5f, "left " + left);
             Player.Reset();
         }
     }

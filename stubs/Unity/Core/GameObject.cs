@@ -83,23 +83,23 @@ namespace UnityEngine
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (Type rt in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                     if (rt != null && GetComponent(rt) == null) AddComponent(rt);
-            Component c = CreateComponent(componentType);
+            Component c = (Component)CreateEngineObject(componentType);
             AttachComponent(c);
             return c;
         }
 
-        /// <summary>The engine makes components itself, whatever constructors the script declares: one without a
-        /// parameterless constructor is made through its shortest constructor with default arguments.</summary>
-        static Component CreateComponent(Type componentType)
+        /// <summary>The engine makes components and assets itself, whatever constructors the script declares: a type
+        /// without a parameterless constructor is made through its shortest constructor with default arguments.</summary>
+        internal static object CreateEngineObject(Type type)
         {
             BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            if (componentType.GetConstructor(all, null, Type.EmptyTypes, null) != null) return (Component)Activator.CreateInstance(componentType, true);
-            ConstructorInfo[] ctors = componentType.GetConstructors(all);
+            if (type.GetConstructor(all, null, Type.EmptyTypes, null) != null) return Activator.CreateInstance(type, true);
+            ConstructorInfo[] ctors = type.GetConstructors(all);
             Array.Sort(ctors, (a, b) => a.GetParameters().Length.CompareTo(b.GetParameters().Length));
             ParameterInfo[] ps = ctors[0].GetParameters();
             object[] args = new object[ps.Length];
             for (int i = 0; i < ps.Length; i++) args[i] = ps[i].ParameterType.IsValueType ? Activator.CreateInstance(ps[i].ParameterType) : null;
-            return (Component)ctors[0].Invoke(args);
+            return ctors[0].Invoke(args);
         }
 
         internal void AttachComponent(Component c)

@@ -50,7 +50,7 @@ namespace UnityEngine
         static bool CanCreate(Type type)
         {
             return typeof(Object).IsAssignableFrom(type) && !type.IsAbstract && type != typeof(Object)
-                && !typeof(Component).IsAssignableFrom(type) && type.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
+                && !typeof(Component).IsAssignableFrom(type) && type.GetConstructors(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Length > 0;
         }
 
         /// <summary>A text file gives a TextAsset, a prefab (or any other file asked for as a GameObject) a blank GameObject
@@ -60,7 +60,7 @@ namespace UnityEngine
             string name = Path.GetFileNameWithoutExtension(file);
             if (IsText(file)) return new TextAsset(name, read());
             if (type.IsAssignableFrom(typeof(GameObject))) return BlankPrefab(name);
-            Object o = (Object)Activator.CreateInstance(type, true);
+            Object o = (Object)GameObject.CreateEngineObject(type);
             o.name = name;
             return o;
         }
