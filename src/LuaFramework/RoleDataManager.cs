@@ -318,7 +318,10 @@ namespace LuaFramework {
         }
         
         private void OnDestroy() {
-
+            // A destroyed manager stops handling the messages Init subscribed it to.
+            EventManager.Instance.RemoveListener<NetMessageEvent>(3, onMsgRoleDataReceive);
+            EventManager.Instance.RemoveListener<NetMessageEvent>(10, onMsgUpdateRoleDataReceive);
+            EventManager.Instance.RemoveListener<NetMessageEvent>(18, onMsgUpdatePowerReceive);
         }
     }
 }
