@@ -59,9 +59,10 @@ namespace UnityEngine
         {
             string name = Path.GetFileNameWithoutExtension(file);
             if (IsText(file)) return new TextAsset(name, read());
-            if (type.IsAssignableFrom(typeof(GameObject))) return BlankPrefab(name);
+            if (type.IsAssignableFrom(typeof(GameObject))) return PrefabFile.Build(name, file.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase) ? read() : null);
             Object o = (Object)GameObject.CreateEngineObject(type);
             o.name = name;
+            if (o is AudioClip clip) clip.length = AudioClip.LengthOf(read());
             return o;
         }
 
