@@ -209,7 +209,8 @@ namespace BehaviorDesigner.Runtime
         readonly List<BehaviorTree> m_trees = new List<BehaviorTree>();
         float m_lastTick;
 
-        public List<BehaviorTree> BehaviorTrees { get { return m_trees; } }
+        /// <summary>The enabled behaviours at the time of the call (a copy, so they can be disabled while walking it).</summary>
+        public List<BehaviorTree> BehaviorTrees { get { return new List<BehaviorTree>(m_trees); } }
 
         internal static BehaviorManager Create()
         {

@@ -111,5 +111,40 @@ namespace Game.Tests
             Assert.True(left <= 2f && left > 1.5f, "left " + left);
             Player.Reset();
         }
+
+        [Fact]
+        public void DisablingAllTreesStopsEveryUnitsTree()
+        {
+            Player.Reset();
+            HeroBehaviorManager mgr = new HeroBehaviorManager();
+            CUnit a = NewUnit(mgr, "HeroAIAttack");
+            CUnit b = NewUnit(mgr, "HeroAIAttack", "HeroAISkill");
+            a.StartDefaultBehaviorTree(BehaviorTreeType.Attack);
+            b.ChangeBehaviorTree(BehaviorTreeType.Skill);
+            Assert.Equal(2, BehaviorManager.instance.BehaviorTrees.Count);
+
+            mgr.DisableAllBehaviorTree();
+            Assert.Empty(BehaviorManager.instance.BehaviorTrees);
+            Assert.False(Enabled(a, BehaviorTreeType.Attack));
+            Assert.False(Enabled(b, BehaviorTreeType.Skill));
+            Player.Reset();
+        }
+
+        [Fact]
+        public void RemovingAUnitsTreesDisablesAndClearsTheirSlots()
+        {
+            Player.Reset();
+            HeroBehaviorManager mgr = new HeroBehaviorManager();
+            CUnit unit = NewUnit(mgr, "HeroAIAttack", "HeroAICharm");
+            unit.StartDefaultBehaviorTree(BehaviorTreeType.Attack);
+            BehaviorTree attack = unit.ArrayBehaviorTree[(int)BehaviorTreeType.Attack];
+
+            Assert.True(mgr.RemoveBehaviorTree(unit));
+            Assert.False(BehaviorManager.instance.IsBehaviorEnabled(attack));
+            Assert.All(unit.ArrayBehaviorTree, Assert.Null);
+            Player.RunFrames(1);                              // the components go at the end of the frame
+            Assert.Empty(unit.GetComponents<BehaviorTree>());
+            Player.Reset();
+        }
     }
 }
