@@ -118,6 +118,27 @@ namespace Game.Tests
             }
         }
         [Fact]
+        public void ACorpsVoiceLineCutsOffTheLastWhileUISoundsPlayTogether()
+        {
+            SoundController sound = StartSound();
+            using (LuaState lua = NewLua())
+            {
+                lua.DoString("sc = SoundController.Instance; sc:PlayCorpsVoice('Sound/Voice/corps_1'); sc:PlayUISound('Sound/UI/click')");
+                AudioSource voice = sound.mUIVoiceDic["CorpsVoice"];
+                Assert.Equal("corps_1", voice.clip.name);
+                lua.DoString("sc:PlayCorpsVoice('Sound/Voice/corps_2')");
+                Assert.Same(voice, sound.mUIVoiceDic["CorpsVoice"]);
+                Assert.Equal("corps_2", voice.clip.name);
+                Assert.True(voice.isPlaying);
+                Assert.True(sound.mUIVoiceDic["Sound/UI/click"].isPlaying);
+
+                lua.DoString("sc:StopAllUISound()");
+                Assert.False(voice.isPlaying);
+                Assert.False(sound.mUIVoiceDic["Sound/UI/click"].isPlaying);
+            }
+        }
+
+        [Fact]
         public void MusicAndEffectsSwitchedOffFromLuaHoldTheMusicPausedAndSilenceEffects()
         {
             SoundController sound = StartSound();
