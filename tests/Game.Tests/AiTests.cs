@@ -146,5 +146,26 @@ namespace Game.Tests
             Assert.Empty(unit.GetComponents<BehaviorTree>());
             Player.Reset();
         }
+
+        [Fact]
+        public void EveryTreeTheManagerLoadsTakesItsSlotAndCanBeSwitchedTo()
+        {
+            Player.Reset();
+            HeroBehaviorManager mgr = new HeroBehaviorManager();
+            CUnit unit = NewUnit(mgr, "HeroAIAttack", "HeroAISkill", "HeroSwordman", "HeroDragonKnight", "HeroAIJumpSkill",
+                "HeroAISuddenStrike", "HeroAICharm", "HeroAITDMode", "HeroAIChannelSkill", "HeroAIRaidSkill");
+            BattleSequenceSkillInfo jump = new BattleSequenceSkillInfo();    // the skill the skill trees are entered with
+            jump._moveType = (int)MoveType.Skill_Jump;
+            jump._actionTime_2 = 0.5f;
+            unit.GetInitiativenessManager().GetSkillsMap().Add(7, jump);
+            unit.CurSkillId = 7;
+            for (int t = 0; t < (int)BehaviorTreeType.Length; t++)
+            {
+                unit.ChangeBehaviorTree((BehaviorTreeType)t);     // builds the tree's tasks from its asset
+                for (int other = 0; other < (int)BehaviorTreeType.Length; other++)
+                    Assert.Equal(other == t, Enabled(unit, (BehaviorTreeType)other));
+            }
+            Player.Reset();
+        }
     }
 }
