@@ -252,7 +252,7 @@ namespace Game.Tests
             luaMgr.InitStart();
             luaMgr.DoString("function SceneManager:EndLoadingHandler() ended = loaded end function onLoaded() loaded = true end");
             FairyGUI.UIPackage.AddPackage("UI/Loading/Loading");
-            AppFacade.Instance.AddManager<MainCityMgr>(ManagerName.MainCity);
+            MainCityMgr city = AppFacade.Instance.AddManager<MainCityMgr>(ManagerName.MainCity);
             LevelManager lm = AppFacade.Instance.GetManager<LevelManager>("LevelManager");
             lm.LoadLevel(4, luaMgr.lua.GetFunction("onLoaded"), true);
             // Step 0 sends the bar to 100, step 1 ends the loading in Lua.
@@ -261,6 +261,9 @@ namespace Game.Tests
             Assert.Equal(4, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
             lm.UnDoLoadingHandler();
             luaMgr.Close();
+            // Its OnDestroy may make the sound controller: let that happen before the reset, not during it.
+            Object.Destroy(city);
+            Player.RunFrames(1);
             Player.Reset();
         }
 
