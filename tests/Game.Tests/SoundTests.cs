@@ -17,7 +17,9 @@ namespace Game.Tests
             Mina.Event.clearFiredEvents();
             typeof(SoundController).GetField("_applicationIsQuitting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             new StartUpCommand().Execute(null);
-            return SoundController.Instance;
+            SoundController sound = GameObject.Find("SoundControllerObj").GetComponent<SoundController>();
+            Assert.Same(SoundController.Instance, sound);
+            return sound;
         }
 
         static LuaState NewLua()
@@ -32,6 +34,11 @@ namespace Game.Tests
         public void TheMusicChangesWithTheMapThatFinishedLoading()
         {
             SoundController sound = StartSound();
+
+            // The start's first map, loaded as clientMinaApp does: LevelManager fires onSceneInitFinish(3).
+            AppFacade.Instance.GetManager<LevelManager>("LevelManager").LoadLevel(3, null, false);
+            Assert.True(Player.RunUntil(() => sound.BGMAudioSource != null, 3f));
+            Assert.Equal("slgMapBGM", sound.BGMAudioSource.clip.name);
 
             // The main city (4): its music and its ambient loop.
             Mina.Event.fireIn("onSceneInitFinish", 4);
