@@ -257,5 +257,65 @@ namespace Game.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ATapOnTheGroundWalksTheArmyThere()
+        {
+            using (ServerProcess srv = new ServerProcess())
+            {
+                LevelManager level;
+                LuaManager lua = Start(srv, out level);
+                try
+                {
+                    EnterFloor(lua, level);
+                    lua.DoString("wind = {}");
+                    Camera cam = CopyMapManager.Current.cameraTrans.GetComponent<Camera>();
+                    Vector3 p = cam.WorldToScreenPoint(new Vector3(24f, 0f, 26f));
+                    Replay(string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                        "[{{\"time\": 0.05, \"type\": \"mouse\", \"x\": {0}, \"y\": {1}, \"button\": 0, \"down\": true}}," +
+                        " {{\"time\": 0.1, \"type\": \"mouse\", \"button\": 0, \"down\": false}}]", p.x, p.y));
+                    Transform role = CopyMapManager.Current.playerArm.transform;
+                    Assert.True(Player.RunUntil(() => Vector3.Distance(role.position, new Vector3(24f, 0f, 26f)) < 0.3f, 5), role.position.ToString());
+                    Assert.Equal("CLICK_COPY_TOUCH,CLICK_COPY_PLAYERMOVE", WindIds(lua));
+                }
+                finally { Stop(lua); }
+            }
+        }
+
+        [Fact]
+        public void LeavingTheFloorReleasesItsNodesButKeepsTheFloorAndPlace()
+        {
+            using (ServerProcess srv = new ServerProcess())
+            {
+                LevelManager level;
+                LuaManager lua = Start(srv, out level);
+                try
+                {
+                    EnterFloor(lua, level);
+                    CopyDataManager data = AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager");
+                    MoveTo(lua, 26, 20, "31");
+                    Assert.True(Player.RunUntil(() => Answered(lua, 312), 10));
+                    Vector3 kept = data.getCurrentPosition();
+
+                    level.LoadLevel(3, null, false);                   // off to the world map
+                    Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 3, 5));
+                    Player.RunFrames(2);
+                    Assert.True(CopyMapManager.Current == null);
+                    Assert.Empty(data.MapItemDic);
+                    Assert.Empty(data.MapMonsterDic);
+                    Assert.Equal(3, data.GetCurrentFloor());
+                    Assert.Equal(kept, data.getCurrentPosition());
+                }
+                finally { Stop(lua); }
+            }
+        }
+
+        static void Replay(string json)
+        {
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, json);
+            typeof(Input).GetMethod("LoadReplay", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { file });
+            System.IO.File.Delete(file);
+        }
     }
 }
