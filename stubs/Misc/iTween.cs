@@ -20,12 +20,12 @@ public class iTween : MonoBehaviour
         return table;
     }
 
-    /// <summary>Moves the object to args["position"] over args["time"] seconds (default 1) after args["delay"],
+    /// <summary>Moves the object to args["position"] (a point or a Transform's position) over args["time"] seconds (default 1) after args["delay"],
     /// with args["easeType"] (default easeOutExpo); then sends args["oncomplete"] to args["oncompletetarget"] (default: the object).</summary>
     public static void MoveTo(GameObject target, Hashtable args)
     {
         iTween tween = target.AddComponent<iTween>();
-        tween.m_to = (Vector3)args["position"];
+        tween.m_to = args["position"] is Transform tr ? tr.position : (Vector3)args["position"];
         if (args.Contains("time")) tween.m_time = Convert.ToSingle(args["time"]);
         if (args.Contains("delay")) tween.m_delay = Convert.ToSingle(args["delay"]);
         if (args.Contains("easeType")) tween.m_ease = args["easeType"].ToString();
