@@ -146,6 +146,51 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void A2DSoundFromAnAnimationEventPlaysFlatOnTheUnitAndIsCountedUntilItEnds()
+        {
+            SoundController sound = StartSound();
+            sound.InitBattleSoundData();
+            sound.LoadAudioResource("Audio/BattleAudio/Common");
+            UnitSoundManager unit = new GameObject("Unit").AddComponent<UnitSoundManager>();
+            AudioSource source = unit.m_soundSource = unit.gameObject.AddComponent<AudioSource>();
+
+            unit.onAnimatorSoundPlay2D(new AnimationEvent { stringParameter = "20028502" });
+            Assert.True(source.isPlaying);
+            Assert.Equal(0f, source.spatialBlend);
+            Assert.Equal(1, sound.AudioDictionary["20028502"]);
+            Player.RunFrames(35);
+            Assert.False(source.isPlaying);
+            Assert.False(sound.AudioDictionary.ContainsKey("20028502"));
+        }
+
+        [Fact]
+        public void PausingTheBattlePausesItsPooledSoundsAndResumingGoesOn()
+        {
+            SoundController sound = StartSound();
+            sound.InitBattleSoundData();
+            sound.LoadAudioResource("Audio/BattleAudio/Common");
+            UnitSoundManager unit = new GameObject("Unit").AddComponent<UnitSoundManager>();
+            unit.m_soundSource = unit.gameObject.AddComponent<AudioSource>();
+            unit.onHitSoundPlay3D("20028501", 1);
+            AudioSource pooled = sound.mPreAudioSourceList.Single(s => s.isPlaying);
+            Player.RunFrames(15);
+
+            // As BattlefieldLogic pauses: the sounds, and time.
+            sound.SoundAllPause(true);
+            Time.timeScale = 0f;
+            Player.RunFrames(60);
+            Assert.False(pooled.isPlaying);
+            Assert.True(pooled.enabled, "still held");
+
+            Time.timeScale = 1f;
+            sound.SoundAllPause(false);
+            Assert.True(pooled.isPlaying);
+            Player.RunFrames(20);
+            Assert.False(pooled.enabled);
+            Assert.Equal(0, sound.mAllCurAudioCount);
+        }
+
+        [Fact]
         public void MusicAndEffectsSwitchedOffFromLuaHoldTheMusicPausedAndSilenceEffects()
         {
             SoundController sound = StartSound();
