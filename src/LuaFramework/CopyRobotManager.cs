@@ -57,7 +57,7 @@ namespace LuaFramework
 
         private void OnDestroy()
         {
-            Mina.Event.deregisterIn("OnRemoveRobotEvent", this, "OnRemoveRobotEvent");
+            Mina.Event.deregisterOut(this);
         }
 
         public string GetRobotModel(int godId)

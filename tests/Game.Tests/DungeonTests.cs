@@ -310,6 +310,51 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void ARobotIsAModelOnItsPuppetAndGoesWhenItsPauseEndsFlagged()
+        {
+            Player.Reset();
+            Mina.Event.clearFiredEvents();
+            LuaManager lua = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
+            lua.InitStart();
+            try
+            {
+                AppFacade.Instance.AddManager<ConfigManager>("ConfigManager").Init();
+                CopyRobotManager robots = new GameObject("CopyMapRoot").AddComponent<CopyRobotManager>();
+                robots.m_intervalTime = 1000f;                       // no random spawn decision in this test
+                PuppetData puppet = new PuppetData { guid = "r1", godId = 101, initPos = new Vector3(10f, 0f, 12f) };
+                Assert.True(robots.CreateRobotByData(puppet));
+                Assert.False(robots.CreateRobotByData(puppet));      // a guid is made once
+
+                // The model (hero 101's robot model) stands on the ground above its puppet on the puppet plane.
+                Transform model = robots.m_robotRootTrans.Find("robot_r1");
+                Transform puppetTrans = robots.m_robotRootTrans.Find("puppet_r1");
+                Assert.Equal(new Vector3(10f, 0f, 12f), model.localPosition);
+                Assert.Equal(new Vector3(10f, CopyRobotManager.PuppetLineY, 12f), puppetTrans.localPosition);
+                Assert.False(model.Find("Arrow").gameObject.activeSelf);
+                Assert.Equal(8f, puppetTrans.GetComponent<UnityEngine.AI.NavMeshAgent>().speed);
+
+                // Walking: the model follows its puppet's x and z.
+                RobotMoveBehaviour walker = robots.m_robotDic["r1"];
+                walker.SetDestination(new Vector3(14f, CopyRobotManager.PuppetLineY, 12f));
+                Player.RunFrames(5);
+                Assert.Equal(puppetTrans.localPosition.x, model.localPosition.x, 3);
+                Assert.True(model.localPosition.x > 10f);
+
+                // Flagged to leave, it goes when its walk ends and the pause runs out: both objects with it.
+                walker.BRemoveWhenWaiting = true;
+                Assert.True(Player.RunUntil(() => { Mina.Event.processOutEvents(); return !robots.m_robotDic.ContainsKey("r1"); }, 10));
+                Player.RunFrames(1);
+                Assert.Null(robots.m_robotRootTrans.Find("robot_r1"));
+                Assert.Null(robots.m_robotRootTrans.Find("puppet_r1"));
+            }
+            finally
+            {
+                lua.Close();
+                Player.Reset();
+            }
+        }
+
         static void Replay(string json)
         {
             string file = System.IO.Path.GetTempFileName();
