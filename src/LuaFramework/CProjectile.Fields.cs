@@ -5,6 +5,10 @@ namespace LuaFramework
 {
     public partial class CProjectile
     {
+        // How a projectile flies (m_moveType): the Create* methods set 0 for a tracking shot and 1 for a spread,
+        // and FixedUpdate runs UpdateMove_0..4 by these values.
+        public enum MoveType { Projectile, Projectile_ADD, Projectile_Ray, Projectile_Ray_GoBack, Projectile_Disperse }
+
         public bool m_enabled;
         public Dictionary<uint, CUnit> _dictObj;
         public Dictionary<uint, CTroop> _dictTroop;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using LuaFramework;
 using UnityEngine;
 using Xunit;
@@ -11,29 +12,183 @@ namespace Game.Tests
         readonly ITestOutputHelper output;
         public UnitsTests(ITestOutputHelper o) { output = o; }
 
-        [Fact]
-        public void Explore()
+        // The battle scene as it stands after its loading: Lua and the config tables up, BattlefieldEnter's
+        // BattleManager with its BattlefieldLogic, onSceneInitFinish handled.
+        static BattleManager EnterBattle(out LuaManager lm)
         {
             Player.Reset();
-            LuaManager lm = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
+            lm = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
             lm.InitStart();
+            AppFacade.Instance.AddManager<ConfigManager>("ConfigManager").Init();
+            AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");    // as the login leaves it
+            GameObject cam = new GameObject("Main Camera");
+            cam.tag = "MainCamera";
+            cam.AddComponent<Camera>();
             GameObject env = new GameObject("EnvironmentRoot");
             GameObject root = new GameObject("BattleRoot");
             root.transform.SetParent(env.transform, false);
             GameObject field = new GameObject("battlefield");
             field.transform.SetParent(root.transform, false);
-            foreach (string n in new[] { "embattle", "embattle_2", "ambushManager", "terrain" })
+            foreach (string n in new[] { "embattle", "embattle_2", "ambushManager", "terrain", "hero", "heroOp" })
                 new GameObject(n).transform.SetParent(field.transform, false);
+            foreach (string n in new[] { "Sphere", "Sphere_Link", "Sphere_Op", "Sphere_Link_Op" })
+            {
+                GameObject goal = new GameObject(n);
+                goal.transform.SetParent(field.transform, false);
+                new GameObject("fazhen").transform.SetParent(goal.transform, false);
+                new GameObject("FX_xuanqukuan").transform.SetParent(goal.transform, false);
+            }
             new GameObject("GodEffectPoint").transform.SetParent(root.transform, false);
             root.AddComponent<BattlefieldEnter>();
             Player.RunFrames(1);
             Mina.Event.fireIn("onSceneInitFinish", 1);
             Mina.Event.processInEvents();
-            Mina.Event.fireIn("onLoadingStep", 1, 1);
-            Mina.Event.processInEvents();
-            Player.RunFrames(60);
             BattleManager bm = root.GetComponent<BattleManager>();
-            output.WriteLine("troops " + bm.TroopObjDic?.Count);
+            bm.m_modeOfOperation = 1;
+            BattleResourcesManager.Instance.OnloadingCopyData();     // the map, its ambush, buildings and victory conditions
+            bm.battleLogic.OnInitBuildingData(BattleResourcesManager.Instance.m_BuildingsData, bm);   // loading step EInitBattleBuilding
+            // InitTroopOnWar's start: the troop table the deployed troops go in (its armies are the tests' own).
+            typeof(BattleManager).GetField("_troopObjDic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance)
+                .SetValue(bm, new Dictionary<uint, CTroop>());
+            return bm;
+        }
+
+        // The bones of a unit model that the unit classes look up.
+        static readonly string[] Bones = { "Bip/Copy_Pos/Head_Bind", "Bip/Copy_Pos/Foot_Bind", "Bip/Particle_View/Body_Bind",
+            "Bip/Particle_View/FX_20018_Magic", "Head_Bind", "Center" };
+
+        static Transform Bone(Transform t, string path)
+        {
+            foreach (string n in path.Split('/'))
+            {
+                Transform c = t.Find(n);
+                if (c == null)
+                {
+                    c = new GameObject(n).transform;
+                    c.SetParent(t, false);
+                }
+                t = c;
+            }
+            return t;
+        }
+
+        // A troop of corps `cid`: `count` of its soldiers, run by the unit class `script`, deployed at `pos`.
+        static CTroop Deploy(BattleManager bm, uint tid, int camp, int cid, string script, int count, Vector3 pos)
+        {
+            BaseCorpsInfo corps = bm.m_ConfigManager.getBaseCorpsConfigId(cid);
+            UnitInfo row = BattleWarriorManager.Instance.WarriorDataDic[corps._soldier1];
+            string mode = row._modeName + "_" + script;
+            string pool = mode + (camp == 1 ? "Self" : "");              // BattlePrefabManager.GetPoolName
+            GameObject model = null;                                     // the model prefab: the Animator the unit plays, its Bip
+            BattlePrefabManager.Instance.objectPoolManager.CreatePool(pool, 0, 100, row._path, ref model);
+            if (model.GetComponent<Animator>() == null)
+            {
+                model.AddComponent<Animator>();
+                foreach (string bone in Bones) Bone(model.transform, bone);
+                Bone(model.transform, "Bip/Bone_WeaponRight_01/Bone_WeaponRight_02/FX_20024_WP").gameObject.AddComponent<ParticleSystem>();
+            }
+            BattlePrefabManager.Instance.objectPoolManager.CreatePool(pool, count, 100, row._path);
+            UnitSquareInfo square = new UnitSquareInfo();
+            square._tid = tid;
+            square._cid = cid;
+            square._camp = camp;
+            square._eid = 1;
+            square._footmanCount = count;
+            square._placeID = 0;                                         // no embattle slot: the troop stands at pos
+            square._placePosition = pos;
+            square._units = new UnitInfo[count];
+            for (int i = 0; i < count; i++)
+            {
+                UnitInfo u = new UnitInfo(row);
+                u._scriptName = script;
+                u._modeName = mode;
+                u._stanceMarker = 1;
+                square._units[i] = u;
+            }
+            return bm.Attend_A_War(ref square);
+        }
+
+        static void Fight(BattleManager bm)
+        {
+            bm.battleLogic.ReadyFight(bm, new Dictionary<string, CAmbush>(), new List<WeaponData>(), new List<WeaponData>(), null, null,
+                BattleResourcesManager.Instance.GetLordStruct(Camp.Self), BattleResourcesManager.Instance.GetLordStruct(Camp.Enemy));
+            Assert.True(bm.fightStart());
+        }
+
+        // A model prefab the pool copies for a projectile (its Resources placeholder carries the script).
+        static void ProjectilePool(string name, string path)
+        {
+            GameObject prefab = null;
+            BattlePrefabManager.Instance.objectPoolManager.CreatePool(name, 0, 100, path, ref prefab);
+            if (prefab.GetComponent<CProjectile>() == null) prefab.AddComponent<CProjectile>();
+            BattlePrefabManager.Instance.objectPoolManager.CreatePool(name, 4, 100, path);
+        }
+
+        // One troop of each kind (camp 1, a soldier of corps `cid`) faces one Footman (camp 2) 4 m in front of it,
+        // the pairs 20 m apart; after `frames` frames, the hit points each foe lost, by kind.
+        static Dictionary<string, int> Duels(string[] kinds, int cid, int frames, System.Action<BattleManager> prepare = null)
+        {
+            BattleManager bm = EnterBattle(out LuaManager lm);
+            prepare?.Invoke(bm);
+            Dictionary<string, CUnit> foes = new Dictionary<string, CUnit>();
+            for (int i = 0; i < kinds.Length; i++)
+            {
+                Vector3 place = new Vector3((i % 5) * 20 - 40 + 11.6f, 0, (i / 5) * 20 - 40 + 13.5f);
+                Deploy(bm, (uint)(100000 + i * 10), 1, cid, kinds[i], 1, place);
+                CTroop foe = Deploy(bm, (uint)(200000 + i * 10), 2, 301, "CFootman", 1, place + new Vector3(0, 0, 4));
+                foes.Add(kinds[i], foe.UnitsMap.Values.First());
+            }
+            Fight(bm);
+            Debug.unityLogger.logEnabled = System.Environment.GetEnvironmentVariable("UNITS_LOG") != null;
+            Player.RunFrames(frames);
+            Debug.unityLogger.logEnabled = true;
+            Dictionary<string, int> lost = foes.ToDictionary(f => f.Key, f => f.Value.GetAttributeManager().GetMaxHp() - f.Value.GetAttributeManager().GetCurHp());
+            lm.Close();
+            Player.Reset();
+            return lost;
+        }
+
+        static void AssertAllWounded(Dictionary<string, int> lost)
+        {
+            string[] idle = lost.Where(l => l.Value <= 0).Select(l => l.Key).ToArray();
+            Assert.True(idle.Length == 0, "foes unhurt by: " + string.Join(", ", idle));
+        }
+
+        // Close combat: each kind walks to its foe and its own attack code strikes it.
+        [Fact]
+        public void MeleeKindsCloseInAndWoundTheirFoes()
+        {
+            AssertAllWounded(Duels(new[] { "CFootman", "CPanda", "CGoldenSwordman", "CPaviseSpearmen", "CGriffin", "CWerewolf", "CDragonKnight",
+                "CTauren", "CKomodo", "CRagnaros", "CMagicLion", "CHellfire", "CSpirit", "CTiger", "CPitFiend", "COrc", "CDwarf", "CWolfKing",
+                "CApes", "CFrenzyOrc", "CBehemoth", "CBalckDragon", "CHellEvilSpirit", "CPyroar", "CCerberus", "CUnicorn", "CTreant", "CNocturne",
+                "CSoulKing" }, 301, 90));
+        }
+
+        // Shooters: each kind's own shot code sends the common skill's projectile ("bolt"), which hits the foe.
+        [Fact]
+        public void RangedKindsShootProjectilesThatWoundTheirFoes()
+        {
+            AssertAllWounded(Duels(new[] { "CHackbuteer", "CPsykeeper", "CFireMage", "CRavenMage", "CTroll", "CRaccoon", "CCentaurShooter",
+                "CSuccubus", "Cyclops", "CElvenArcher", "CThreeEyeDemon", "CNaturesProphet", "CElvesQueen" }, 304, 90,
+                bm => ProjectilePool("bolt", "Projectile/bolt")));
+        }
+
+        static readonly string[] Kinds = { "CFootman", "CPanda", "CGoldenSwordman", "CHackbuteer", "CPaviseSpearmen", "CGriffin", "CPsykeeper", "CWerewolf", "CSummonArchon", "CDragonKnight", "CTauren", "CKomodo", "CRagnaros", "CMagicLion", "CFireMage", "CRavenMage", "CHellfire", "CTroll", "CRaccoon", "CCentaurShooter", "CSuccubus", "CSpirit", "CTiger", "CPitFiend", "COrc", "Cyclops", "CElvenArcher", "CDwarf", "CThreeEyeDemon", "CWolfKing", "CNaturesProphet", "CApes", "CFrenzyOrc", "CBehemoth", "CBalckDragon", "CHellEvilSpirit", "CPyroar", "CElvesQueen", "CCerberus", "CUnicorn", "CTreant", "CNocturne", "CSoulKing" };
+
+        [Fact]
+        public void Explore()
+        {
+            BattleManager bm = EnterBattle(out LuaManager lm);
+            ProjectilePool("bolt", "Projectile/bolt");
+            CUnit a = Deploy(bm, 100000, 1, 304, "CElvenArcher", 1, new Vector3(0, 0, 0)).UnitsMap.Values.First();
+            CUnit b = Deploy(bm, 200000, 2, 301, "CFootman", 1, new Vector3(0, 0, 4)).UnitsMap.Values.First();
+            Fight(bm);
+            for (int f = 0; f < 12; f++)
+            {
+                Player.RunFrames(8);
+                output.WriteLine(string.Join(" | ", new[] { a, b }.Select(u => u.GetType().Name + " " + u.GetAttributeManager().GetCurHp() + " " + u.transform.position + " atk " + u.m_attackCount)));
+                foreach (CProjectile p in bm.battleLogic.m_projectileObjList) output.WriteLine("  proj " + p.transform.position + " move " + p._iMove + " over " + p._iOver + " tgt " + p.m_targetPos + " en " + p.enabled + " act " + p.gameObject.activeInHierarchy + " spd " + p.m_speed + " arr " + p.m_arriveDistance);
+            }
             lm.Close();
             Player.Reset();
         }

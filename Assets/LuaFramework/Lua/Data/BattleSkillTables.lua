@@ -20,6 +20,8 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 120, atk = 12, def = 4, attackDis = 2, skill = 1001 },
     { id = 402, name = "Archer", modeName = "archer", path = "Prefabs/Unit/archer", scriptName = "CElvenArcher",
       hp = 80, atk = 9, def = 1, attackDis = 14, race = 2, skill = 1002 },
+    { id = 404, name = "Crossbowman", modeName = "crossbowman", path = "Prefabs/Unit/crossbowman", scriptName = "CElvenArcher",
+      hp = 90, atk = 10, def = 2, attackDis = 12, race = 2, skill = 1004 },
     { id = 403, name = "Griffin Rider", modeName = "griffin", path = "Prefabs/Unit/griffin", scriptName = "CGriffin",
       hp = 300, atk = 25, def = 6, attackDis = 3, race = 3, leader = 1, skill = 1003 },
 })
@@ -37,6 +39,8 @@ SkillsConfig = {
     { uid = 100101, utype = 1, name = "Slash", atk = 12, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 2, target = 1 },
     { uid = 100201, utype = 1, name = "Arrow", atk = 9, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 14, target = 1,
       trajectory = 2, projectile = "arrow" },
+    { uid = 100401, utype = 1, name = "Bolt", atk = 10, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 12, target = 1,
+      trajectory = 2, projectile = "bolt" },
     { uid = 100301, utype = 1, name = "Talon", atk = 25, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 3, target = 1 },
 }
 SkillsConfigExt = {}
@@ -51,6 +55,8 @@ SequenceSkillsConfig = {
       actionTime_1 = 0.3, sequence = { { uid = 100101 } } },
     { sid = 1002, utype = 1, des = "Archer volley", cd = 1500, cdtype = 6, actionName = "Attack", radius = 14, nocuity = 1,
       actionTime_1 = 0.4, sequence = { { uid = 100201 } } },
+    { sid = 1004, utype = 1, des = "Crossbow shot", cd = 1500, cdtype = 6, actionName = "Attack", radius = 12, nocuity = 1,
+      actionTime_1 = 0.4, sequence = { { uid = 100401 } } },
     { sid = 1003, utype = 1, des = "Griffin strike", cd = 1200, cdtype = 6, actionName = "Attack", radius = 3, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100301 } } },
 }
