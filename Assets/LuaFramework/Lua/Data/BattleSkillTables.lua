@@ -22,6 +22,10 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 80, atk = 9, def = 1, attackDis = 14, race = 2, skill = 1002 },
     { id = 404, name = "Crossbowman", modeName = "crossbowman", path = "Prefabs/Unit/crossbowman", scriptName = "CElvenArcher",
       hp = 90, atk = 10, def = 2, attackDis = 12, race = 2, skill = 1004 },
+    { id = 405, name = "Swordsman", modeName = "swordsman", path = "Prefabs/Unit/swordsman", scriptName = "CFootman",
+      hp = 120, atk = 12, def = 4, attackDis = 2, skill = 1005 },
+    { id = 406, name = "Flame Lord", modeName = "flamelord", path = "Prefabs/Unit/flamelord", scriptName = "CRagnaros",
+      hp = 400, atk = 20, def = 6, attackDis = 12, race = 3, skill = 1006 },
     { id = 403, name = "Griffin Rider", modeName = "griffin", path = "Prefabs/Unit/griffin", scriptName = "CGriffin",
       hp = 300, atk = 25, def = 6, attackDis = 3, race = 3, leader = 1, skill = 1003 },
 })
@@ -41,6 +45,7 @@ SkillsConfig = {
       trajectory = 2, projectile = "arrow" },
     { uid = 100401, utype = 1, name = "Bolt", atk = 10, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 12, target = 1,
       trajectory = 2, projectile = "bolt" },
+    { uid = 100501, utype = 1, name = "Cut", atk = 12, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
     { uid = 100301, utype = 1, name = "Talon", atk = 25, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 3, target = 1 },
 }
 SkillsConfigExt = {}
@@ -57,6 +62,11 @@ SequenceSkillsConfig = {
       actionTime_1 = 0.4, sequence = { { uid = 100201 } } },
     { sid = 1004, utype = 1, des = "Crossbow shot", cd = 1500, cdtype = 6, actionName = "Attack", radius = 12, nocuity = 1,
       actionTime_1 = 0.4, sequence = { { uid = 100401 } } },
+    { sid = 1005, utype = 1, des = "Sword cut", cd = 1000, cdtype = 6, actionName = "Attack", radius = 2, nocuity = 1,
+      actionTime_1 = 0.3, sequence = { { uid = 100501 } } },
+    -- Near and far: the first hit is the close blow, the second the shot from afar.
+    { sid = 1006, utype = 1, des = "Flame blow and bolt", cd = 1500, cdtype = 6, actionName = "Attack", radius = 12, nocuity = 1,
+      actionTime_1 = 0.3, sequence = { { uid = 100501 }, { uid = 100401 } } },
     { sid = 1003, utype = 1, des = "Griffin strike", cd = 1200, cdtype = 6, actionName = "Attack", radius = 3, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100301 } } },
 }
