@@ -191,10 +191,12 @@ namespace Game.Tests
                 Assert.Equal(new[] { 5, 300, 6, 400 }, new[] { role.OldLevel, role.OldMaxExp, role.Level, role.MaxExp });
                 Assert.Equal(120, role.OldExp);
                 Assert.Equal(new[] { 4600, 800 }, new[] { role.Power, role.WeaponPower });
-                Assert.Equal(new[] { "WND_EVENT_UPDATE_LEVEL", "WND_EVENT_UPDATE_POWER" }, wind.ids);
+                // managers of earlier tests still listen (EventManager keeps them), so an event may come twice
+                Assert.Equal(new[] { "WND_EVENT_UPDATE_LEVEL", "WND_EVENT_UPDATE_POWER" }, System.Linq.Enumerable.Distinct(wind.ids));
             }
             finally
             {
+                Mina.Event.deregisterOut(wind);
                 Mina.Event.clearFiredEvents();
                 Stop(lm);
             }
@@ -238,6 +240,53 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ALoginAgainstTheServerStandInFillsTheDataManagers()
+        {
+            Player.Reset();
+            GameObject gm = new GameObject("GameManager");
+            Object.DontDestroyOnLoad(gm);
+            LuaManager lm = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
+            lm.InitStart();
+            clientMinaApp app = gm.AddComponent<clientMinaApp>();
+            Player.RunFrames(1);                                // Start registers onEventBackFromServer
+            // the managers GameManager.FirstLoginInit adds
+            AppFacade.Instance.AddManager<ConfigManager>("ConfigManager");
+            AppFacade.Instance.AddManager<ItemDataManager>("ItemDataManager");
+            AppFacade.Instance.AddManager<RoleDataManager>("RoleDataManager");
+            AppFacade.Instance.AddManager<WeaponDataManager>("WeaponDataManager");
+            AppFacade.Instance.AddManager<GodsDataManager>("GodsDataManager");
+            var srv = new ServerProcess();
+            var client = new Mina.MinaClient();
+            try
+            {
+                client.ConnectServer("127.0.0.1", srv.TcpPort);
+                Assert.True(Player.RunUntil(() => client.IsConnecting(), 5));
+                client.SendClientCall(3, "account", "u1");      // the login: reply 3, then the pushes
+                GodsDataManager gods = AppFacade.Instance.GetManager<GodsDataManager>("GodsDataManager");
+                Assert.True(Player.RunUntil(() => gods.GetGodCur() != null, 5));
+
+                RoleData role = AppFacade.Instance.GetManager<RoleDataManager>("RoleDataManager").getRoleData();
+                ItemDataManager bag = AppFacade.Instance.GetManager<ItemDataManager>("ItemDataManager");
+                WeaponDataManager weapons = AppFacade.Instance.GetManager<WeaponDataManager>("WeaponDataManager");
+                Assert.Equal("Commander", role.Name);
+                Assert.Equal(300, role.MaxExp);
+                Assert.Equal(new[] { 4600, 800 }, new[] { role.Power, role.WeaponPower });
+                Assert.Equal(1200, bag.GetItemCount((int)eConsumeType.gain));
+                Assert.Equal(15, bag.GetItemCount(1001));
+                Assert.Equal(760, weapons.getListWeaponDataByBaseId(101).power);
+                Assert.Equal(502, weapons.getListWeaponPartDataById(12).BaseId);
+                Assert.Equal(101, gods.GetGodCur().GodId);
+            }
+            finally
+            {
+                client.destroy();
+                srv.Dispose();
+                Mina.Event.deregisterOut(app);
+                Stop(lm);
+            }
+        }
+
+        [Fact]
         public void TimedEventsFillAddAndRemove()
         {
             LuaManager lm = StartLua();
@@ -265,12 +314,14 @@ namespace Game.Tests
             lm.lua["cfg"] = cfg;
             lm.lua["roles"] = roles;
             lm.lua["bag"] = bag;
+            lm.lua["corps"] = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
             object[] r = lm.lua.DoString(@"
                 local potion = bag:GetItemData(2001)
                 local role = roles:getRoleData()
+                corps:AddEmbattleData(2, 3, 1011)
                 return bag:GetItemCount(1), potion.nCount, potion:getBaseData().sName, role.Name, role.MaxExp,
-                    cfg:getBaseDataConfigByDefId(1001).nSafetyItemId");
-            Assert.Equal(new object[] { 1000.0, 2.0, "Energy Potion", "Commander", 300.0, 1002.0 }, r);
+                    cfg:getBaseDataConfigByDefId(1001).nSafetyItemId, corps:GetEmbatDataTid(2, '3')");
+            Assert.Equal(new object[] { 1000.0, 2.0, "Energy Potion", "Commander", 300.0, 1002.0, 1011.0 }, r);
             Stop(lm);
         }
 

@@ -1,0 +1,261 @@
+using System.Collections.Generic;
+using LuaFramework;
+using LuaInterface;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The dungeon (copy) map, map 2: floor 3 of Assets/LuaFramework/Lua/Data/DnfDataTables.lua (a bandit
+    /// camp, node 31, and a chest, node 32) laid out by Resources/Map/copyMap/data/copymap_3, entered
+    /// against the server stand-in (its replies.json answers 301, 303, 305 and 312).
+    /// </summary>
+    [Collection("Mina")]
+    public class DungeonTests
+    {
+        /// <summary>Scene 2 as it would stand: the camera, the light, EnvironmentRoot/CopySceneRoot with
+        /// "manager" (CopyMapManager) and "CopyMapRoot" (CopyManager), woken as the scene loads.</summary>
+        static void BuildCopyScene(Scene scene, LoadSceneMode mode)
+        {
+            if (scene.buildIndex != 2) return;
+            GameObject cam = new GameObject("Main Camera");
+            cam.tag = "MainCamera";
+            cam.AddComponent<Camera>();
+            cam.AddComponent<CamFollow>();
+            GameObject light = new GameObject("Directional Light");
+            light.AddComponent<Light>();
+            GameObject root = new GameObject("EnvironmentRoot");
+            GameObject sceneRoot = new GameObject("CopySceneRoot");
+            sceneRoot.transform.SetParent(root.transform);
+            GameObject manager = new GameObject("manager");
+            manager.transform.SetParent(sceneRoot.transform);
+            GameObject mapRoot = new GameObject("CopyMapRoot");
+            mapRoot.transform.SetParent(sceneRoot.transform);
+            CopyMapManager map = manager.AddComponent<CopyMapManager>();
+            map.cameraTrans = cam.transform;
+            map.lightTrans = light.transform;
+            mapRoot.AddComponent<CopyManager>();
+        }
+
+        /// <summary>
+        /// The client as the start leaves it (GameManager with clientMinaApp, Lua, the managers a login
+        /// creates, the config tables), connected to the server stand-in; Lua keeps what reaches it in
+        /// `wind` (the UI events) and `net` (the server's answers).
+        /// </summary>
+        static LuaManager Start(ServerProcess srv, out LevelManager level)
+        {
+            Player.Reset();
+            Mina.Event.clearFiredEvents();
+            GameObject gm = new GameObject("GameManager");
+            Object.DontDestroyOnLoad(gm);
+            clientMinaApp app = gm.AddComponent<clientMinaApp>();
+            LuaManager lua = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
+            lua.InitStart();
+            AppFacade.Instance.AddManager<ObjectPoolManager>("ObjectPoolManager");
+            AppFacade.Instance.AddManager<GodsDataManager>("GodsDataManager");
+            AppFacade.Instance.AddManager<CopyDataManager>("CopyDataManager");
+            AppFacade.Instance.AddManager<ConfigManager>("ConfigManager").Init();
+            level = AppFacade.Instance.AddManager<LevelManager>("LevelManager");
+            FairyGUI.UIPackage.AddPackage("UI/Loading/Loading");
+            Player.RunFrames(1);
+            app.initMinaClient();
+            lua.lua["app"] = app;
+            lua.lua["client"] = Mina.MinaClient.app;
+            lua.DoString(@"
+                wind, net, connected = {}, {}, nil
+                app:SetWindEventCall(function(id, data) wind[#wind + 1] = {id = id, data = data} end)
+                app:SetNetPacketCall(function(e, r, p) net[#net + 1] = {e = e, r = r, p = p} end)
+                app:SetConnectStateCall(function(ok) connected = ok end)");
+            Mina.MinaClient.app.ConnectServer("127.0.0.1", srv.TcpPort);
+            Assert.True(Player.RunUntil(() => true.Equals(lua.lua["connected"]), 5));
+            lua.DoString("client:SendClientCall(3, 'account', 'u1')");     // login: the reply, then the pushes (300: the dungeon)
+            Assert.True(Player.RunUntil(() => Answered(lua, 300), 5));
+            SceneManager.sceneLoaded += BuildCopyScene;
+            return lua;
+        }
+
+        static void Stop(LuaManager lua)
+        {
+            SceneManager.sceneLoaded -= BuildCopyScene;
+            Mina.MinaClient.app?.destroy();
+            lua.Close();
+            Player.Reset();
+        }
+
+        static bool Answered(LuaManager lua, int e)
+        {
+            return true.Equals(lua.lua.DoString("for _, m in ipairs(net) do if m.e == " + e + " then return m.r == 1 end end return false")[0]);
+        }
+
+        /// <summary>Lua asks for the floor (301), then loads map 2 as its handler would.</summary>
+        static CopyManager EnterFloor(LuaManager lua, LevelManager level)
+        {
+            lua.DoString("client:SendClientCall(301, 'floorId', 3)");
+            Assert.True(Player.RunUntil(() => Answered(lua, 301), 5));
+            lua.DoString("function onFloorLoaded() floorLoaded = true end");
+            level.LoadLevel(2, lua.lua.GetFunction("onFloorLoaded"), true);
+            Assert.True(Player.RunUntil(() => true.Equals(lua.lua["floorLoaded"]), 10));
+            level.UnDoLoadingHandler();                              // Lua's last word: the loading UI goes
+            return GameObject.Find("EnvironmentRoot/CopySceneRoot/CopyMapRoot").GetComponent<CopyManager>();
+        }
+
+        [Fact]
+        public void EnteringAFloorBuildsItsNodesFromTheConfigAndTheServersFloor()
+        {
+            using (ServerProcess srv = new ServerProcess())
+            {
+                LevelManager level;
+                LuaManager lua = Start(srv, out level);
+                try
+                {
+                    CopyManager copy = EnterFloor(lua, level);
+                    CopyDataManager data = AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager");
+                    Assert.Equal(3, data.GetCurrentFloor());
+                    Assert.Equal(3, copy.m_nEnterFloor);
+
+                    // The chest (node 32) is an item under its trigger, the bandits a monster under their group.
+                    GameObject chest = data.MapItemDic[TriggerType.Gift][32];
+                    Assert.Equal(new Vector3(12f, 0f, 24f), chest.transform.position);
+                    Assert.Equal("Iron Chest LV.1", chest.GetComponentInChildren<FairyGUI.UIPanel>().ui.GetChild("title").text);
+                    GameObject bandits = data.MapMonsterDic[603];
+                    NodeBaseInfo node = bandits.GetComponent<CopyNpcInfo>().tData;
+                    Assert.Equal(new object[] { 31, 3, "Bandit Camp", 30.0, 20.0 }, new object[] { node.nNodeId, node.nCopyId, node.CopyNodeName, node.Posx, node.Posz });
+                    Assert.Equal(2, data.getAdvMonsterObj(3, 603).nRemainCount);
+
+                    // The army stands where the map's layout puts the role, the camera follows it.
+                    GameObject role = GameObject.Find("EnvironmentRoot/CopySceneRoot/Role");
+                    Assert.Equal(new Vector3(20f, 0f, 18f), role.transform.position);
+                    Assert.NotNull(role.GetComponent<PlayerArmy>());
+                    Assert.NotNull(GameObject.Find("EnvironmentRoot/CopySceneRoot/manager/ObjectsRoot/tree_near"));
+                    Assert.True(Answered(lua, 660));                  // the duty list is asked for as the loading ends
+                }
+                finally { Stop(lua); }
+            }
+        }
+
+        public class WindListener
+        {
+            public readonly List<KeyValuePair<string, string>> got = new List<KeyValuePair<string, string>>();
+            // What clientMinaApp hands Lua: the object as JsonUtility writes it.
+            public void onWindEventToLua(string eventid, object obj) { got.Add(new KeyValuePair<string, string>(eventid, JsonUtility.ToJson(obj))); }
+        }
+
+        static string WindIds(LuaManager lua)
+        {
+            return (string)lua.lua.DoString("local t = {} for _, w in ipairs(wind) do t[#t + 1] = w.id end return table.concat(t, ',')")[0];
+        }
+
+        /// <summary>Lua sends the army to a node (CopyDataManager.MoveAndTrigger through its Wrap) with
+        /// "act on arrival" on, as the dungeon UI does when a node is chosen.</summary>
+        static void MoveTo(LuaManager lua, int x, int z, string node)
+        {
+            lua.lua["copyData"] = AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager");
+            lua.lua["copyMap"] = CopyMapManager.Current;
+            lua.DoString("wind = {} copyMap:SetBDoTaskWhenArriving(true) copyData:MoveAndTrigger(3, " + x + ", " + z + ", '" + node + "')");
+        }
+
+        [Fact]
+        public void TheArmyWalksToTheBanditsRecordsItsPlaceAndTellsLuaWhatItReached()
+        {
+            using (ServerProcess srv = new ServerProcess())
+            {
+                LevelManager level;
+                LuaManager lua = Start(srv, out level);
+                WindListener wind = new WindListener();
+                try
+                {
+                    EnterFloor(lua, level);
+                    Mina.Event.registerOut("onWindEventToLua", wind, "onWindEventToLua");
+                    GameObject role = CopyMapManager.Current.playerArm;
+                    MoveTo(lua, 26, 20, "31");
+                    Assert.True(Player.RunUntil(() => Answered(lua, 312), 10));   // the place reached the server
+
+                    Assert.Equal("ARRIVE_TARGET_POS,CLICK_COPY_MONSTER", WindIds(lua));
+                    Assert.Equal(new[] { "ARRIVE_TARGET_POS", "CLICK_COPY_MONSTER" }, wind.got.ConvertAll(w => w.Key));
+                    LitJson.JsonData clicked = LitJson.JsonMapper.ToObject(wind.got[1].Value);
+                    Assert.Equal(new object[] { 31, 603, "Bandit Camp" }, new object[] { (int)clicked["nNodeId"], (int)clicked["nMonsterGroupId"], (string)clicked["CopyNodeName"] });
+
+                    // Stopped within the camp's reach (collider radius 1.5 + 3), and that place is the one kept.
+                    Vector3 at = role.transform.position;
+                    Assert.True(Vector3.Distance(at, new Vector3(30f, 0f, 20f)) < 4.5f, at.ToString());
+                    Assert.Equal(new Vector3(at.x, 0f, at.z), AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager").getCurrentPosition());
+                    Assert.Empty(CopyMapManager.Current.selectObject);
+                }
+                finally
+                {
+                    Mina.Event.deregisterOut(wind);
+                    Stop(lua);
+                }
+            }
+        }
+
+        [Fact]
+        public void OpeningTheChestHidesItAndScattersItsRewards()
+        {
+            using (ServerProcess srv = new ServerProcess())
+            {
+                LevelManager level;
+                LuaManager lua = Start(srv, out level);
+                try
+                {
+                    EnterFloor(lua, level);
+                    CopyDataManager data = AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager");
+                    GameObject chest = data.MapItemDic[TriggerType.Gift][32];
+                    // On reaching the chest Lua asks to open it (303); the server's answer opens it.
+                    MoveTo(lua, 14, 22, "32");
+                    Assert.True(Player.RunUntil(() => WindIds(lua).EndsWith("CLICK_COPY_MONSTER"), 10));
+                    Assert.False(data.GetGiftIsPick(32));
+                    lua.DoString("client:SendClientCall(303, 'nodeId', 32)");
+                    Assert.True(Player.RunUntil(() => Answered(lua, 303), 5));
+
+                    Assert.True(data.GetGiftIsPick(32));
+                    Assert.False(chest.activeSelf);
+                    CopyBoxOpenManager box = GameObject.Find("EnvironmentRoot/CopySceneRoot/CopyMapRoot/BoxOpenEffect(Clone)").GetComponent<CopyBoxOpenManager>();
+                    Assert.Equal(chest.transform.position, box.transform.position);
+                    // One reward with a model: one slot lights, and its coin drops half a second later.
+                    Assert.True(Player.RunUntil(() => GameObject.Find("EnvironmentRoot/CopySceneRoot/CopyMapRoot/coin(Clone)") != null, 3));
+                    Assert.Single(System.Array.FindAll(box.Effect, t => t.gameObject.activeSelf));
+                }
+                finally { Stop(lua); }
+            }
+        }
+
+        [Fact]
+        public void TheGuideArrowReportsOnlyWhenTheArmyEntersOrLeavesATarget()
+        {
+            using (ServerProcess srv = new ServerProcess())
+            {
+                LevelManager level;
+                LuaManager lua = Start(srv, out level);
+                WindListener wind = new WindListener();
+                try
+                {
+                    EnterFloor(lua, level);
+                    Mina.Event.registerOut("onWindEventToLua", wind, "onWindEventToLua");
+                    CopyDataManager data = AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager");
+                    data.AddArrowTarget(7, new List<Vector3> { new Vector3(20f, 0f, 30f) }, new List<int> { 5 },
+                        new List<float> { 3f }, new List<string> { "" }, true);
+                    Player.RunFrames(5);
+                    MoveTo(lua, 20, 30, "0");                         // no node 0: just walk there
+                    Assert.True(Player.RunUntil(() => wind.got.Count == 2, 10));
+                    Player.RunFrames(5);
+
+                    Assert.Equal(2, wind.got.Count);
+                    Assert.All(wind.got, w => Assert.Equal("ARROW_DIS_UPDATE", w.Key));
+                    LitJson.JsonData outside = LitJson.JsonMapper.ToObject(wind.got[0].Value);
+                    LitJson.JsonData inside = LitJson.JsonMapper.ToObject(wind.got[1].Value);
+                    Assert.Equal(new object[] { 7, false }, new object[] { (int)outside["eventId"], (bool)outside["bRange"] });
+                    Assert.Equal(new object[] { 7, true, 5 }, new object[] { (int)inside["eventId"], (bool)inside["bRange"], (int)inside["posId"] });
+                    Assert.False(CopyMapManager.Current.playerArm.transform.Find("Arrow").gameObject.activeSelf);   // shown only outside
+                }
+                finally
+                {
+                    Mina.Event.deregisterOut(wind);
+                    Stop(lua);
+                }
+            }
+        }
+    }
+}
