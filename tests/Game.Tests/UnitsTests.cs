@@ -19,8 +19,14 @@ namespace Game.Tests
             Player.Reset();
             lm = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
             lm.InitStart();
-            AppFacade.Instance.AddManager<ConfigManager>("ConfigManager").Init();
-            AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");    // as the login leaves it
+            ConfigManager config = AppFacade.Instance.AddManager<ConfigManager>("ConfigManager");
+            config.Init();
+            CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");    // as the login leaves it
+            // The battle singletons live for the whole process and took the managers of the run that made them
+            // (an earlier test's): in the game those are these.
+            BattleResourcesManager.Instance.m_ConfigManager = config;
+            BattleResourcesManager.Instance.m_corpsDataManager = corps;
+            BattleReliefTroopsManager.Instance.m_ConfigManager = config;
             GameObject cam = new GameObject("Main Camera");
             cam.tag = "MainCamera";
             cam.AddComponent<Camera>();
