@@ -60,11 +60,15 @@ namespace LuaFramework
 
         static void SetUnitSkillLevels(UnitInfo unitInfo, CorpsData corps)
         {
-            if (unitInfo._skillList == null || unitInfo._skillTreeDic == null)
+            if (unitInfo._skillList == null)
                 return;
+            // Levels by skill id go to _skillInfoExtDic (what InitSkillTree reads); _skillTreeDic
+            // maps slot to skill id and stays as the soldier table gave it.
+            if (unitInfo._skillInfoExtDic == null)
+                unitInfo._skillInfoExtDic = new Dictionary<int, int>();
             for (int i = 0; i < unitInfo._skillList.Count; i++)
             {
-                unitInfo._skillTreeDic[unitInfo._skillList[i]] = corps.GetSkillLv(i + 1);
+                unitInfo._skillInfoExtDic[unitInfo._skillList[i]] = corps.GetSkillLv(i + 1);
             }
         }
 

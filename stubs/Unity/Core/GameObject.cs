@@ -24,6 +24,21 @@ namespace UnityEngine
         }
 
         /// <summary>inScene=false makes an asset (a loaded prefab): no messages until it is instantiated.</summary>
+        /// <summary>Like the engine, a component needs no parameterless constructor: without one the object is made
+        /// blank and the nearest base class's parameterless constructor runs.</summary>
+        static Component NewComponent(Type t)
+        {
+            const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            if (t.GetConstructor(all, null, Type.EmptyTypes, null) != null) return (Component)Activator.CreateInstance(t, true);
+            object o = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
+            for (Type b = t.BaseType; b != null; b = b.BaseType)
+            {
+                System.Reflection.ConstructorInfo ci = b.GetConstructor(all, null, Type.EmptyTypes, null);
+                if (ci != null) { ci.Invoke(o, null); break; }
+            }
+            return (Component)o;
+        }
+
         internal GameObject(string name, bool inScene)
         {
             this.name = name;
@@ -83,7 +98,7 @@ namespace UnityEngine
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (Type rt in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                     if (rt != null && GetComponent(rt) == null) AddComponent(rt);
-            Component c = (Component)Activator.CreateInstance(componentType, true);
+            Component c = NewComponent(componentType);
             AttachComponent(c);
             return c;
         }

@@ -42,6 +42,7 @@ namespace UnityEngine
             return m_props;
         }
 
+        Material() { }
         public Material(Shader shader) { this.shader = shader; }
 
         public Material(Material source)

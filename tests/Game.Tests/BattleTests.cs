@@ -1,0 +1,112 @@
+using System.IO;
+using LuaFramework;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class BattleTests
+    {
+        static GameObject Child(GameObject parent, string name)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent.transform);
+            return go;
+        }
+
+        static int CampHp(BattleManager bm, int camp)
+        {
+            int hp = 0;
+            foreach (CTroop troop in bm.TroopObjDic.Values)
+                if (troop.Camp == camp)
+                    foreach (CUnit unit in troop.UnitsMap.Values) hp += unit.GetAttributeManager().GetCurHp();
+            return hp;
+        }
+
+        /// <summary>
+        /// The battle scene (EnvironmentRoot/BattleRoot with BattlefieldEnter) after the login's managers
+        /// and config tables: the scene events load it (enemy formation 601 from GlobalFunc.GetCorpsOppData),
+        /// the player's corps 301/302 (as the server pushes them) are deployed, the fight starts, and both
+        /// armies lose hp to the units' own attacks.
+        /// </summary>
+        [Fact]
+        public void ABattleLoadsDeploysAndBothArmiesTakeDamageOnceTheFightStarts()
+        {
+            string oldCwd = Directory.GetCurrentDirectory();
+            BattleManager bm = null;
+            for (var d = new DirectoryInfo(System.AppContext.BaseDirectory); d != null; d = d.Parent)
+                if (File.Exists(Path.Combine(d.FullName, "Game.csproj"))) { Directory.SetCurrentDirectory(d.FullName); break; }
+            try
+            {
+                Player.Reset();
+                Mina.Event.clearFiredEvents();
+                // A SoundController destroyed by an earlier test's reset marks the application as quitting.
+                typeof(SoundController).GetField("_applicationIsQuitting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+                Debug.unityLogger.logEnabled = false;
+                Object.DontDestroyOnLoad(new GameObject("GameManager"));
+                LuaManager lua = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
+                lua.InitStart();
+                AppFacade.Instance.AddManager<LevelManager>("LevelManager");
+                ConfigManager config = AppFacade.Instance.AddManager<ConfigManager>("ConfigManager");
+                CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
+                // The battle's resource singleton keeps the managers of the login it first met; this
+                // test's login made new ones.
+                BattleResourcesManager res = BattleResourcesManager.Instance;
+                res.m_ConfigManager = config;
+                res.m_corpsDataManager = corps;
+                res.m_RoleDataManager = AppFacade.Instance.AddManager<RoleDataManager>("RoleDataManager");
+                res.m_WeaponDataManager = AppFacade.Instance.AddManager<WeaponDataManager>("WeaponDataManager");
+                res.m_GodsDataManager = AppFacade.Instance.AddManager<GodsDataManager>("GodsDataManager");
+                foreach (int id in new[] { 301, 302 })
+                {
+                    CorpsData c = new CorpsData();
+                    c.BaseId = id; c.CorpsId = id; c.Tid = (uint)id; c.Lv = 3; c.Star = 1; c.Quality = 1; c.Enable = true; c.Loadeded = true;
+                    corps.getDictionaryCorpsData()[id] = c;
+                }
+                config.Init();
+
+                GameObject root = Child(new GameObject("EnvironmentRoot"), "BattleRoot");
+                GameObject field = Child(root, "battlefield");
+                foreach (string n in new[] { "embattle", "embattle_2", "ambushManager", "hero", "heroOp" }) Child(field, n);
+                GameObject terrain = Child(field, "terrain");
+                terrain.AddComponent<LocalNavMeshBuilder>();
+                foreach (string n in new[] { "terrain01", "terrain02", "terrain03" }) Child(terrain, n);
+                foreach (string n in new[] { "Sphere", "Sphere_Link", "Sphere_Op", "Sphere_Link_Op" })
+                {
+                    GameObject s = Child(field, n);
+                    Child(s, "fazhen");
+                    Child(s, "FX_xuanqukuan");
+                }
+                Child(root, "GodEffectPoint");
+                GameObject cam = new GameObject("Main Camera");
+                cam.tag = "MainCamera";
+                cam.AddComponent<Camera>();
+                cam.AddComponent<CameraShake>();
+                root.AddComponent<BattlefieldEnter>();
+                Player.RunFrames(2);
+
+                Mina.Event.fireIn("onSceneInitFinish", 1);
+                Mina.Event.processInEvents();
+                Player.RunFrames(2);
+                Mina.Event.fireIn("onLoadingStep", 1, 1);
+                Mina.Event.processInEvents();
+                bm = root.GetComponent<BattleManager>();
+                Assert.True(Player.RunUntil(() => bm.GetBattlefieldLodgic().ReadyFight_Bool, 10));
+                Assert.True(bm.Attend_Custom_War(1));
+                Player.RunFrames(30);
+                int own = CampHp(bm, 1), enemy = CampHp(bm, 2);
+                Assert.True(own > 0 && enemy > 0);
+
+                Assert.True(bm.fightStart());
+                Assert.True(Player.RunUntil(() => CampHp(bm, 1) < own && CampHp(bm, 2) < enemy, 10));
+            }
+            finally
+            {
+                // Leaving the battle takes its event handlers off Mina.Event.
+                if (bm != null) bm.ShutOut();
+                Player.Reset();
+                Directory.SetCurrentDirectory(oldCwd);
+            }
+        }
+    }
+}
