@@ -42,7 +42,6 @@ namespace UnityEngine
             return m_props;
         }
 
-        Material() { }
         public Material(Shader shader) { this.shader = shader; }
 
         public Material(Material source)
