@@ -191,6 +191,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AfterABattleEndsItsSoundsAreRefusedUntilTheNextBattleReadiesThem()
+        {
+            SoundController sound = StartSound();
+            sound.InitBattleSoundData();
+            sound.LoadAudioResource("Audio/BattleAudio/Common");
+            UnitSoundManager unit = new GameObject("Unit").AddComponent<UnitSoundManager>();
+            unit.m_soundSource = unit.gameObject.AddComponent<AudioSource>();
+            unit.onHitSoundPlay3D("20028500", 2);
+            GameObject pooled = sound.mPreAudioSourceList.Single(s => s.isPlaying).gameObject;
+
+            sound.GameOverStop();
+            Player.RunFrames(1);
+            Assert.True(pooled == null, "the pool's objects are gone");
+            Assert.Equal(0, sound.mAllCurAudioCount);
+            unit.onHitSoundPlay3D("20028501", 2);
+            Assert.Equal(0, sound.mAllCurAudioCount);
+
+            // The next battle, as BattleManager readies it.
+            sound.InitBattleSoundData();
+            sound.LoadAudioResource("Audio/BattleAudio/Common");
+            Assert.Equal(30, sound.mPreAudioSourceList.Count);
+            unit.onHitSoundPlay3D("20028501", 2);
+            Assert.Single(sound.mPreAudioSourceList, s => s.isPlaying);
+        }
+
+        [Fact]
         public void MusicAndEffectsSwitchedOffFromLuaHoldTheMusicPausedAndSilenceEffects()
         {
             SoundController sound = StartSound();
