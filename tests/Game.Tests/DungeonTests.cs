@@ -217,6 +217,14 @@ namespace Game.Tests
                     // One reward with a model: one slot lights, and its coin drops half a second later.
                     Assert.True(Player.RunUntil(() => GameObject.Find("EnvironmentRoot/CopySceneRoot/CopyMapRoot/coin(Clone)") != null, 3));
                     Assert.Single(System.Array.FindAll(box.Effect, t => t.gameObject.activeSelf));
+
+                    // The drop then shows and flies to 3.5 above the army, where it goes.
+                    GameObject drop = null;
+                    Assert.True(Player.RunUntil(() => (drop = GameObject.Find("EnvironmentRoot/CopySceneRoot/CopyMapRoot/FX_wupin_diaoluo_tuiwei(Clone)")) != null && drop.activeSelf, 3));
+                    Vector3 last = drop.transform.position;
+                    Assert.True(Player.RunUntil(() => { if (drop != null) last = drop.transform.position; return drop == null; }, 5));
+                    Vector3 above = CopyMapManager.Current.playerArm.transform.position + new Vector3(0f, 3.5f, 0f);
+                    Assert.True(Vector3.Distance(last, above) < 0.5f, last + " vs " + above);
                 }
                 finally { Stop(lua); }
             }
