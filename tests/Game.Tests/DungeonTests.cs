@@ -319,6 +319,35 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ATargetOnTheNextFloorSendsTheArmyUpTheStairsAndIsKept()
+        {
+            using (ServerProcess srv = new ServerProcess())
+            {
+                LevelManager level;
+                LuaManager lua = Start(srv, out level);
+                try
+                {
+                    EnterFloor(lua, level);
+                    CopyDataManager data = AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager");
+                    GameObject stairs = data.MapItemDic[TriggerType.GateNext][33];
+
+                    // Floor 2 lies below and floor 3 has no way down: such a target is dropped, the army stays.
+                    data.MoveAndTrigger(2, 5, 5, "21");
+                    Assert.Null(data.getTargetInfo());
+                    Assert.Empty(CopyMapManager.Current.selectObject);
+
+                    data.MoveAndTrigger(4, 8, 9, "41");
+                    TargetInfo kept = data.getTargetInfo();
+                    Assert.Equal(new object[] { 4, 8, 9, "41" }, new object[] { kept.floor, kept.x, kept.z, kept.objName });
+                    Assert.Same(stairs, Assert.Single(CopyMapManager.Current.selectObject));
+                    Transform role = CopyMapManager.Current.playerArm.transform;
+                    Assert.True(Player.RunUntil(() => Vector3.Distance(role.position, stairs.transform.position) < 4.5f, 5), role.position.ToString());
+                }
+                finally { Stop(lua); }
+            }
+        }
+
+        [Fact]
         public void ARobotIsAModelOnItsPuppetAndGoesWhenItsPauseEndsFlagged()
         {
             Player.Reset();

@@ -29,6 +29,8 @@ NewDataMgr("BaseDnfRdmNodeCfgDataMgr", {
     { id = 32, nodeId = 32, copyId = 3, nodeType = 5, name = "Iron Chest", itemid = 2002, trigger = 5, showtype = 1,
       posXs = 12, posYs = 24, modelPath = "Model/Copy/chest", changeModelPath1 = "0", changeModelPath2 = "0",
       effectPath = "0", fogEffect = "0", rewardEffect = "1" },
+    { id = 33, nodeId = 33, copyId = 3, nodeType = 12, name = "Stairs Up", trigger = 1, posXs = 36, posYs = 30,
+      modelPath = "Model/Copy/stairs", changeModelPath1 = "0", changeModelPath2 = "0", effectPath = "0", fogEffect = "0" },
 })
 
 NewDataMgr("BaseDnfJailDataMgr", { giftId = 0, energyCost = 0, duration = 0 }, {
