@@ -130,6 +130,11 @@ namespace Game.Tests
                     Assert.NotNull(role.GetComponent<PlayerArmy>());
                     Assert.NotNull(GameObject.Find("EnvironmentRoot/CopySceneRoot/manager/ObjectsRoot/tree_near"));
                     Assert.True(Answered(lua, 660));                  // the duty list is asked for as the loading ends
+
+                    // Duty 503 (begins at the chest) can be taken: the chest shows its yellow "!" and no other marker.
+                    Transform[] markers = System.Array.FindAll(chest.GetComponentsInChildren<Transform>(true), t => t.name.StartsWith("FX_ICON_"));
+                    Assert.Equal(6, markers.Length);
+                    Assert.Equal("FX_ICON_Shock_Yellow(Clone)", Assert.Single(markers, t => t.gameObject.activeSelf).name);
                 }
                 finally { Stop(lua); }
             }

@@ -62,4 +62,6 @@ NewDataMgr("BaseDutyDataMgr", {
       disc1 = "Reach the chest", end1Condition = "1", end1Gift = 9005, nextDuty = "502" },
     { id = 502, name = "Goblin Trouble", preDuty = 501, condition1 = 2, disc1 = "Defeat the goblins",
       End_Nodes_C = 11, end1Condition = "2", end1Gift = 9001 },
+    { id = 503, name = "The Iron Chest", copyId = 3, Begin_Nodes_C = 32, condition1 = 1, disc1 = "Reach the chest",
+      end1Condition = "1", end1Gift = 9005 },
 })
