@@ -14,6 +14,13 @@ namespace Game.Tests
             return go;
         }
 
+        /// <summary>Runs frames (no sleeping) until the condition holds, at most maxFrames.</summary>
+        static bool RunFramesUntil(System.Func<bool> condition, int maxFrames)
+        {
+            for (int i = 0; i < maxFrames && !condition(); i += 10) Player.RunFrames(10);
+            return condition();
+        }
+
         static int CampHp(BattleManager bm, int camp)
         {
             int hp = 0;
@@ -29,13 +36,68 @@ namespace Game.Tests
         /// the player's corps 301/302 (as the server pushes them) are deployed, the fight starts, and both
         /// armies lose hp to the units' own attacks.
         /// </summary>
-        [Fact]
-        public void ABattleLoadsDeploysAndBothArmiesTakeDamageOnceTheFightStarts()
+        /// <summary>
+        /// The client after a login (Lua, the managers, the config tables), the player's corps (as the
+        /// server pushes them) and the battle scene (EnvironmentRoot/BattleRoot with BattlefieldEnter),
+        /// loaded by the scene events up to ready (enemy formation 601 from GlobalFunc.GetCorpsOppData).
+        /// </summary>
+        static BattleManager LoadBattle(LuaManager lua, int[] ownCorps)
+        {
+            ConfigManager config = AppFacade.Instance.AddManager<ConfigManager>("ConfigManager");
+            CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
+            // The battle's resource singleton keeps the managers of the login it first met; this
+            // test's login made new ones.
+            BattleResourcesManager res = BattleResourcesManager.Instance;
+            res.m_ConfigManager = config;
+            res.m_corpsDataManager = corps;
+            res.m_RoleDataManager = AppFacade.Instance.AddManager<RoleDataManager>("RoleDataManager");
+            res.m_WeaponDataManager = AppFacade.Instance.AddManager<WeaponDataManager>("WeaponDataManager");
+            res.m_GodsDataManager = AppFacade.Instance.AddManager<GodsDataManager>("GodsDataManager");
+            foreach (int id in ownCorps)
+            {
+                CorpsData c = new CorpsData();
+                c.BaseId = id; c.CorpsId = id; c.Tid = (uint)id; c.Lv = 3; c.Star = 1; c.Quality = 1; c.Enable = true; c.Loadeded = true;
+                corps.getDictionaryCorpsData()[id] = c;
+            }
+            config.Init();
+
+            GameObject root = Child(new GameObject("EnvironmentRoot"), "BattleRoot");
+            GameObject field = Child(root, "battlefield");
+            foreach (string n in new[] { "embattle", "embattle_2", "ambushManager", "hero", "heroOp" }) Child(field, n);
+            GameObject terrain = Child(field, "terrain");
+            terrain.AddComponent<LocalNavMeshBuilder>();
+            foreach (string n in new[] { "terrain01", "terrain02", "terrain03" }) Child(terrain, n);
+            foreach (string n in new[] { "Sphere", "Sphere_Link", "Sphere_Op", "Sphere_Link_Op" })
+            {
+                GameObject s = Child(field, n);
+                Child(s, "fazhen");
+                Child(s, "FX_xuanqukuan");
+            }
+            Child(root, "GodEffectPoint");
+            GameObject cam = new GameObject("Main Camera");
+            cam.tag = "MainCamera";
+            cam.AddComponent<Camera>();
+            cam.AddComponent<CameraShake>();
+            root.AddComponent<BattlefieldEnter>();
+            Player.RunFrames(2);
+
+            Mina.Event.fireIn("onSceneInitFinish", 1);
+            Mina.Event.processInEvents();
+            Player.RunFrames(2);
+            Mina.Event.fireIn("onLoadingStep", 1, 1);
+            Mina.Event.processInEvents();
+            BattleManager bm = root.GetComponent<BattleManager>();
+            Assert.True(RunFramesUntil(() => bm.GetBattlefieldLodgic().ReadyFight_Bool, 3000));
+            return bm;
+        }
+
+        /// <summary>Runs a test on a fresh host from the repository root, leaving the battle afterwards.</summary>
+        static void WithBattleHost(System.Action<LuaManager, System.Func<BattleManager, BattleManager>> test)
         {
             string oldCwd = Directory.GetCurrentDirectory();
-            BattleManager bm = null;
             for (var d = new DirectoryInfo(System.AppContext.BaseDirectory); d != null; d = d.Parent)
                 if (File.Exists(Path.Combine(d.FullName, "Game.csproj"))) { Directory.SetCurrentDirectory(d.FullName); break; }
+            BattleManager bm = null;
             try
             {
                 Player.Reset();
@@ -47,58 +109,7 @@ namespace Game.Tests
                 LuaManager lua = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
                 lua.InitStart();
                 AppFacade.Instance.AddManager<LevelManager>("LevelManager");
-                ConfigManager config = AppFacade.Instance.AddManager<ConfigManager>("ConfigManager");
-                CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
-                // The battle's resource singleton keeps the managers of the login it first met; this
-                // test's login made new ones.
-                BattleResourcesManager res = BattleResourcesManager.Instance;
-                res.m_ConfigManager = config;
-                res.m_corpsDataManager = corps;
-                res.m_RoleDataManager = AppFacade.Instance.AddManager<RoleDataManager>("RoleDataManager");
-                res.m_WeaponDataManager = AppFacade.Instance.AddManager<WeaponDataManager>("WeaponDataManager");
-                res.m_GodsDataManager = AppFacade.Instance.AddManager<GodsDataManager>("GodsDataManager");
-                foreach (int id in new[] { 301, 302 })
-                {
-                    CorpsData c = new CorpsData();
-                    c.BaseId = id; c.CorpsId = id; c.Tid = (uint)id; c.Lv = 3; c.Star = 1; c.Quality = 1; c.Enable = true; c.Loadeded = true;
-                    corps.getDictionaryCorpsData()[id] = c;
-                }
-                config.Init();
-
-                GameObject root = Child(new GameObject("EnvironmentRoot"), "BattleRoot");
-                GameObject field = Child(root, "battlefield");
-                foreach (string n in new[] { "embattle", "embattle_2", "ambushManager", "hero", "heroOp" }) Child(field, n);
-                GameObject terrain = Child(field, "terrain");
-                terrain.AddComponent<LocalNavMeshBuilder>();
-                foreach (string n in new[] { "terrain01", "terrain02", "terrain03" }) Child(terrain, n);
-                foreach (string n in new[] { "Sphere", "Sphere_Link", "Sphere_Op", "Sphere_Link_Op" })
-                {
-                    GameObject s = Child(field, n);
-                    Child(s, "fazhen");
-                    Child(s, "FX_xuanqukuan");
-                }
-                Child(root, "GodEffectPoint");
-                GameObject cam = new GameObject("Main Camera");
-                cam.tag = "MainCamera";
-                cam.AddComponent<Camera>();
-                cam.AddComponent<CameraShake>();
-                root.AddComponent<BattlefieldEnter>();
-                Player.RunFrames(2);
-
-                Mina.Event.fireIn("onSceneInitFinish", 1);
-                Mina.Event.processInEvents();
-                Player.RunFrames(2);
-                Mina.Event.fireIn("onLoadingStep", 1, 1);
-                Mina.Event.processInEvents();
-                bm = root.GetComponent<BattleManager>();
-                Assert.True(Player.RunUntil(() => bm.GetBattlefieldLodgic().ReadyFight_Bool, 10));
-                Assert.True(bm.Attend_Custom_War(1));
-                Player.RunFrames(30);
-                int own = CampHp(bm, 1), enemy = CampHp(bm, 2);
-                Assert.True(own > 0 && enemy > 0);
-
-                Assert.True(bm.fightStart());
-                Assert.True(Player.RunUntil(() => CampHp(bm, 1) < own && CampHp(bm, 2) < enemy, 10));
+                test(lua, b => bm = b);
             }
             finally
             {
@@ -107,6 +118,51 @@ namespace Game.Tests
                 Player.Reset();
                 Directory.SetCurrentDirectory(oldCwd);
             }
+        }
+
+        [Fact]
+        public void ABattleLoadsDeploysAndBothArmiesTakeDamageOnceTheFightStarts()
+        {
+            WithBattleHost((lua, keep) =>
+            {
+                BattleManager bm = keep(LoadBattle(lua, new[] { 301, 302 }));
+                Assert.True(bm.Attend_Custom_War(1));
+                Player.RunFrames(30);
+                int own = CampHp(bm, 1), enemy = CampHp(bm, 2);
+                Assert.True(own > 0 && enemy > 0);
+
+                Assert.True(bm.fightStart());
+                Assert.True(RunFramesUntil(() => CampHp(bm, 1) < own && CampHp(bm, 2) < enemy, 3000));
+            });
+        }
+
+        /// <summary>
+        /// The player's footmen alone against formation 601's footmen and archers: the fight runs until
+        /// one side has no unit left, BattleOver ends it with the other camp as the winner, and the
+        /// reports hold the harm each side dealt.
+        /// </summary>
+        [Fact]
+        public void TheFightEndsWithTheCampThatHasUnitsLeftAndTheReportsHoldTheHarmDealt()
+        {
+            WithBattleHost((lua, keep) =>
+            {
+                BattleManager bm = keep(LoadBattle(lua, new[] { 301 }));
+                lua.DoString("function GlobalFunc.GetEmbattleData() return { other = 0, embattlelimitData = { 301 }, embattleData = { 301 } } end");
+                Assert.True(bm.Attend_Custom_War(1));
+                Player.RunFrames(30);
+                Assert.True(CampHp(bm, 1) > 0 && CampHp(bm, 2) > 0);
+                Assert.True(bm.fightStart());
+
+                BattlefieldLogic logic = bm.GetBattlefieldLodgic();
+                Assert.True(RunFramesUntil(() => logic.OverFight, 9000));
+                int winner = logic.FightResult, loser = 3 - winner;
+                Assert.True(winner == 1 || winner == 2);
+                Assert.Equal(0, CampHp(bm, loser));
+                Assert.True(CampHp(bm, winner) > 0);
+                // Harm is counted as the hp change it caused, so a side that dealt harm has a value below 0.
+                Assert.True(logic.m_BattlefieldReports.GetHarmValue(1) < 0);
+                Assert.True(logic.m_BattlefieldReports.GetHarmValue(2) < 0);
+            });
         }
     }
 }
