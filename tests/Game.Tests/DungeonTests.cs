@@ -217,6 +217,14 @@ namespace Game.Tests
                     // One reward with a model: one slot lights, and its coin drops half a second later.
                     Assert.True(Player.RunUntil(() => GameObject.Find("EnvironmentRoot/CopySceneRoot/CopyMapRoot/coin(Clone)") != null, 3));
                     Assert.Single(System.Array.FindAll(box.Effect, t => t.gameObject.activeSelf));
+
+                    // The drop then shows and flies to 3.5 above the army, where it goes.
+                    GameObject drop = null;
+                    Assert.True(Player.RunUntil(() => (drop = GameObject.Find("EnvironmentRoot/CopySceneRoot/CopyMapRoot/FX_wupin_diaoluo_tuiwei(Clone)")) != null && drop.activeSelf, 3));
+                    Vector3 last = drop.transform.position;
+                    Assert.True(Player.RunUntil(() => { if (drop != null) last = drop.transform.position; return drop == null; }, 5));
+                    Vector3 above = CopyMapManager.Current.playerArm.transform.position + new Vector3(0f, 3.5f, 0f);
+                    Assert.True(Vector3.Distance(last, above) < 0.5f, last + " vs " + above);
                 }
                 finally { Stop(lua); }
             }
@@ -307,6 +315,80 @@ namespace Game.Tests
                     Assert.Equal(kept, data.getCurrentPosition());
                 }
                 finally { Stop(lua); }
+            }
+        }
+
+        [Fact]
+        public void ATargetOnTheNextFloorSendsTheArmyUpTheStairsAndIsKept()
+        {
+            using (ServerProcess srv = new ServerProcess())
+            {
+                LevelManager level;
+                LuaManager lua = Start(srv, out level);
+                try
+                {
+                    EnterFloor(lua, level);
+                    CopyDataManager data = AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager");
+                    GameObject stairs = data.MapItemDic[TriggerType.GateNext][33];
+
+                    // Floor 2 lies below and floor 3 has no way down: such a target is dropped, the army stays.
+                    data.MoveAndTrigger(2, 5, 5, "21");
+                    Assert.Null(data.getTargetInfo());
+                    Assert.Empty(CopyMapManager.Current.selectObject);
+
+                    data.MoveAndTrigger(4, 8, 9, "41");
+                    TargetInfo kept = data.getTargetInfo();
+                    Assert.Equal(new object[] { 4, 8, 9, "41" }, new object[] { kept.floor, kept.x, kept.z, kept.objName });
+                    Assert.Same(stairs, Assert.Single(CopyMapManager.Current.selectObject));
+                    Transform role = CopyMapManager.Current.playerArm.transform;
+                    Assert.True(Player.RunUntil(() => Vector3.Distance(role.position, stairs.transform.position) < 4.5f, 5), role.position.ToString());
+                }
+                finally { Stop(lua); }
+            }
+        }
+
+        [Fact]
+        public void ARobotIsAModelOnItsPuppetAndGoesWhenItsPauseEndsFlagged()
+        {
+            Player.Reset();
+            Mina.Event.clearFiredEvents();
+            LuaManager lua = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
+            lua.InitStart();
+            try
+            {
+                AppFacade.Instance.AddManager<ConfigManager>("ConfigManager").Init();
+                CopyRobotManager robots = new GameObject("CopyMapRoot").AddComponent<CopyRobotManager>();
+                robots.m_intervalTime = 1000f;                       // no random spawn decision in this test
+                PuppetData puppet = new PuppetData { guid = "r1", godId = 101, initPos = new Vector3(10f, 0f, 12f) };
+                Assert.True(robots.CreateRobotByData(puppet));
+                Assert.False(robots.CreateRobotByData(puppet));      // a guid is made once
+
+                // The model (hero 101's robot model) stands on the ground above its puppet on the puppet plane.
+                Transform model = robots.m_robotRootTrans.Find("robot_r1");
+                Transform puppetTrans = robots.m_robotRootTrans.Find("puppet_r1");
+                Assert.Equal(new Vector3(10f, 0f, 12f), model.localPosition);
+                Assert.Equal(new Vector3(10f, CopyRobotManager.PuppetLineY, 12f), puppetTrans.localPosition);
+                Assert.False(model.Find("Arrow").gameObject.activeSelf);
+                Assert.Equal(8f, puppetTrans.GetComponent<UnityEngine.AI.NavMeshAgent>().speed);
+
+                // Walking: the model follows its puppet's x and z.
+                RobotMoveBehaviour walker = robots.m_robotDic["r1"];
+                walker.SetDestination(new Vector3(14f, CopyRobotManager.PuppetLineY, 12f));
+                Player.RunFrames(5);
+                Assert.Equal(puppetTrans.localPosition.x, model.localPosition.x, 3);
+                Assert.True(model.localPosition.x > 10f);
+
+                // Flagged to leave, it goes when its walk ends and the pause runs out: both objects with it.
+                walker.BRemoveWhenWaiting = true;
+                Assert.True(Player.RunUntil(() => { Mina.Event.processOutEvents(); return !robots.m_robotDic.ContainsKey("r1"); }, 10));
+                Player.RunFrames(1);
+                Assert.Null(robots.m_robotRootTrans.Find("robot_r1"));
+                Assert.Null(robots.m_robotRootTrans.Find("puppet_r1"));
+            }
+            finally
+            {
+                lua.Close();
+                Player.Reset();
             }
         }
 
