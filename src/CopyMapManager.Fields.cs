@@ -23,7 +23,7 @@ public partial class CopyMapManager
     public float mapRange_y;
     public float mapRange_z;
     public Transform parentTrans;
-    public Dictionary<int, GameObject> performance_MapEffectDic;
-    public Dictionary<int, GameObject> performance_MapModelDic;
+    public Dictionary<int, GameObject> performance_MapEffectDic = new Dictionary<int, GameObject>();
+    public Dictionary<int, GameObject> performance_MapModelDic = new Dictionary<int, GameObject>();
     public GameObject playerArm;
 }

@@ -353,6 +353,38 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AStoryScenePlacesTurnsAndClearsItsModels()
+        {
+            using (ServerProcess srv = new ServerProcess())
+            {
+                LevelManager level;
+                LuaManager lua = Start(srv, out level);
+                try
+                {
+                    EnterFloor(lua, level);
+                    lua.lua["copyMap"] = CopyMapManager.Current;
+                    // Script values are hundredths: (2350, 0, 1000) is (23.5, 0, 10), size 150 is scale 1.5.
+                    lua.DoString("copyMap:MapNode_Create(7, 'Model/Copy/bandit', 2350, 0, 1000, 150, 90)" +
+                                 " copyMap:MapEffect_Create(8, 'Animation/effect/FX_Bigmonster', 100, 200, 300, 50)");
+                    GameObject model = CopyMapManager.Current.performance_MapModelDic[7];
+                    Assert.Equal(new Vector3(23.5f, 0f, 10f), model.transform.position);
+                    Assert.Equal(new Vector3(1.5f, 1.5f, 1.5f), model.transform.localScale);
+                    Assert.Equal(90f, model.transform.eulerAngles.y, 3);
+                    Assert.Same(CopyMapManager.Current.transform.parent, model.transform.parent);
+                    GameObject effect = CopyMapManager.Current.performance_MapEffectDic[8];
+                    Assert.Equal(new Vector3(1f, 2f, 3f), effect.transform.position);
+
+                    lua.DoString("copyMap:MapModel_Clear(0) copyMap:MapEffect_Clear(8)");
+                    Player.RunFrames(1);
+                    Assert.Empty(CopyMapManager.Current.performance_MapModelDic);
+                    Assert.Empty(CopyMapManager.Current.performance_MapEffectDic);
+                    Assert.True(model == null && effect == null);
+                }
+                finally { Stop(lua); }
+            }
+        }
+
+        [Fact]
         public void ARobotIsAModelOnItsPuppetAndGoesWhenItsPauseEndsFlagged()
         {
             Player.Reset();
