@@ -228,8 +228,8 @@ public partial class Build : MonoBehaviour
                     if ("chengbao" == m_currBuild.name){
                         lzc = m_currBuild.Find("Bind_Foot").Find("lzc");
                     }
-                    // Whenever Bind_Foot exists, its first child is taken as the flashing sprite,
-                    // so Bind_Foot needs at least one child.
+                    // Whenever Bind_Foot exists, its first child is taken as the flashing sprite
+                    // (the castle, chengbao, keeps its lzc found above), so Bind_Foot needs at least one child.
                     Transform a = m_currBuild.Find("Bind_Foot");
                     if (a && "chengbao" != m_currBuild.name)
                     {

@@ -603,12 +603,12 @@ namespace LuaFramework
         Gift,                    //获取奖励
         Buff,                    //走上buff区域
         BuildOpenFrame,          //查看建筑口子
+        OTHER, BREAK, BUILDDUY, OWNER, NextCopy, QieCuo, NewBuilding, GIFT, ANSWER,
         /// <summary>
         /// COUNT equals the number of trigger types before it and only stays correct if it remains
         /// last.
         /// </summary>
         COUNT,
-        OTHER, BREAK, BUILDDUY, OWNER, NextCopy, QieCuo, NewBuilding, GIFT, ANSWER,
     }
 
     /// <summary>

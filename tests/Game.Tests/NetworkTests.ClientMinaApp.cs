@@ -1,6 +1,3 @@
-// Waiting for clientMinaApp to compile (it adds LevelManager, see SceneTests.LevelManager.cs). When
-// src/clientMinaApp.cs, clientMinaApp.Fields.cs and clientMinaAppWrap.cs are in the build and LuaBinder has
-// `clientMinaAppWrap.Register(L);`, move this file into tests/Game.Tests/. It passed against stand-in data managers.
 using System;
 using System.Net;
 using System.Net.Sockets;

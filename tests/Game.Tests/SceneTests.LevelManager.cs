@@ -1,6 +1,3 @@
-// Waiting for LevelManager to compile (it needs ConfigManager and CorpsDataManager.Battle, which wait for the
-// battle cluster). When src/LevelManager.cs and src/LevelManager.Fields.cs are in the build, move this file
-// into tests/Game.Tests/ (or paste its test into SceneTests.cs). It passed against stand-in data managers.
 using System.Collections.Generic;
 using Xunit;
 

@@ -10,8 +10,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The SDK's callbacks come back through Runloop, which the frame loop drives: these tests run alone,
-    // after the parallel ones, so no other test resets the host under them.
+    // The SDK's callbacks come back through Runloop, which the frame loop drives.
     [CollectionDefinition("SdkCallbacks", DisableParallelization = true)]
     public class SdkCallbacksCollection { }
 

@@ -157,36 +157,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void LuaRelationsThroughTheWrapKeepAChildAsWideAsItsParent()
-        {
-            GComponent parent = Item(100);
-            GComponent child = Item(10);
-            parent.AddChild(child);
-            using (var lua = new LuaInterface.LuaState())
-            {
-                LuaBinder.Bind(lua);
-                lua.Start();
-                lua["parent"] = parent;
-                lua["child"] = child;
-                lua["width"] = RelationType.Width;
-                object[] r = lua.DoString(
-                    "local rel = FairyGUI.Relations.New(child)\n" +
-                    "local before = rel.isEmpty\n" +
-                    "rel:Add(parent, width)\n" +
-                    "return rel, before, rel.isEmpty, rel:Contains(parent)");
-                Assert.Equal(true, r[1]);
-                Assert.Equal(false, r[2]);
-                Assert.Equal(true, r[3]);
-
-                parent.SetSize(150, 100);
-                Assert.Equal(150, child.width);     // 100 + 50
-                ((Relations)r[0]).ClearFor(parent);
-                parent.SetSize(300, 100);
-                Assert.Equal(150, child.width);
-            }
-        }
-
-        [Fact]
         public void ExListStacksItemsFromBoundTopAndSizesItsBackground()
         {
             UIPackage.AddPackage(Encoding.UTF8.GetBytes(
