@@ -70,9 +70,6 @@ namespace FairyGUI
             }
         }
 
-        /// <summary>Dispatches a click as if the user had clicked the button.</summary>
-        public void FireClick(bool downEffect) { onClick.Call(); }
-
         void __click(EventContext context)
         {
             if (mode == ButtonMode.Check)
@@ -226,7 +223,6 @@ namespace FairyGUI
         public VertAlignType verticalAlign;
         public FillType fill;
         public bool autoSize;
-        public bool showErrorSign;
 
         protected override void CreateDisplayObject()
         {
@@ -428,20 +424,6 @@ namespace FairyGUI
                 initCallback(obj);
             return obj;
         }
-
-        public void ReturnObject(GObject obj)
-        {
-            string url = obj.resourceURL;
-            if (url == null)
-                return;
-            Queue<GObject> q;
-            if (!_pool.TryGetValue(url, out q))
-            {
-                q = new Queue<GObject>();
-                _pool.Add(url, q);
-            }
-            q.Enqueue(obj);
-        }
     }
 
     /// <summary>A list of items made from defaultItem (or itemProvider's urls), laid out in a column or a row.</summary>
@@ -454,7 +436,6 @@ namespace FairyGUI
         public ListLayoutType layout;
         public int lineGap;
         public int columnGap;
-        public ListItemRenderer itemRenderer;
         public ListItemProvider itemProvider;
 
         public EventListener onClickItem { get { return GetListener("onClickItem"); } }
@@ -474,8 +455,6 @@ namespace FairyGUI
                 obj.visible = true;
             return obj;
         }
-
-        public void ReturnToPool(GObject obj) { _pool.ReturnObject(obj); }
 
         public GObject AddItemFromPool() { return AddItemFromPool(null); }
         public GObject AddItemFromPool(string url)
@@ -498,33 +477,6 @@ namespace FairyGUI
             child.onClick.Remove(__clickItem);
             ArrangeItems();
             return child;
-        }
-
-        public void RemoveChildToPoolAt(int index) { ReturnToPool(RemoveChildAt(index)); }
-        public void RemoveChildrenToPool()
-        {
-            while (numChildren > 0)
-                RemoveChildToPoolAt(numChildren - 1);
-        }
-
-        /// <summary>Setting it adds or removes pooled items to that count, then renders every item.</summary>
-        public int numItems
-        {
-            get { return numChildren; }
-            set
-            {
-                while (numChildren > value)
-                    RemoveChildToPoolAt(numChildren - 1);
-                while (numChildren < value)
-                {
-                    if (AddItemFromPool(itemProvider != null ? itemProvider(numChildren) : null) == null)
-                        break;
-                }
-                if (itemRenderer != null)
-                    for (int i = 0; i < numChildren; i++)
-                        itemRenderer(i, GetChildAt(i));
-                ArrangeItems();
-            }
         }
 
         void ArrangeItems()
@@ -584,16 +536,6 @@ namespace FairyGUI
         public float viewWidth { get { return owner.width; } }
         public float viewHeight { get { return owner.height; } }
 
-        public float percX
-        {
-            get { return _percX; }
-            set { _percX = Mathf.Clamp01(value); if (hzScrollBar != null) hzScrollBar.scrollPerc = _percX; }
-        }
-        public float percY
-        {
-            get { return _percY; }
-            set { _percY = Mathf.Clamp01(value); if (vtScrollBar != null) vtScrollBar.scrollPerc = _percY; }
-        }
         public float posX { get { return _percX * Mathf.Max(0, contentWidth - viewWidth); } }
         public float posY { get { return _percY * Mathf.Max(0, contentHeight - viewHeight); } }
     }

@@ -19,7 +19,6 @@ namespace FairyGUI
     /// <summary>Per-frame context handed to DisplayObject.Update.</summary>
     public class UpdateContext
     {
-        public int frameId;
     }
 
     public interface IFilter
@@ -60,7 +59,6 @@ namespace FairyGUI
             _region = region;
         }
 
-        public Texture nativeTexture { get { return _nativeTexture; } }
         public Rect region { get { return _region; } }
         public int width { get { return (int)_region.width; } }
         public int height { get { return (int)_region.height; } }

@@ -14,10 +14,6 @@ namespace FairyGUI
         public object data;
         internal bool _stopsPropagation;
         internal bool _defaultPrevented;
-
-        public void StopPropagation() { _stopsPropagation = true; }
-        public void PreventDefault() { _defaultPrevented = true; }
-        public bool isDefaultPrevented { get { return _defaultPrevented; } }
     }
 
     /// <summary>Holds the callbacks of one event type of one dispatcher; Call runs them.</summary>
@@ -40,7 +36,6 @@ namespace FairyGUI
         public bool isEmpty { get { return _callback1 == null && _callback0 == null && _captureCallback == null; } }
 
         public void AddCapture(EventCallback1 callback) { _captureCallback -= callback; _captureCallback += callback; }
-        public void RemoveCapture(EventCallback1 callback) { _captureCallback -= callback; }
         public void Add(EventCallback1 callback) { _callback1 -= callback; _callback1 += callback; }
         public void Remove(EventCallback1 callback) { _callback1 -= callback; }
         public void Add(EventCallback0 callback) { _callback0 -= callback; _callback0 += callback; }
@@ -99,7 +94,6 @@ namespace FairyGUI
         public void RemoveEventListener(string type, EventCallback1 callback) { var l = TryGetListener(type); if (l != null) l.Remove(callback); }
         public void RemoveEventListener(string type, EventCallback0 callback) { var l = TryGetListener(type); if (l != null) l.Remove(callback); }
         public void RemoveEventListeners() { _listeners = null; }
-        public bool hasEventListeners(string type) { var l = TryGetListener(type); return l != null && !l.isEmpty; }
 
         public bool DispatchEvent(string type) { return DispatchEvent(type, null); }
         public bool DispatchEvent(string type, object data)

@@ -12,7 +12,6 @@ namespace FairyGUI
         List<Transition> _transitions;
 
         public Container container { get; private set; }
-        public Container rootContainer { get { return container; } }
         public ScrollPane scrollPane { get; private set; }
 
         protected override void CreateDisplayObject()
@@ -27,8 +26,6 @@ namespace FairyGUI
 
         public bool opaque { get { return container.opaque; } set { container.opaque = value; } }
         public int numChildren { get { return _children.Count; } }
-        public List<Controller> Controllers { get { return _controllers; } }
-        public List<Transition> Transitions { get { return _transitions; } }
 
         public GObject AddChild(GObject child) { return AddChildAt(child, _children.Count); }
 
@@ -88,31 +85,6 @@ namespace FairyGUI
             return null;
         }
 
-        /// <summary>"a.b.c": a child of a child, by names.</summary>
-        public GObject GetChildByPath(string path)
-        {
-            GComponent gcom = this;
-            GObject obj = null;
-            foreach (string part in path.Split('.'))
-            {
-                if (gcom == null)
-                    return null;
-                obj = gcom.GetChild(part);
-                if (obj == null)
-                    return null;
-                gcom = obj as GComponent;
-            }
-            return obj;
-        }
-
-        public GObject GetChildById(string id)
-        {
-            foreach (GObject child in _children)
-                if (child.id == id)
-                    return child;
-            return null;
-        }
-
         public int GetChildIndex(GObject child) { return _children.IndexOf(child); }
 
         public void SetChildIndex(GObject child, int index)
@@ -143,8 +115,6 @@ namespace FairyGUI
             return null;
         }
 
-        public Controller GetControllerAt(int index) { return _controllers[index]; }
-
         public Transition GetTransition(string name)
         {
             foreach (Transition t in _transitions)
@@ -152,8 +122,6 @@ namespace FairyGUI
                     return t;
             return null;
         }
-
-        public Transition GetTransitionAt(int index) { return _transitions[index]; }
 
         /// <summary>
         /// Builds size, controllers, children (with their relations) and transitions from a
@@ -237,7 +205,6 @@ namespace FairyGUI
 
         public string name = string.Empty;
         public GComponent parent;
-        public bool autoRadioGroupDepth;
 
         public EventListener onChanged { get { return GetListener("onChanged"); } }
 
@@ -249,10 +216,6 @@ namespace FairyGUI
                 _pageNames.AddRange(pages.Split(','));
             _selectedIndex = _pageNames.Count > 0 ? Mathf.Clamp(xml.GetAttributeInt("selected", 0), 0, _pageNames.Count - 1) : -1;
         }
-
-        public int pageCount { get { return _pageNames.Count; } }
-        public int previsousIndex { get { return _previousIndex; } }
-        public string previousPage { get { return _previousIndex >= 0 && _previousIndex < _pageNames.Count ? _pageNames[_previousIndex] : null; } }
 
         /// <summary>Setting it fires onChanged when the index changes; out-of-range values throw.</summary>
         public int selectedIndex
@@ -286,22 +249,6 @@ namespace FairyGUI
             get { return _selectedIndex >= 0 && _selectedIndex < _pageNames.Count ? _pageNames[_selectedIndex] : null; }
             set { int i = _pageNames.IndexOf(value); if (i >= 0) selectedIndex = i; }
         }
-
-        public void SetSelectedPage(string value)
-        {
-            int i = _pageNames.IndexOf(value);
-            if (i >= 0)
-                SetSelectedIndex(i);
-        }
-
-        public string GetPageName(int index) { return _pageNames[index]; }
-        public bool HasPage(string aName) { return _pageNames.Contains(aName); }
-        public void AddPage(string aName)
-        {
-            _pageNames.Add(aName ?? string.Empty);
-            if (_selectedIndex < 0)
-                _selectedIndex = 0;
-        }
     }
 
     public delegate void PlayCompleteCallback();
@@ -317,7 +264,6 @@ namespace FairyGUI
         public string name;
         public float duration;
         public float timeScale = 1;
-        public bool invalidateBatchingEveryFrame;
 
         public Transition(GComponent owner) { this.owner = owner; }
 

@@ -51,7 +51,6 @@ namespace FairyGUI
         }
         public bool onStage { get { return displayObject.stage != null; } }
         public bool isDisposed { get { return _disposed; } }
-        public string resourceURL { get { return packageItem != null ? "ui://" + packageItem.owner.id + packageItem.id : null; } }
 
         public EventListener onClick { get { return GetListener("onClick"); } }
         public EventListener onRightClick { get { return GetListener("onRightClick"); } }
@@ -109,7 +108,6 @@ namespace FairyGUI
 
         public float pivotX { get { return displayObject.pivot.x; } set { SetPivot(value, pivotY); } }
         public float pivotY { get { return displayObject.pivot.y; } set { SetPivot(pivotX, value); } }
-        public bool pivotAsAnchor { get { return _pivotAsAnchor; } }
         public void SetPivot(float xv, float yv) { SetPivot(xv, yv, false); }
         public void SetPivot(float xv, float yv, bool asAnchor)
         {
@@ -134,16 +132,10 @@ namespace FairyGUI
         public GComponent asCom { get { return this as GComponent; } }
         public GButton asButton { get { return this as GButton; } }
         public GProgressBar asProgress { get { return this as GProgressBar; } }
-        public GSlider asSlider { get { return this as GSlider; } }
         public GTextField asTextField { get { return this as GTextField; } }
-        public GRichTextField asRichTextField { get { return this as GRichTextField; } }
-        public GTextInput asTextInput { get { return this as GTextInput; } }
         public GLoader asLoader { get { return this as GLoader; } }
-        public GList asList { get { return this as GList; } }
         public GGraph asGraph { get { return this as GGraph; } }
         public GGroup asGroup { get { return this as GGroup; } }
-        public GImage asImage { get { return this as GImage; } }
-        public GMovieClip asMovieClip { get { return this as GMovieClip; } }
 
         public Vector2 GlobalToLocal(Vector2 pt) { return displayObject.GlobalToLocal(pt); }
         public Vector2 LocalToGlobal(Vector2 pt) { return displayObject.LocalToGlobal(pt); }
@@ -154,7 +146,6 @@ namespace FairyGUI
 
         public void AddRelation(GObject target, RelationType relationType) { relations.Add(target, relationType, false); }
         public void AddRelation(GObject target, RelationType relationType, bool usePercent) { relations.Add(target, relationType, usePercent); }
-        public void RemoveRelation(GObject target, RelationType relationType) { relations.Remove(target, relationType); }
 
         /// <summary>Centres the object in its parent (GRoot when it has none).</summary>
         public void Center() { Center(false); }
@@ -272,12 +263,9 @@ namespace FairyGUI
         TextFormat _textFormat = new TextFormat();
 
         public override string text { get { return _text; } set { _text = value ?? string.Empty; } }
-        public TextFormat textFormat { get { return _textFormat; } set { _textFormat = value; } }
         public Color color { get { return _textFormat.color; } set { _textFormat.color = value; } }
         public AlignType align { get { return _textFormat.align; } set { _textFormat.align = value; } }
         public VertAlignType verticalAlign;
-        public bool singleLine;
-        public bool UBBEnabled;
 
         internal override void Setup(XML xml)
         {
@@ -291,10 +279,6 @@ namespace FairyGUI
 
     public class GTextInput : GTextField
     {
-        public string promptText;
-        public bool editable = true;
-        public int maxLength;
         public EventListener onChanged { get { return GetListener("onChanged"); } }
-        public EventListener onSubmit { get { return GetListener("onSubmit"); } }
     }
 }

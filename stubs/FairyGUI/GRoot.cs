@@ -78,16 +78,12 @@ namespace FairyGUI
             }
         }
 
-        public bool hasModalWindow { get { return _modalLayer != null && _modalLayer.parent != null; } }
-
         public void ShowWindow(Window win)
         {
             AddChild(win);
             AdjustModalLayer();
             win.InternalOnShown();
         }
-
-        public void HideWindow(Window win) { win.Hide(); }
 
         public void HideWindowImmediately(Window win) { HideWindowImmediately(win, false); }
         public void HideWindowImmediately(Window win, bool dispose)
@@ -111,21 +107,6 @@ namespace FairyGUI
             }
         }
 
-        public Window GetTopWindow()
-        {
-            for (int i = numChildren - 1; i >= 0; i--)
-                if (GetChildAt(i) is Window)
-                    return (Window)GetChildAt(i);
-            return null;
-        }
-
-        public void CloseAllWindows()
-        {
-            for (int i = numChildren - 1; i >= 0; i--)
-                if (i < numChildren && GetChildAt(i) is Window)
-                    HideWindowImmediately((Window)GetChildAt(i));
-        }
-
         /// <summary>Puts the modal layer just under the topmost modal window, or removes it.</summary>
         void AdjustModalLayer()
         {
@@ -146,8 +127,6 @@ namespace FairyGUI
             if (_modalLayer != null && _modalLayer.parent != null)
                 RemoveChild(_modalLayer);
         }
-
-        public bool hasAnyPopup { get { return _popups.Count > 0; } }
 
         public void ShowPopup(GObject popup) { ShowPopup(popup, null); }
         /// <summary>Shows popup on top, below target when given (else at the touch position); a touch elsewhere hides it.</summary>
@@ -236,10 +215,8 @@ namespace FairyGUI
 
         public GComponent frame { get { return _contentPane != null ? _contentPane.GetChild("frame") as GComponent : null; } }
         public bool isShowing { get { return parent != null; } }
-        public bool isTop { get { return parent != null && parent.GetChildIndex(this) == parent.numChildren - 1; } }
 
         public void Show() { GRoot.inst.ShowWindow(this); }
-        public void ShowOn(GRoot r) { r.ShowWindow(this); }
 
         public void Hide()
         {
@@ -260,25 +237,7 @@ namespace FairyGUI
             Dispose();
         }
 
-        public void ToggleStatus()
-        {
-            if (isTop)
-                Hide();
-            else
-                Show();
-        }
-
         public void BringToFront() { GRoot.inst.BringToFront(this); }
-
-        public void CenterOn(GRoot r, bool restraint)
-        {
-            SetXY((int)((r.width - width) / 2), (int)((r.height - height) / 2));
-            if (restraint)
-            {
-                AddRelation(r, RelationType.Center_Center);
-                AddRelation(r, RelationType.Middle_Middle);
-            }
-        }
 
         public void Init()
         {

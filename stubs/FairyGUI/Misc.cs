@@ -63,7 +63,6 @@ namespace FairyGUI
     public class GTweener
     {
         public object target;
-        public object userData;
     }
 
     public delegate void GTweenCallback();
@@ -80,7 +79,6 @@ namespace FairyGUI
         public TreeNode(bool hasChild) { if (hasChild) _children = new List<TreeNode>(); }
 
         public TreeNode parent { get; private set; }
-        public bool isFolder { get { return _children != null; } }
         public int numChildren { get { return _children != null ? _children.Count : 0; } }
 
         public TreeNode AddChild(TreeNode child)

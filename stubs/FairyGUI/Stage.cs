@@ -54,9 +54,6 @@ namespace FairyGUI
             SetSize(Screen.width, Screen.height);
         }
 
-        public float stageWidth { get { return Screen.width; } }
-        public float stageHeight { get { return Screen.height; } }
-
         /// <summary>Touch/mouse position in stage coordinates (y down).</summary>
         public Vector2 touchPosition
         {

@@ -74,8 +74,6 @@ namespace FairyGUI
             return name != null && _packageInstByName.TryGetValue(name, out pkg) ? pkg : null;
         }
 
-        public static List<UIPackage> GetPackages() { return new List<UIPackage>(_packageList); }
-
         /// <summary>Adds the package whose description is the "_fui" text asset in the bundle.</summary>
         public static UIPackage AddPackage(AssetBundle bundle)
         {
@@ -288,8 +286,6 @@ namespace FairyGUI
             return _itemsByName.TryGetValue(resName, out pi) ? pi : null;
         }
 
-        public List<PackageItem> GetItems() { return new List<PackageItem>(_items); }
-
         /// <summary>An image item's texture: the loader function's texture when the package has one, else a blank of the item's size.</summary>
         public NTexture GetItemTexture(PackageItem item)
         {
@@ -462,16 +458,6 @@ namespace FairyGUI
             _fontFactory[font.name] = font;
             if (alias != null)
                 _fontFactory[alias] = font;
-        }
-
-        public static void UnregisterFont(BaseFont font)
-        {
-            List<string> keys = new List<string>();
-            foreach (KeyValuePair<string, BaseFont> kv in _fontFactory)
-                if (kv.Value == font)
-                    keys.Add(kv.Key);
-            foreach (string key in keys)
-                _fontFactory.Remove(key);
         }
 
         /// <summary>The font registered under name; an unknown name makes and registers a dynamic font of that name.</summary>

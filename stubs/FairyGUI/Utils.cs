@@ -154,7 +154,6 @@ namespace FairyGUI.Utils
 
         public int position { get { return _pointer; } set { _pointer = value; } }
         public int length { get { return _length; } }
-        public bool bytesAvailable { get { return _pointer < _length; } }
 
         public byte ReadByte() { return _data[_offset + _pointer++]; }
         public bool ReadBool() { return ReadByte() == 1; }
@@ -163,25 +162,6 @@ namespace FairyGUI.Utils
             int start = _offset + _pointer;
             _pointer += 2;
             return (short)((_data[start] << 8) | _data[start + 1]);
-        }
-        public int ReadInt()
-        {
-            int start = _offset + _pointer;
-            _pointer += 4;
-            return (_data[start] << 24) | (_data[start + 1] << 16) | (_data[start + 2] << 8) | _data[start + 3];
-        }
-        public float ReadFloat()
-        {
-            int bits = ReadInt();
-            return System.BitConverter.Int32BitsToSingle(bits);
-        }
-        /// <summary>A UTF-8 string prefixed by its byte length as an unsigned short.</summary>
-        public string ReadString()
-        {
-            int len = (ushort)ReadShort();
-            string result = Encoding.UTF8.GetString(_data, _offset + _pointer, len);
-            _pointer += len;
-            return result;
         }
     }
 }
