@@ -1,3 +1,4 @@
+using System.Linq;
 using BehaviorDesigner.Runtime;
 using LuaFramework;
 using UnityEngine;
@@ -166,6 +167,50 @@ namespace Game.Tests
                     Assert.Equal(other == t, Enabled(unit, (BehaviorTreeType)other));
             }
             Player.Reset();
+        }
+
+        /// <summary>
+        /// The battle of BattleTests, the player's two troops placed back from the enemy (CTroop.HandleOnPlacePostion,
+        /// as when a troop is dragged on the field): after fightStart BattlefieldLogic ticks the units' Attack trees
+        /// (BehaviorManager on Manual), and a footman at the back finds an enemy (HeroFindTarget), walks to it on its
+        /// path (HeroFindPathTarget) and strikes it (HeroAttackTarget) until it loses hp.
+        /// </summary>
+        [Fact]
+        public void InTheBattleTheAttackTreeFindsAnEnemyWalksToItAndStrikesIt()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                BattleManager bm = keep(BattleTests.LoadBattle(lua, new[] { 301, 302 }));
+                Assert.True(bm.Attend_Custom_War(1));
+                Player.RunFrames(30);
+                float x = -6f;
+                foreach (CTroop troop in bm.TroopObjDic.Values)
+                    if (troop.Camp == 1) { troop.HandleOnPlacePostion(x, 0f, -25f, Quaternion.identity); x += 12f; }
+                CUnit footman = bm.TroopObjDic.Values.Where(t => t.Camp == 1).SelectMany(t => t.UnitsMap.Values)
+                    .OfType<CFootman>().OrderBy(u => u.transform.position.z).First();
+                Vector3 start = footman.transform.position;
+
+                Assert.True(bm.fightStart());
+                Assert.Equal(UpdateIntervalType.Manual, BehaviorManager.instance.UpdateInterval);
+                Assert.True(Enabled(footman, BehaviorTreeType.Attack));
+                UnitAiFindPath path = footman.ProviderMgr.Get<UnitAiFindPath>();
+                bool walkedOnPath = false;
+                for (int f = 0; f < 900 && footman.GetAttributeManager().GetAttackCount() == 0; f++)
+                {
+                    Player.RunFrames(1);
+                    walkedOnPath |= path.GetIsOpenAIFind();
+                }
+                Assert.True(footman.GetAttributeManager().GetAttackCount() > 0);
+                Assert.True(walkedOnPath);
+                CUnit target = footman.CurTargetUnit;
+                Assert.Equal(2, target.GetAttributeManager().GetCamp());
+                Assert.True(Vector3.Distance(start, footman.transform.position) > 10f);
+                Assert.True(Vector3.Distance(footman.transform.position, target.transform.position) <= 3.5f);
+                Assert.False(path.GetIsOpenAIFind());                 // in range the path is closed
+
+                int hp = target.GetAttributeManager().GetCurHp();
+                Assert.True(BattleTests.RunFramesUntil(() => target.GetAttributeManager().GetCurHp() < hp, 300));
+            });
         }
     }
 }

@@ -15,13 +15,13 @@ namespace Game.Tests
         }
 
         /// <summary>Runs frames (no sleeping) until the condition holds, at most maxFrames.</summary>
-        static bool RunFramesUntil(System.Func<bool> condition, int maxFrames)
+        internal static bool RunFramesUntil(System.Func<bool> condition, int maxFrames)
         {
             for (int i = 0; i < maxFrames && !condition(); i += 10) Player.RunFrames(10);
             return condition();
         }
 
-        static int CampHp(BattleManager bm, int camp)
+        internal static int CampHp(BattleManager bm, int camp)
         {
             int hp = 0;
             foreach (CTroop troop in bm.TroopObjDic.Values)
@@ -41,7 +41,7 @@ namespace Game.Tests
         /// server pushes them) and the battle scene (EnvironmentRoot/BattleRoot with BattlefieldEnter),
         /// loaded by the scene events up to ready (enemy formation 601 from GlobalFunc.GetCorpsOppData).
         /// </summary>
-        static BattleManager LoadBattle(LuaManager lua, int[] ownCorps)
+        internal static BattleManager LoadBattle(LuaManager lua, int[] ownCorps)
         {
             ConfigManager config = AppFacade.Instance.AddManager<ConfigManager>("ConfigManager");
             CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
@@ -92,7 +92,7 @@ namespace Game.Tests
         }
 
         /// <summary>Runs a test on a fresh host from the repository root, leaving the battle afterwards.</summary>
-        static void WithBattleHost(System.Action<LuaManager, System.Func<BattleManager, BattleManager>> test)
+        internal static void WithBattleHost(System.Action<LuaManager, System.Func<BattleManager, BattleManager>> test)
         {
             string oldCwd = Directory.GetCurrentDirectory();
             for (var d = new DirectoryInfo(System.AppContext.BaseDirectory); d != null; d = d.Parent)
