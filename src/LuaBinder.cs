@@ -20,6 +20,8 @@ public static class LuaBinder
 		FairyGUI_DisplayObjectWrap.Register(L);
 		FairyGUI_DragDropManagerComWrap.Register(L);
 		FairyGUI_EaseTypeWrap.Register(L);
+		FairyGUI_GObjectWrap.Register(L);
+		FairyGUI_GComponentWrap.Register(L);
 		FairyGUI_GScrollBarWrap.Register(L);
 		FairyGUI_LongPressGestureWrap.Register(L);
 		FairyGUI_LuaUIHelperWrap.Register(L);
@@ -28,6 +30,7 @@ public static class LuaBinder
 		FairyGUI_PixelHitTestWrap.Register(L);
 		FairyGUI_RelationsWrap.Register(L);
 		FairyGUI_TextFormatWrap.Register(L);
+		FairyGUI_UIPackageWrap.Register(L);
 		FairyGUI_UIPainterWrap.Register(L);
 		LuaFramework_BaseDataInfoWrap.Register(L);
 		LuaFramework_BaseMonsterFormationDataWrap.Register(L);

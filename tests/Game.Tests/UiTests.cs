@@ -56,6 +56,27 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LuaCreatesTheUpdateWindowThroughTheWrapsAndSetsItsVersionText()
+        {
+            UnityEngine.Player.Reset();
+            ExUIPackage.LoadPackage("检查更新");
+            LuaFramework.LuaManager lm = AppFacade.Instance.AddManager<LuaFramework.LuaManager>(LuaFramework.ManagerName.Lua);
+            lm.InitStart();
+
+            object[] r = lm.lua.DoString(@"
+                local view = FairyGUI.UIPackage.CreateObject('检查更新', '更新版本界面')
+                view:GetChild('Txt_ResVersion').text = 'v1.2.3'
+                return view, view:GetChild('Txt_ResVersion').text");
+            GComponent view = (GComponent)r[0];
+            Assert.Equal("v1.2.3", view.GetChild("Txt_ResVersion").asTextField.text);
+            Assert.Equal("v1.2.3", r[1]);
+
+            lm.Close();
+            ExUIPackage.UnloadPackage("检查更新");
+            UnityEngine.Player.Reset();
+        }
+
+        [Fact]
         public void TipWindowButtonHidesTheWindowAndRunsTheRetryCallback()
         {
             ExUIPackage.LoadPackage("检查更新");
