@@ -4,5 +4,4 @@ using LuaFramework;
 
 public partial class CBaseBuilding
 {
-    public int mCamp;
 }

@@ -5,6 +5,5 @@ using LuaFramework;
 public partial class CEnergyTower
 {
     public GameObject hitEffect;
-    public int mCamp;
     public int mCurRound;
 }

@@ -5,7 +5,6 @@ using LuaFramework;
 public partial class CMosterPoint
 {
     public BattleManager mBattleManager;
-    public int mCamp;
     public Dictionary<uint, CTroop> mChildMonsterTroop;
     public int mCurRefershCount;
     public float mCurRefershTime;

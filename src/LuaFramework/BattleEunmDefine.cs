@@ -732,7 +732,7 @@ namespace LuaFramework
         MonsterPoint,
         MainBuilding,
         EnergyTower,
-        Base, MonsterRefreshPoint, TowerGroup,
+        Base = BaseBuilding, MonsterRefreshPoint = MonsterPoint, TowerGroup = MainBuilding,
     }
 
     public enum EColorType

@@ -14,7 +14,7 @@ namespace Game.Tests
 
         // The battle scene as it stands after its loading: Lua and the config tables up, BattlefieldEnter's
         // BattleManager with its BattlefieldLogic, onSceneInitFinish handled.
-        static BattleManager EnterBattle(out LuaManager lm)
+        static BattleManager EnterBattle(out LuaManager lm, string battle = null)
         {
             Player.Reset();
             lm = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
@@ -45,6 +45,7 @@ namespace Game.Tests
                 new GameObject("FX_xuanqukuan").transform.SetParent(goal.transform, false);
             }
             new GameObject("GodEffectPoint").transform.SetParent(root.transform, false);
+            if (battle != null) lm.DoString(battle);                   // which battle Lua says this is
             root.AddComponent<BattlefieldEnter>();
             Player.RunFrames(1);
             Mina.Event.fireIn("onSceneInitFinish", 1);
@@ -78,6 +79,25 @@ namespace Game.Tests
             return t;
         }
 
+        // A pool of `count` unit models: the prefab carries the Animator the unit plays, its shader controller
+        // and the bones the unit classes look up.
+        static void ModelPool(string pool, string path, int count)
+        {
+            GameObject model = null;
+            BattlePrefabManager.Instance.objectPoolManager.CreatePool(pool, 0, 100, path, ref model);
+            if (model.GetComponent<Animator>() == null)
+            {
+                model.AddComponent<Animator>();
+                ShaderColorController colors = model.AddComponent<ShaderColorController>();   // with its timings, as set on the prefab
+                colors.mChangeTimes = Enumerable.Repeat(0.1f, 10).ToArray();
+                colors.mStayTimes = Enumerable.Repeat(0.1f, 10).ToArray();
+                colors.mRevertTimes = Enumerable.Repeat(0.1f, 10).ToArray();
+                foreach (string bone in Bones) Bone(model.transform, bone);
+                Bone(model.transform, "Bip/Bone_WeaponRight_01/Bone_WeaponRight_02/FX_20024_WP").gameObject.AddComponent<ParticleSystem>();
+            }
+            BattlePrefabManager.Instance.objectPoolManager.CreatePool(pool, count, 100, path);
+        }
+
         // A troop of corps `cid`: `count` of its soldiers, run by the unit class `script`, deployed at `pos`.
         static CTroop Deploy(BattleManager bm, uint tid, int camp, int cid, string script, int count, Vector3 pos)
         {
@@ -85,15 +105,7 @@ namespace Game.Tests
             UnitInfo row = BattleWarriorManager.Instance.WarriorDataDic[corps._soldier1];
             string mode = row._modeName + "_" + script;
             string pool = mode + (camp == 1 ? "Self" : "");              // BattlePrefabManager.GetPoolName
-            GameObject model = null;                                     // the model prefab: the Animator the unit plays, its Bip
-            BattlePrefabManager.Instance.objectPoolManager.CreatePool(pool, 0, 100, row._path, ref model);
-            if (model.GetComponent<Animator>() == null)
-            {
-                model.AddComponent<Animator>();
-                foreach (string bone in Bones) Bone(model.transform, bone);
-                Bone(model.transform, "Bip/Bone_WeaponRight_01/Bone_WeaponRight_02/FX_20024_WP").gameObject.AddComponent<ParticleSystem>();
-            }
-            BattlePrefabManager.Instance.objectPoolManager.CreatePool(pool, count, 100, row._path);
+            ModelPool(pool, row._path, count);
             UnitSquareInfo square = new UnitSquareInfo();
             square._tid = tid;
             square._cid = cid;
@@ -185,6 +197,52 @@ namespace Game.Tests
         public void NearAndFarKindsWoundTheirFoes()
         {
             AssertAllWounded(Duels(new[] { "CRagnaros", "CSoulKing" }, 306, 90, bm => ProjectilePool("bolt", "Projectile/bolt")));
+        }
+
+        // A building prefab: its script, and the children the script looks up.
+        static void BuildingModel<T>(string path, params string[] children) where T : Component
+        {
+            GameObject model = Resources.Load<GameObject>(path);
+            foreach (string c in children) Bone(model.transform, c);
+            if (model.GetComponent<T>() == null) model.AddComponent<T>();
+        }
+
+        // Tower defence on map 2 (monster formation 603, battle type 9): the den sends its troop, the obelisk wears
+        // down, the raiders (SimpleAI) run into the defenders' keep one hit point each, and with the keep down
+        // BuildingIsAllDead gives camp 2 the victory its condition (EBuildAllDead) names.
+        [Fact]
+        public void RaidersBringDownTheKeepAndTheBuildingConditionEndsTheBattle()
+        {
+            BuildingModel<CBaseBuilding>("Building/keep");
+            BuildingModel<CEnergyTower>("Building/obelisk", "HitEffect");
+            BuildingModel<CMosterPoint>("Building/den");
+            BattleManager bm = EnterBattle(out LuaManager lm,
+                "function GlobalFunc.GetCorpsOppData() return { monsterId = 603, btype = 1, battleType = 9, isAi = 0, specialBattleID = 0 } end");
+            BuildingManager buildings = bm.battleLogic.m_BuildingManager;
+            Dictionary<int, CBuilding> dic = buildings.GetBuildingDic();
+            Assert.Equal(3, dic.Count);
+            CBuilding keep = dic.Values.OfType<CBaseBuilding>().Single();
+            CBuilding obelisk = dic.Values.OfType<CEnergyTower>().Single();
+            CBuilding den = dic.Values.OfType<CMosterPoint>().Single();
+            Assert.False(buildings.BuildingIsAllDead(1));
+
+            ModelPool("swordsman", "Prefabs/Unit/swordsman", 20);                         // for the den's Swordsmen
+            Deploy(bm, 100000, 1, 305, "CFootman", 1, new Vector3(40, 0, 40));          // a defender far off
+            CTroop raiders = Deploy(bm, 200000, 2, 307, "CFootman", 2, new Vector3(0, 0, 20));
+            Fight(bm);
+            int troops = bm.TroopObjDic.Count;
+            Debug.unityLogger.logEnabled = System.Environment.GetEnvironmentVariable("UNITS_LOG") != null;
+            Assert.True(Player.RunUntil(() => bm.battleLogic.OverFight, 10f), "keep hp " + keep.GetCurHp());
+            Debug.unityLogger.logEnabled = true;
+
+            Assert.True(keep.GetCurHp() <= 0);
+            Assert.True(buildings.BuildingIsAllDead(1));
+            Assert.Equal(2, bm.battleLogic.FightResult);
+            Assert.True(obelisk.GetCurHp() < obelisk.GetMaxHp());
+            Assert.Equal(0, den.GetCurHp());
+            Assert.Equal(troops + 1, bm.TroopObjDic.Count);                               // the den's troop
+            lm.Close();
+            Player.Reset();
         }
 
         //[Fact]

@@ -26,6 +26,7 @@ NewDataMgr("BaseCorpsDataMgr", {
     { id = 304, name = "Crossbowmen", des = "Bolts that pierce.", race = 2, type = 2, soldier1 = 404, value1 = 12, sIcon = "corps_304" },
     { id = 305, name = "Swordsmen", des = "Blades in close order.", race = 1, type = 1, soldier1 = 405, value1 = 20, sIcon = "corps_305" },
     { id = 306, name = "Flame Lords", des = "Strike near, burn afar.", race = 3, type = 3, soldier1 = 406, value1 = 1, sIcon = "corps_306" },
+    { id = 307, name = "Raiders", des = "They run for the keep.", race = 1, type = 1, soldier1 = 407, value1 = 2, sIcon = "corps_307" },
     { id = 303, name = "Griffin Riders", lev = 5, star = 3, race = 3, type = 3, soldier1 = 403, value1 = 6, super = true, visible = 1 },
 })
 
@@ -45,6 +46,8 @@ local formations = NewDataMgr("BaseMonsterFormationDataMgr", formationDefaults, 
     { id = 601, monster1 = 301, info1 = "3|1|2", monster2 = 302, info2 = "3|1|1", battleLv = 3, roleLv = 3 },
     { id = 602, monster1 = 303, info1 = "6|3|4", bossPos = 1, bosshp = 5000, weapon1 = 101, weapon1Lv = 2,
       auraEffectInfo = "Effect/aura_red,Effect/aura_dust", battleLv = 6, roleLv = 6 },
+    -- Tower defence on map 2 (victory condition 2).
+    { id = 603, monster1 = 307, info1 = "1|1|1", mapid = 2, conditions = 2 },
 })
 -- This table is read with "FuncGetById".
 BaseMonsterFormationDataMgr.FuncGetById = formations.FunGetById

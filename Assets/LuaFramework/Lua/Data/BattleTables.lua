@@ -9,6 +9,9 @@ EndingCondition = {
 AllVictoryConditions = {
     { conditionID = 1, fightingTime = 180, specialTarget = 0, percent = 0,
       victoryConditionTable = { { camp = 1, conditionTypes = { 1, 2 } }, { camp = 2, conditionTypes = { 1 } } } },
+    -- Tower defence: the attackers (camp 2) win when the defenders' buildings are all down.
+    { conditionID = 2, fightingTime = 180, specialTarget = 0, percent = 0,
+      victoryConditionTable = { { camp = 2, conditionTypes = { 4 } } } },
 }
 
 -- Troop slots of the player's army, by formation (embattle) id.
@@ -30,18 +33,31 @@ Terrains = {
       terrain01 = { { x = 0, y = 0, z = 0, rx = 0, ry = 0, rz = 0, sx = 1, sy = 1, sz = 1, name = "ground_grass" } },
       terrain02 = { { x = 0, y = 0, z = 40, rx = 0, ry = 0, rz = 0, sx = 60, sy = 4, sz = 2, name = "wall_north" } },
       terrain03 = { { x = 12, y = 0, z = 5, rx = 0, ry = 45, rz = 0, sx = 1, sy = 1, sz = 1, name = "rock_01" } } },
+    { mapid = 2,
+      terrain01 = { { x = 0, y = 0, z = 0, rx = 0, ry = 0, rz = 0, sx = 1, sy = 1, sz = 1, name = "ground_grass" } } },
 }
 
 Buildings = {
     { mapid = 1, buildingTable = {
         { x = 0, y = 0, z = 30, rx = 0, ry = 180, rz = 0, refreshID = 1, camp = 2, modelPath = "Building/tower",
           buildingType = 1, hp = 3000, radius = 4, specialTime = 0 } } },
+    -- Map 2 (tower defence): the defenders' keep (type 0), the attackers' obelisk (an energy tower, type 3,
+    -- losing a point a second) and their den (a monster point, type 1, sending one troop).
+    { mapid = 2, buildingTable = {
+        { x = 0, y = 0, z = -10, rx = 0, ry = 0, rz = 0, refreshID = 0, camp = 1, modelPath = "Building/keep",
+          buildingType = 0, hp = 2, radius = 2, specialTime = 0 },
+        { x = 20, y = 0, z = 20, rx = 0, ry = 180, rz = 0, refreshID = 0, camp = 2, modelPath = "Building/obelisk",
+          buildingType = 3, hp = 3, radius = 2, specialTime = 1 },
+        { x = -20, y = 0, z = 20, rx = 0, ry = 180, rz = 0, refreshID = 2, camp = 2, modelPath = "Building/den",
+          buildingType = 1, hp = 1, radius = 3, specialTime = 0 } } },
 }
 
 RefreshMonsterData = {
     { refreshID = 1, roundCount = 2, RefresDataTable = {
         { coprsID = 301, refresTime = 10, roundFlag = 0 },
         { coprsID = 302, refresTime = 20, roundFlag = 1 } } },
+    { refreshID = 2, roundCount = 1, RefresDataTable = {
+        { coprsID = 305, refresTime = 1, roundFlag = 1 } } },
 }
 
 SpecialBattlesData = {
