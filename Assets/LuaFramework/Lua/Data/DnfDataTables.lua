@@ -29,6 +29,8 @@ NewDataMgr("BaseDnfRdmNodeCfgDataMgr", {
     { id = 32, nodeId = 32, copyId = 3, nodeType = 5, name = "Iron Chest", itemid = 2002, trigger = 5, showtype = 1,
       posXs = 12, posYs = 24, modelPath = "Model/Copy/chest", changeModelPath1 = "0", changeModelPath2 = "0",
       effectPath = "0", fogEffect = "0", rewardEffect = "1" },
+    { id = 33, nodeId = 33, copyId = 3, nodeType = 12, name = "Stairs Up", trigger = 1, posXs = 36, posYs = 30,
+      modelPath = "Model/Copy/stairs", changeModelPath1 = "0", changeModelPath2 = "0", effectPath = "0", fogEffect = "0" },
 })
 
 NewDataMgr("BaseDnfJailDataMgr", { giftId = 0, energyCost = 0, duration = 0 }, {
@@ -60,4 +62,6 @@ NewDataMgr("BaseDutyDataMgr", {
       disc1 = "Reach the chest", end1Condition = "1", end1Gift = 9005, nextDuty = "502" },
     { id = 502, name = "Goblin Trouble", preDuty = 501, condition1 = 2, disc1 = "Defeat the goblins",
       End_Nodes_C = 11, end1Condition = "2", end1Gift = 9001 },
+    { id = 503, name = "The Iron Chest", copyId = 3, Begin_Nodes_C = 32, condition1 = 1, disc1 = "Reach the chest",
+      end1Condition = "1", end1Gift = 9005 },
 })
