@@ -13,7 +13,6 @@ namespace LuaInterface
         [DllImport(LIB)] public static extern IntPtr luaL_newstate();
         [DllImport(LIB)] public static extern void luaL_openlibs(IntPtr L);
         [DllImport(LIB)] public static extern void lua_close(IntPtr L);
-        [DllImport(LIB)] public static extern IntPtr lua_newthread(IntPtr L);
         [DllImport(LIB)] public static extern int lua_gettop(IntPtr L);
         [DllImport(LIB)] public static extern void lua_settop(IntPtr L, int idx);
         [DllImport(LIB)] public static extern void lua_pushvalue(IntPtr L, int idx);
@@ -54,7 +53,6 @@ namespace LuaInterface
         public static void lua_insert(IntPtr L, int idx) { lua_rotate(L, idx, 1); }
         public static void lua_remove(IntPtr L, int idx) { lua_rotate(L, idx, -1); lua_pop(L, 1); }
         public static void lua_newtable(IntPtr L) { lua_createtable(L, 0, 0); }
-        public static bool lua_isnil(IntPtr L, int idx) { return lua_type(L, idx) == (int)LuaTypes.LUA_TNIL; }
         public static int lua_pcall(IntPtr L, int nargs, int nresults, int errfunc) { return lua_pcallk(L, nargs, nresults, errfunc, IntPtr.Zero, IntPtr.Zero); }
         public static void lua_pushglobaltable(IntPtr L) { lua_rawgeti(L, LuaIndexes.LUA_REGISTRYINDEX, LuaIndexes.LUA_RIDX_GLOBALS); }
         public static double lua_tonumber(IntPtr L, int idx) { int isnum; return lua_tonumberx(L, idx, out isnum); }
@@ -65,11 +63,6 @@ namespace LuaInterface
         {
             if (s == null) { lua_pushnil(L); return; }
             byte[] b = Encoding.UTF8.GetBytes(s);
-            lua_pushlstring(L, b, (UIntPtr)b.Length);
-        }
-
-        public static void lua_pushbytes(IntPtr L, byte[] b)
-        {
             lua_pushlstring(L, b, (UIntPtr)b.Length);
         }
 

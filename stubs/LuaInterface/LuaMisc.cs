@@ -6,7 +6,6 @@ namespace LuaInterface
     public static class LuaIndexes
     {
         public const int LUA_REGISTRYINDEX = -1001000;
-        public const int LUA_RIDX_MAINTHREAD = 1;
         public const int LUA_RIDX_GLOBALS = 2;
     }
 
@@ -42,12 +41,9 @@ namespace LuaInterface
     /// <summary>Only named by LuaHook; the hook API is not used.</summary>
     public struct Lua_Debug
     {
-        public int eventcode;
         public IntPtr name;
-        public IntPtr namewhat;
         public IntPtr what;
         public IntPtr source;
-        public int currentline;
     }
 
     public class LuaException : Exception

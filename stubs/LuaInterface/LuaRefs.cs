@@ -34,8 +34,6 @@ namespace LuaInterface
             GC.SuppressFinalize(this);
         }
 
-        public LuaState GetLuaState() { return luaState; }
-
         public bool IsAlive { get { return !beDisposed && luaState != null && luaState.IsAlive; } }
 
         internal void PushRef(IntPtr toL)

@@ -162,14 +162,6 @@ namespace LuaInterface
             return tid >= 0 && tid < classTypes.Count ? classTypes[tid] : null;
         }
 
-        internal bool PushClass(IntPtr L, Type t)
-        {
-            int r;
-            if (!classes.TryGetValue(t, out r)) return false;
-            LuaDLL.lua_rawgeti(L, LuaIndexes.LUA_REGISTRYINDEX, r);
-            return true;
-        }
-
         public void BeginClass(Type t, Type baseType, string name = null)
         {
             current = GetOrCreateClass(t);
@@ -406,12 +398,6 @@ namespace LuaInterface
         public object[] DoString(string chunk, string chunkName = "LuaState.cs")
         {
             return Execute(Encoding.UTF8.GetBytes(chunk), chunkName);
-        }
-
-        public void Require(string fileName)
-        {
-            LuaDLL.lua_pushstring(L, fileName);
-            CallHelper("require", 1, 0);
         }
 
         object[] Execute(byte[] buffer, string chunkName)

@@ -60,7 +60,6 @@ namespace LuaInterface
         public static void PushSealed<T>(IntPtr L, T o) { Push(L, o); }
         public static void PushValue(IntPtr L, object o) { Push(L, o); }
         public static void PushValue<T>(IntPtr L, T o) { Push(L, o); }
-        public static void PushStruct(IntPtr L, object o) { Push(L, o); }
 
         [MonoPInvokeCallback(typeof(LuaCSFunction))]
         public static int op_ToString(IntPtr L)

@@ -206,8 +206,6 @@ namespace UnityEngine
 
         internal AssetBundleRequest(Func<Object[]> load) { m_load = load; }
 
-        public Object[] allAssets { get { return m_result ?? new Object[0]; } }
-
         internal override bool Tick()
         {
             m_result = m_load();

@@ -130,7 +130,6 @@ namespace UnityEngine
             else if (s_held.Remove(key)) s_up.Add(key);
         }
 
-        public static bool GetKey(KeyCode key) { return s_held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return s_down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return s_up.Contains(key); }
         public static bool GetMouseButton(int button) { return s_held.Contains(KeyCode.Mouse0 + button); }

@@ -15,7 +15,6 @@ namespace UnityEngine.SceneManagement
 
         public string name { get { return m_name; } }
         public int buildIndex { get { return m_buildIndex; } }
-        public bool IsValid() { return m_name != null; }
 
         public static bool operator ==(Scene a, Scene b) { return a.m_name == b.m_name && a.m_buildIndex == b.m_buildIndex; }
         public static bool operator !=(Scene a, Scene b) { return !(a == b); }
@@ -74,7 +73,6 @@ namespace UnityEngine.SceneManagement
                 {
                     FrameLoop.UnloadScene();
                     s_active = m_scene;
-                    Time.s_levelLoadTime = Time.s_time;
                 }
                 Complete();
                 if (sceneLoaded != null) sceneLoaded(m_scene, m_mode);

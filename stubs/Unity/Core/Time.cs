@@ -6,7 +6,7 @@ namespace UnityEngine
     public class Time
     {
         static readonly Stopwatch s_clock = Stopwatch.StartNew();
-        internal static float s_time, s_unscaledTime, s_deltaTime, s_unscaledDeltaTime, s_fixedTime, s_levelLoadTime;
+        internal static float s_time, s_unscaledTime, s_deltaTime, s_unscaledDeltaTime, s_fixedTime;
         internal static int s_frameCount;
         internal static bool s_inFixedStep;
         static float s_timeScale = 1f;
@@ -17,12 +17,10 @@ namespace UnityEngine
         public static float unscaledTime { get { return s_unscaledTime; } }
         public static float unscaledDeltaTime { get { return s_unscaledDeltaTime; } }
         public static float realtimeSinceStartup { get { return (float)s_clock.Elapsed.TotalSeconds; } }
-        public static float fixedTime { get { return s_fixedTime; } }
         public static float fixedDeltaTime { get { return s_fixedDeltaTime; } set { s_fixedDeltaTime = value > 0.0001f ? value : 0.0001f; } }
         public static float maximumDeltaTime { get; set; } = 1f / 3f;
         public static float timeScale { get { return s_timeScale; } set { s_timeScale = value < 0f ? 0f : value; } }
         public static int frameCount { get { return s_frameCount; } }
-        public static float timeSinceLevelLoad { get { return s_time - s_levelLoadTime; } }
 
         internal static void BeginFrame(float realDelta)
         {
@@ -36,7 +34,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            s_time = s_unscaledTime = s_deltaTime = s_unscaledDeltaTime = s_fixedTime = s_levelLoadTime = 0f;
+            s_time = s_unscaledTime = s_deltaTime = s_unscaledDeltaTime = s_fixedTime = 0f;
             s_frameCount = 0;
             s_inFixedStep = false;
             s_timeScale = 1f;

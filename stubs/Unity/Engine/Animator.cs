@@ -20,7 +20,6 @@ namespace UnityEngine
         AnimationEvent[] m_events = new AnimationEvent[0];
 
         public float length { get; set; }
-        public float frameRate { get; set; } = 60f;
 
         // Unity hands out copies of the event array; setting it replaces the clip's events.
         public AnimationEvent[] events
@@ -58,10 +57,8 @@ namespace UnityEngine
     public struct AnimatorClipInfo
     {
         internal AnimationClip m_clip;
-        internal float m_weight;
 
         public AnimationClip clip { get { return m_clip; } }
-        public float weight { get { return m_weight; } }
     }
 
     public sealed class Animator : Behaviour
@@ -86,7 +83,6 @@ namespace UnityEngine
         }
 
         public void SetInteger(string name, int value) { Params()[name] = value; }
-        public int GetInteger(string name) { object v; return m_params.TryGetValue(name, out v) && v is int i ? i : 0; }
         public void SetTrigger(string name) { Params()[name] = true; }
         public void SetBool(string name, bool value) { Params()[name] = value; }
 
@@ -122,7 +118,7 @@ namespace UnityEngine
             if (clip == null && m_state == null && runtimeAnimatorController != null && runtimeAnimatorController.m_clips.Length > 0)
                 clip = runtimeAnimatorController.m_clips[0];
             if (clip == null) return new AnimatorClipInfo[0];
-            return new AnimatorClipInfo[] { new AnimatorClipInfo { m_clip = clip, m_weight = 1f } };
+            return new AnimatorClipInfo[] { new AnimatorClipInfo { m_clip = clip } };
         }
 
         AnimationClip FindClip(string stateName)

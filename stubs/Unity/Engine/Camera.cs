@@ -17,7 +17,6 @@ namespace UnityEngine
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
         public RenderTexture targetTexture { get; set; }
         public TransparencySortMode transparencySortMode { get; set; }
 
@@ -64,8 +63,6 @@ namespace UnityEngine
             set { m_view = value; m_customView = true; }
         }
 
-        public void ResetWorldToCameraMatrix() { m_customView = false; }
-
         public Matrix4x4 projectionMatrix
         {
             get
@@ -109,11 +106,6 @@ namespace UnityEngine
             else
                 cam = near * (position.z / -near.z);
             return worldToCameraMatrix.inverse.MultiplyPoint(cam);
-        }
-
-        public Vector3 ScreenToWorldPoint(Vector3 position)
-        {
-            return ViewportToWorldPoint(ScreenToViewportPoint(position));
         }
 
         public Ray ViewportPointToRay(Vector3 position)
