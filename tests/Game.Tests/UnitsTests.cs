@@ -128,7 +128,7 @@ namespace Game.Tests
 
         static void Fight(BattleManager bm)
         {
-            bm.battleLogic.ReadyFight(bm, new Dictionary<string, CAmbush>(), new List<WeaponData>(), new List<WeaponData>(), null, null,
+            bm.battleLogic.ReadyFight(bm, BattleResourcesManager.Instance.m_AmbushDic, new List<WeaponData>(), new List<WeaponData>(), null, null,
                 BattleResourcesManager.Instance.GetLordStruct(Camp.Self), BattleResourcesManager.Instance.GetLordStruct(Camp.Enemy));
             Assert.True(bm.fightStart());
         }
@@ -241,6 +241,35 @@ namespace Game.Tests
             Assert.True(obelisk.GetCurHp() < obelisk.GetMaxHp());
             Assert.Equal(0, den.GetCurHp());
             Assert.Equal(troops + 1, bm.TroopObjDic.Count);                               // the den's troop
+            lm.Close();
+            Player.Reset();
+        }
+
+        // The enemy's snare (ambush 2 of monster formation 604) springs once when a unit of the other camp stands in
+        // its circle: its sequence skill strikes the nearest unit, and the one-shot trap is spent.
+        [Fact]
+        public void AnAmbushSpringsOnAUnitInItsCircle()
+        {
+            BuildingModel<CAmbush>("Ambush/snare");
+            BattleManager bm = EnterBattle(out LuaManager lm,
+                "function GlobalFunc.GetCorpsOppData() return { monsterId = 604, btype = 1, battleType = 1, isAi = 0, specialBattleID = 0 } end");
+            BattleResourcesManager.Instance.OnLoadingAmbushData(bm.battleLogic.transform.Find("ambushManager").gameObject);   // InitScenceObj
+            CAmbush snare = BattleResourcesManager.Instance.m_AmbushDic.Values.Single();
+            CUnit walker = Deploy(bm, 100000, 1, 305, "CFootman", 1, new Vector3(11.6f, 0, 13.5f)).UnitsMap.Values.First();  // 2 m from the snare
+            Deploy(bm, 200000, 2, 305, "CFootman", 1, new Vector3(71.6f, 0, 13.5f));                                          // its foe far off
+            Fight(bm);
+            Assert.False(snare.IsDestroy());
+            Vector3 snareAt = snare.transform.position;
+            int hp = walker.GetAttributeManager().GetCurHp();
+
+            Debug.unityLogger.logEnabled = System.Environment.GetEnvironmentVariable("UNITS_LOG") != null;
+            Assert.True(Player.RunUntil(() => walker.GetAttributeManager().GetCurHp() < hp, 5f), "walker at " + walker.transform.position);
+            Debug.unityLogger.logEnabled = true;
+            Assert.True(Vector3.Distance(walker.transform.position, snareAt) <= 6f);
+            Assert.True(hp - walker.GetAttributeManager().GetCurHp() > 15, "lost " + (hp - walker.GetAttributeManager().GetCurHp()));   // the snare's 30, more than a sword cut
+            Player.RunFrames(10);
+            Assert.Empty(bm.battleLogic.m_AmbushManager.AmbushDic);                     // spent: AmbushManager took it away
+            Assert.True(snare == null);
             lm.Close();
             Player.Reset();
         }

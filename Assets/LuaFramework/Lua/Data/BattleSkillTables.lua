@@ -48,6 +48,8 @@ SkillsConfig = {
     { uid = 100401, utype = 1, name = "Bolt", atk = 10, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 12, target = 1,
       trajectory = 2, projectile = "bolt" },
     { uid = 100501, utype = 1, name = "Cut", atk = 12, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
+    { uid = 100701, utype = 1, name = "Snare", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 6, target = 1,
+      trajectory = 1 },
     { uid = 100301, utype = 1, name = "Talon", atk = 25, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 3, target = 1 },
 }
 SkillsConfigExt = {}
@@ -69,6 +71,8 @@ SequenceSkillsConfig = {
     -- Near and far: the first hit is the close blow, the second the shot from afar.
     { sid = 1006, utype = 1, des = "Flame blow and bolt", cd = 1500, cdtype = 6, actionName = "Attack", radius = 12, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100501 }, { uid = 100401 } } },
+    { sid = 1007, utype = 1, des = "Snare", cd = 0, cdtype = 6, actionName = "null", radius = 6, nocuity = 1,
+      sequence = { { uid = 100701 } } },
     { sid = 1003, utype = 1, des = "Griffin strike", cd = 1200, cdtype = 6, actionName = "Attack", radius = 3, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100301 } } },
 }

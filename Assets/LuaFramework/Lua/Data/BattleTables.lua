@@ -26,6 +26,10 @@ Ambush = {
     { ambush_id = 1, AmbushTable = {
         { x = 10, y = 0, z = 25, rx = 0, ry = 180, rz = 0, radius = 6, rect = 0, perpetually = 0, intervalTime = 3,
           sid = 302, lev = 3, inlev = 1, aCamp = 2, modeidPath = "Ambush/archers" } } },
+    -- A one-shot snare of the enemy's at the middle of the field.
+    { ambush_id = 2, AmbushTable = {
+        { x = 0, y = 0, z = 0, rx = 0, ry = 0, rz = 0, radius = 6, rect = 0, perpetually = 0, intervalTime = 3,
+          sid = 1007, lev = 1, inlev = 1, aCamp = 2, modeidPath = "Ambush/snare" } } },
 }
 
 Terrains = {
