@@ -221,7 +221,6 @@ namespace FairyGUI
 
         public AlignType align;
         public VertAlignType verticalAlign;
-        public FillType fill;
         public bool autoSize;
 
         protected override void CreateDisplayObject()
@@ -436,7 +435,6 @@ namespace FairyGUI
         public ListLayoutType layout;
         public int lineGap;
         public int columnGap;
-        public ListItemProvider itemProvider;
 
         public EventListener onClickItem { get { return GetListener("onClickItem"); } }
 

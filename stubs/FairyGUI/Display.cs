@@ -13,7 +13,6 @@ namespace FairyGUI
         public int left;
         public int right;
         public int top;
-        public int bottom;
     }
 
     /// <summary>Per-frame context handed to DisplayObject.Update.</summary>
@@ -59,7 +58,6 @@ namespace FairyGUI
             _region = region;
         }
 
-        public Rect region { get { return _region; } }
         public int width { get { return (int)_region.width; } }
         public int height { get { return (int)_region.height; } }
 
@@ -491,8 +489,6 @@ namespace FairyGUI
 
         public GoWrapper() { }
         public GoWrapper(GameObject go) { SetWrapTarget(go, false); }
-
-        public GameObject wrapTarget { get { return _wrapTarget; } }
 
         public void SetWrapTarget(GameObject target, bool cloneMaterial)
         {

@@ -49,7 +49,6 @@ namespace FairyGUI
                 return p as GRoot ?? GRoot.inst;
             }
         }
-        public bool onStage { get { return displayObject.stage != null; } }
         public bool isDisposed { get { return _disposed; } }
 
         public EventListener onClick { get { return GetListener("onClick"); } }
@@ -238,8 +237,6 @@ namespace FairyGUI
             if (obj != null)
                 ((Container)displayObject).AddChild(obj);
         }
-
-        public DisplayObject nativeObject { get { return _nativeObject; } }
 
         public void DrawRect(float aWidth, float aHeight, int lineSize, Color lineColor, Color fillColor)
         {

@@ -73,7 +73,6 @@ namespace FairyGUI
         List<TreeNode> _children;
 
         public object data;
-        public GComponent cell;
         public bool expanded;
 
         public TreeNode(bool hasChild) { if (hasChild) _children = new List<TreeNode>(); }
@@ -97,10 +96,6 @@ namespace FairyGUI
         public delegate GComponent TreeNodeCreateCellDelegate(TreeNode node);
         public delegate void TreeNodeRenderDelegate(TreeNode node);
         public delegate void TreeNodeWillExpandDelegate(TreeNode node, bool expand);
-
-        public TreeNodeCreateCellDelegate treeNodeCreateCell;
-        public TreeNodeRenderDelegate treeNodeRender;
-        public TreeNodeWillExpandDelegate treeNodeWillExpand;
 
         public TreeView(GList list)
         {
@@ -187,7 +182,6 @@ namespace FairyGUI
 
         public GComponent dragAgent { get { return _agent; } }
         public bool dragging { get { return _agent.parent != null; } }
-        public object sourceData { get { return _sourceData; } }
         public GObject source { get { return _source; } }
 
         public void SetAgent(GComponent agent)
