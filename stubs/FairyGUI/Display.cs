@@ -490,6 +490,8 @@ namespace FairyGUI
         public GoWrapper() { }
         public GoWrapper(GameObject go) { SetWrapTarget(go, false); }
 
+        public GameObject wrapTarget { get { return _wrapTarget; } }
+
         public void SetWrapTarget(GameObject target, bool cloneMaterial)
         {
             if (_wrapTarget != null && _wrapTarget.transform.parent == cachedTransform)

@@ -238,6 +238,8 @@ namespace FairyGUI
                 ((Container)displayObject).AddChild(obj);
         }
 
+        public DisplayObject nativeObject { get { return _nativeObject; } }
+
         public void DrawRect(float aWidth, float aHeight, int lineSize, Color lineColor, Color fillColor)
         {
             SetSize(aWidth, aHeight);
