@@ -142,51 +142,54 @@ namespace Game.Tests
             BattlePrefabManager.Instance.objectPoolManager.CreatePool(name, 4, 100, path);
         }
 
-        // One troop of each kind (camp 1, a soldier of corps `cid`) faces one Footman (camp 2) 4 m in front of it,
-        // the pairs 20 m apart; after `frames` frames, the hit points each foe lost, by kind.
+        // One troop of each kind (camp 1, a soldier of corps `cid`) faces one Conscript (camp 2, 20 hit points) 4 m in
+        // front of it, the pairs 20 m apart; after `frames` frames, the hit points each foe lost, by kind.
         static Dictionary<string, int> Duels(string[] kinds, int cid, int frames, System.Action<BattleManager> prepare = null)
         {
             BattleManager bm = EnterBattle(out LuaManager lm);
             prepare?.Invoke(bm);
             Dictionary<string, CUnit> foes = new Dictionary<string, CUnit>();
+            Dictionary<string, CUnit> mine = new Dictionary<string, CUnit>();
             for (int i = 0; i < kinds.Length; i++)
             {
                 Vector3 place = new Vector3((i % 5) * 20 - 40 + 11.6f, 0, (i / 5) * 20 - 40 + 13.5f);
-                Deploy(bm, (uint)(100000 + i * 10), 1, cid, kinds[i], 1, place);
-                CTroop foe = Deploy(bm, (uint)(200000 + i * 10), 2, 301, "CFootman", 1, place + new Vector3(0, 0, 4));
+                mine.Add(kinds[i], Deploy(bm, (uint)(100000 + i * 10), 1, cid, kinds[i], 1, place).UnitsMap.Values.First());
+                CTroop foe = Deploy(bm, (uint)(200000 + i * 10), 2, 308, "CFootman", 1, place + new Vector3(0, 0, 4));
                 foes.Add(kinds[i], foe.UnitsMap.Values.First());
             }
             Fight(bm);
             Debug.unityLogger.logEnabled = System.Environment.GetEnvironmentVariable("UNITS_LOG") != null;
             Player.RunFrames(frames);
             Debug.unityLogger.logEnabled = true;
-            Dictionary<string, int> lost = foes.ToDictionary(f => f.Key, f => f.Value.GetAttributeManager().GetMaxHp() - f.Value.GetAttributeManager().GetCurHp());
+            // Hit points lost, counted when the foe is dead and its killer on record (its Foe_Unit) is the kind's unit.
+            Dictionary<string, int> lost = foes.ToDictionary(f => f.Key, f => !f.Value.UnitIsDead() || f.Value.m_Foe_Unit._uid != mine[f.Key].GetAttributeManager().GetUID() ? 0
+                : f.Value.GetAttributeManager().GetMaxHp() - f.Value.GetAttributeManager().GetCurHp());
             lm.Close();
             Player.Reset();
             return lost;
         }
 
-        static void AssertAllWounded(Dictionary<string, int> lost)
+        static void AssertAllKilled(Dictionary<string, int> lost)
         {
             string[] idle = lost.Where(l => l.Value <= 0).Select(l => l.Key).ToArray();
-            Assert.True(idle.Length == 0, "foes unhurt by: " + string.Join(", ", idle));
+            Assert.True(idle.Length == 0, "foes not killed by: " + string.Join(", ", idle));
         }
 
-        // Close combat: each kind walks to its foe and its own attack code strikes it.
+        // Close combat: each kind walks to its foe and its own attack code strikes it down.
         [Fact]
-        public void MeleeKindsCloseInAndWoundTheirFoes()
+        public void MeleeKindsCloseInAndKillTheirFoes()
         {
-            AssertAllWounded(Duels(new[] { "CFootman", "CPanda", "CGoldenSwordman", "CPaviseSpearmen", "CGriffin", "CWerewolf", "CDragonKnight",
+            AssertAllKilled(Duels(new[] { "CFootman", "CPanda", "CGoldenSwordman", "CPaviseSpearmen", "CGriffin", "CWerewolf", "CDragonKnight",
                 "CTauren", "CKomodo", "CMagicLion", "CHellfire", "CSpirit", "CTiger", "CPitFiend", "COrc", "CDwarf", "CWolfKing",
-                "CApes", "CFrenzyOrc", "CBehemoth", "CBalckDragon", "CHellEvilSpirit", "CPyroar", "CCerberus", "CUnicorn", "CTreant", "CNocturne" }, 305, 90));
+                "CApes", "CFrenzyOrc", "CBehemoth", "CBalckDragon", "CHellEvilSpirit", "CPyroar", "CCerberus", "CUnicorn", "CTreant", "CNocturne" }, 305, 120));
         }
 
-        // Shooters: each kind's own shot code sends the common skill's projectile ("bolt"), which hits the foe.
+        // Shooters: each kind's own shot code sends the common skill's projectile ("bolt"), whose hits kill the foe.
         [Fact]
-        public void RangedKindsShootProjectilesThatWoundTheirFoes()
+        public void RangedKindsShootProjectilesThatKillTheirFoes()
         {
-            AssertAllWounded(Duels(new[] { "CHackbuteer", "CPsykeeper", "CFireMage", "CRavenMage", "CTroll", "CRaccoon", "CCentaurShooter",
-                "CSuccubus", "Cyclops", "CElvenArcher", "CThreeEyeDemon", "CNaturesProphet", "CElvesQueen" }, 304, 90,
+            AssertAllKilled(Duels(new[] { "CHackbuteer", "CPsykeeper", "CFireMage", "CRavenMage", "CTroll", "CRaccoon", "CCentaurShooter",
+                "CSuccubus", "Cyclops", "CElvenArcher", "CThreeEyeDemon", "CNaturesProphet", "CElvesQueen" }, 304, 120,
                 bm => ProjectilePool("bolt", "Projectile/bolt")));
         }
 
@@ -196,7 +199,7 @@ namespace Game.Tests
         //[Fact]
         public void NearAndFarKindsWoundTheirFoes()
         {
-            AssertAllWounded(Duels(new[] { "CRagnaros", "CSoulKing" }, 306, 90, bm => ProjectilePool("bolt", "Projectile/bolt")));
+            AssertAllKilled(Duels(new[] { "CRagnaros", "CSoulKing" }, 306, 90, bm => ProjectilePool("bolt", "Projectile/bolt")));
         }
 
         // A building prefab: its script, and the children the script looks up.

@@ -28,6 +28,8 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 400, atk = 20, def = 6, attackDis = 12, race = 3, skill = 1006 },
     { id = 407, name = "Raider", modeName = "raider", path = "Prefabs/Unit/raider", scriptName = "CFootman",
       hp = 100, atk = 10, def = 2, speed = 5, attackDis = 2, AIScriptName = "SimpleAI", ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAITDMode", skill = 1005 },
+    { id = 408, name = "Conscript", modeName = "conscript", path = "Prefabs/Unit/conscript", scriptName = "CFootman",
+      hp = 20, atk = 2, def = 0, attackDis = 2, skill = 1005 },
     { id = 403, name = "Griffin Rider", modeName = "griffin", path = "Prefabs/Unit/griffin", scriptName = "CGriffin",
       hp = 300, atk = 25, def = 6, attackDis = 3, race = 3, leader = 1, skill = 1003 },
 })
