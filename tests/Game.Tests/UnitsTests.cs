@@ -3,15 +3,11 @@ using System.Linq;
 using LuaFramework;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Game.Tests
 {
     public class UnitsTests
     {
-        readonly ITestOutputHelper output;
-        public UnitsTests(ITestOutputHelper o) { output = o; }
-
         // The battle scene as it stands after its loading: Lua and the config tables up, BattlefieldEnter's
         // BattleManager with its BattlefieldLogic, onSceneInitFinish handled.
         static BattleManager EnterBattle(out LuaManager lm, string battle = null)
@@ -193,15 +189,6 @@ namespace Game.Tests
                 bm => ProjectilePool("bolt", "Projectile/bolt")));
         }
 
-        static readonly string[] Kinds = { "CFootman", "CPanda", "CGoldenSwordman", "CHackbuteer", "CPaviseSpearmen", "CGriffin", "CPsykeeper", "CWerewolf", "CSummonArchon", "CDragonKnight", "CTauren", "CKomodo", "CMagicLion", "CFireMage", "CRavenMage", "CHellfire", "CTroll", "CRaccoon", "CCentaurShooter", "CSuccubus", "CSpirit", "CTiger", "CPitFiend", "COrc", "Cyclops", "CElvenArcher", "CDwarf", "CThreeEyeDemon", "CWolfKing", "CNaturesProphet", "CApes", "CFrenzyOrc", "CBehemoth", "CBalckDragon", "CHellEvilSpirit", "CPyroar", "CElvesQueen", "CCerberus", "CUnicorn", "CTreant", "CNocturne", "CSoulKing" };
-
-        // Near-and-far kinds: a blow when close, the common skill's second hit (a bolt) when afar.
-        //[Fact]
-        public void NearAndFarKindsWoundTheirFoes()
-        {
-            AssertAllKilled(Duels(new[] { "CRagnaros", "CSoulKing" }, 306, 90, bm => ProjectilePool("bolt", "Projectile/bolt")));
-        }
-
         // A building prefab: its script, and the children the script looks up.
         static void BuildingModel<T>(string path, params string[] children) where T : Component
         {
@@ -273,24 +260,6 @@ namespace Game.Tests
             Player.RunFrames(10);
             Assert.Empty(bm.battleLogic.m_AmbushManager.AmbushDic);                     // spent: AmbushManager took it away
             Assert.True(snare == null);
-            lm.Close();
-            Player.Reset();
-        }
-
-        //[Fact]
-        public void Explore()
-        {
-            BattleManager bm = EnterBattle(out LuaManager lm);
-            ProjectilePool("bolt", "Projectile/bolt");
-            CUnit a = Deploy(bm, 100000, 1, int.Parse(System.Environment.GetEnvironmentVariable("CORPS") ?? "305"), System.Environment.GetEnvironmentVariable("KIND"), 1, new Vector3(0, 0, 0)).UnitsMap.Values.First();
-            CUnit b = Deploy(bm, 200000, 2, 301, "CFootman", 1, new Vector3(0, 0, 4)).UnitsMap.Values.First();
-            Fight(bm);
-            for (int f = 0; f < 12; f++)
-            {
-                Player.RunFrames(8);
-                output.WriteLine(string.Join(" | ", new[] { a, b }.Select(u => u.GetType().Name + " " + u.GetAttributeManager().GetCurHp() + " " + u.transform.position + " atk " + u.m_attackCount)));
-                foreach (CProjectile p in bm.battleLogic.m_projectileObjList) output.WriteLine("  proj " + p.transform.position + " move " + p._iMove + " over " + p._iOver + " tgt " + p.m_targetPos + " en " + p.enabled + " act " + p.gameObject.activeInHierarchy + " spd " + p.m_speed + " arr " + p.m_arriveDistance);
-            }
             lm.Close();
             Player.Reset();
         }

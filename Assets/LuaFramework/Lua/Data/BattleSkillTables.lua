@@ -24,8 +24,6 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 90, atk = 10, def = 2, attackDis = 12, race = 2, skill = 1004 },
     { id = 405, name = "Swordsman", modeName = "swordsman", path = "Prefabs/Unit/swordsman", scriptName = "CFootman",
       hp = 120, atk = 12, def = 4, attackDis = 2, skill = 1005 },
-    { id = 406, name = "Flame Lord", modeName = "flamelord", path = "Prefabs/Unit/flamelord", scriptName = "CRagnaros",
-      hp = 400, atk = 20, def = 6, attackDis = 12, race = 3, skill = 1006 },
     { id = 407, name = "Raider", modeName = "raider", path = "Prefabs/Unit/raider", scriptName = "CFootman",
       hp = 100, atk = 10, def = 2, speed = 5, attackDis = 2, AIScriptName = "SimpleAI", ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAITDMode", skill = 1005 },
     { id = 408, name = "Conscript", modeName = "conscript", path = "Prefabs/Unit/conscript", scriptName = "CFootman",
@@ -70,9 +68,6 @@ SequenceSkillsConfig = {
       actionTime_1 = 0.4, sequence = { { uid = 100401 } } },
     { sid = 1005, utype = 1, des = "Sword cut", cd = 1000, cdtype = 6, actionName = "Attack", radius = 2, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100501 } } },
-    -- Near and far: the first hit is the close blow, the second the shot from afar.
-    { sid = 1006, utype = 1, des = "Flame blow and bolt", cd = 1500, cdtype = 6, actionName = "Attack", radius = 12, nocuity = 1,
-      actionTime_1 = 0.3, sequence = { { uid = 100501 }, { uid = 100401 } } },
     { sid = 1007, utype = 1, des = "Snare", cd = 0, cdtype = 6, actionName = "null", radius = 6, nocuity = 1,
       sequence = { { uid = 100701 } } },
     { sid = 1003, utype = 1, des = "Griffin strike", cd = 1200, cdtype = 6, actionName = "Attack", radius = 3, nocuity = 1,
