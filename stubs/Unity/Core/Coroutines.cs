@@ -88,12 +88,6 @@ namespace UnityEngine
         public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
 
-        public event Action<AsyncOperation> completed
-        {
-            add { if (m_isDone) value(this); else m_completed += value; }
-            remove { m_completed -= value; }
-        }
-
         /// <summary>Advances the operation one frame; returns true once it is finished.</summary>
         internal virtual bool Tick() { Complete(); return true; }
 

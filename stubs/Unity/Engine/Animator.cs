@@ -43,7 +43,6 @@ namespace UnityEngine
         internal float m_normalizedTime;
         internal float m_length;
 
-        public float normalizedTime { get { return m_normalizedTime; } }
         public float length { get { return m_length; } }
 
         // Matches the state's name or its full path "Layer.State".
