@@ -42,7 +42,6 @@ namespace LuaInterface
     public struct Lua_Debug
     {
         public IntPtr name;
-        public IntPtr what;
         public IntPtr source;
     }
 
