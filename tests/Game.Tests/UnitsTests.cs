@@ -140,9 +140,9 @@ namespace Game.Tests
 
         // One troop of each kind (camp 1, a soldier of corps `cid`) faces one Conscript (camp 2, 20 hit points) 4 m in
         // front of it, the pairs 20 m apart; after `frames` frames, the hit points each foe lost, by kind.
-        static Dictionary<string, int> Duels(string[] kinds, int cid, int frames, System.Action<BattleManager> prepare = null)
+        static Dictionary<string, int> Duels(string[] kinds, int cid, int frames, System.Action<BattleManager> prepare = null, string battle = null)
         {
-            BattleManager bm = EnterBattle(out LuaManager lm);
+            BattleManager bm = EnterBattle(out LuaManager lm, battle);
             prepare?.Invoke(bm);
             Dictionary<string, CUnit> foes = new Dictionary<string, CUnit>();
             Dictionary<string, CUnit> mine = new Dictionary<string, CUnit>();
@@ -187,6 +187,16 @@ namespace Game.Tests
             AssertAllKilled(Duels(new[] { "CHackbuteer", "CPsykeeper", "CFireMage", "CRavenMage", "CTroll", "CRaccoon", "CCentaurShooter",
                 "CSuccubus", "Cyclops", "CElvenArcher", "CThreeEyeDemon", "CNaturesProphet", "CElvesQueen" }, 304, 120,
                 bm => ProjectilePool("bolt", "Projectile/bolt")));
+        }
+
+        // Kinds bound to their place (CRagnaros, CSoulKing bind themselves at init) fight as defenders in tower
+        // defence (battle type 9), whose tree (HeroAITDMode) has no path finding; their common skill holds a close
+        // blow and a bolt, and the foe close by gets the blow.
+        [Fact]
+        public void BoundKindsStrikeFromTheirPlaceInTowerDefence()
+        {
+            AssertAllKilled(Duels(new[] { "CRagnaros", "CSoulKing" }, 306, 120, bm => ProjectilePool("bolt", "Projectile/bolt"),
+                "function GlobalFunc.GetCorpsOppData() return { monsterId = 603, btype = 1, battleType = 9, isAi = 0, specialBattleID = 0 } end"));
         }
 
         // A building prefab: its script, and the children the script looks up.

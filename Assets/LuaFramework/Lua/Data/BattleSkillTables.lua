@@ -28,6 +28,8 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 100, atk = 10, def = 2, speed = 5, attackDis = 2, AIScriptName = "SimpleAI", ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAITDMode", skill = 1005 },
     { id = 408, name = "Conscript", modeName = "conscript", path = "Prefabs/Unit/conscript", scriptName = "CFootman",
       hp = 20, atk = 2, def = 0, attackDis = 2, skill = 1005 },
+    { id = 406, name = "Flame Lord", modeName = "flamelord", path = "Prefabs/Unit/flamelord", scriptName = "CRagnaros",
+      hp = 400, atk = 20, def = 6, attackDis = 12, race = 3, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAITDMode", skill = 1006 },
     { id = 403, name = "Griffin Rider", modeName = "griffin", path = "Prefabs/Unit/griffin", scriptName = "CGriffin",
       hp = 300, atk = 25, def = 6, attackDis = 3, race = 3, leader = 1, skill = 1003 },
 })
@@ -70,6 +72,8 @@ SequenceSkillsConfig = {
       actionTime_1 = 0.3, sequence = { { uid = 100501 } } },
     { sid = 1007, utype = 1, des = "Snare", cd = 0, cdtype = 6, actionName = "null", radius = 6, nocuity = 1,
       sequence = { { uid = 100701 } } },
+    { sid = 1006, utype = 1, des = "Flame blow and bolt", cd = 1500, cdtype = 6, actionName = "Attack", radius = 12, nocuity = 1,
+      actionTime_1 = 0.3, sequence = { { uid = 100501 }, { uid = 100401 } } },
     { sid = 1003, utype = 1, des = "Griffin strike", cd = 1200, cdtype = 6, actionName = "Attack", radius = 3, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100301 } } },
 }
