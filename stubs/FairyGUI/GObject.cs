@@ -49,7 +49,6 @@ namespace FairyGUI
                 return p as GRoot ?? GRoot.inst;
             }
         }
-        public bool onStage { get { return displayObject.stage != null; } }
         public bool isDisposed { get { return _disposed; } }
 
         public EventListener onClick { get { return GetListener("onClick"); } }
