@@ -185,7 +185,7 @@ namespace Game.Tests
         public void RangedKindsShootProjectilesThatKillTheirFoes()
         {
             AssertAllKilled(Duels(new[] { "CHackbuteer", "CPsykeeper", "CFireMage", "CRavenMage", "CTroll", "CRaccoon", "CCentaurShooter",
-                "CSuccubus", "Cyclops", "CElvenArcher", "CThreeEyeDemon", "CNaturesProphet", "CElvesQueen" }, 304, 120,
+                "CSuccubus", "Cyclops", "CElvenArcher", "CThreeEyeDemon", "CNaturesProphet", "CElvesQueen", "CSummonArchon" }, 304, 120,
                 bm => ProjectilePool("bolt", "Projectile/bolt")));
         }
 
