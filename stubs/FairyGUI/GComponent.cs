@@ -201,7 +201,6 @@ namespace FairyGUI
     {
         List<string> _pageNames = new List<string>();
         int _selectedIndex = -1;
-        int _previousIndex = -1;
 
         public string name = string.Empty;
         public GComponent parent;
@@ -227,7 +226,6 @@ namespace FairyGUI
                     return;
                 if (value > _pageNames.Count - 1)
                     throw new System.IndexOutOfRangeException("" + value);
-                _previousIndex = _selectedIndex;
                 _selectedIndex = value;
                 onChanged.Call();
             }
@@ -240,7 +238,6 @@ namespace FairyGUI
                 return;
             if (value > _pageNames.Count - 1)
                 throw new System.IndexOutOfRangeException("" + value);
-            _previousIndex = _selectedIndex;
             _selectedIndex = value;
         }
 

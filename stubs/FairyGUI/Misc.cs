@@ -159,7 +159,6 @@ namespace FairyGUI
         static DragDropManagerCom _inst;
 
         GComponent _agent;
-        object _sourceData;
         GObject _source;
 
         public static DragDropManagerCom inst
@@ -196,7 +195,6 @@ namespace FairyGUI
             if (dragging)
                 return;
             _source = source;
-            _sourceData = sourceData;
             GRoot.inst.AddChild(_agent);
             Vector2 pt = GRoot.inst.GlobalToLocal(Stage.inst.touchPosition);
             _agent.SetXY(pt.x, pt.y);
@@ -207,7 +205,6 @@ namespace FairyGUI
             if (_agent.parent != null)
             {
                 _agent.RemoveFromParent();
-                _sourceData = null;
                 _source = null;
             }
         }

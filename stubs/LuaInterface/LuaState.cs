@@ -20,7 +20,6 @@ namespace LuaInterface
         readonly Dictionary<Type, int> metaCache = new Dictionary<Type, int>();
         internal readonly ConcurrentQueue<int> pendingUnref = new ConcurrentQueue<int>();
         int current = -1;
-        Type currentType;
         bool started;
 
         static readonly List<LuaState> states = new List<LuaState>();
@@ -165,7 +164,6 @@ namespace LuaInterface
         public void BeginClass(Type t, Type baseType, string name = null)
         {
             current = GetOrCreateClass(t);
-            currentType = t;
             if (baseType != null && baseType != t) SetBase(current, GetOrCreateClass(baseType));
             if (name == null)
             {
@@ -187,7 +185,6 @@ namespace LuaInterface
             LuaDLL.lua_rawgeti(L, LuaIndexes.LUA_REGISTRYINDEX, current);
             CallHelper("inherit", 1, 0);
             current = -1;
-            currentType = null;
         }
 
         public void BeginEnum(Type t)

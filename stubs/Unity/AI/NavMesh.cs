@@ -93,7 +93,6 @@ namespace UnityEngine.AI
     // Walks straight toward its destination at its speed each frame, turning at its angular speed.
     public sealed class NavMeshAgent : Behaviour
     {
-        readonly NavMeshPath m_path = new NavMeshPath();
         Vector3 m_destination;
 
         public float radius { get; set; } = 0.5f;
