@@ -95,7 +95,7 @@ GodSkillsChargedData = {
 -- Resources to preload for a battle, by the prefab that needs them.
 BattlePreloadData = {
     Footmen = { { name = "fx_hit", path = "Effect/fx_hit", count = 4, targetCamp = 0, condtionSkills = 0, resType = 1, countFlag = 0 } },
-    Archers = { { name = "arrow", path = "Projectile/arrow", count = 20, targetCamp = 2, condtionSkills = 0, resType = 2, countFlag = 1 } },
+    archer = { { name = "arrow", path = "Projectile/arrow", count = 20, targetCamp = 2, condtionSkills = 0, resType = 0, countFlag = 1 } },
 }
 
 -- Monster shouts on the dungeon map, numbered from 1 by kind.
