@@ -133,6 +133,10 @@ namespace Game.Tests
 
                 Assert.True(bm.fightStart());
                 Assert.True(RunFramesUntil(() => CampHp(bm, 1) < own && CampHp(bm, 2) < enemy, 3000));
+                // A hurt unit's HP bar (the HpSlider panel's bar) shows its hp as a percentage of its max.
+                Assert.Contains(System.Linq.Enumerable.SelectMany(bm.TroopObjDic.Values, t => t.UnitsMap.Values), u =>
+                    u.GetAttributeManager().GetCurHp() < u.GetAttributeManager().GetMaxHp() && System.Math.Abs(u.GetUIPanelManager().uiHpBar_self.value
+                        - u.GetAttributeManager().GetCurHp() * 100.0 / u.GetAttributeManager().GetMaxHp()) < 0.01);
             });
         }
 
