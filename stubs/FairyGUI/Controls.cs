@@ -220,7 +220,6 @@ namespace FairyGUI
         NTexture _externalTexture;
 
         public AlignType align;
-        public VertAlignType verticalAlign;
         public bool autoSize;
 
         protected override void CreateDisplayObject()
@@ -442,23 +441,6 @@ namespace FairyGUI
         {
             get { return _selectedIndex; }
             set { _selectedIndex = value >= 0 && value < numChildren ? value : -1; }
-        }
-
-        public GObject GetFromPool(string url)
-        {
-            if (string.IsNullOrEmpty(url))
-                url = defaultItem;
-            GObject obj = _pool.GetObject(url);
-            if (obj != null)
-                obj.visible = true;
-            return obj;
-        }
-
-        public GObject AddItemFromPool() { return AddItemFromPool(null); }
-        public GObject AddItemFromPool(string url)
-        {
-            GObject obj = GetFromPool(url);
-            return obj != null ? AddChild(obj) : null;
         }
 
         public override GObject AddChildAt(GObject child, int index)

@@ -426,12 +426,6 @@ namespace FairyGUI
             return child;
         }
 
-        public void RemoveChildren()
-        {
-            while (_children.Count > 0)
-                RemoveChildAt(_children.Count - 1, false);
-        }
-
         public void SetChildIndex(DisplayObject child, int index)
         {
             int old = _children.IndexOf(child);

@@ -59,9 +59,6 @@ namespace FairyGUI
         /// <summary>Runs this listener's callbacks; returns whether a callback prevented the default.</summary>
         public bool Call() { return Call(null); }
         public bool Call(object data) { return _owner.DispatchEvent(_type, data); }
-        /// <summary>Runs the callbacks here and then on each parent up the tree, until one stops propagation.</summary>
-        public bool BubbleCall() { return BubbleCall(null); }
-        public bool BubbleCall(object data) { return _owner.BubbleEvent(_type, data); }
     }
 
     public class EventDispatcher
@@ -89,10 +86,6 @@ namespace FairyGUI
             return listener;
         }
 
-        public void AddEventListener(string type, EventCallback1 callback) { GetListener(type).Add(callback); }
-        public void AddEventListener(string type, EventCallback0 callback) { GetListener(type).Add(callback); }
-        public void RemoveEventListener(string type, EventCallback1 callback) { var l = TryGetListener(type); if (l != null) l.Remove(callback); }
-        public void RemoveEventListener(string type, EventCallback0 callback) { var l = TryGetListener(type); if (l != null) l.Remove(callback); }
         public void RemoveEventListeners() { _listeners = null; }
 
         public bool DispatchEvent(string type) { return DispatchEvent(type, null); }
@@ -106,27 +99,6 @@ namespace FairyGUI
             context.data = data;
             context.initiator = this;
             listener.Invoke(context);
-            return context._defaultPrevented;
-        }
-
-        public bool BubbleEvent(string type, object data)
-        {
-            EventContext context = new EventContext();
-            context.type = type;
-            context.data = data;
-            context.initiator = this;
-            EventDispatcher current = this;
-            while (current != null)
-            {
-                EventListener listener = current.TryGetListener(type);
-                if (listener != null && !listener.isEmpty)
-                {
-                    listener.Invoke(context);
-                    if (context._stopsPropagation)
-                        break;
-                }
-                current = current.bubbleParent;
-            }
             return context._defaultPrevented;
         }
 

@@ -66,15 +66,6 @@ namespace FairyGUI
             return child;
         }
 
-        public void RemoveChildren() { RemoveChildren(0, -1, false); }
-        public void RemoveChildren(int beginIndex, int endIndex, bool dispose)
-        {
-            if (endIndex < 0 || endIndex >= _children.Count)
-                endIndex = _children.Count - 1;
-            for (int i = beginIndex; i <= endIndex; ++i)
-                RemoveChildAt(beginIndex, dispose);
-        }
-
         public GObject GetChildAt(int index) { return _children[index]; }
 
         public GObject GetChild(string name)

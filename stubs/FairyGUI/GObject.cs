@@ -264,7 +264,6 @@ namespace FairyGUI
         public override string text { get { return _text; } set { _text = value ?? string.Empty; } }
         public Color color { get { return _textFormat.color; } set { _textFormat.color = value; } }
         public AlignType align { get { return _textFormat.align; } set { _textFormat.align = value; } }
-        public VertAlignType verticalAlign;
 
         internal override void Setup(XML xml)
         {

@@ -143,15 +143,6 @@ namespace FairyGUI
             popup.SetXY(Mathf.Max(0, Mathf.Min(pos.x, width - popup.width)), Mathf.Max(0, Mathf.Min(pos.y, height - popup.height)));
         }
 
-        public void TogglePopup(GObject popup) { TogglePopup(popup, null); }
-        public void TogglePopup(GObject popup, GObject target)
-        {
-            if (_popups.Contains(popup))
-                HidePopup(popup);
-            else
-                ShowPopup(popup, target);
-        }
-
         public void HidePopup()
         {
             foreach (GObject popup in _popups.ToArray())

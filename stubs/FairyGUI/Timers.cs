@@ -97,11 +97,6 @@ namespace FairyGUI
             _toAdd.Add(t);
         }
 
-        public void CallLater(TimerCallback callback) { Add(0.001f, 1, callback); }
-        public void CallLater(TimerCallback callback, object callbackParam) { Add(0.001f, 1, callback, callbackParam); }
-        public void AddUpdate(TimerCallback callback) { Add(0.001f, 0, callback); }
-        public void AddUpdate(TimerCallback callback, object callbackParam) { Add(0.001f, 0, callback, callbackParam); }
-
         public bool Exists(TimerCallback callback)
         {
             Anymous_T t;

@@ -101,8 +101,6 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) { FrameLoop.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { FrameLoop.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { FrameLoop.CancelInvoke(this, methodName); }
-        public bool IsInvoking() { return FrameLoop.IsInvoking(this, null); }
-        public bool IsInvoking(string methodName) { return FrameLoop.IsInvoking(this, methodName); }
 
         public static void print(object message) { Debug.Log(message); }
     }

@@ -390,13 +390,6 @@ namespace UnityEngine
                 if (ReferenceEquals(e.Target, mb) && (method == null || e.Method == method)) e.Cancelled = true;
         }
 
-        internal static bool IsInvoking(MonoBehaviour mb, string method)
-        {
-            foreach (InvokeEntry e in s_invokes)
-                if (!e.Cancelled && ReferenceEquals(e.Target, mb) && (method == null || e.Method == method)) return true;
-            return false;
-        }
-
         static void RunInvokes()
         {
             foreach (InvokeEntry e in s_invokes.ToArray())
