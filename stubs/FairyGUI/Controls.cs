@@ -377,60 +377,17 @@ namespace FairyGUI
         }
     }
 
-    /// <summary>Keeps created objects by url so lists can reuse them.</summary>
+    /// <summary>Only its delegate type is named (by DelegateFactory).</summary>
     public class GObjectPool
     {
         public delegate void InitCallbackDelegate(GObject obj);
-
-        Dictionary<string, Queue<GObject>> _pool = new Dictionary<string, Queue<GObject>>();
-        Transform _manager;
-
-        /// <summary>Runs for each object the pool creates.</summary>
-        public InitCallbackDelegate initCallback;
-
-        public GObjectPool(Transform manager) { _manager = manager; }
-
-        public int count
-        {
-            get
-            {
-                int n = 0;
-                foreach (Queue<GObject> q in _pool.Values)
-                    n += q.Count;
-                return n;
-            }
-        }
-
-        public void Clear()
-        {
-            foreach (Queue<GObject> q in _pool.Values)
-                foreach (GObject obj in q)
-                    obj.Dispose();
-            _pool.Clear();
-        }
-
-        public GObject GetObject(string url)
-        {
-            url = UIPackage.NormalizeURL(url);
-            if (url == null)
-                return null;
-            Queue<GObject> q;
-            if (_pool.TryGetValue(url, out q) && q.Count > 0)
-                return q.Dequeue();
-            GObject obj = UIPackage.CreateObjectFromURL(url);
-            if (obj != null && initCallback != null)
-                initCallback(obj);
-            return obj;
-        }
     }
 
-    /// <summary>A list of items made from defaultItem (or itemProvider's urls), laid out in a column or a row.</summary>
+    /// <summary>A list of items laid out in a column or a row.</summary>
     public class GList : GComponent
     {
-        GObjectPool _pool = new GObjectPool(null);
         int _selectedIndex = -1;
 
-        public string defaultItem;
         public ListLayoutType layout;
         public int lineGap;
         public int columnGap;
@@ -488,16 +445,9 @@ namespace FairyGUI
         internal override void Setup(XML xml)
         {
             base.Setup(xml);
-            defaultItem = xml.GetAttribute("defaultItem", defaultItem);
             System.Enum.TryParse(xml.GetAttribute("layout", layout.ToString()), true, out layout);
             lineGap = xml.GetAttributeInt("lineGap", lineGap);
             columnGap = xml.GetAttributeInt("colGap", columnGap);
-        }
-
-        public override void Dispose()
-        {
-            _pool.Clear();
-            base.Dispose();
         }
     }
 

@@ -113,7 +113,6 @@ namespace FairyGUI
 
         public Container parent { get { return _parent; } }
         internal void SetParent(Container value) { _parent = value; }
-        internal override EventDispatcher bubbleParent { get { return _parent; } }
 
         /// <summary>The Unity object standing for this display object, made on first use under the parent's.</summary>
         public GameObject gameObject

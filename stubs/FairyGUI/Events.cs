@@ -103,6 +103,5 @@ namespace FairyGUI
         }
 
         /// <summary>Next dispatcher a bubbling event reaches.</summary>
-        internal virtual EventDispatcher bubbleParent { get { return null; } }
     }
 }

@@ -37,7 +37,6 @@ namespace FairyGUI
         public Relations relations { get; private set; }
         public GComponent parent { get { return _parent; } }
         internal void SetParent(GComponent value) { _parent = value; }
-        internal override EventDispatcher bubbleParent { get { return _parent; } }
 
         public GRoot root
         {
