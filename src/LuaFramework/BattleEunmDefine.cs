@@ -137,7 +137,7 @@ namespace LuaFramework
         SummonedObjectType_Human,
         SummonedObjectType_EnergyBall,
         SummonedObjectType_Unit,
-        Weapon, EnergyBall, Unit,
+        Weapon = SummonedObjectType_Weapon, EnergyBall = SummonedObjectType_EnergyBall, Unit = SummonedObjectType_Unit,
     }
     /// <summary>
     /// Nothing is the only member declared, so zero is the only named value.

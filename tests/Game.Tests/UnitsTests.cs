@@ -199,6 +199,21 @@ namespace Game.Tests
                 "function GlobalFunc.GetCorpsOppData() return { monsterId = 603, btype = 1, battleType = 9, isAi = 0, specialBattleID = 0 } end"));
         }
 
+        // A summoner's common hit (impacts Summon) calls up an energy ball: BattleSkillsLogic takes a "summon" from the
+        // pool (its prefab carries CSummon), and the summon casts its own hit (Spark, 40) on the foe, which kills it.
+        [Fact]
+        public void ASummonersEnergyBallCastsItsSkillOnTheFoe()
+        {
+            Dictionary<string, int> lost = Duels(new[] { "CFootman" }, 309, 120, bm =>
+            {
+                GameObject prefab = null;
+                BattlePrefabManager.Instance.objectPoolManager.CreatePool(ModesName.Summon_Name, 0, 100, ModesName.Summon_Path, ref prefab);
+                if (prefab.GetComponent<CSummon>() == null) prefab.AddComponent<CSummon>();
+                BattlePrefabManager.Instance.objectPoolManager.CreatePool(ModesName.Summon_Name, 2, 100, ModesName.Summon_Path);
+            });
+            AssertAllKilled(lost);
+        }
+
         // A building prefab: its script, and the children the script looks up.
         static void BuildingModel<T>(string path, params string[] children) where T : Component
         {

@@ -32,6 +32,8 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 400, atk = 20, def = 6, attackDis = 12, race = 3, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAITDMode", skill = 1006 },
     { id = 403, name = "Griffin Rider", modeName = "griffin", path = "Prefabs/Unit/griffin", scriptName = "CGriffin",
       hp = 300, atk = 25, def = 6, attackDis = 3, race = 3, leader = 1, skill = 1003 },
+    { id = 409, name = "Summoner", modeName = "summoner", path = "Prefabs/Unit/summoner", scriptName = "CFootman",
+      hp = 80, atk = 8, def = 1, attackDis = 6, race = 2, skill = 1008 },
 })
 
 -- Formations by eid: maxCount slot markers follow the named keys (array part 1..maxCount).
@@ -53,6 +55,11 @@ SkillsConfig = {
     { uid = 100701, utype = 1, name = "Snare", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 6, target = 1,
       trajectory = 1 },
     { uid = 100301, utype = 1, name = "Talon", atk = 25, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 3, target = 1 },
+    -- impacts 3 (Summon), scope 2: each foe in the circle gets an energy ball (stype 3) at its feet, which casts hit 100802 there.
+    { uid = 100801, utype = 1, name = "Call spark", atk = 0, harmType = 2, scope = 2, nocuity = 1, impacts = 3, acount = 1, radius = 2, target = 1,
+      summonedObjects = { { stype = 3, suide = 100802, scount = 1, lifeTime = 1, useSkillCondition = 0, moveType = 0,
+        summonedObjectMode = "null", summonedObjectModePath = "null" } } },
+    { uid = 100802, utype = 1, name = "Spark", atk = 40, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
 }
 SkillsConfigExt = {}
 SkillsConfigExt_1 = {}
@@ -76,6 +83,8 @@ SequenceSkillsConfig = {
       actionTime_1 = 0.3, sequence = { { uid = 100501 }, { uid = 100401 } } },
     { sid = 1003, utype = 1, des = "Griffin strike", cd = 1200, cdtype = 6, actionName = "Attack", radius = 3, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100301 } } },
+    { sid = 1008, utype = 1, des = "Summon spark", cd = 1500, cdtype = 6, actionName = "Attack", radius = 6, nocuity = 1,
+      actionTime_1 = 0.3, sequence = { { uid = 100801 } } },
 }
 MoraleConfig = {}
 PassiveConditions = {}
