@@ -66,15 +66,6 @@ namespace FairyGUI
             return child;
         }
 
-        public void RemoveChildren() { RemoveChildren(0, -1, false); }
-        public void RemoveChildren(int beginIndex, int endIndex, bool dispose)
-        {
-            if (endIndex < 0 || endIndex >= _children.Count)
-                endIndex = _children.Count - 1;
-            for (int i = beginIndex; i <= endIndex; ++i)
-                RemoveChildAt(beginIndex, dispose);
-        }
-
         public GObject GetChildAt(int index) { return _children[index]; }
 
         public GObject GetChild(string name)
@@ -201,7 +192,6 @@ namespace FairyGUI
     {
         List<string> _pageNames = new List<string>();
         int _selectedIndex = -1;
-        int _previousIndex = -1;
 
         public string name = string.Empty;
         public GComponent parent;
@@ -227,7 +217,6 @@ namespace FairyGUI
                     return;
                 if (value > _pageNames.Count - 1)
                     throw new System.IndexOutOfRangeException("" + value);
-                _previousIndex = _selectedIndex;
                 _selectedIndex = value;
                 onChanged.Call();
             }
@@ -240,7 +229,6 @@ namespace FairyGUI
                 return;
             if (value > _pageNames.Count - 1)
                 throw new System.IndexOutOfRangeException("" + value);
-            _previousIndex = _selectedIndex;
             _selectedIndex = value;
         }
 
