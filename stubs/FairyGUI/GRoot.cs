@@ -128,21 +128,6 @@ namespace FairyGUI
                 RemoveChild(_modalLayer);
         }
 
-        public void ShowPopup(GObject popup) { ShowPopup(popup, null); }
-        /// <summary>Shows popup on top, below target when given (else at the touch position); a touch elsewhere hides it.</summary>
-        public void ShowPopup(GObject popup, GObject target)
-        {
-            if (!_popups.Contains(popup))
-                _popups.Add(popup);
-            AddChild(popup);
-            Vector2 pos;
-            if (target != null)
-                pos = GlobalToLocal(target.LocalToGlobal(new Vector2(0, target.height)));
-            else
-                pos = GlobalToLocal(Stage.inst.touchPosition);
-            popup.SetXY(Mathf.Max(0, Mathf.Min(pos.x, width - popup.width)), Mathf.Max(0, Mathf.Min(pos.y, height - popup.height)));
-        }
-
         public void HidePopup()
         {
             foreach (GObject popup in _popups.ToArray())

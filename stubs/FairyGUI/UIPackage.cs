@@ -207,12 +207,6 @@ namespace FairyGUI
             return pkg != null ? pkg.CreateObject(resName, userClass) : null;
         }
 
-        public static GObject CreateObjectFromURL(string url)
-        {
-            PackageItem pi = GetItemByURL(url);
-            return pi != null ? pi.owner.CreateObject(pi) : null;
-        }
-
         /// <summary>Creates the object and hands it to callback (at once: descriptions are already in memory).</summary>
         public static void CreateObjectAsync(string pkgName, string resName, CreateObjectCallback callback)
         {
@@ -306,15 +300,6 @@ namespace FairyGUI
             return item.texture;
         }
 
-        public static string GetItemURL(string pkgName, string resName)
-        {
-            UIPackage pkg = GetByName(pkgName);
-            if (pkg == null)
-                return null;
-            PackageItem pi = pkg.GetItemByName(resName);
-            return pi != null ? URL_PREFIX + pkg.id + pi.id : null;
-        }
-
         /// <summary>"ui://pkgId+itemId" or "ui://pkgName/itemName" to the item, when its package is loaded.</summary>
         public static PackageItem GetItemByURL(string url)
         {
@@ -331,17 +316,6 @@ namespace FairyGUI
                 if (rest.Length > pkg.id.Length && rest.StartsWith(pkg.id))
                     return pkg.GetItem(rest.Substring(pkg.id.Length));
             return null;
-        }
-
-        /// <summary>Turns a name url into the id url ("ui://pkgId+itemId"); id urls are returned as they are.</summary>
-        public static string NormalizeURL(string url)
-        {
-            if (url == null)
-                return null;
-            int slash = url.IndexOf('/', URL_PREFIX.Length);
-            if (!url.StartsWith(URL_PREFIX) || slash < 0)
-                return url;
-            return GetItemURL(url.Substring(URL_PREFIX.Length, slash - URL_PREFIX.Length), url.Substring(slash + 1));
         }
     }
 
