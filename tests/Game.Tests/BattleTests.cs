@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using LuaFramework;
 using UnityEngine;
 using Xunit;
@@ -53,6 +54,7 @@ namespace Game.Tests
             res.m_RoleDataManager = AppFacade.Instance.AddManager<RoleDataManager>("RoleDataManager");
             res.m_WeaponDataManager = AppFacade.Instance.AddManager<WeaponDataManager>("WeaponDataManager");
             res.m_GodsDataManager = AppFacade.Instance.AddManager<GodsDataManager>("GodsDataManager");
+            BattleReliefTroopsManager.Instance.m_ConfigManager = config;
             foreach (int id in ownCorps)
             {
                 CorpsData c = new CorpsData();
@@ -64,6 +66,9 @@ namespace Game.Tests
             GameObject root = Child(new GameObject("EnvironmentRoot"), "BattleRoot");
             GameObject field = Child(root, "battlefield");
             foreach (string n in new[] { "embattle", "embattle_2", "ambushManager", "hero", "heroOp" }) Child(field, n);
+            // The twelve troop slot markers of each side, drawn frames (the loading lays them out by the formation's tdot).
+            foreach (string side in new[] { "embattle", "embattle_2" })
+                for (int i = 1; i <= 12; i++) Child(field.transform.Find(side).gameObject, string.Format("embattleFrame_{0:00}", i)).AddComponent<MeshRenderer>();
             GameObject terrain = Child(field, "terrain");
             terrain.AddComponent<LocalNavMeshBuilder>();
             foreach (string n in new[] { "terrain01", "terrain02", "terrain03" }) Child(terrain, n);
@@ -91,6 +96,20 @@ namespace Game.Tests
             return bm;
         }
 
+        /// <summary>A fresh host: the GameManager with Lua up and the LevelManager, as the login leaves them.</summary>
+        internal static LuaManager StartHost()
+        {
+            Player.Reset();
+            Mina.Event.clearFiredEvents();
+            // A SoundController destroyed by an earlier test's reset marks the application as quitting.
+            typeof(SoundController).GetField("_applicationIsQuitting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+            Object.DontDestroyOnLoad(new GameObject("GameManager"));
+            LuaManager lua = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
+            lua.InitStart();
+            AppFacade.Instance.AddManager<LevelManager>("LevelManager");
+            return lua;
+        }
+
         /// <summary>Runs a test on a fresh host from the repository root, leaving the battle afterwards.</summary>
         internal static void WithBattleHost(System.Action<LuaManager, System.Func<BattleManager, BattleManager>> test)
         {
@@ -100,15 +119,8 @@ namespace Game.Tests
             BattleManager bm = null;
             try
             {
-                Player.Reset();
-                Mina.Event.clearFiredEvents();
-                // A SoundController destroyed by an earlier test's reset marks the application as quitting.
-                typeof(SoundController).GetField("_applicationIsQuitting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+                LuaManager lua = StartHost();
                 Debug.unityLogger.logEnabled = false;
-                Object.DontDestroyOnLoad(new GameObject("GameManager"));
-                LuaManager lua = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
-                lua.InitStart();
-                AppFacade.Instance.AddManager<LevelManager>("LevelManager");
                 test(lua, b => bm = b);
             }
             finally
@@ -130,6 +142,11 @@ namespace Game.Tests
                 Player.RunFrames(30);
                 int own = CampHp(bm, 1), enemy = CampHp(bm, 2);
                 Assert.True(own > 0 && enemy > 0);
+                // Each troop stands at its slot marker (the player's rows from z -8 back, the enemy's from z 8 on), each
+                // unit in a slot of its formation, none on another's.
+                var placed = bm.TroopObjDic.Values.SelectMany(t => t.UnitsMap.Values.Select(u => (t.Camp, u.transform.position))).ToList();
+                Assert.All(placed, u => Assert.True(u.Camp == 1 ? u.position.z < -2 : u.position.z > 2, u.ToString()));
+                Assert.Equal(placed.Count, placed.Select(u => u.position).Distinct().Count());
 
                 Assert.True(bm.fightStart());
                 Assert.True(RunFramesUntil(() => CampHp(bm, 1) < own && CampHp(bm, 2) < enemy, 3000));

@@ -8,51 +8,21 @@ namespace Game.Tests
 {
     public class UnitsTests
     {
-        // The battle scene as it stands after its loading: Lua and the config tables up, BattlefieldEnter's
-        // BattleManager with its BattlefieldLogic, onSceneInitFinish handled.
-        static BattleManager EnterBattle(out LuaManager lm, string battle = null)
+        // The empty duel field (monster formation 605: no troops of its own, the duel slot layout).
+        const string DuelField = "function GlobalFunc.GetCorpsOppData() return { monsterId = 605, btype = 1, battleType = 1, isAi = 0, specialBattleID = 0 } end";
+
+        static bool Logs => System.Environment.GetEnvironmentVariable("UNITS_LOG") != null;
+
+        // The battle Lua names (which battle this is) loaded by its own loading steps up to ready (BattleTests.LoadBattle:
+        // the login's managers, the scene with its slot markers, onSceneInitFinish and onLoadingStep): the troop
+        // table holds what InitTroopOnWar deployed, the player having no corps of its own.
+        static BattleManager EnterBattle(out LuaManager lm, string battle = DuelField)
         {
-            Player.Reset();
-            lm = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
-            lm.InitStart();
-            ConfigManager config = AppFacade.Instance.AddManager<ConfigManager>("ConfigManager");
-            config.Init();
-            CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");    // as the login leaves it
-            // The battle singletons live for the whole process and took the managers of the run that made them
-            // (an earlier test's): in the game those are these.
-            BattleResourcesManager.Instance.m_ConfigManager = config;
-            BattleResourcesManager.Instance.m_corpsDataManager = corps;
-            BattleReliefTroopsManager.Instance.m_ConfigManager = config;
-            GameObject cam = new GameObject("Main Camera");
-            cam.tag = "MainCamera";
-            cam.AddComponent<Camera>();
-            GameObject env = new GameObject("EnvironmentRoot");
-            GameObject root = new GameObject("BattleRoot");
-            root.transform.SetParent(env.transform, false);
-            GameObject field = new GameObject("battlefield");
-            field.transform.SetParent(root.transform, false);
-            foreach (string n in new[] { "embattle", "embattle_2", "ambushManager", "terrain", "hero", "heroOp" })
-                new GameObject(n).transform.SetParent(field.transform, false);
-            foreach (string n in new[] { "Sphere", "Sphere_Link", "Sphere_Op", "Sphere_Link_Op" })
-            {
-                GameObject goal = new GameObject(n);
-                goal.transform.SetParent(field.transform, false);
-                new GameObject("fazhen").transform.SetParent(goal.transform, false);
-                new GameObject("FX_xuanqukuan").transform.SetParent(goal.transform, false);
-            }
-            new GameObject("GodEffectPoint").transform.SetParent(root.transform, false);
-            if (battle != null) lm.DoString(battle);                   // which battle Lua says this is
-            root.AddComponent<BattlefieldEnter>();
-            Player.RunFrames(1);
-            Mina.Event.fireIn("onSceneInitFinish", 1);
-            Mina.Event.processInEvents();
-            BattleManager bm = root.GetComponent<BattleManager>();
-            bm.m_modeOfOperation = 1;
-            BattleResourcesManager.Instance.OnloadingCopyData();     // the map, its ambush, buildings and victory conditions
-            bm.battleLogic.OnInitBuildingData(BattleResourcesManager.Instance.m_BuildingsData, bm);   // loading step EInitBattleBuilding
-            // InitTroopOnWar's start: the troop table the deployed troops go in (its armies are the tests' own).
-            typeof(BattleManager).GetField("_troopObjDic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance)
-                .SetValue(bm, new Dictionary<uint, CTroop>());
+            lm = BattleTests.StartHost();
+            lm.DoString(battle);
+            Debug.unityLogger.logEnabled = Logs;
+            BattleManager bm = BattleTests.LoadBattle(lm, new int[0]);
+            Debug.unityLogger.logEnabled = true;
             return bm;
         }
 
@@ -81,9 +51,9 @@ namespace Game.Tests
         {
             GameObject model = null;
             BattlePrefabManager.Instance.objectPoolManager.CreatePool(pool, 0, 100, path, ref model);
-            if (model.GetComponent<Animator>() == null)
+            if (model.GetComponent<ShaderColorController>() == null)
             {
-                model.AddComponent<Animator>();
+                if (model.GetComponent<Animator>() == null) model.AddComponent<Animator>();
                 ShaderColorController colors = model.AddComponent<ShaderColorController>();   // with its timings, as set on the prefab
                 colors.mChangeTimes = Enumerable.Repeat(0.1f, 10).ToArray();
                 colors.mStayTimes = Enumerable.Repeat(0.1f, 10).ToArray();
@@ -94,8 +64,9 @@ namespace Game.Tests
             BattlePrefabManager.Instance.objectPoolManager.CreatePool(pool, count, 100, path);
         }
 
-        // A troop of corps `cid`: `count` of its soldiers, run by the unit class `script`, deployed at `pos`.
-        static CTroop Deploy(BattleManager bm, uint tid, int camp, int cid, string script, int count, Vector3 pos)
+        // A troop of corps `cid`: `count` of its soldiers, run by the unit class `script`, deployed at embattle slot
+        // `slot` of its camp and given its battle logic, as the player's deployment (Attend_War_Sure) does.
+        static CTroop Deploy(BattleManager bm, uint tid, int camp, int cid, string script, int count, int slot)
         {
             BaseCorpsInfo corps = bm.m_ConfigManager.getBaseCorpsConfigId(cid);
             UnitInfo row = BattleWarriorManager.Instance.WarriorDataDic[corps._soldier1];
@@ -108,8 +79,7 @@ namespace Game.Tests
             square._camp = camp;
             square._eid = 1;
             square._footmanCount = count;
-            square._placeID = 0;                                         // no embattle slot: the troop stands at pos
-            square._placePosition = pos;
+            square._placeID = slot;
             square._units = new UnitInfo[count];
             for (int i = 0; i < count; i++)
             {
@@ -119,13 +89,14 @@ namespace Game.Tests
                 u._stanceMarker = 1;
                 square._units[i] = u;
             }
-            return bm.Attend_A_War(ref square);
+            CTroop troop = bm.Attend_A_War(ref square);
+            bm.battleLogic.Attend_A_War_Logic(ref troop, false, SceneName.Battle);
+            return troop;
         }
 
         static void Fight(BattleManager bm)
         {
-            bm.battleLogic.ReadyFight(bm, BattleResourcesManager.Instance.m_AmbushDic, new List<WeaponData>(), new List<WeaponData>(), null, null,
-                BattleResourcesManager.Instance.GetLordStruct(Camp.Self), BattleResourcesManager.Instance.GetLordStruct(Camp.Enemy));
+            bm.battleLogic.CommonSkillsLogic.OnUpdateUnitSkill_By_Mobilization(false);
             Assert.True(bm.fightStart());
         }
 
@@ -138,30 +109,35 @@ namespace Game.Tests
             BattlePrefabManager.Instance.objectPoolManager.CreatePool(name, 4, 100, path);
         }
 
-        // One troop of each kind (camp 1, a soldier of corps `cid`) faces one Conscript (camp 2, 20 hit points) 4 m in
-        // front of it, the pairs 20 m apart; after `frames` frames, the hit points each foe lost, by kind.
-        static Dictionary<string, int> Duels(string[] kinds, int cid, int frames, System.Action<BattleManager> prepare = null, string battle = null)
+        // One troop of each kind (camp 1, a soldier of corps `cid`) faces one Conscript (camp 2, 20 hit points) on the
+        // duel field, the foe's slot 4 m in front of its own, the pairs 20 m apart (twelve slots a side: twelve duels a
+        // battle); after `frames` frames, the hit points each foe lost, by kind.
+        static Dictionary<string, int> Duels(string[] kinds, int cid, int frames, System.Action<BattleManager> prepare = null, string battle = DuelField)
         {
-            BattleManager bm = EnterBattle(out LuaManager lm, battle);
-            prepare?.Invoke(bm);
-            Dictionary<string, CUnit> foes = new Dictionary<string, CUnit>();
-            Dictionary<string, CUnit> mine = new Dictionary<string, CUnit>();
-            for (int i = 0; i < kinds.Length; i++)
+            Dictionary<string, int> lost = new Dictionary<string, int>();
+            for (int from = 0; from < kinds.Length; from += 12)
             {
-                Vector3 place = new Vector3((i % 5) * 20 - 40 + 11.6f, 0, (i / 5) * 20 - 40 + 13.5f);
-                mine.Add(kinds[i], Deploy(bm, (uint)(100000 + i * 10), 1, cid, kinds[i], 1, place).UnitsMap.Values.First());
-                CTroop foe = Deploy(bm, (uint)(200000 + i * 10), 2, 308, "CFootman", 1, place + new Vector3(0, 0, 4));
-                foes.Add(kinds[i], foe.UnitsMap.Values.First());
+                BattleManager bm = EnterBattle(out LuaManager lm, battle);
+                prepare?.Invoke(bm);
+                Dictionary<string, CUnit> foes = new Dictionary<string, CUnit>();
+                Dictionary<string, CUnit> mine = new Dictionary<string, CUnit>();
+                for (int i = 0; i < 12 && from + i < kinds.Length; i++)
+                {
+                    string kind = kinds[from + i];
+                    mine.Add(kind, Deploy(bm, (uint)(100000 + i * 10), 1, cid, kind, 1, i + 1).UnitsMap.Values.First());
+                    foes.Add(kind, Deploy(bm, (uint)(200000 + i * 10), 2, 308, "CFootman", 1, i + 1).UnitsMap.Values.First());
+                }
+                Fight(bm);
+                Debug.unityLogger.logEnabled = Logs;
+                Player.RunFrames(frames);
+                Debug.unityLogger.logEnabled = true;
+                // Hit points lost, counted when the foe is dead and its killer on record (its Foe_Unit) is the kind's unit.
+                foreach (var f in foes)
+                    lost.Add(f.Key, !f.Value.UnitIsDead() || f.Value.m_Foe_Unit._uid != mine[f.Key].GetAttributeManager().GetUID() ? 0
+                        : f.Value.GetAttributeManager().GetMaxHp() - f.Value.GetAttributeManager().GetCurHp());
+                lm.Close();
+                Player.Reset();
             }
-            Fight(bm);
-            Debug.unityLogger.logEnabled = System.Environment.GetEnvironmentVariable("UNITS_LOG") != null;
-            Player.RunFrames(frames);
-            Debug.unityLogger.logEnabled = true;
-            // Hit points lost, counted when the foe is dead and its killer on record (its Foe_Unit) is the kind's unit.
-            Dictionary<string, int> lost = foes.ToDictionary(f => f.Key, f => !f.Value.UnitIsDead() || f.Value.m_Foe_Unit._uid != mine[f.Key].GetAttributeManager().GetUID() ? 0
-                : f.Value.GetAttributeManager().GetMaxHp() - f.Value.GetAttributeManager().GetCurHp());
-            lm.Close();
-            Player.Reset();
             return lost;
         }
 
@@ -196,7 +172,7 @@ namespace Game.Tests
         public void BoundKindsStrikeFromTheirPlaceInTowerDefence()
         {
             AssertAllKilled(Duels(new[] { "CRagnaros", "CSoulKing" }, 306, 120, bm => ProjectilePool("bolt", "Projectile/bolt"),
-                "function GlobalFunc.GetCorpsOppData() return { monsterId = 603, btype = 1, battleType = 9, isAi = 0, specialBattleID = 0 } end"));
+                "function GlobalFunc.GetCorpsOppData() return { monsterId = 605, btype = 1, battleType = 9, isAi = 0, specialBattleID = 0 } end"));
         }
 
         // A summoner's common hit (impacts Summon) calls up an energy ball: BattleSkillsLogic takes a "summon" from the
@@ -223,7 +199,7 @@ namespace Game.Tests
         }
 
         // Tower defence on map 2 (monster formation 603, battle type 9): the den sends its troop, the obelisk wears
-        // down, the raiders (SimpleAI) run into the defenders' keep one hit point each, and with the keep down
+        // down, the formation's raiders (SimpleAI, deployed by the loading) run into the defenders' keep one hit point each, and with the keep down
         // BuildingIsAllDead gives camp 2 the victory its condition (EBuildAllDead) names.
         [Fact]
         public void RaidersBringDownTheKeepAndTheBuildingConditionEndsTheBattle()
@@ -242,11 +218,11 @@ namespace Game.Tests
             Assert.False(buildings.BuildingIsAllDead(1));
 
             ModelPool("swordsman", "Prefabs/Unit/swordsman", 20);                         // for the den's Swordsmen
-            Deploy(bm, 100000, 1, 305, "CFootman", 1, new Vector3(40, 0, 40));          // a defender far off
-            CTroop raiders = Deploy(bm, 200000, 2, 307, "CFootman", 2, new Vector3(0, 0, 20));
+            Assert.Equal(307, bm.TroopObjDic.Values.Single().Cid);                         // the raiders
+            Deploy(bm, 100000, 1, 305, "CFootman", 1, 12);                                  // a defender far off
             Fight(bm);
             int troops = bm.TroopObjDic.Count;
-            Debug.unityLogger.logEnabled = System.Environment.GetEnvironmentVariable("UNITS_LOG") != null;
+            Debug.unityLogger.logEnabled = Logs;
             Assert.True(Player.RunUntil(() => bm.battleLogic.OverFight, 10f), "keep hp " + keep.GetCurHp());
             Debug.unityLogger.logEnabled = true;
 
@@ -260,24 +236,22 @@ namespace Game.Tests
             Player.Reset();
         }
 
-        // The enemy's snare (ambush 2 of monster formation 604) springs once when a unit of the other camp stands in
-        // its circle: its sequence skill strikes the nearest unit, and the one-shot trap is spent.
+        // The enemy's snare (ambush 2 of monster formation 604, before the player's first slot) springs once when a unit
+        // of the other camp stands in its circle: its sequence skill strikes the nearest unit, and the one-shot trap is spent.
         [Fact]
         public void AnAmbushSpringsOnAUnitInItsCircle()
         {
             BuildingModel<CAmbush>("Ambush/snare");
             BattleManager bm = EnterBattle(out LuaManager lm,
                 "function GlobalFunc.GetCorpsOppData() return { monsterId = 604, btype = 1, battleType = 1, isAi = 0, specialBattleID = 0 } end");
-            BattleResourcesManager.Instance.OnLoadingAmbushData(bm.battleLogic.transform.Find("ambushManager").gameObject);   // InitScenceObj
             CAmbush snare = BattleResourcesManager.Instance.m_AmbushDic.Values.Single();
-            CUnit walker = Deploy(bm, 100000, 1, 305, "CFootman", 1, new Vector3(11.6f, 0, 13.5f)).UnitsMap.Values.First();  // 2 m from the snare
-            Deploy(bm, 200000, 2, 305, "CFootman", 1, new Vector3(71.6f, 0, 13.5f));                                          // its foe far off
+            CUnit walker = Deploy(bm, 100000, 1, 305, "CFootman", 1, 1).UnitsMap.Values.First();   // 2 m from the snare; its foes, the formation's, far off
             Fight(bm);
             Assert.False(snare.IsDestroy());
             Vector3 snareAt = snare.transform.position;
             int hp = walker.GetAttributeManager().GetCurHp();
 
-            Debug.unityLogger.logEnabled = System.Environment.GetEnvironmentVariable("UNITS_LOG") != null;
+            Debug.unityLogger.logEnabled = Logs;
             Assert.True(Player.RunUntil(() => walker.GetAttributeManager().GetCurHp() < hp, 5f), "walker at " + walker.transform.position);
             Debug.unityLogger.logEnabled = true;
             Assert.True(Vector3.Distance(walker.transform.position, snareAt) <= 6f);

@@ -45,11 +45,13 @@ for i = 1, 12 do
     formationDefaults["info" .. i] = "0|0|0"
 end
 local formations = NewDataMgr("BaseMonsterFormationDataMgr", formationDefaults, {
-    { id = 601, monster1 = 301, info1 = "3|1|2", monster2 = 302, info2 = "3|1|1", battleLv = 3, roleLv = 3 },
+    { id = 601, monster1 = 301, info1 = "3|1|2", monster2 = 302, info2 = "3|1|1", battleLv = 3, roleLv = 3, conditions = 3 },
     { id = 602, monster1 = 303, info1 = "6|3|4", bossPos = 1, bosshp = 5000, weapon1 = 101, weapon1Lv = 2,
       auraEffectInfo = "Effect/aura_red,Effect/aura_dust", battleLv = 6, roleLv = 6 },
     -- A battle on map 1 with the snare (ambush 2).
     { id = 604, monster1 = 305, info1 = "1|1|1", ambush = 2, mapid = 1, conditions = 1 },
+    -- An empty field for duels: no troops of its own, the duel slot layout (tdot 2).
+    { id = 605, tdot = 2 },
     -- Tower defence on map 2 (victory condition 2).
     { id = 603, monster1 = 307, info1 = "1|1|1", mapid = 2, conditions = 2 },
 })

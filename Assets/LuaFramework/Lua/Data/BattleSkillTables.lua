@@ -36,10 +36,11 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 80, atk = 8, def = 1, attackDis = 6, race = 2, skill = 1008 },
 })
 
--- Formations by eid: maxCount slot markers follow the named keys (array part 1..maxCount).
+-- Formations by eid: maxCount slot markers follow the named keys (array part 1..maxCount), one slot a unit;
+-- a unit takes a free slot carrying its stance marker (1: soldier1).
 EmbattleConfig = {
-    { eid = 1, count = 20, maxCount = 4, row = 4, col = 5, space = 1.5, 1, 1, 1, 1 },
-    { eid = 2, count = 6, maxCount = 2, row = 2, col = 3, space = 2, 1, 1 },
+    { eid = 1, count = 20, maxCount = 20, row = 4, col = 5, space = 1.5, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 },
+    { eid = 2, count = 6, maxCount = 6, row = 2, col = 3, space = 2, 1, 1, 1, 1, 1, 1 },
 }
 
 -- Hits: one row per sub-skill uid. atk is the damage of the hit (harmType 2: physics), scope 1 a

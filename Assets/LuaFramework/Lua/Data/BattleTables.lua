@@ -9,26 +9,44 @@ EndingCondition = {
 AllVictoryConditions = {
     { conditionID = 1, fightingTime = 180, specialTarget = 0, percent = 0,
       victoryConditionTable = { { camp = 1, conditionTypes = { 1, 2 } }, { camp = 2, conditionTypes = { 1 } } } },
+    -- A field battle: a camp wins when the other has no unit left.
+    { conditionID = 3, fightingTime = 180, specialTarget = 0, percent = 0,
+      victoryConditionTable = { { camp = 1, conditionTypes = { 1 } }, { camp = 2, conditionTypes = { 1 } } } },
     -- Tower defence: the attackers (camp 2) win when the defenders' buildings are all down.
     { conditionID = 2, fightingTime = 180, specialTarget = 0, percent = 0,
       victoryConditionTable = { { camp = 2, conditionTypes = { 4 } } } },
 }
 
--- Troop slots of the player's army, by formation (embattle) id.
+-- Troop slot layouts by formation "tdot": rows 1..12 place the enemy's slot markers (embattle_2/embattleFrame_01..12),
+-- rows 13..24 the player's (embattle/embattleFrame_01..12).
+local function slots(enemy, own)
+    local rows = {}
+    for i = 1, 12 do
+        local ex, ez = enemy(i)
+        local ox, oz = own(i)
+        rows[i] = { x = ex, y = 0, z = ez, rx = 0, ry = 0, rz = 0 }
+        rows[12 + i] = { x = ox, y = 0, z = oz, rx = 0, ry = 0, rz = 0 }
+    end
+    return rows
+end
+local function col(i, step) return ((i - 1) % 4) * step - 1.5 * step end
+local function row(i, step) return math.floor((i - 1) / 4) * step end
 BaseTdot = {
-    { embattle_id = 1, embattle = {
-        { x = -6, y = 0, z = -10, rx = 0, ry = 0, rz = 0 },
-        { x = 0, y = 0, z = -10, rx = 0, ry = 0, rz = 0 },
-        { x = 6, y = 0, z = -10, rx = 0, ry = 0, rz = 0 } } },
+    -- Two armies facing each other, four slots a row: the enemy's rows from z 8 on, the player's from z -8 back.
+    { embattle_id = 1, embattle = slots(function(i) return col(i, 12), 8 + row(i, 10) end,
+                                        function(i) return col(i, 12), -8 - row(i, 10) end) },
+    -- Duels: each enemy slot 4 m in front of the player's of the same number, the pairs 20 m apart.
+    { embattle_id = 2, embattle = slots(function(i) return col(i, 20), row(i, 20) - 16 end,
+                                        function(i) return col(i, 20), row(i, 20) - 20 end) },
 }
 
 Ambush = {
     { ambush_id = 1, AmbushTable = {
         { x = 10, y = 0, z = 25, rx = 0, ry = 180, rz = 0, radius = 6, rect = 0, perpetually = 0, intervalTime = 3,
           sid = 302, lev = 3, inlev = 1, aCamp = 2, modeidPath = "Ambush/archers" } } },
-    -- A one-shot snare of the enemy's at the middle of the field.
+    -- A one-shot snare of the enemy's before the player's first slot.
     { ambush_id = 2, AmbushTable = {
-        { x = 0, y = 0, z = 0, rx = 0, ry = 0, rz = 0, radius = 6, rect = 0, perpetually = 0, intervalTime = 3,
+        { x = -22, y = 0, z = -11.5, rx = 0, ry = 0, rz = 0, radius = 6, rect = 0, perpetually = 0, intervalTime = 3,
           sid = 1007, lev = 1, inlev = 1, aCamp = 2, modeidPath = "Ambush/snare" } } },
 }
 
