@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class UnitsTests
+    public partial class UnitsTests
     {
         // The battle scene as it stands after its loading: Lua and the config tables up, BattlefieldEnter's
         // BattleManager with its BattlefieldLogic, onSceneInitFinish handled.

@@ -1,6 +1,9 @@
 // Stand-in for Unity's prefab asset: a .prefab file is empty (a blank GameObject) or JSON naming the
-// components (type plus field values) and children (name, position, components, children) it carries.
+// components (type plus field values) and children (name, position, components, children) it carries;
+// an Animator's controller is written in place: {"clips": [{"name", "length", "events": [{"time", "functionName",
+// "stringParameter", "intParameter", "floatParameter", "objectReferenceParameter": "<Resources path>"}]}]}.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Text.Json;
 
@@ -53,7 +56,14 @@ namespace UnityEngine
             PropertyInfo p = f == null ? t.GetProperty(member) : null;
             Type mt = f != null ? f.FieldType : p.PropertyType;
             object value;
-            if (v.ValueKind == JsonValueKind.Array)
+            if (v.ValueKind == JsonValueKind.Object) value = Controller(v);
+            else if (mt == typeof(float[]))
+            {
+                float[] numbers = new float[v.GetArrayLength()];
+                for (int i = 0; i < numbers.Length; i++) numbers[i] = v[i].GetSingle();
+                value = numbers;
+            }
+            else if (v.ValueKind == JsonValueKind.Array)
             {
                 // A Transform[] reference: the children named, found under the component's object.
                 Transform[] refs = new Transform[v.GetArrayLength()];
@@ -62,6 +72,35 @@ namespace UnityEngine
             }
             else value = v.ValueKind == JsonValueKind.String ? v.GetString() : Convert.ChangeType(v.GetDouble(), mt);
             if (f != null) f.SetValue(target, value); else p.SetValue(target, value);
+        }
+
+        static RuntimeAnimatorController Controller(JsonElement v)
+        {
+            RuntimeAnimatorController rac = new RuntimeAnimatorController();
+            List<AnimationClip> clips = new List<AnimationClip>();
+            foreach (JsonElement c in v.GetProperty("clips").EnumerateArray())
+            {
+                AnimationClip clip = new AnimationClip();
+                clip.name = c.GetProperty("name").GetString();
+                if (c.TryGetProperty("length", out JsonElement len)) clip.length = len.GetSingle();
+                List<AnimationEvent> events = new List<AnimationEvent>();
+                if (c.TryGetProperty("events", out JsonElement evs))
+                    foreach (JsonElement e in evs.EnumerateArray())
+                    {
+                        AnimationEvent ae = new AnimationEvent();
+                        ae.time = e.GetProperty("time").GetSingle();
+                        ae.functionName = e.GetProperty("functionName").GetString();
+                        if (e.TryGetProperty("stringParameter", out JsonElement sp)) ae.stringParameter = sp.GetString();
+                        if (e.TryGetProperty("intParameter", out JsonElement ip)) ae.intParameter = ip.GetInt32();
+                        if (e.TryGetProperty("floatParameter", out JsonElement fp)) ae.floatParameter = fp.GetSingle();
+                        if (e.TryGetProperty("objectReferenceParameter", out JsonElement op)) ae.objectReferenceParameter = Resources.Load(op.GetString());
+                        events.Add(ae);
+                    }
+                clip.events = events.ToArray();
+                clips.Add(clip);
+            }
+            rac.m_clips = clips.ToArray();
+            return rac;
         }
     }
 }
