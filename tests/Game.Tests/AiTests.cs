@@ -42,6 +42,37 @@ namespace Game.Tests
             return BehaviorManager.instance.IsBehaviorEnabled(unit.ArrayBehaviorTree[(int)type]);
         }
 
+        // The battle of BattleTests with the player's army made of the given corps (in place of 301/302), placed
+        // back from the enemy (formation 601: footmen and archers) and the fight started.
+        static BattleManager Fight(LuaManager lua, System.Func<BattleManager, BattleManager> keep, int corps)
+        {
+            lua.DoString("function GlobalFunc.GetEmbattleData() return { other = 0, embattlelimitData = { " + corps + " }, embattleData = { " + corps + " } } end");
+            BattleManager bm = keep(BattleTests.LoadBattle(lua, new[] { corps }));
+            Assert.True(bm.Attend_Custom_War(1));
+            Player.RunFrames(30);
+            foreach (CTroop troop in bm.TroopObjDic.Values)
+                if (troop.Camp == 1) troop.HandleOnPlacePostion(0f, 0f, -30f, Quaternion.identity);
+            Assert.True(bm.fightStart());
+            return bm;
+        }
+
+        static System.Collections.Generic.IEnumerable<CUnit> Units(BattleManager bm, int camp)
+        {
+            return bm.TroopObjDic.Values.Where(t => t.Camp == camp).SelectMany(t => t.UnitsMap.Values);
+        }
+
+        /// <summary>Runs frames one by one until the condition holds, at most maxFrames.</summary>
+        static bool Until(System.Func<bool> condition, int maxFrames)
+        {
+            for (int i = 0; i < maxFrames && !condition(); i++) Player.RunFrames(1);
+            return condition();
+        }
+
+        static int Hp(CUnit unit)
+        {
+            return unit.GetAttributeManager().GetCurHp();
+        }
+
         [Fact]
         public void SkillTreeWithNoSkillToUseHandsBackToTheAttackTree()
         {
@@ -210,6 +241,35 @@ namespace Game.Tests
 
                 int hp = target.GetAttributeManager().GetCurHp();
                 Assert.True(BattleTests.RunFramesUntil(() => target.GetAttributeManager().GetCurHp() < hp, 300));
+            });
+        }
+
+        /// <summary>
+        /// Leapers (corps 310: CTiger with skill 1010, a Skill_Jump onto an enemy within 10): once the leap is ready
+        /// and an enemy in reach, the Attack tree hands over to the Skill tree (HeroCanUseSkill, HeroChangeTreeToSkill),
+        /// which picks the jump tree from the skill's move type (HeroIsSkillChangeType, HeroChangeTreeToSkillType);
+        /// that casts the skill (HeroUseSkill), leaps onto the chosen enemy in the skill's 0.5 s (HeroJumpToTarget)
+        /// and goes back to the Attack tree, the enemy struck.
+        /// </summary>
+        [Fact]
+        public void InTheBattleALeaperLeapsOntoTheEnemyItsSkillChoseAndStrikesIt()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                BattleManager bm = Fight(lua, keep, 310);
+                CUnit leaper = null;
+                Assert.True(Until(() => (leaper = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillJump))) != null, 600));
+                Assert.Equal(1010, leaper.CurSkillId);
+                CUnit target = leaper.CurTargetUnit;
+                Assert.Equal(2, target.GetAttributeManager().GetCamp());
+                Vector3 from = leaper.transform.position;
+                int hp = Hp(target);
+                Assert.True(Vector3.Distance(from, target.transform.position) > 5f);
+
+                Assert.True(Until(() => Enabled(leaper, BehaviorTreeType.Attack), 60));
+                Assert.True(Vector3.Distance(from, leaper.transform.position) > 5f);
+                Assert.True(Vector3.Distance(leaper.transform.position, target.transform.position) < 1f);
+                Assert.True(Until(() => Hp(target) < hp, 60));
             });
         }
     }

@@ -34,6 +34,8 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 300, atk = 25, def = 6, attackDis = 3, race = 3, leader = 1, skill = 1003 },
     { id = 409, name = "Summoner", modeName = "summoner", path = "Prefabs/Unit/summoner", scriptName = "CFootman",
       hp = 80, atk = 8, def = 1, attackDis = 6, race = 2, skill = 1008 },
+    { id = 410, name = "Leaper", modeName = "leaper", path = "Prefabs/Unit/footman", scriptName = "CTiger",
+      hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAIJumpSkill", skill = 1001, skill1 = 1010 },
 })
 
 -- Formations by eid: maxCount slot markers follow the named keys (array part 1..maxCount).
@@ -83,6 +85,9 @@ SequenceSkillsConfig = {
       actionTime_1 = 0.3, sequence = { { uid = 100501 }, { uid = 100401 } } },
     { sid = 1003, utype = 1, des = "Griffin strike", cd = 1200, cdtype = 6, actionName = "Attack", radius = 3, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100301 } } },
+    -- 1010: moveType 4 (Skill_Jump): the caster leaps onto an enemy (destinationType 3) within 10 and strikes it.
+    { sid = 1010, utype = 1, des = "Leap", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
+      moveType = 4, actionTime_2 = 0.5, sequence = { { uid = 100101 } } },
     { sid = 1008, utype = 1, des = "Summon spark", cd = 1500, cdtype = 6, actionName = "Attack", radius = 6, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100801 } } },
 }
