@@ -70,6 +70,49 @@ namespace Game.Tests
         // ---------------------------------------------------------------- tests
 
         [Fact]
+        public void FromThePlayerStartLuaTalksToTheGameServerUntilItStops()
+        {
+            Directory.CreateSymbolicLink(Path.Combine(_app, "Assets", "LuaFramework"), Path.Combine(RepoRoot(), "Assets", "LuaFramework"));
+            var srv = new ServerProcess();
+            try
+            {
+                Boot(srv.BaseUrl + "account", startUp: true);
+                // Start → account server → update → StartUp → Lua Main → scene 3 and Lua's end handler.
+                Assert.True(Player.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex == 3, 20));
+                LuaManager lm = AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua);
+                NetMessageEvent login = null;
+                EventManager.Instance.AddListener<NetMessageEvent>(3, e => login = e);
+                // What a login script holds: the app object and the address the account server gave.
+                lm.lua["app"] = GameObject.Find("GameManager").GetComponent<clientMinaApp>();
+                lm.lua["url"] = InstanceManager.Url;
+                lm.DoString(@"got = {}
+                    app:SetConnectStateCall(function(ok) connected = ok end)
+                    app:SetNetPacketCall(function(e, r, p) got[#got + 1] = e .. ':' .. r end)
+                    Mina.MinaClient.app:ConnectServer(url:GetServerData('gameHost'), tonumber(url:GetServerData('gamePort')))");
+                Assert.True(Player.RunUntil(() => true.Equals(lm.lua["connected"]), 5));
+
+                lm.DoString("Mina.MinaClient.app:SendClientCall(3, 'account', 'u1')");
+                Assert.True(Player.RunUntil(() => Got(lm).Contains("400:1"), 5));   // the bag push, stored gzipped
+                Assert.Equal("3:1", Got(lm)[0]);
+                Assert.Equal(1, login.m_Retcode);
+                Assert.True(((LitJson.JsonData)login.m_Obj).Keys.Contains("role"));
+
+                srv.Dispose();
+                srv = null;
+                Assert.True(Player.RunUntil(() => Got(lm).Contains("-1:1"), 5));
+            }
+            finally
+            {
+                srv?.Dispose();
+            }
+        }
+
+        static List<string> Got(LuaManager lm)
+        {
+            return ((string)lm.lua.DoString("return table.concat(got, ' ')")[0]).Split(' ').ToList();
+        }
+
+        [Fact]
         public void BootReadsLocalInfoAndTipsAndShowsRetryWhenAccountServerIsDown()
         {
             int closedPort = FreePort();
@@ -281,7 +324,7 @@ namespace Game.Tests
         /// accountUrl. installedHash: an earlier run of this app version left appinfo.json with this
         /// hash in the update folder.
         /// </summary>
-        void Boot(string accountUrl, string installedHash = null)
+        void Boot(string accountUrl, string installedHash = null, bool startUp = false)
         {
             File.WriteAllText(Path.Combine(_app, "Assets", "StreamingAssets", "gameconfig.json"),
                 "{\"gameUrl\":\"" + accountUrl + "\",\"source\":\"0\",\"gameKey\":\"101_101_1_1\"}");
@@ -289,8 +332,13 @@ namespace Game.Tests
                 WriteAppInfo(installedHash);
             ResetStatics();
             Player.Reset();
-            AppFacade.Instance.RegisterCommand(NotiConst.START_UP, typeof(RecordStartUp));
-            new GameObject("GameManager").AddComponent<Main>();
+            if (!startUp)
+                AppFacade.Instance.RegisterCommand(NotiConst.START_UP, typeof(RecordStartUp));
+            GameObject gm = new GameObject("GameManager");
+            gm.AddComponent<Main>();
+            if (startUp)
+                gm.AddComponent<clientMinaApp>();                       // the start scene as the player builds it
+
         }
 
         static readonly byte[] Bundle1 = Encoding.ASCII.GetBytes("PK-config-bundle");
