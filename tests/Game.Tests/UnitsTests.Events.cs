@@ -41,5 +41,26 @@ namespace Game.Tests
             lm.Close();
             Player.Reset();
         }
+    
+        // The battle's CG (map 1's cg_gate, pooled by PreLoadBattleGCPrefab): BattleManager.PlayCG shows it and pauses the
+        // fight; its clip's events hand their Lua to LuaManager and, at the clip's end, send the CG back.
+        [Fact]
+        public void TheBattleCGRunsItsClipEventsAndSendsItselfBack()
+        {
+            BattleManager bm = EnterBattle(out LuaManager lm);
+            BattleCGManager.Instance.m_ConfigManager = bm.m_ConfigManager;                // (the singleton outlives earlier tests' managers)
+            BattleCGManager.Instance.InitData(1);                                         // as OnloadingCopyData does for formation 601's map
+            BattlePrefabManager.Instance.PreLoadBattleGCPrefab();
+            Assert.True(bm.PlayCG());
+            GameObject cg = BattleCGManager.Instance.mCGPrefabObj;
+            Assert.True(cg.activeSelf);
+            Assert.True(bm.Pause);
+
+            Player.RunFrames(66);
+            Assert.Equal(true, lm.lua.DoString("return BattleCGOver")[0]);
+            Assert.True(cg == null || !cg.activeInHierarchy);
+            lm.Close();
+            Player.Reset();
+        }
     }
 }

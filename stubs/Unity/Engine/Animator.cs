@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Animator and its data (RuntimeAnimatorController, AnimationClip, AnimationEvent, AnimatorStateInfo, AnimatorClipInfo): parameters and the current state, whose time runs with the frame; the current clip's events are sent to the object's scripts as the time passes them.
+// Stand-in for UnityEngine.Animator and its data (RuntimeAnimatorController, AnimationClip, AnimationEvent, AnimatorStateInfo, AnimatorClipInfo): parameters and the current state (the controller's first clip once enabled), whose time runs with the frame; the current clip's events are sent to the object's scripts as the time passes them.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -126,6 +126,13 @@ namespace UnityEngine
             foreach (AnimationClip c in runtimeAnimatorController.m_clips)
                 if (c != null && c.name == stateName) return c;
             return null;
+        }
+
+        // Enabled, the Animator enters its controller's default state (the first clip) from its start.
+        void OnEnable()
+        {
+            if (runtimeAnimatorController != null && runtimeAnimatorController.m_clips.Length > 0)
+                Play(runtimeAnimatorController.m_clips[0].name, 0, 0f);
         }
 
         void Update()
