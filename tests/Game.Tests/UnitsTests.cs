@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class UnitsTests
+    public partial class UnitsTests
     {
         // The empty duel field (monster formation 605: no troops of its own, the duel slot layout).
         const string DuelField = "function GlobalFunc.GetCorpsOppData() return { monsterId = 605, btype = 1, battleType = 1, isAi = 0, specialBattleID = 0 } end";
