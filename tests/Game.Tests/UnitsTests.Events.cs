@@ -8,8 +8,8 @@ namespace Game.Tests
     // What the units do on their models' animation events.
     public partial class UnitsTests
     {
-        // Tower defence (monster formation 603): a raider that reaches the keep falls, and its Dead clip's event
-        // (SetProjectileEx, on the raider prefab) sends a wisp (CProjectile_ex, from the pool the loading made from that
+        // Tower defence (monster formation 606: 603's field without its raiders): a raider that reaches the keep falls,
+        // and its Dead clip's event (SetProjectileEx, on the raider prefab) sends a wisp (CProjectile_ex, from the pool the loading made from that
         // event) to its camp's obelisk, which flashes its hit effect when the wisp arrives.
         [Fact]
         public void AFallenRaidersDeadClipSendsItsWispToTheObelisk()
@@ -18,15 +18,15 @@ namespace Game.Tests
             BuildingModel<CEnergyTower>("Building/obelisk", "HitEffect");
             BuildingModel<CMosterPoint>("Building/den");
             BattleManager bm = EnterBattle(out LuaManager lm,
-                "function GlobalFunc.GetCorpsOppData() return { monsterId = 603, btype = 1, battleType = 9, isAi = 0, specialBattleID = 0 } end");
+                "function GlobalFunc.GetCorpsOppData() return { monsterId = 606, btype = 1, battleType = 9, isAi = 0, specialBattleID = 0 } end");
             // The raiders' pool as BattleResourcesManager.CalculateWarriorRes makes it: the model's clips are read for
             // the objects their events name, and those get their pools.
             GameObject model = null;
             BattlePrefabManager.Instance.CreateBattleUnitObjPool("raider_CFootman", "Prefabs/Unit/raider", 1, 100, ref model, 2);
             BattlePrefabManager.Instance.CreateOtherAnimationEventsPrefab();
             ModelPool("swordsman", "Prefabs/Unit/swordsman", 20);                         // for the den's Swordsmen
-            Deploy(bm, 100000, 1, 305, "CFootman", 1, new Vector3(40, 0, 40));          // a defender far off
-            CUnit raider = Deploy(bm, 200000, 2, 307, "CFootman", 1, new Vector3(0, 0, 0)).UnitsMap.Values.First();
+            Deploy(bm, 100000, 1, 305, "CFootman", 1, 12);                                // a defender far off
+            CUnit raider = Deploy(bm, 200000, 2, 307, "CFootman", 1, 1).UnitsMap.Values.First();
             CBuilding obelisk = bm.battleLogic.m_BuildingManager.GetBuildingDic().Values.OfType<CEnergyTower>().Single();
             GameObject flash = obelisk.transform.Find("HitEffect").gameObject;
             flash.SetActive(false);                                                       // hidden, as on the model

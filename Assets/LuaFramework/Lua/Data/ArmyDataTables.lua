@@ -55,6 +55,8 @@ local formations = NewDataMgr("BaseMonsterFormationDataMgr", formationDefaults, 
     { id = 605, tdot = 2 },
     -- Tower defence on map 2 (victory condition 2).
     { id = 603, monster1 = 307, info1 = "1|1|1", mapid = 2, conditions = 2 },
+    -- The same field with no troops of its own.
+    { id = 606, mapid = 2, conditions = 2 },
 })
 -- This table is read with "FuncGetById".
 BaseMonsterFormationDataMgr.FuncGetById = formations.FunGetById
