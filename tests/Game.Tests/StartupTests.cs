@@ -332,8 +332,8 @@ namespace Game.Tests
                 WriteAppInfo(installedHash);
             ResetStatics();
             Player.Reset();
-            if (!startUp)
-                AppFacade.Instance.RegisterCommand(NotiConst.START_UP, typeof(RecordStartUp));
+            // StartUp runs its command once and drops it: each boot has it as a fresh start would.
+            AppFacade.Instance.RegisterCommand(NotiConst.START_UP, startUp ? typeof(StartUpCommand) : typeof(RecordStartUp));
             GameObject gm = new GameObject("GameManager");
             gm.AddComponent<Main>();
             if (startUp)
