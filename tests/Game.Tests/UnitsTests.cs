@@ -206,10 +206,13 @@ namespace Game.Tests
         {
             Dictionary<string, int> lost = Duels(new[] { "CFootman" }, 309, 120, bm =>
             {
-                GameObject prefab = null;
-                BattlePrefabManager.Instance.objectPoolManager.CreatePool(ModesName.Summon_Name, 0, 100, ModesName.Summon_Path, ref prefab);
-                if (prefab.GetComponent<CSummon>() == null) prefab.AddComponent<CSummon>();
-                BattlePrefabManager.Instance.objectPoolManager.CreatePool(ModesName.Summon_Name, 2, 100, ModesName.Summon_Path);
+                // The summoners as the player's corps: the loading reads their model's preload rows (step EPreLoadSelfData)
+                // and makes those pools (EInitSelfSkillsObjToPool), "summon" among them.
+                CorpsData summoners = new CorpsData { BaseId = 309 };
+                BattleResourcesManager.Instance.CorpsDataList.Add(summoners);
+                BattlePrefabManager.Instance.PreLoadSelfBattleRes();
+                BattlePrefabManager.Instance.CreateSkillsPrefabToObjPool(1);
+                BattleResourcesManager.Instance.CorpsDataList.Remove(summoners);          // (the list outlives the test)
             });
             AssertAllKilled(lost);
         }

@@ -96,6 +96,8 @@ GodSkillsChargedData = {
 BattlePreloadData = {
     Footmen = { { name = "fx_hit", path = "Effect/fx_hit", count = 4, targetCamp = 0, condtionSkills = 0, resType = 1, countFlag = 0 } },
     archer = { { name = "arrow", path = "Projectile/arrow", count = 20, targetCamp = 2, condtionSkills = 0, resType = 0, countFlag = 1 } },
+    -- The summoner's energy balls (BattleSkillsLogic takes them from the pool "summon").
+    summoner = { { name = "summon", path = "Model/Monster/summon", count = 2, targetCamp = 0, condtionSkills = 0, resType = 0, countFlag = 0 } },
 }
 
 -- Monster shouts on the dungeon map, numbered from 1 by kind.
