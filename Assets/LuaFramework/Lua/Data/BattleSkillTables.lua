@@ -38,10 +38,11 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAIJumpSkill", skill = 1001, skill1 = 1010 },
 })
 
--- Formations by eid: maxCount slot markers follow the named keys (array part 1..maxCount).
+-- Formations by eid: maxCount slot markers follow the named keys (array part 1..maxCount), one slot a unit;
+-- a unit takes a free slot carrying its stance marker (1: soldier1).
 EmbattleConfig = {
-    { eid = 1, count = 20, maxCount = 4, row = 4, col = 5, space = 1.5, 1, 1, 1, 1 },
-    { eid = 2, count = 6, maxCount = 2, row = 2, col = 3, space = 2, 1, 1 },
+    { eid = 1, count = 20, maxCount = 20, row = 4, col = 5, space = 1.5, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 },
+    { eid = 2, count = 6, maxCount = 6, row = 2, col = 3, space = 2, 1, 1, 1, 1, 1, 1 },
 }
 
 -- Hits: one row per sub-skill uid. atk is the damage of the hit (harmType 2: physics), scope 1 a
