@@ -272,5 +272,53 @@ namespace Game.Tests
                 Assert.True(Until(() => Hp(target) < hp, 60));
             });
         }
+
+        /// <summary>
+        /// Strikers (corps 311: CTiger with skill 1011, a SuddenStrike): from the Skill tree the strike's move type
+        /// picks the sudden-strike tree, which casts it and dashes the striker ahead on its path
+        /// (HeroFindSuddenStrikePath) until it runs into the enemy in front of it, then hands back to the Attack tree.
+        /// </summary>
+        [Fact]
+        public void InTheBattleAStrikerDashesUntilItRunsIntoTheEnemy()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                BattleManager bm = Fight(lua, keep, 311);
+                CUnit striker = null;
+                Assert.True(Until(() => (striker = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SuddenStrike))) != null, 600));
+                Assert.Equal(1011, striker.CurSkillId);
+                Vector3 from = striker.transform.position;
+
+                Assert.True(Until(() => Enabled(striker, BehaviorTreeType.Attack), 300));
+                Assert.True(Vector3.Distance(from, striker.transform.position) > 3f);
+                CUnit hit = Units(bm, 2).OrderBy(u => Vector3.Distance(u.transform.position, striker.transform.position)).First();
+                Assert.True(Vector3.Distance(hit.transform.position, striker.transform.position) < 1.5f);
+            });
+        }
+
+        /// <summary>
+        /// Outriders (corps 312: skill 1012, a Skill_Raid at an enemy within 20): the raid tree casts it and runs the
+        /// outrider on its path at the enemy the skill chose (HeroRaidFindPathTarget) until it is in reach, then hands
+        /// back to the Attack tree.
+        /// </summary>
+        [Fact]
+        public void InTheBattleAnOutriderRunsAtTheEnemyItsRaidChoseUntilInReach()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                BattleManager bm = Fight(lua, keep, 312);
+                CUnit rider = null;
+                Assert.True(Until(() => (rider = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillRaid))) != null, 600));
+                Assert.Equal(1012, rider.CurSkillId);
+                CUnit target = rider.CurTargetUnit;
+                Assert.Equal(2, target.GetAttributeManager().GetCamp());
+                Vector3 from = rider.transform.position;
+                Assert.True(Vector3.Distance(from, target.transform.position) > 5f);
+
+                Assert.True(Until(() => Enabled(rider, BehaviorTreeType.Attack), 150));
+                Assert.True(Vector3.Distance(from, rider.transform.position) > 3f);
+                Assert.True(Vector3.Distance(rider.transform.position, target.transform.position) <= 3.1f);  // attack distance 2 + both radii
+            });
+        }
     }
 }

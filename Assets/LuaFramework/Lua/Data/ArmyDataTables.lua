@@ -30,6 +30,10 @@ NewDataMgr("BaseCorpsDataMgr", {
     { id = 306, name = "Flame Lords", des = "Strike near, burn afar.", race = 3, type = 3, soldier1 = 406, value1 = 1, sIcon = "corps_306" },
     { id = 309, name = "Summoners", des = "Sparks called up at the foe.", race = 2, type = 2, soldier1 = 409, value1 = 4, sIcon = "corps_309" },
     { id = 310, name = "Leapers", des = "They leap on the foe.", race = 1, type = 1, soldier1 = 410, value1 = 6, sIcon = "corps_310" },
+    { id = 311, name = "Strikers", des = "They dash into the foe.", race = 1, type = 1, soldier1 = 411, value1 = 6, sIcon = "corps_311" },
+    { id = 312, name = "Outriders", des = "They run down the foe.", race = 1, type = 1, soldier1 = 412, value1 = 6, sIcon = "corps_312" },
+    { id = 313, name = "Blademasters", des = "They close in and whirl.", race = 1, type = 1, soldier1 = 413, value1 = 6, sIcon = "corps_313" },
+    { id = 314, name = "Lancers", des = "They charge the foe.", race = 1, type = 1, soldier1 = 414, value1 = 6, sIcon = "corps_314" },
     { id = 303, name = "Griffin Riders", lev = 5, star = 3, race = 3, type = 3, soldier1 = 403, value1 = 6, super = true, visible = 1 },
 })
 

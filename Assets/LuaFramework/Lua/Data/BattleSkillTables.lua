@@ -36,6 +36,14 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 80, atk = 8, def = 1, attackDis = 6, race = 2, skill = 1008 },
     { id = 410, name = "Leaper", modeName = "leaper", path = "Prefabs/Unit/footman", scriptName = "CTiger",
       hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAIJumpSkill", skill = 1001, skill1 = 1010 },
+    { id = 411, name = "Striker", modeName = "striker", path = "Prefabs/Unit/footman", scriptName = "CTiger",
+      hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAISuddenStrike", skill = 1001, skill1 = 1011 },
+    { id = 412, name = "Outrider", modeName = "outrider", path = "Prefabs/Unit/footman", scriptName = "CFootman",
+      hp = 120, atk = 12, def = 4, speed = 6, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAIRaidSkill", skill = 1001, skill1 = 1012 },
+    { id = 413, name = "Blademaster", modeName = "blademaster", path = "Prefabs/Unit/footman", scriptName = "CFootman",
+      hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroSwordman", skill = 1001, skill1 = 1013 },
+    { id = 414, name = "Lancer", modeName = "lancer", path = "Prefabs/Unit/footman", scriptName = "CDragonKnight",
+      hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroDragonKnight", skill = 1001, skill1 = 1014 },
 })
 
 -- Formations by eid: maxCount slot markers follow the named keys (array part 1..maxCount), one slot a unit;
@@ -89,6 +97,18 @@ SequenceSkillsConfig = {
     -- 1010: moveType 4 (Skill_Jump): the caster leaps onto an enemy (destinationType 3) within 10 and strikes it.
     { sid = 1010, utype = 1, des = "Leap", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
       moveType = 4, actionTime_2 = 0.5, sequence = { { uid = 100101 } } },
+    -- 1011: moveType 5 (SuddenStrike): the caster dashes ahead until it runs into a unit.
+    { sid = 1011, utype = 1, des = "Dash", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
+      moveType = 5, actionTime_3 = 0.3, immuneBufInfo = "null", sequence = { { uid = 100101 } } },
+    -- 1012: moveType 12 (Skill_Raid): the caster runs at an enemy within 20 until in reach (4 s at most).
+    { sid = 1012, utype = 1, des = "Raid", cd = 1000, cdtype = 6, actionName = "Skill", radius = 20, nocuity = 1, destinationType = 3,
+      moveType = 12, actionTime_2 = 4, sequence = { { uid = 100101 } } },
+    -- 1013: moveType 2 (Skill_Move): the caster walks into the skill's reach, then strikes.
+    { sid = 1013, utype = 1, des = "Whirl", cd = 4000, cdtype = 6, actionName = "Skill", radius = 4, nocuity = 1, destinationType = 3,
+      moveType = 2, actionTime_1 = 0.3, sequence = { { uid = 100101 } } },
+    -- 1014: moveType 3 (Skill_Assault): the caster charges the enemy.
+    { sid = 1014, utype = 1, des = "Charge", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
+      moveType = 3, actionTime_2 = 2, sequence = { { uid = 100101 } } },
     { sid = 1008, utype = 1, des = "Summon spark", cd = 1500, cdtype = 6, actionName = "Attack", radius = 6, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100801 } } },
 }
