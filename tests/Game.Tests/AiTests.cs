@@ -44,14 +44,14 @@ namespace Game.Tests
 
         // The battle of BattleTests with the player's army made of the given corps (in place of 301/302), placed
         // back from the enemy (formation 601: footmen and archers) and the fight started.
-        static BattleManager Fight(LuaManager lua, System.Func<BattleManager, BattleManager> keep, int corps)
+        static BattleManager Fight(LuaManager lua, System.Func<BattleManager, BattleManager> keep, int corps, float x = 0f, float z = -30f)
         {
             lua.DoString("function GlobalFunc.GetEmbattleData() return { other = 0, embattlelimitData = { " + corps + " }, embattleData = { " + corps + " } } end");
             BattleManager bm = keep(BattleTests.LoadBattle(lua, new[] { corps }));
             Assert.True(bm.Attend_Custom_War(1));
             Player.RunFrames(30);
             foreach (CTroop troop in bm.TroopObjDic.Values)
-                if (troop.Camp == 1) troop.HandleOnPlacePostion(0f, 0f, -30f, Quaternion.identity);
+                if (troop.Camp == 1) troop.HandleOnPlacePostion(x, 0f, z, Quaternion.identity);
             Assert.True(bm.fightStart());
             return bm;
         }
@@ -274,50 +274,65 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// Strikers (corps 311: CTiger with skill 1011, a SuddenStrike): from the Skill tree the strike's move type
-        /// picks the sudden-strike tree, which casts it and dashes the striker ahead on its path
-        /// (HeroFindSuddenStrikePath) until it runs into the enemy in front of it, then hands back to the Attack tree.
+        /// Strikers (corps 311: CTiger with skill 1011, a SuddenStrike at an enemy within 4 with no action of its own),
+        /// placed before the enemy archers: the Skill tree picks the sudden-strike tree from the move type, which casts
+        /// it (the dash's hit lands on the enemy the skill chose) and runs the striker straight ahead on its path
+        /// (HeroFindSuddenStrikePath) until it runs into a unit; an enemy run into takes the dash's extra hit
+        /// (SuddenStrikeCallbackSuccess), and the striker goes through the end action back to fight-idle and attacks.
         /// </summary>
         [Fact]
-        public void InTheBattleAStrikerDashesUntilItRunsIntoTheEnemy()
+        public void InTheBattleAStrikerDashesIntoAnEnemyAndRamsIt()
         {
             BattleTests.WithBattleHost((lua, keep) =>
             {
-                BattleManager bm = Fight(lua, keep, 311);
-                CUnit striker = null;
-                Assert.True(Until(() => (striker = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SuddenStrike))) != null, 600));
+                BattleManager bm = Fight(lua, keep, 311, -0.5f, -1f);
+                Assert.True(Until(() => Units(bm, 1).Any(u => Enabled(u, BehaviorTreeType.SuddenStrike)), 300));
+                CUnit striker = null, rammed = null;
+                int hp = 0;
+                Assert.True(Until(() =>
+                {
+                    foreach (CUnit s in Units(bm, 1).Where(u => u.GetStatusManager().GetActionName() == "Skill_2_End"))
+                    {
+                        CUnit near = Units(bm, 1).Concat(Units(bm, 2)).Where(u => u != s && !u.UnitIsDead())
+                            .OrderBy(u => Vector3.Distance(u.transform.position, s.transform.position)).First();
+                        if (near.GetAttributeManager().GetCamp() == 2) { striker = s; rammed = near; hp = Hp(near); return true; }
+                    }
+                    return false;
+                }, 120));
                 Assert.Equal(1011, striker.CurSkillId);
-                Vector3 from = striker.transform.position;
-
-                Assert.True(Until(() => Enabled(striker, BehaviorTreeType.Attack), 300));
-                Assert.True(Vector3.Distance(from, striker.transform.position) > 3f);
-                CUnit hit = Units(bm, 2).OrderBy(u => Vector3.Distance(u.transform.position, striker.transform.position)).First();
-                Assert.True(Vector3.Distance(hit.transform.position, striker.transform.position) < 1.5f);
+                Assert.True(Enabled(striker, BehaviorTreeType.Attack));
+                Assert.True(Vector3.Distance(striker.transform.position, rammed.transform.position) < 1.2f);   // both radii + 0.1 ahead
+                Assert.True(Until(() => Hp(rammed) < hp, 2));
+                Assert.True(Until(() => striker.GetStatusManager().GetActionName() != "Skill_2_End", 15));
+                Assert.False(striker.iActionSkilling);
             });
         }
 
         /// <summary>
-        /// Outriders (corps 312: skill 1012, a Skill_Raid at an enemy within 20): the raid tree casts it and runs the
-        /// outrider on its path at the enemy the skill chose (HeroRaidFindPathTarget) until it is in reach, then hands
-        /// back to the Attack tree.
+        /// Outriders (corps 312: CFootman with skill 1012, a Skill_Raid at an enemy within 12): the raid tree casts it
+        /// and runs the outrider in its skill action on its path at the enemy the skill chose (HeroRaidFindPathTarget)
+        /// until it is in reach, then hands back to the Attack tree, which strikes that enemy once the raid's hold ends.
         /// </summary>
         [Fact]
-        public void InTheBattleAnOutriderRunsAtTheEnemyItsRaidChoseUntilInReach()
+        public void InTheBattleAnOutriderRunsAtTheEnemyItsRaidChoseAndStrikesIt()
         {
             BattleTests.WithBattleHost((lua, keep) =>
             {
                 BattleManager bm = Fight(lua, keep, 312);
                 CUnit rider = null;
-                Assert.True(Until(() => (rider = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillRaid))) != null, 600));
+                Assert.True(Until(() => (rider = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillRaid))) != null, 300));
                 Assert.Equal(1012, rider.CurSkillId);
                 CUnit target = rider.CurTargetUnit;
                 Assert.Equal(2, target.GetAttributeManager().GetCamp());
                 Vector3 from = rider.transform.position;
+                int hp = Hp(target);
                 Assert.True(Vector3.Distance(from, target.transform.position) > 5f);
 
-                Assert.True(Until(() => Enabled(rider, BehaviorTreeType.Attack), 150));
+                Assert.True(Until(() => Enabled(rider, BehaviorTreeType.Attack), 90));
                 Assert.True(Vector3.Distance(from, rider.transform.position) > 3f);
                 Assert.True(Vector3.Distance(rider.transform.position, target.transform.position) <= 3.1f);  // attack distance 2 + both radii
+                Assert.True(Until(() => Hp(target) < hp, 90));
+                Assert.Same(target, rider.CurTargetUnit);
             });
         }
     }

@@ -71,6 +71,11 @@ SkillsConfig = {
       summonedObjects = { { stype = 3, suide = 100802, scount = 1, lifeTime = 1, useSkillCondition = 0, moveType = 0,
         summonedObjectMode = "null", summonedObjectModePath = "null" } } },
     { uid = 100802, utype = 1, name = "Spark", atk = 40, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
+    -- The dash (skill 1011): its extra hit (uidExt, type 0) lands on the unit the dasher runs into. A uidExt row is
+    -- copied when the row naming it is read, and the loading reads the rows from the last: the named row comes after.
+    { uid = 101101, utype = 1, name = "Dash", atk = 12, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1,
+      uidExt = { { uide = 101102 } } },
+    { uid = 101102, utype = 1, name = "Ram", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
 }
 SkillsConfigExt = {}
 SkillsConfigExt_1 = {}
@@ -97,12 +102,15 @@ SequenceSkillsConfig = {
     -- 1010: moveType 4 (Skill_Jump): the caster leaps onto an enemy (destinationType 3) within 10 and strikes it.
     { sid = 1010, utype = 1, des = "Leap", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
       moveType = 4, actionTime_2 = 0.5, sequence = { { uid = 100101 } } },
-    -- 1011: moveType 5 (SuddenStrike): the caster dashes ahead until it runs into a unit.
-    { sid = 1011, utype = 1, des = "Dash", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
-      moveType = 5, actionTime_3 = 0.3, immuneBufInfo = "null", sequence = { { uid = 100101 } } },
-    -- 1012: moveType 12 (Skill_Raid): the caster runs at an enemy within 20 until in reach (4 s at most).
-    { sid = 1012, utype = 1, des = "Raid", cd = 1000, cdtype = 6, actionName = "Skill", radius = 20, nocuity = 1, destinationType = 3,
-      moveType = 12, actionTime_2 = 4, sequence = { { uid = 100101 } } },
+    -- 1011: moveType 5 (SuddenStrike): the caster dashes ahead (running) until it runs into a unit, which takes the
+    -- dash's extra hit. No action of its own (actionName "null"): the caster stays in the skill until the end action.
+    { sid = 1011, utype = 1, des = "Dash", cd = 4000, cdtype = 6, actionName = "null", radius = 4, nocuity = 1, destinationType = 3,
+      moveType = 5, actionTime_3 = 0.3, immuneBufInfo = "null", sequence = { { uid = 101101 } } },
+    -- 1012: moveType 12 (Skill_Raid): the caster runs at an enemy within 12 until in reach; the skill holds the caster
+    -- for its 2 s, and a cd longer than that lets it strike in between (a raid ready again while held is re-entered
+    -- and refused over and over).
+    { sid = 1012, utype = 1, des = "Raid", cd = 3000, cdtype = 6, actionName = "Skill", radius = 12, nocuity = 1, destinationType = 3,
+      moveType = 12, actionTime_2 = 2, sequence = { { uid = 100101 } } },
     -- 1013: moveType 2 (Skill_Move): the caster walks into the skill's reach, then strikes.
     { sid = 1013, utype = 1, des = "Whirl", cd = 4000, cdtype = 6, actionName = "Skill", radius = 4, nocuity = 1, destinationType = 3,
       moveType = 2, actionTime_1 = 0.3, sequence = { { uid = 100101 } } },
