@@ -8,7 +8,7 @@ namespace Game.Tests
 {
     // Behaviour trees and movement of the battle units: HeroBehaviorManager's trees (Assets/Resources/BehaviorTreeAssets)
     // on a unit, ticked by hand as the battle does after StartFight.
-    public class AiTests
+    public partial class AiTests
     {
         // A unit on its model (which carries the Animator the unit plays).
         static CUnit Model(string name)
@@ -88,29 +88,6 @@ namespace Game.Tests
             mgr.Tick();
             Assert.False(Enabled(unit, BehaviorTreeType.Skill));
             Assert.True(Enabled(unit, BehaviorTreeType.Attack));
-            Player.Reset();
-        }
-
-        [Fact]
-        public void WhenTheCharmIsOverTheUnitDropsTheCharmersTargetAndAttacksAgain()
-        {
-            Player.Reset();
-            HeroBehaviorManager mgr = new HeroBehaviorManager();
-            CUnit unit = NewUnit(mgr, "HeroAIAttack", "HeroAICharm");
-            CUnit charmer = Model("charmer");
-            unit.GetAttributeManager().SetCharmStatus(true);
-            unit.CurTargetUnit = charmer;
-            unit.ChangeBehaviorTree(BehaviorTreeType.Charm);
-
-            mgr.Tick();                                   // charmed: the charm path keeps running
-            Assert.True(Enabled(unit, BehaviorTreeType.Charm));
-            Assert.Same(charmer, unit.CurTargetUnit);
-
-            unit.GetAttributeManager().SetCharmStatus(false);
-            mgr.Tick();
-            Assert.Null(unit.CurTargetUnit);
-            Assert.True(Enabled(unit, BehaviorTreeType.Attack));
-            Assert.False(Enabled(unit, BehaviorTreeType.Charm));
             Player.Reset();
         }
 

@@ -30,6 +30,8 @@ NewDataMgr("BaseCorpsDataMgr", {
     { id = 306, name = "Flame Lords", des = "Strike near, burn afar.", race = 3, type = 3, soldier1 = 406, value1 = 1, sIcon = "corps_306" },
     { id = 309, name = "Summoners", des = "Sparks called up at the foe.", race = 2, type = 2, soldier1 = 409, value1 = 4, sIcon = "corps_309" },
     { id = 310, name = "Leapers", des = "They leap on the foe.", race = 1, type = 1, soldier1 = 410, value1 = 6, sIcon = "corps_310" },
+    { id = 320, name = "Enchantresses", des = "They charm the foe.", race = 1, type = 1, soldier1 = 420, value1 = 6, sIcon = "corps_320" },
+    { id = 321, name = "Thralls", des = "Footmen open to charms.", race = 1, type = 1, soldier1 = 421, value1 = 6, sIcon = "corps_321" },
     { id = 303, name = "Griffin Riders", lev = 5, star = 3, race = 3, type = 3, soldier1 = 403, value1 = 6, super = true, visible = 1 },
 })
 
@@ -57,6 +59,8 @@ local formations = NewDataMgr("BaseMonsterFormationDataMgr", formationDefaults, 
     { id = 603, monster1 = 307, info1 = "1|1|1", mapid = 2, conditions = 2 },
     -- The same field with no troops of its own.
     { id = 606, mapid = 2, conditions = 2 },
+    -- Map 1 against thralls (corps 321, which charms can turn).
+    { id = 620, monster1 = 321, info1 = "3|1|1", battleLv = 3, roleLv = 3, conditions = 3 },
 })
 -- This table is read with "FuncGetById".
 BaseMonsterFormationDataMgr.FuncGetById = formations.FunGetById

@@ -36,6 +36,11 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 80, atk = 8, def = 1, attackDis = 6, race = 2, skill = 1008 },
     { id = 410, name = "Leaper", modeName = "leaper", path = "Prefabs/Unit/footman", scriptName = "CTiger",
       hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAIJumpSkill", skill = 1001, skill1 = 1010 },
+    -- 420 charms (skill 1020) the foe it strikes; 421 is a footman that can be charmed (it has the charm tree).
+    { id = 420, name = "Enchantress", modeName = "enchantress", path = "Prefabs/Unit/footman", scriptName = "CFootman",
+      hp = 120, atk = 12, def = 4, attackDis = 2, skill = 1001, skill1 = 1020 },
+    { id = 421, name = "Thrall", modeName = "thrall", path = "Prefabs/Unit/footman", scriptName = "CFootman",
+      hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAICharm", skill = 1001 },
 })
 
 -- Formations by eid: maxCount slot markers follow the named keys (array part 1..maxCount), one slot a unit;
@@ -63,6 +68,9 @@ SkillsConfig = {
       summonedObjects = { { stype = 3, suide = 100802, scount = 1, lifeTime = 1, useSkillCondition = 0, moveType = 0,
         summonedObjectMode = "null", summonedObjectModePath = "null" } } },
     { uid = 100802, utype = 1, name = "Spark", atk = 40, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
+    -- toAttributes: the attribute entries the hit lays on its target; 36 is SAttribute.Charm, for time seconds, undone when over (reset 1).
+    { uid = 102001, utype = 1, name = "Charm", atk = 5, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 6, target = 1,
+      toAttributes = { { attributesid = 36, time = 1.5, reset = 1 } } },
 }
 SkillsConfigExt = {}
 SkillsConfigExt_1 = {}
@@ -89,6 +97,9 @@ SequenceSkillsConfig = {
     -- 1010: moveType 4 (Skill_Jump): the caster leaps onto an enemy (destinationType 3) within 10 and strikes it.
     { sid = 1010, utype = 1, des = "Leap", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
       moveType = 4, actionTime_2 = 0.5, sequence = { { uid = 100101 } } },
+    -- 1020: the enchantress charms a foe within 6 (hit 102001).
+    { sid = 1020, utype = 1, des = "Charm", cd = 4000, cdtype = 6, actionName = "Skill", radius = 6, nocuity = 1,
+      actionTime_1 = 0.3, sequence = { { uid = 102001 } } },
     { sid = 1008, utype = 1, des = "Summon spark", cd = 1500, cdtype = 6, actionName = "Attack", radius = 6, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100801 } } },
 }
