@@ -111,10 +111,10 @@ namespace Game.Tests
 
         // One troop of each kind (camp 1, a soldier of corps `cid`) faces one Conscript (camp 2, 20 hit points) on the
         // duel field, the foe's slot 4 m in front of its own, the pairs 20 m apart (twelve slots a side: twelve duels a
-        // battle); after `frames` frames, the hit points each foe lost, by kind.
-        static Dictionary<string, int> Duels(string[] kinds, int cid, int frames, System.Action<BattleManager> prepare = null, string battle = DuelField)
+        // battle). The battle runs to its end: the field's victory condition (3) gives camp 1 the win once camp 2 has no
+        // unit left, and each foe's killer on record (its Foe_Unit) is the kind's unit, whose troop's harm the reports hold.
+        static void Duels(string[] kinds, int cid, int frames, System.Action<BattleManager> prepare = null, string battle = DuelField)
         {
-            Dictionary<string, int> lost = new Dictionary<string, int>();
             for (int from = 0; from < kinds.Length; from += 12)
             {
                 BattleManager bm = EnterBattle(out LuaManager lm, battle);
@@ -128,41 +128,40 @@ namespace Game.Tests
                     foes.Add(kind, Deploy(bm, (uint)(200000 + i * 10), 2, 308, "CFootman", 1, i + 1).UnitsMap.Values.First());
                 }
                 Fight(bm);
+                BattlefieldLogic logic = bm.battleLogic;
                 Debug.unityLogger.logEnabled = Logs;
-                Player.RunFrames(frames);
+                BattleTests.RunFramesUntil(() => logic.OverFight, frames);
+                Player.RunFrames(10);                                                      // BattleOver's reports (0.1 s)
                 Debug.unityLogger.logEnabled = true;
-                // Hit points lost, counted when the foe is dead and its killer on record (its Foe_Unit) is the kind's unit.
-                foreach (var f in foes)
-                    lost.Add(f.Key, !f.Value.UnitIsDead() || f.Value.m_Foe_Unit._uid != mine[f.Key].GetAttributeManager().GetUID() ? 0
-                        : f.Value.GetAttributeManager().GetMaxHp() - f.Value.GetAttributeManager().GetCurHp());
+                string[] idle = foes.Where(f => !f.Value.UnitIsDead() || f.Value.m_Foe_Unit._uid != mine[f.Key].GetAttributeManager().GetUID())
+                    .Select(f => f.Key).ToArray();
+                Assert.True(idle.Length == 0, "foes not killed by: " + string.Join(", ", idle));
+                Assert.True(logic.OverFight);
+                Assert.Equal(1, logic.FightResult);
+                string[] silent = mine.Where(m => logic.m_BattlefieldReports.GetHarmValue_Troop(m.Value.GetAttributeManager().GetTID()) >= 0)
+                    .Select(m => m.Key).ToArray();
+                Assert.True(silent.Length == 0, "no harm reported for: " + string.Join(", ", silent));
                 lm.Close();
                 Player.Reset();
             }
-            return lost;
-        }
-
-        static void AssertAllKilled(Dictionary<string, int> lost)
-        {
-            string[] idle = lost.Where(l => l.Value <= 0).Select(l => l.Key).ToArray();
-            Assert.True(idle.Length == 0, "foes not killed by: " + string.Join(", ", idle));
         }
 
         // Close combat: each kind walks to its foe and its own attack code strikes it down.
         [Fact]
         public void MeleeKindsCloseInAndKillTheirFoes()
         {
-            AssertAllKilled(Duels(new[] { "CFootman", "CPanda", "CGoldenSwordman", "CPaviseSpearmen", "CGriffin", "CWerewolf", "CDragonKnight",
+            Duels(new[] { "CFootman", "CPanda", "CGoldenSwordman", "CPaviseSpearmen", "CGriffin", "CWerewolf", "CDragonKnight",
                 "CTauren", "CKomodo", "CMagicLion", "CHellfire", "CSpirit", "CTiger", "CPitFiend", "COrc", "CDwarf", "CWolfKing",
-                "CApes", "CFrenzyOrc", "CBehemoth", "CBalckDragon", "CHellEvilSpirit", "CPyroar", "CCerberus", "CUnicorn", "CTreant", "CNocturne" }, 305, 120));
+                "CApes", "CFrenzyOrc", "CBehemoth", "CBalckDragon", "CHellEvilSpirit", "CPyroar", "CCerberus", "CUnicorn", "CTreant", "CNocturne" }, 305, 300);
         }
 
         // Shooters: each kind's own shot code sends the common skill's projectile ("bolt"), whose hits kill the foe.
         [Fact]
         public void RangedKindsShootProjectilesThatKillTheirFoes()
         {
-            AssertAllKilled(Duels(new[] { "CHackbuteer", "CPsykeeper", "CFireMage", "CRavenMage", "CTroll", "CRaccoon", "CCentaurShooter",
-                "CSuccubus", "Cyclops", "CElvenArcher", "CThreeEyeDemon", "CNaturesProphet", "CElvesQueen", "CSummonArchon" }, 304, 120,
-                bm => ProjectilePool("bolt", "Projectile/bolt")));
+            Duels(new[] { "CHackbuteer", "CPsykeeper", "CFireMage", "CRavenMage", "CTroll", "CRaccoon", "CCentaurShooter",
+                "CSuccubus", "Cyclops", "CElvenArcher", "CThreeEyeDemon", "CNaturesProphet", "CElvesQueen", "CSummonArchon" }, 304, 300,
+                bm => ProjectilePool("bolt", "Projectile/bolt"));
         }
 
         // Kinds bound to their place (CRagnaros, CSoulKing bind themselves at init) fight as defenders in tower
@@ -171,8 +170,8 @@ namespace Game.Tests
         [Fact]
         public void BoundKindsStrikeFromTheirPlaceInTowerDefence()
         {
-            AssertAllKilled(Duels(new[] { "CRagnaros", "CSoulKing" }, 306, 120, bm => ProjectilePool("bolt", "Projectile/bolt"),
-                "function GlobalFunc.GetCorpsOppData() return { monsterId = 605, btype = 1, battleType = 9, isAi = 0, specialBattleID = 0 } end"));
+            Duels(new[] { "CRagnaros", "CSoulKing" }, 306, 300, bm => ProjectilePool("bolt", "Projectile/bolt"),
+                "function GlobalFunc.GetCorpsOppData() return { monsterId = 605, btype = 1, battleType = 9, isAi = 0, specialBattleID = 0 } end");
         }
 
         // A summoner's common hit (impacts Summon) calls up an energy ball: BattleSkillsLogic takes a "summon" from the
@@ -180,7 +179,7 @@ namespace Game.Tests
         [Fact]
         public void ASummonersEnergyBallCastsItsSkillOnTheFoe()
         {
-            Dictionary<string, int> lost = Duels(new[] { "CFootman" }, 309, 120, bm =>
+            Duels(new[] { "CFootman" }, 309, 300, bm =>
             {
                 // The summoners as the player's corps: the loading reads their model's preload rows (step EPreLoadSelfData)
                 // and makes those pools (EInitSelfSkillsObjToPool), "summon" among them.
@@ -190,7 +189,6 @@ namespace Game.Tests
                 BattlePrefabManager.Instance.CreateSkillsPrefabToObjPool(1);
                 BattleResourcesManager.Instance.CorpsDataList.Remove(summoners);          // (the list outlives the test)
             });
-            AssertAllKilled(lost);
         }
 
         // A building prefab: its script, and the children the script looks up.

@@ -51,8 +51,8 @@ local formations = NewDataMgr("BaseMonsterFormationDataMgr", formationDefaults, 
       auraEffectInfo = "Effect/aura_red,Effect/aura_dust", battleLv = 6, roleLv = 6 },
     -- A battle on map 1 with the snare (ambush 2).
     { id = 604, monster1 = 305, info1 = "1|1|1", ambush = 2, mapid = 1, conditions = 1 },
-    -- An empty field for duels: no troops of its own, the duel slot layout (tdot 2).
-    { id = 605, tdot = 2 },
+    -- An empty field for duels: no troops of its own, the duel slot layout (tdot 2); a side wins when the other has no unit left.
+    { id = 605, tdot = 2, conditions = 3 },
     -- Tower defence on map 2 (victory condition 2).
     { id = 603, monster1 = 307, info1 = "1|1|1", mapid = 2, conditions = 2 },
     -- The same field with no troops of its own.
