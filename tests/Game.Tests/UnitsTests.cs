@@ -13,15 +13,15 @@ namespace Game.Tests
 
         static bool Logs => System.Environment.GetEnvironmentVariable("UNITS_LOG") != null;
 
-        // The battle Lua names (which battle this is) loaded by its own loading steps up to ready (BattleTests.LoadBattle:
-        // the login's managers, the scene with its slot markers, onSceneInitFinish and onLoadingStep): the troop
-        // table holds what InitTroopOnWar deployed, the player having no corps of its own.
-        static BattleManager EnterBattle(out LuaManager lm, string battle = DuelField)
+        // The battle Lua names (which battle this is, the player's lineup) loaded by its own loading steps up to ready
+        // (BattleTests.LoadBattle: the login's managers, the player's corps `own`, the scene with its slot markers,
+        // onSceneInitFinish and onLoadingStep): the troop table holds what InitTroopOnWar deployed.
+        static BattleManager EnterBattle(out LuaManager lm, string battle = DuelField, int[] own = null)
         {
             lm = BattleTests.StartHost();
             lm.DoString(battle);
             Debug.unityLogger.logEnabled = Logs;
-            BattleManager bm = BattleTests.LoadBattle(lm, new int[0]);
+            BattleManager bm = BattleTests.LoadBattle(lm, own ?? new int[0]);
             Debug.unityLogger.logEnabled = true;
             return bm;
         }
@@ -100,46 +100,39 @@ namespace Game.Tests
             Assert.True(bm.fightStart());
         }
 
-        // A model prefab the pool copies for a projectile (its Resources placeholder carries the script).
-        static void ProjectilePool(string name, string path)
-        {
-            GameObject prefab = null;
-            BattlePrefabManager.Instance.objectPoolManager.CreatePool(name, 0, 100, path, ref prefab);
-            if (prefab.GetComponent<CProjectile>() == null) prefab.AddComponent<CProjectile>();
-            BattlePrefabManager.Instance.objectPoolManager.CreatePool(name, 4, 100, path);
-        }
-
-        // One troop of each kind (camp 1, a soldier of corps `cid`) faces one Conscript (camp 2, 20 hit points) on the
-        // duel field, the foe's slot 4 m in front of its own, the pairs 20 m apart (twelve slots a side: twelve duels a
-        // battle). The battle runs to its end: the field's victory condition (3) gives camp 1 the win once camp 2 has no
-        // unit left, and each foe's killer on record (its Foe_Unit) is the kind's unit, whose troop's harm the reports hold.
-        static void Duels(string[] kinds, int cid, int frames, System.Action<BattleManager> prepare = null, string battle = DuelField)
+        // The kinds' corps (from `firstCorps` on, one soldier each, Data/DuelTables.lua) as the player's lineup, twelve a
+        // battle, each facing one Conscript (20 hit points) of monster formation 606 + n (n Conscripts) on the duel field,
+        // the foe's slot 4 m in front of its own, the pairs 20 m apart; the loading deploys both. The battle runs to its
+        // end: victory condition 3 gives camp 1 the win once camp 2 has no unit left, each foe's killer on record (its
+        // Foe_Unit) is the kind's unit in the slot before it, and the reports hold harm by each kind's troop.
+        static void Duels(string[] kinds, int firstCorps, int battleType = 1)
         {
             for (int from = 0; from < kinds.Length; from += 12)
             {
-                BattleManager bm = EnterBattle(out LuaManager lm, battle);
-                prepare?.Invoke(bm);
-                Dictionary<string, CUnit> foes = new Dictionary<string, CUnit>();
-                Dictionary<string, CUnit> mine = new Dictionary<string, CUnit>();
-                for (int i = 0; i < 12 && from + i < kinds.Length; i++)
-                {
-                    string kind = kinds[from + i];
-                    mine.Add(kind, Deploy(bm, (uint)(100000 + i * 10), 1, cid, kind, 1, i + 1).UnitsMap.Values.First());
-                    foes.Add(kind, Deploy(bm, (uint)(200000 + i * 10), 2, 308, "CFootman", 1, i + 1).UnitsMap.Values.First());
-                }
+                int n = System.Math.Min(12, kinds.Length - from);
+                string lineup = string.Join(", ", Enumerable.Range(firstCorps + from, n));
+                BattleManager bm = EnterBattle(out LuaManager lm, "function GlobalFunc.GetCorpsOppData() return { monsterId = " + (606 + n)
+                    + ", btype = 1, battleType = " + battleType + ", isAi = 0, specialBattleID = 0 } end\n"
+                    + "function GlobalFunc.GetEmbattleData() return { other = 0, embattlelimitData = { " + lineup + " }, embattleData = { " + lineup + " } } end",
+                    Enumerable.Range(firstCorps + from, n).ToArray());
+                Dictionary<int, CUnit>[] camps = { null, new Dictionary<int, CUnit>(), new Dictionary<int, CUnit>() };
+                foreach (CTroop t in bm.TroopObjDic.Values)
+                    foreach (CUnit u in t.UnitsMap.Values) camps[t.Camp].Add(u.GetAttributeManager().GetPlaceID(), u);
+                Assert.Equal(kinds.Skip(from).Take(n), Enumerable.Range(1, n).Select(slot => camps[1][slot].GetType().Name));
+                Assert.Equal(n, camps[2].Count);
                 Fight(bm);
                 BattlefieldLogic logic = bm.battleLogic;
                 Debug.unityLogger.logEnabled = Logs;
-                BattleTests.RunFramesUntil(() => logic.OverFight, frames);
+                BattleTests.RunFramesUntil(() => logic.OverFight, 300);
                 Player.RunFrames(10);                                                      // BattleOver's reports (0.1 s)
                 Debug.unityLogger.logEnabled = true;
-                string[] idle = foes.Where(f => !f.Value.UnitIsDead() || f.Value.m_Foe_Unit._uid != mine[f.Key].GetAttributeManager().GetUID())
-                    .Select(f => f.Key).ToArray();
+                string[] idle = Enumerable.Range(1, n).Where(slot => !camps[2][slot].UnitIsDead()
+                    || camps[2][slot].m_Foe_Unit._uid != camps[1][slot].GetAttributeManager().GetUID()).Select(slot => kinds[from + slot - 1]).ToArray();
                 Assert.True(idle.Length == 0, "foes not killed by: " + string.Join(", ", idle));
                 Assert.True(logic.OverFight);
                 Assert.Equal(1, logic.FightResult);
-                string[] silent = mine.Where(m => logic.m_BattlefieldReports.GetHarmValue_Troop(m.Value.GetAttributeManager().GetTID()) >= 0)
-                    .Select(m => m.Key).ToArray();
+                string[] silent = camps[1].Values.Where(u => logic.m_BattlefieldReports.GetHarmValue_Troop(u.GetAttributeManager().GetTID()) >= 0)
+                    .Select(u => u.GetType().Name).ToArray();
                 Assert.True(silent.Length == 0, "no harm reported for: " + string.Join(", ", silent));
                 lm.Close();
                 Player.Reset();
@@ -152,16 +145,16 @@ namespace Game.Tests
         {
             Duels(new[] { "CFootman", "CPanda", "CGoldenSwordman", "CPaviseSpearmen", "CGriffin", "CWerewolf", "CDragonKnight",
                 "CTauren", "CKomodo", "CMagicLion", "CHellfire", "CSpirit", "CTiger", "CPitFiend", "COrc", "CDwarf", "CWolfKing",
-                "CApes", "CFrenzyOrc", "CBehemoth", "CBalckDragon", "CHellEvilSpirit", "CPyroar", "CCerberus", "CUnicorn", "CTreant", "CNocturne" }, 305, 300);
+                "CApes", "CFrenzyOrc", "CBehemoth", "CBalckDragon", "CHellEvilSpirit", "CPyroar", "CCerberus", "CUnicorn", "CTreant", "CNocturne" }, 330);
         }
 
-        // Shooters: each kind's own shot code sends the common skill's projectile ("bolt"), whose hits kill the foe.
+        // Shooters: each kind's own shot code sends the common skill's projectile ("bolt", pooled by the loading from
+        // their model's preload row), whose hits kill the foe.
         [Fact]
         public void RangedKindsShootProjectilesThatKillTheirFoes()
         {
             Duels(new[] { "CHackbuteer", "CPsykeeper", "CFireMage", "CRavenMage", "CTroll", "CRaccoon", "CCentaurShooter",
-                "CSuccubus", "Cyclops", "CElvenArcher", "CThreeEyeDemon", "CNaturesProphet", "CElvesQueen", "CSummonArchon" }, 304, 300,
-                bm => ProjectilePool("bolt", "Projectile/bolt"));
+                "CSuccubus", "Cyclops", "CElvenArcher", "CThreeEyeDemon", "CNaturesProphet", "CElvesQueen", "CSummonArchon" }, 357);
         }
 
         // Kinds bound to their place (CRagnaros, CSoulKing bind themselves at init) fight as defenders in tower
@@ -170,25 +163,16 @@ namespace Game.Tests
         [Fact]
         public void BoundKindsStrikeFromTheirPlaceInTowerDefence()
         {
-            Duels(new[] { "CRagnaros", "CSoulKing" }, 306, 300, bm => ProjectilePool("bolt", "Projectile/bolt"),
-                "function GlobalFunc.GetCorpsOppData() return { monsterId = 605, btype = 1, battleType = 9, isAi = 0, specialBattleID = 0 } end");
+            Duels(new[] { "CRagnaros", "CSoulKing" }, 371, 9);
         }
 
         // A summoner's common hit (impacts Summon) calls up an energy ball: BattleSkillsLogic takes a "summon" from the
-        // pool (its prefab carries CSummon), and the summon casts its own hit (Spark, 40) on the foe, which kills it.
+        // pool the loading made from the summoners' model's preload row (its prefab carries CSummon), and the summon
+        // casts its own hit (Spark, 40) on the foe, which kills it.
         [Fact]
         public void ASummonersEnergyBallCastsItsSkillOnTheFoe()
         {
-            Duels(new[] { "CFootman" }, 309, 300, bm =>
-            {
-                // The summoners as the player's corps: the loading reads their model's preload rows (step EPreLoadSelfData)
-                // and makes those pools (EInitSelfSkillsObjToPool), "summon" among them.
-                CorpsData summoners = new CorpsData { BaseId = 309 };
-                BattleResourcesManager.Instance.CorpsDataList.Add(summoners);
-                BattlePrefabManager.Instance.PreLoadSelfBattleRes();
-                BattlePrefabManager.Instance.CreateSkillsPrefabToObjPool(1);
-                BattleResourcesManager.Instance.CorpsDataList.Remove(summoners);          // (the list outlives the test)
-            });
+            Duels(new[] { "CFootman" }, 373);
         }
 
         // A building prefab: its script, and the children the script looks up.
