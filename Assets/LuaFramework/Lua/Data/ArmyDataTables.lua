@@ -30,6 +30,10 @@ NewDataMgr("BaseCorpsDataMgr", {
     { id = 306, name = "Flame Lords", des = "Strike near, burn afar.", race = 3, type = 3, soldier1 = 406, value1 = 1, sIcon = "corps_306" },
     { id = 309, name = "Summoners", des = "Sparks called up at the foe.", race = 2, type = 2, soldier1 = 409, value1 = 4, sIcon = "corps_309" },
     { id = 310, name = "Leapers", des = "They leap on the foe.", race = 1, type = 1, soldier1 = 410, value1 = 6, sIcon = "corps_310" },
+    { id = 311, name = "Strikers", des = "They dash into the foe.", race = 1, type = 1, soldier1 = 411, value1 = 6, sIcon = "corps_311" },
+    { id = 312, name = "Outriders", des = "They run down the foe.", race = 1, type = 1, soldier1 = 412, value1 = 6, sIcon = "corps_312" },
+    { id = 313, name = "Blademasters", des = "They close in and whirl.", race = 1, type = 1, soldier1 = 413, value1 = 6, sIcon = "corps_313" },
+    { id = 314, name = "Lancers", des = "They charge the foe.", race = 1, type = 1, soldier1 = 414, value1 = 6, sIcon = "corps_314" },
     { id = 320, name = "Enchantresses", des = "They charm the foe.", race = 1, type = 1, soldier1 = 420, value1 = 6, sIcon = "corps_320" },
     { id = 321, name = "Thralls", des = "Footmen open to charms.", race = 1, type = 1, soldier1 = 421, value1 = 6, sIcon = "corps_321" },
     { id = 303, name = "Griffin Riders", lev = 5, star = 3, race = 3, type = 3, soldier1 = 403, value1 = 6, super = true, visible = 1 },
@@ -53,8 +57,8 @@ local formations = NewDataMgr("BaseMonsterFormationDataMgr", formationDefaults, 
       auraEffectInfo = "Effect/aura_red,Effect/aura_dust", battleLv = 6, roleLv = 6 },
     -- A battle on map 1 with the snare (ambush 2).
     { id = 604, monster1 = 305, info1 = "1|1|1", ambush = 2, mapid = 1, conditions = 1 },
-    -- An empty field for duels: no troops of its own, the duel slot layout (tdot 2).
-    { id = 605, tdot = 2 },
+    -- An empty field for duels: no troops of its own, the duel slot layout (tdot 2); a side wins when the other has no unit left.
+    { id = 605, tdot = 2, conditions = 3 },
     -- Tower defence on map 2 (victory condition 2).
     { id = 603, monster1 = 307, info1 = "1|1|1", mapid = 2, conditions = 2 },
     -- The same field with no troops of its own.
