@@ -43,5 +43,38 @@ namespace Game.Tests
                 Assert.True(Until(() => thrall.GetAttributeManager().GetAttackCount() > attacks, 300));
             });
         }
+
+        /// <summary>
+        /// Footmen whose hero wields an artifact (formation 621: weapon1 is the super skill 90001020). The loading gives
+        /// the enemy hero (CHero, camp 2) that skill (BattlefieldLogic.Artifact_Hero); its own AI (CHeroAI, always on
+        /// for camp 2) queues it once its cooldown is over, aims it at the player's troop with the most hp
+        /// (SelectTargetObject_Manual) and casts it (UseSkill_Hero): the thunder strikes up to 4 of the player's
+        /// units around that point, and the cooldown starts again.
+        /// </summary>
+        [Fact]
+        public void InTheBattleTheEnemyHerosAIAimsItsArtifactSkillAtTheStrongestTroopAndCastsIt()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                lua.DoString("function GlobalFunc.GetCorpsOppData() return { monsterId = 621, btype = 1, battleType = 1, isAi = 0, specialBattleID = 0 } end");
+                BattleManager bm = Fight(lua, keep, 301);
+                CHero hero = bm.GetBattlefieldLodgic().GetHeroScript(2);
+                Assert.Equal(new[] { 90001020 }, hero.SkillTree);
+                int[] hp = Units(bm, 1).Select(Hp).ToArray();
+                int cd = hero.Get_Hero_CD_Time_Cur(90001020);
+                Assert.True(cd > 0);                                       // an artifact starts on its cooldown
+                bool cast = false;                                         // cast: the cooldown starts again
+                for (int f = 0; f < 150 && !cast; f++) { Player.RunFrames(1); int was = cd; cd = hero.Get_Hero_CD_Time_Cur(90001020); cast = cd > was; }
+                Assert.True(cast);
+
+                Vector3 aim = bm.GetBattlefieldLodgic().GetGoal(2).transform.position;
+                Assert.True(Until(() => Units(bm, 1).Any(u => Hp(u) < 120), 10));
+                CUnit[] own = Units(bm, 1).ToArray();
+                CUnit[] struck = own.Where((u, k) => Hp(u) < hp[k]).ToArray();
+                Assert.InRange(struck.Length, 2, 4);
+                Assert.All(struck, u => Assert.True(Vector3.Distance(u.transform.position, aim) <= 4.5f));
+                Assert.All(Units(bm, 2), u => Assert.Equal(0, u.GetAttributeManager().GetAttackCount()));   // no footman has struck yet
+            });
+        }
     }
 }

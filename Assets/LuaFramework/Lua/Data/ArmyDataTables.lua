@@ -65,6 +65,8 @@ local formations = NewDataMgr("BaseMonsterFormationDataMgr", formationDefaults, 
     { id = 606, mapid = 2, conditions = 2 },
     -- Map 1 against thralls (corps 321, which charms can turn).
     { id = 620, monster1 = 321, info1 = "3|1|1", battleLv = 3, roleLv = 3, conditions = 3 },
+    -- Footmen whose hero wields an artifact: weaponN is the artifact's skill id (90001020), weaponNLv its level.
+    { id = 621, monster1 = 301, info1 = "3|1|1", weapon1 = 90001020, weapon1Lv = 1, battleLv = 3, roleLv = 3, conditions = 3 },
 })
 -- This table is read with "FuncGetById".
 BaseMonsterFormationDataMgr.FuncGetById = formations.FunGetById

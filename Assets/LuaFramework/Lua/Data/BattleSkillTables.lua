@@ -79,6 +79,9 @@ SkillsConfig = {
     -- toAttributes: the attribute entries the hit lays on its target; 36 is SAttribute.Charm, for time seconds, undone when over (reset 1).
     { uid = 102001, utype = 1, name = "Charm", atk = 5, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 6, target = 1,
       toAttributes = { { attributesid = 36, time = 1.5, reset = 1 } } },
+    -- The hero's thunder (trajectory 1: where it is aimed): scope 2 strikes up to acount foes within radius of that point.
+    { uid = 102011, utype = 1, name = "Thunder", atk = 30, harmType = 2, scope = 2, nocuity = 1, impacts = 1, acount = 4, radius = 4, target = 1,
+      trajectory = 1 },
 }
 SkillsConfigExt = {}
 SkillsConfigExt_1 = {}
@@ -120,6 +123,9 @@ SequenceSkillsConfig = {
     -- 1020: the enchantress charms a foe within 6 (hit 102001).
     { sid = 1020, utype = 1, des = "Charm", cd = 4000, cdtype = 6, actionName = "Skill", radius = 6, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 102001 } } },
+    -- 90001020: a hero's artifact (super, 9xxxxxxx) skill: thunder on the foe troop with the most hp (skills_auto_location 6).
+    { sid = 90001020, utype = 1, des = "Thunder", cd = 3000, cdtype = 6, radius = 4, nocuity = 1, skills_auto_location = 6,
+      sequence = { { uid = 102011 } } },
     { sid = 1008, utype = 1, des = "Summon spark", cd = 1500, cdtype = 6, actionName = "Attack", radius = 6, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100801 } } },
 }
