@@ -34,6 +34,8 @@ NewDataMgr("BaseCorpsDataMgr", {
     { id = 312, name = "Outriders", des = "They run down the foe.", race = 1, type = 1, soldier1 = 412, value1 = 6, sIcon = "corps_312" },
     { id = 313, name = "Blademasters", des = "They close in and whirl.", race = 1, type = 1, soldier1 = 413, value1 = 6, sIcon = "corps_313" },
     { id = 314, name = "Lancers", des = "They charge the foe.", race = 1, type = 1, soldier1 = 414, value1 = 6, sIcon = "corps_314" },
+    { id = 320, name = "Enchantresses", des = "They charm the foe.", race = 1, type = 1, soldier1 = 420, value1 = 6, sIcon = "corps_320" },
+    { id = 321, name = "Thralls", des = "Footmen open to charms.", race = 1, type = 1, soldier1 = 421, value1 = 6, sIcon = "corps_321" },
     { id = 303, name = "Griffin Riders", lev = 5, star = 3, race = 3, type = 3, soldier1 = 403, value1 = 6, super = true, visible = 1 },
 })
 
@@ -55,12 +57,16 @@ local formations = NewDataMgr("BaseMonsterFormationDataMgr", formationDefaults, 
       auraEffectInfo = "Effect/aura_red,Effect/aura_dust", battleLv = 6, roleLv = 6 },
     -- A battle on map 1 with the snare (ambush 2).
     { id = 604, monster1 = 305, info1 = "1|1|1", ambush = 2, mapid = 1, conditions = 1 },
-    -- An empty field for duels: no troops of its own, the duel slot layout (tdot 2).
-    { id = 605, tdot = 2 },
+    -- An empty field for duels: no troops of its own, the duel slot layout (tdot 2); a side wins when the other has no unit left.
+    { id = 605, tdot = 2, conditions = 3 },
     -- Tower defence on map 2 (victory condition 2).
     { id = 603, monster1 = 307, info1 = "1|1|1", mapid = 2, conditions = 2 },
     -- The same field with no troops of its own.
     { id = 606, mapid = 2, conditions = 2 },
+    -- Map 1 against thralls (corps 321, which charms can turn).
+    { id = 620, monster1 = 321, info1 = "3|1|1", battleLv = 3, roleLv = 3, conditions = 3 },
+    -- Footmen whose hero wields an artifact: weaponN is the artifact's skill id (90001020), weaponNLv its level.
+    { id = 621, monster1 = 301, info1 = "3|1|1", weapon1 = 90001020, weapon1Lv = 1, battleLv = 3, roleLv = 3, conditions = 3 },
 })
 -- This table is read with "FuncGetById".
 BaseMonsterFormationDataMgr.FuncGetById = formations.FunGetById

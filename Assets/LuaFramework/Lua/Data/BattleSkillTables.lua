@@ -26,13 +26,13 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 120, atk = 12, def = 4, attackDis = 2, skill = 1005 },
     { id = 407, name = "Raider", modeName = "raider", path = "Prefabs/Unit/raider", scriptName = "CFootman",
       hp = 100, atk = 10, def = 2, speed = 5, attackDis = 2, AIScriptName = "SimpleAI", ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAITDMode", skill = 1005 },
-    { id = 408, name = "Conscript", modeName = "conscript", path = "Prefabs/Unit/conscript", scriptName = "CFootman",
+    { id = 408, name = "Conscript", modeName = "conscript", path = "Prefabs/Unit/duelist", scriptName = "CFootman",
       hp = 20, atk = 2, def = 0, attackDis = 2, skill = 1005 },
     { id = 406, name = "Flame Lord", modeName = "flamelord", path = "Prefabs/Unit/flamelord", scriptName = "CRagnaros",
       hp = 400, atk = 20, def = 6, attackDis = 12, race = 3, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAITDMode", skill = 1006 },
     { id = 403, name = "Griffin Rider", modeName = "griffin", path = "Prefabs/Unit/griffin", scriptName = "CGriffin",
       hp = 300, atk = 25, def = 6, attackDis = 3, race = 3, leader = 1, skill = 1003 },
-    { id = 409, name = "Summoner", modeName = "summoner", path = "Prefabs/Unit/summoner", scriptName = "CFootman",
+    { id = 409, name = "Summoner", modeName = "summoner", path = "Prefabs/Unit/duelist", scriptName = "CFootman",
       hp = 80, atk = 8, def = 1, attackDis = 6, race = 2, skill = 1008 },
     { id = 410, name = "Leaper", modeName = "leaper", path = "Prefabs/Unit/footman", scriptName = "CTiger",
       hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAIJumpSkill", skill = 1001, skill1 = 1010 },
@@ -44,6 +44,11 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroSwordman", skill = 1001, skill1 = 1013 },
     { id = 414, name = "Lancer", modeName = "lancer", path = "Prefabs/Unit/footman", scriptName = "CDragonKnight",
       hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroDragonKnight", skill = 1001, skill1 = 1014 },
+    -- 420 charms (skill 1020) the foe it strikes; 421 is a footman that can be charmed (it has the charm tree).
+    { id = 420, name = "Enchantress", modeName = "enchantress", path = "Prefabs/Unit/footman", scriptName = "CFootman",
+      hp = 120, atk = 12, def = 4, attackDis = 2, skill = 1001, skill1 = 1020 },
+    { id = 421, name = "Thrall", modeName = "thrall", path = "Prefabs/Unit/footman", scriptName = "CFootman",
+      hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAICharm", skill = 1001 },
 })
 
 -- Formations by eid: maxCount slot markers follow the named keys (array part 1..maxCount), one slot a unit;
@@ -76,6 +81,12 @@ SkillsConfig = {
     { uid = 101101, utype = 1, name = "Dash", atk = 12, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1,
       uidExt = { { uide = 101102 } } },
     { uid = 101102, utype = 1, name = "Ram", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
+    -- toAttributes: the attribute entries the hit lays on its target; 36 is SAttribute.Charm, for time seconds, undone when over (reset 1).
+    { uid = 102001, utype = 1, name = "Charm", atk = 5, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 6, target = 1,
+      toAttributes = { { attributesid = 36, time = 1.5, reset = 1 } } },
+    -- The hero's thunder (trajectory 1: where it is aimed): scope 2 strikes up to acount foes within radius of that point.
+    { uid = 102011, utype = 1, name = "Thunder", atk = 30, harmType = 2, scope = 2, nocuity = 1, impacts = 1, acount = 4, radius = 4, target = 1,
+      trajectory = 1 },
 }
 SkillsConfigExt = {}
 SkillsConfigExt_1 = {}
@@ -117,6 +128,12 @@ SequenceSkillsConfig = {
     -- 1014: moveType 3 (Skill_Assault): the caster charges the enemy.
     { sid = 1014, utype = 1, des = "Charge", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
       moveType = 3, actionTime_2 = 2, sequence = { { uid = 100101 } } },
+    -- 1020: the enchantress charms a foe within 6 (hit 102001).
+    { sid = 1020, utype = 1, des = "Charm", cd = 4000, cdtype = 6, actionName = "Skill", radius = 6, nocuity = 1,
+      actionTime_1 = 0.3, sequence = { { uid = 102001 } } },
+    -- 90001020: a hero's artifact (super, 9xxxxxxx) skill: thunder on the foe troop with the most hp (skills_auto_location 6).
+    { sid = 90001020, utype = 1, des = "Thunder", cd = 3000, cdtype = 6, radius = 4, nocuity = 1, skills_auto_location = 6,
+      sequence = { { uid = 102011 } } },
     { sid = 1008, utype = 1, des = "Summon spark", cd = 1500, cdtype = 6, actionName = "Attack", radius = 6, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100801 } } },
 }

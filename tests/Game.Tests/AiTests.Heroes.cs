@@ -1,0 +1,80 @@
+using System.Linq;
+using LuaFramework;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Charm, the heroes' own AI (CHeroAI) and the channel tree in the battle of BattleTests.
+    public partial class AiTests
+    {
+        /// <summary>
+        /// Enchantresses (corps 320, skill 1020: a hit whose toAttributes lays SAttribute.Charm for 1.5 s) against
+        /// thralls (formation 620: footmen with the charm tree). The struck thrall is charmed through the hit and
+        /// BufferManager (AttributeManager.SetCharm): its target is its charmer, it switches to the Charm tree and
+        /// walks to the charmer (HeroFindCharmPath) without striking; when the charm runs out it drops that target
+        /// (HeroClearTarget), goes back to the Attack tree (which finds a target anew in the same tick) and strikes again.
+        /// </summary>
+        [Fact]
+        public void InTheBattleACharmedFoeWalksToItsCharmerAndWhenTheCharmEndsAttacksAgain()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                lua.DoString("function GlobalFunc.GetCorpsOppData() return { monsterId = 620, btype = 1, battleType = 1, isAi = 0, specialBattleID = 0 } end");
+                BattleManager bm = Fight(lua, keep, 320);
+                CUnit thrall = null;
+                Assert.True(Until(() => (thrall = Units(bm, 2).FirstOrDefault(u => Enabled(u, BehaviorTreeType.Charm))) != null, 600));
+                CUnit charmer = thrall.CharmTargetUnit;
+                Assert.Equal(1, charmer.GetAttributeManager().GetCamp());
+                Assert.Equal(1020, charmer.CurSkillId);
+                Assert.Same(charmer, thrall.CurTargetUnit);
+                Assert.True(thrall.GetAttributeManager().GetCharmStatus());
+                Vector3 from = thrall.transform.position;
+                int attacks = thrall.GetAttributeManager().GetAttackCount();
+
+                Assert.True(Until(() => !thrall.GetAttributeManager().GetCharmStatus(), 60));   // 1.5 s
+                Assert.True(Vector3.Dot(thrall.transform.position - from, charmer.transform.position - from) > 0f);
+                Assert.Equal(attacks, thrall.GetAttributeManager().GetAttackCount());
+                Assert.Null(thrall.CharmTargetUnit);
+                // The tick the charm runs out, the Charm tree ends: HeroClearTarget drops the charmer and
+                // HeroChangeTreeToAttack hands over to the Attack tree, which picks its target afresh.
+                Assert.True(Enabled(thrall, BehaviorTreeType.Attack));
+                Assert.False(Enabled(thrall, BehaviorTreeType.Charm));
+                Assert.True(Until(() => thrall.GetAttributeManager().GetAttackCount() > attacks, 300));
+            });
+        }
+
+        /// <summary>
+        /// Footmen whose hero wields an artifact (formation 621: weapon1 is the super skill 90001020). The loading gives
+        /// the enemy hero (CHero, camp 2) that skill (BattlefieldLogic.Artifact_Hero); its own AI (CHeroAI, always on
+        /// for camp 2) queues it once its cooldown is over, aims it at the player's troop with the most hp
+        /// (SelectTargetObject_Manual) and casts it (UseSkill_Hero): the thunder strikes up to 4 of the player's
+        /// units around that point, and the cooldown starts again.
+        /// </summary>
+        [Fact]
+        public void InTheBattleTheEnemyHerosAIAimsItsArtifactSkillAtTheStrongestTroopAndCastsIt()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                lua.DoString("function GlobalFunc.GetCorpsOppData() return { monsterId = 621, btype = 1, battleType = 1, isAi = 0, specialBattleID = 0 } end");
+                BattleManager bm = Fight(lua, keep, 301);
+                CHero hero = bm.GetBattlefieldLodgic().GetHeroScript(2);
+                Assert.Equal(new[] { 90001020 }, hero.SkillTree);
+                int[] hp = Units(bm, 1).Select(Hp).ToArray();
+                int cd = hero.Get_Hero_CD_Time_Cur(90001020);
+                Assert.True(cd > 0);                                       // an artifact starts on its cooldown
+                bool cast = false;                                         // cast: the cooldown starts again
+                for (int f = 0; f < 150 && !cast; f++) { Player.RunFrames(1); int was = cd; cd = hero.Get_Hero_CD_Time_Cur(90001020); cast = cd > was; }
+                Assert.True(cast);
+
+                Vector3 aim = bm.GetBattlefieldLodgic().GetGoal(2).transform.position;
+                Assert.True(Until(() => Units(bm, 1).Any(u => Hp(u) < 120), 10));
+                CUnit[] own = Units(bm, 1).ToArray();
+                CUnit[] struck = own.Where((u, k) => Hp(u) < hp[k]).ToArray();
+                Assert.InRange(struck.Length, 2, 4);
+                Assert.All(struck, u => Assert.True(Vector3.Distance(u.transform.position, aim) <= 4.5f));
+                Assert.All(Units(bm, 2), u => Assert.Equal(0, u.GetAttributeManager().GetAttackCount()));   // no footman has struck yet
+            });
+        }
+    }
+}
