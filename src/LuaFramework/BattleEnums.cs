@@ -88,9 +88,10 @@ namespace LuaFramework
         Center,
     }
 
+    /// <summary>A skill's cdtype: 6 keeps the cooldown under the skill's own id (the unit classes test cdtype == 6).</summary>
     public enum SkillsCDtype
     {
-        Morale,
+        Morale = 6,
     }
 }
 

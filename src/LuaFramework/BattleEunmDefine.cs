@@ -590,7 +590,7 @@ namespace LuaFramework
         UidExtType_HellCorpsBuff = 10,//地狱佣兵buff 
         UidExtType_GodBuff = 11,//神力替换
         UidExtType_SuddenStrikeExt = 12,//突袭技能替换
-        jump, nipBalistic, jumpMutation, UidExtType_0, UidExtType_1, UidExtType_2, Top, Bottom, Contact, Part,
+        jump, nipBalistic, jumpMutation, Top = 19, Bottom, Contact, Part, UidExtType_0 = 0, UidExtType_1 = 1, UidExtType_2 = 2,
     }
 
     public enum TriggerType

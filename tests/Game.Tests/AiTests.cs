@@ -279,7 +279,7 @@ namespace Game.Tests
                 Assert.Equal(1011, striker.CurSkillId);
                 Assert.True(Enabled(striker, BehaviorTreeType.Attack));
                 Assert.True(Vector3.Distance(striker.transform.position, rammed.transform.position) < 1.2f);   // both radii + 0.1 ahead
-                Assert.True(Until(() => Hp(rammed) < hp, 2));
+                Assert.True(Until(() => hp - Hp(rammed) >= 20, 2));          // the ram (atk 30), more than a blow (12)
                 Assert.True(Until(() => striker.GetStatusManager().GetActionName() != "Skill_2_End", 15));
                 Assert.False(striker.iActionSkilling);
             });
@@ -310,6 +310,38 @@ namespace Game.Tests
                 Assert.True(Vector3.Distance(rider.transform.position, target.transform.position) <= 3.1f);  // attack distance 2 + both radii
                 Assert.True(Until(() => Hp(target) < hp, 90));
                 Assert.Same(target, rider.CurTargetUnit);
+            });
+        }
+
+        /// <summary>
+        /// Lancers (corps 314: CDragonKnight with skill 1014, a Skill_Assault at an enemy within 10): the Skill tree picks
+        /// the dragon-knight tree, which casts the charge (its hit lands on the enemy the skill chose) and charges the
+        /// lancer in its skill action at that enemy (HeroFindPathTargetDragonKnight) until they touch; the charge's end
+        /// (UseSkill_Unit_Callback) lands its extra hit on the enemy and hands back to the Attack tree.
+        /// </summary>
+        [Fact]
+        public void InTheBattleALancerChargesTheEnemyItsSkillChoseAndHitsIt()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                BattleManager bm = Fight(lua, keep, 314);
+                CUnit lancer = null;
+                Assert.True(Until(() => (lancer = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillDragonKnight))) != null, 300));
+                Assert.Equal(1014, lancer.CurSkillId);
+                CUnit target = lancer.CurTargetUnit;
+                Assert.Equal(2, target.GetAttributeManager().GetCamp());
+                Vector3 from = lancer.transform.position;
+                Assert.True(Vector3.Distance(from, target.transform.position) > 5f);
+
+                int hp = Hp(target);
+                Assert.True(Until(() =>
+                {
+                    if (lancer.GetStatusManager().GetActionName() == "Skill") hp = Hp(target);   // charging
+                    return Enabled(lancer, BehaviorTreeType.Attack);
+                }, 90));
+                Assert.True(Vector3.Distance(from, lancer.transform.position) > 3f);
+                Assert.True(Vector3.Distance(lancer.transform.position, target.transform.position) <= 1.2f);   // both radii + 0.2
+                Assert.True(Until(() => hp - Hp(target) >= 20, 2));          // the impact (atk 30), more than a lance or a blow (12)
             });
         }
     }

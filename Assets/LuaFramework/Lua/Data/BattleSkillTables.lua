@@ -81,6 +81,12 @@ SkillsConfig = {
     { uid = 101101, utype = 1, name = "Dash", atk = 12, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1,
       uidExt = { { uide = 101102 } } },
     { uid = 101102, utype = 1, name = "Ram", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
+    -- The charge (skill 1014): its extra hit (type 0) lands on the enemy charged when the charge reaches it; a
+    -- CDragonKnight lands only hits of trajectory 1 (Common).
+    { uid = 101401, utype = 1, name = "Lance", atk = 12, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1, trajectory = 1,
+      uidExt = { { uide = 101402 } } },
+    { uid = 101402, utype = 1, name = "Impact", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1,
+      trajectory = 1 },
     -- toAttributes: the attribute entries the hit lays on its target; 36 is SAttribute.Charm, for time seconds, undone when over (reset 1).
     { uid = 102001, utype = 1, name = "Charm", atk = 5, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 6, target = 1,
       toAttributes = { { attributesid = 36, time = 1.5, reset = 1 } } },
@@ -125,9 +131,9 @@ SequenceSkillsConfig = {
     -- 1013: moveType 2 (Skill_Move): the caster walks into the skill's reach, then strikes.
     { sid = 1013, utype = 1, des = "Whirl", cd = 4000, cdtype = 6, actionName = "Skill", radius = 4, nocuity = 1, destinationType = 3,
       moveType = 2, actionTime_1 = 0.3, sequence = { { uid = 100101 } } },
-    -- 1014: moveType 3 (Skill_Assault): the caster charges the enemy.
+    -- 1014: moveType 3 (Skill_Assault): the caster charges the enemy (in its skill action) until it reaches it.
     { sid = 1014, utype = 1, des = "Charge", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
-      moveType = 3, actionTime_2 = 2, sequence = { { uid = 100101 } } },
+      moveType = 3, actionTime_2 = 2, sequence = { { uid = 101401 } } },
     -- 1020: the enchantress charms a foe within 6 (hit 102001).
     { sid = 1020, utype = 1, des = "Charm", cd = 4000, cdtype = 6, actionName = "Skill", radius = 6, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 102001 } } },
