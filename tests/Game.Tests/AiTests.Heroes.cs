@@ -76,5 +76,36 @@ namespace Game.Tests
                 Assert.All(Units(bm, 2), u => Assert.Equal(0, u.GetAttributeManager().GetAttackCount()));   // no footman has struck yet
             });
         }
+
+        /// <summary>
+        /// Channelers (corps 322: skill 1021 of move type ChannelSkill, a 40-atk hit on a foe within 6). Once the skill
+        /// is ready and a foe in reach, the Attack tree hands over to the Skill tree, which picks the channel tree from
+        /// the move type (HeroIsSkillChangeType, HeroChangeTreeToSkillType); that casts the skill (HeroUseSkill) and
+        /// stays in place while the skill's action plays (HeroIsSkillAction, Running), the foe struck by the hit, then
+        /// goes back to the Attack tree.
+        /// </summary>
+        [Fact]
+        public void InTheBattleAChannelerStandsWhileItChannelsItsSkillOnAFoeThenAttacksAgain()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                BattleManager bm = Fight(lua, keep, 322);
+                CUnit channeler = null;
+                Assert.True(Until(() => (channeler = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.ChannelSkill))) != null, 600));
+                Assert.Equal(1021, channeler.CurSkillId);
+                Assert.True(channeler.GetStatusManager().isInSequenceSkill());
+                CUnit foe = channeler.CurTargetUnit;
+                Assert.Equal(2, foe.GetAttributeManager().GetCamp());
+                Assert.True(Vector3.Distance(channeler.transform.position, foe.transform.position) <= 7f);   // 6 plus both radii
+                int hp = Hp(foe);
+                Vector3 at = channeler.transform.position;
+
+                Assert.True(Until(() => Hp(foe) <= hp - 30, 10));
+                Assert.True(Enabled(channeler, BehaviorTreeType.ChannelSkill));
+                Assert.True(Until(() => Enabled(channeler, BehaviorTreeType.Attack), 30));
+                Assert.False(channeler.GetStatusManager().isInSequenceSkill());
+                Assert.True(Vector3.Distance(at, channeler.transform.position) < 0.01f);
+            });
+        }
     }
 }

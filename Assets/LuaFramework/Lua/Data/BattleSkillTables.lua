@@ -49,6 +49,9 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 120, atk = 12, def = 4, attackDis = 2, skill = 1001, skill1 = 1020 },
     { id = 421, name = "Thrall", modeName = "thrall", path = "Prefabs/Unit/footman", scriptName = "CFootman",
       hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAICharm", skill = 1001 },
+    -- 422 channels (skill 1021, move type ChannelSkill) through the channel tree.
+    { id = 422, name = "Channeler", modeName = "channeler", path = "Prefabs/Unit/footman", scriptName = "CFootman",
+      hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAIChannelSkill", skill = 1001, skill1 = 1021 },
 })
 
 -- Formations by eid: maxCount slot markers follow the named keys (array part 1..maxCount), one slot a unit;
@@ -79,6 +82,7 @@ SkillsConfig = {
     -- toAttributes: the attribute entries the hit lays on its target; 36 is SAttribute.Charm, for time seconds, undone when over (reset 1).
     { uid = 102001, utype = 1, name = "Charm", atk = 5, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 6, target = 1,
       toAttributes = { { attributesid = 36, time = 1.5, reset = 1 } } },
+    { uid = 102021, utype = 1, name = "Channel", atk = 40, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 6, target = 1 },
     -- The hero's thunder (trajectory 1: where it is aimed): scope 2 strikes up to acount foes within radius of that point.
     { uid = 102011, utype = 1, name = "Thunder", atk = 30, harmType = 2, scope = 2, nocuity = 1, impacts = 1, acount = 4, radius = 4, target = 1,
       trajectory = 1 },
@@ -123,6 +127,9 @@ SequenceSkillsConfig = {
     -- 1020: the enchantress charms a foe within 6 (hit 102001).
     { sid = 1020, utype = 1, des = "Charm", cd = 4000, cdtype = 6, actionName = "Skill", radius = 6, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 102001 } } },
+    -- 1021: moveType 11 (ChannelSkill): the caster stands and channels its skill on a foe within 6.
+    { sid = 1021, utype = 1, des = "Channel", cd = 4000, cdtype = 6, actionName = "Skill", radius = 6, nocuity = 1, destinationType = 3,
+      moveType = 11, actionTime_1 = 0.3, sequence = { { uid = 102021 } } },
     -- 90001020: a hero's artifact (super, 9xxxxxxx) skill: thunder on the foe troop with the most hp (skills_auto_location 6).
     { sid = 90001020, utype = 1, des = "Thunder", cd = 3000, cdtype = 6, radius = 4, nocuity = 1, skills_auto_location = 6,
       sequence = { { uid = 102011 } } },
