@@ -107,5 +107,32 @@ namespace Game.Tests
                 Assert.True(Vector3.Distance(at, channeler.transform.position) < 0.01f);
             });
         }
+
+        /// <summary>
+        /// Vaulters (corps 323: CTiger with skill 1022, a Skill_Jump aimed at the centre of its own troop, a point and
+        /// no unit). The Attack tree hands over to the Skill tree and that to the jump tree as for the leapers, but
+        /// there HeroUseSkill finds no unit to leap on and fails; the tree's other branch reports the skill as not
+        /// cast (HeroSkillCallback, CTiger.UseSkill_Unit_Callback) and goes back to the Attack tree: the vaulter has
+        /// not moved and its skill has not started its cooldown.
+        /// </summary>
+        [Fact]
+        public void InTheBattleALeapWithNoUnitToLeapOnIsCalledOffAndTheUnitGoesBackToTheAttackTree()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                BattleManager bm = Fight(lua, keep, 323);
+                CUnit vaulter = null;
+                Assert.True(Until(() => (vaulter = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillJump))) != null, 600));
+                Assert.Equal(1022, vaulter.CurSkillId);
+                Assert.Null(vaulter.CurTargetUnit);
+                Vector3 at = vaulter.transform.position;
+
+                Assert.True(Until(() => !Enabled(vaulter, BehaviorTreeType.SkillJump), 3));
+                Assert.True(Enabled(vaulter, BehaviorTreeType.Attack));
+                Assert.False(vaulter.iActionSkilling);
+                Assert.Equal(0, vaulter.Get_Unit_CD_Time_Cur(1022));
+                Assert.True(Vector3.Distance(at, vaulter.transform.position) < 0.01f);
+            });
+        }
     }
 }

@@ -37,6 +37,7 @@ NewDataMgr("BaseCorpsDataMgr", {
     { id = 320, name = "Enchantresses", des = "They charm the foe.", race = 1, type = 1, soldier1 = 420, value1 = 6, sIcon = "corps_320" },
     { id = 321, name = "Thralls", des = "Footmen open to charms.", race = 1, type = 1, soldier1 = 421, value1 = 6, sIcon = "corps_321" },
     { id = 322, name = "Channelers", des = "They channel on the foe.", race = 1, type = 1, soldier1 = 422, value1 = 6, sIcon = "corps_322" },
+    { id = 323, name = "Vaulters", des = "They vault back to their own.", race = 1, type = 1, soldier1 = 423, value1 = 6, sIcon = "corps_323" },
     { id = 303, name = "Griffin Riders", lev = 5, star = 3, race = 3, type = 3, soldier1 = 403, value1 = 6, super = true, visible = 1 },
 })
 

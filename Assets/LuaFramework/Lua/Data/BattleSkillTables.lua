@@ -52,6 +52,9 @@ NewDataMgr("BaseSoldierDataMgr", {
     -- 422 channels (skill 1021, move type ChannelSkill) through the channel tree.
     { id = 422, name = "Channeler", modeName = "channeler", path = "Prefabs/Unit/footman", scriptName = "CFootman",
       hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAIChannelSkill", skill = 1001, skill1 = 1021 },
+    -- 423 has a leap (skill 1022) aimed at a ground point, not at a unit.
+    { id = 423, name = "Vaulter", modeName = "vaulter", path = "Prefabs/Unit/footman", scriptName = "CTiger",
+      hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroAIJumpSkill", skill = 1001, skill1 = 1022 },
 })
 
 -- Formations by eid: maxCount slot markers follow the named keys (array part 1..maxCount), one slot a unit;
@@ -138,6 +141,9 @@ SequenceSkillsConfig = {
     -- 1021: moveType 11 (ChannelSkill): the caster stands and channels its skill on a foe within 6.
     { sid = 1021, utype = 1, des = "Channel", cd = 4000, cdtype = 6, actionName = "Skill", radius = 6, nocuity = 1, destinationType = 3,
       moveType = 11, actionTime_1 = 0.3, sequence = { { uid = 102021 } } },
+    -- 1022: moveType 4 (Skill_Jump) aimed at the centre of the caster's own troop (destinationType 16): a point, no unit.
+    { sid = 1022, utype = 1, des = "Vault", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 16,
+      moveType = 4, actionTime_2 = 0.5, sequence = { { uid = 100101 } } },
     -- 90001020: a hero's artifact (super, 9xxxxxxx) skill: thunder on the foe troop with the most hp (skills_auto_location 6).
     { sid = 90001020, utype = 1, des = "Thunder", cd = 3000, cdtype = 6, radius = 4, nocuity = 1, skills_auto_location = 6,
       sequence = { { uid = 102011 } } },
