@@ -142,7 +142,7 @@ SequenceSkillsConfig = {
     { sid = 1021, utype = 1, des = "Channel", cd = 4000, cdtype = 6, actionName = "Skill", radius = 6, nocuity = 1, destinationType = 3,
       moveType = 11, actionTime_1 = 0.3, sequence = { { uid = 102021 } } },
     -- 1022: moveType 4 (Skill_Jump) aimed at the centre of the caster's own troop (destinationType 16): a point, no unit.
-    { sid = 1022, utype = 1, des = "Vault", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 16,
+    { sid = 1022, utype = 1, des = "Vault", cd = 1000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 16,
       moveType = 4, actionTime_2 = 0.5, sequence = { { uid = 100101 } } },
     -- 90001020: a hero's artifact (super, 9xxxxxxx) skill: thunder on the foe troop with the most hp (skills_auto_location 6).
     { sid = 90001020, utype = 1, des = "Thunder", cd = 3000, cdtype = 6, radius = 4, nocuity = 1, skills_auto_location = 6,
