@@ -76,5 +76,63 @@ namespace Game.Tests
                 Assert.All(Units(bm, 2), u => Assert.Equal(0, u.GetAttributeManager().GetAttackCount()));   // no footman has struck yet
             });
         }
+
+        /// <summary>
+        /// Channelers (corps 322: skill 1021 of move type ChannelSkill, a 40-atk hit on a foe within 6). Once the skill
+        /// is ready and a foe in reach, the Attack tree hands over to the Skill tree, which picks the channel tree from
+        /// the move type (HeroIsSkillChangeType, HeroChangeTreeToSkillType); that casts the skill (HeroUseSkill) and
+        /// stays in place while the skill's action plays (HeroIsSkillAction, Running), the foe struck by the hit, then
+        /// goes back to the Attack tree.
+        /// </summary>
+        [Fact]
+        public void InTheBattleAChannelerStandsWhileItChannelsItsSkillOnAFoeThenAttacksAgain()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                BattleManager bm = Fight(lua, keep, 322);
+                CUnit channeler = null;
+                Assert.True(Until(() => (channeler = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.ChannelSkill))) != null, 600));
+                Assert.Equal(1021, channeler.CurSkillId);
+                Assert.True(channeler.GetStatusManager().isInSequenceSkill());
+                CUnit foe = channeler.CurTargetUnit;
+                Assert.Equal(2, foe.GetAttributeManager().GetCamp());
+                Assert.True(Vector3.Distance(channeler.transform.position, foe.transform.position) <= 7f);   // 6 plus both radii
+                int hp = Hp(foe);
+                Vector3 at = channeler.transform.position;
+
+                Assert.True(Until(() => Hp(foe) <= hp - 30, 10));
+                Assert.True(Enabled(channeler, BehaviorTreeType.ChannelSkill));
+                Assert.True(Until(() => Enabled(channeler, BehaviorTreeType.Attack), 30));
+                Assert.False(channeler.GetStatusManager().isInSequenceSkill());
+                Assert.True(Vector3.Distance(at, channeler.transform.position) < 0.01f);
+            });
+        }
+
+        /// <summary>
+        /// Vaulters (corps 323: CTiger with skill 1022, a Skill_Jump aimed at the centre of its own troop, a point and
+        /// no unit). The Attack tree hands over to the Skill tree and that to the jump tree as for the leapers, but
+        /// there HeroUseSkill finds no unit to leap on and fails; the tree's other branch reports the skill as not
+        /// cast (HeroSkillCallback, CTiger.UseSkill_Unit_Callback) and goes back to the Attack tree: the vaulter has
+        /// not moved and its skill has not started its cooldown.
+        /// </summary>
+        [Fact]
+        public void InTheBattleALeapWithNoUnitToLeapOnIsCalledOffAndTheUnitGoesBackToTheAttackTree()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                BattleManager bm = Fight(lua, keep, 323);
+                CUnit vaulter = null;
+                Assert.True(Until(() => (vaulter = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillJump))) != null, 600));
+                Assert.Equal(1022, vaulter.CurSkillId);
+                Assert.Null(vaulter.CurTargetUnit);
+                Vector3 at = vaulter.transform.position;
+
+                Assert.True(Until(() => !Enabled(vaulter, BehaviorTreeType.SkillJump), 3));
+                Assert.True(Enabled(vaulter, BehaviorTreeType.Attack));
+                Assert.False(vaulter.iActionSkilling);
+                Assert.Equal(0, vaulter.Get_Unit_CD_Time_Cur(1022));
+                Assert.True(Vector3.Distance(at, vaulter.transform.position) < 0.01f);
+            });
+        }
     }
 }
