@@ -344,5 +344,45 @@ namespace Game.Tests
                 Assert.True(Until(() => hp - Hp(target) >= 20, 2));          // the impact (atk 30), more than a lance or a blow (12)
             });
         }
+
+        /// <summary>
+        /// Stunners (corps 315: CFootman with skill 1015, a stun without a move type): with an enemy in reach the Attack
+        /// tree hands over to the Skill tree, which casts the stun (HeroUseSkill) and holds while the skill's action
+        /// plays (HeroIsSkillAction), then goes back to the Attack tree. The stunned enemy (SAttribute.Faint) is
+        /// unmovable: its Attack tree takes the stop branch (HeroIsUnmovable, HeroStop) every tick, so it stays where
+        /// it is until the stun wears off, and then fights again.
+        /// </summary>
+        [Fact]
+        public void InTheBattleAStunnersSkillHoldsItsTreeAndTheStunnedEnemyStopsUntilTheStunEnds()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                BattleManager bm = Fight(lua, keep, 315);
+                CUnit stunner = null;
+                Assert.True(Until(() => (stunner = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.Skill))) != null, 300));
+                CUnit target = stunner.CurTargetUnit;
+                Assert.Equal(2, target.GetAttributeManager().GetCamp());
+                Assert.True(Until(() => target.Unmovable(), 5));
+                Vector3 at = target.transform.position;
+                bool stayed = true;
+                int held = 0;
+                Assert.True(Until(() =>
+                {
+                    stayed &= Vector3.Distance(at, target.transform.position) < 0.01f;
+                    held++;
+                    return Enabled(stunner, BehaviorTreeType.Attack);
+                }, 60));
+                Assert.True(held >= 20, "held " + held);                         // the skill's 0.3 + 0.6 s
+                Assert.False(stunner.GetStatusManager().isInSequenceSkill());
+                Assert.True(Until(() =>
+                {
+                    stayed &= Vector3.Distance(at, target.transform.position) < 0.01f;
+                    return !target.Unmovable();
+                }, 90));
+                Assert.True(stayed);
+                Assert.True(Until(() => target.GetAttributeManager().GetAttackCount() > 0
+                    || Vector3.Distance(at, target.transform.position) > 0.1f, 60));
+            });
+        }
     }
 }

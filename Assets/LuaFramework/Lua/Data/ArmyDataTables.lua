@@ -34,6 +34,7 @@ NewDataMgr("BaseCorpsDataMgr", {
     { id = 312, name = "Outriders", des = "They run down the foe.", race = 1, type = 1, soldier1 = 412, value1 = 6, sIcon = "corps_312" },
     { id = 313, name = "Blademasters", des = "They close in and whirl.", race = 1, type = 1, soldier1 = 413, value1 = 6, sIcon = "corps_313" },
     { id = 314, name = "Lancers", des = "They charge the foe.", race = 1, type = 1, soldier1 = 414, value1 = 6, sIcon = "corps_314" },
+    { id = 315, name = "Stunners", des = "They stun the foe.", race = 1, type = 1, soldier1 = 415, value1 = 6, sIcon = "corps_315" },
     { id = 320, name = "Enchantresses", des = "They charm the foe.", race = 1, type = 1, soldier1 = 420, value1 = 6, sIcon = "corps_320" },
     { id = 321, name = "Thralls", des = "Footmen open to charms.", race = 1, type = 1, soldier1 = 421, value1 = 6, sIcon = "corps_321" },
     { id = 322, name = "Channelers", des = "They channel on the foe.", race = 1, type = 1, soldier1 = 422, value1 = 6, sIcon = "corps_322" },

@@ -44,6 +44,8 @@ NewDataMgr("BaseSoldierDataMgr", {
       hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroSwordman", skill = 1001, skill1 = 1013 },
     { id = 414, name = "Lancer", modeName = "lancer", path = "Prefabs/Unit/footman", scriptName = "CDragonKnight",
       hp = 120, atk = 12, def = 4, attackDis = 2, ExtBehaviorTree1 = "BehaviorTreeAssets/HeroDragonKnight", skill = 1001, skill1 = 1014 },
+    { id = 415, name = "Stunner", modeName = "stunner", path = "Prefabs/Unit/footman", scriptName = "CFootman",
+      hp = 120, atk = 12, def = 4, attackDis = 2, skill = 1001, skill1 = 1015 },
     -- 420 charms (skill 1020) the foe it strikes; 421 is a footman that can be charmed (it has the charm tree).
     { id = 420, name = "Enchantress", modeName = "enchantress", path = "Prefabs/Unit/footman", scriptName = "CFootman",
       hp = 120, atk = 12, def = 4, attackDis = 2, skill = 1001, skill1 = 1020 },
@@ -93,6 +95,9 @@ SkillsConfig = {
       uidExt = { { uide = 101402 } } },
     { uid = 101402, utype = 1, name = "Impact", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1,
       trajectory = 1 },
+    -- The stun (skill 1015): toAttributes lays SAttribute.Faint (7) on the enemy hit for time seconds, undone when over.
+    { uid = 101501, utype = 1, name = "Stun", atk = 12, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 3, target = 1,
+      toAttributes = { { attributesid = 7, time = 2, reset = 1 } } },
     -- toAttributes: the attribute entries the hit lays on its target; 36 is SAttribute.Charm, for time seconds, undone when over (reset 1).
     { uid = 102001, utype = 1, name = "Charm", atk = 5, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 6, target = 1,
       toAttributes = { { attributesid = 36, time = 1.5, reset = 1 } } },
@@ -153,6 +158,9 @@ SequenceSkillsConfig = {
     -- 90001020: a hero's artifact (super, 9xxxxxxx) skill: thunder on the foe troop with the most hp (skills_auto_location 6).
     { sid = 90001020, utype = 1, des = "Thunder", cd = 3000, cdtype = 6, radius = 4, nocuity = 1, skills_auto_location = 6,
       sequence = { { uid = 102011 } } },
+    -- 1015: no move type: the caster strikes an enemy within 3 where it stands, held in its skill action 0.3 + 0.6 s.
+    { sid = 1015, utype = 1, des = "Stun", cd = 4000, cdtype = 6, actionName = "Skill", radius = 3, nocuity = 1, destinationType = 3,
+      actionTime_1 = 0.3, actionTime_2 = 0.6, sequence = { { uid = 101501 } } },
     { sid = 1008, utype = 1, des = "Summon spark", cd = 1500, cdtype = 6, actionName = "Attack", radius = 6, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100801 } } },
 }
