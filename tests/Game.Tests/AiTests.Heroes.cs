@@ -29,12 +29,14 @@ namespace Game.Tests
                 Assert.Equal(1020, charmer.CurSkillId);
                 Assert.Same(charmer, thrall.CurTargetUnit);
                 Assert.True(thrall.GetAttributeManager().GetCharmStatus());
+                Assert.True(Vector3.Distance(thrall.transform.position, charmer.transform.position) <= 7f);   // skill radius 6 plus both radii
                 Vector3 from = thrall.transform.position;
                 int attacks = thrall.GetAttributeManager().GetAttackCount();
 
-                Assert.True(Until(() => !thrall.GetAttributeManager().GetCharmStatus(), 60));   // 1.5 s
+                bool struck = false;                                       // while charmed it never strikes
+                Assert.True(Until(() => { bool charmed = thrall.GetAttributeManager().GetCharmStatus(); struck |= charmed && thrall.GetAttributeManager().GetAttackCount() != attacks; return !charmed; }, 60));   // 1.5 s
+                Assert.False(struck);
                 Assert.True(Vector3.Dot(thrall.transform.position - from, charmer.transform.position - from) > 0f);
-                Assert.Equal(attacks, thrall.GetAttributeManager().GetAttackCount());
                 Assert.Null(thrall.CharmTargetUnit);
                 // The tick the charm runs out, the Charm tree ends: HeroClearTarget drops the charmer and
                 // HeroChangeTreeToAttack hands over to the Attack tree, which picks its target afresh.

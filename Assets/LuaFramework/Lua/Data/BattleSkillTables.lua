@@ -142,7 +142,7 @@ SequenceSkillsConfig = {
     { sid = 1014, utype = 1, des = "Charge", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
       moveType = 3, actionTime_2 = 2, sequence = { { uid = 101401 } } },
     -- 1020: the enchantress charms a foe within 6 (hit 102001).
-    { sid = 1020, utype = 1, des = "Charm", cd = 4000, cdtype = 6, actionName = "Skill", radius = 6, nocuity = 1,
+    { sid = 1020, utype = 1, des = "Charm", cd = 4000, cdtype = 6, actionName = "Skill", radius = 6, nocuity = 1, destinationType = 3,
       actionTime_1 = 0.3, sequence = { { uid = 102001 } } },
     -- 1021: moveType 11 (ChannelSkill): the caster stands and channels its skill on a foe within 6.
     { sid = 1021, utype = 1, des = "Channel", cd = 4000, cdtype = 6, actionName = "Skill", radius = 6, nocuity = 1, destinationType = 3,
