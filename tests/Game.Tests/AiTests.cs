@@ -324,7 +324,7 @@ namespace Game.Tests
         {
             BattleTests.WithBattleHost((lua, keep) =>
             {
-                BattleManager bm = Fight(lua, keep, 314);
+                BattleManager bm = Fight(lua, keep, 314, 0f, -20f);
                 CUnit lancer = null;
                 Assert.True(Until(() => (lancer = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillDragonKnight))) != null, 300));
                 Assert.Equal(1014, lancer.CurSkillId);
@@ -357,7 +357,7 @@ namespace Game.Tests
         {
             BattleTests.WithBattleHost((lua, keep) =>
             {
-                BattleManager bm = Fight(lua, keep, 315);
+                BattleManager bm = Fight(lua, keep, 315, 0f, -20f);
                 CUnit stunner = null;
                 Assert.True(Until(() => (stunner = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.Skill))) != null, 300));
                 CUnit target = stunner.CurTargetUnit;

@@ -144,7 +144,7 @@ SequenceSkillsConfig = {
     { sid = 1013, utype = 1, des = "Whirl", cd = 4000, cdtype = 6, actionName = "Skill", radius = 4, nocuity = 1, destinationType = 3,
       moveType = 2, actionTime_1 = 0.3, sequence = { { uid = 100101 } } },
     -- 1014: moveType 3 (Skill_Assault): the caster charges the enemy (in its skill action) until it reaches it.
-    { sid = 1014, utype = 1, des = "Charge", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
+    { sid = 1014, utype = 1, des = "Charge", cd = 2000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
       moveType = 3, actionTime_2 = 2, sequence = { { uid = 101401 } } },
     -- 1020: the enchantress charms a foe within 6 (hit 102001).
     { sid = 1020, utype = 1, des = "Charm", cd = 4000, cdtype = 6, actionName = "Skill", radius = 6, nocuity = 1, destinationType = 3,
@@ -159,7 +159,7 @@ SequenceSkillsConfig = {
     { sid = 90001020, utype = 1, des = "Thunder", cd = 3000, cdtype = 6, radius = 4, nocuity = 1, skills_auto_location = 6,
       sequence = { { uid = 102011 } } },
     -- 1015: no move type: the caster strikes an enemy within 3 where it stands, held in its skill action 0.3 + 0.6 s.
-    { sid = 1015, utype = 1, des = "Stun", cd = 4000, cdtype = 6, actionName = "Skill", radius = 3, nocuity = 1, destinationType = 3,
+    { sid = 1015, utype = 1, des = "Stun", cd = 2000, cdtype = 6, actionName = "Skill", radius = 3, nocuity = 1, destinationType = 3,
       actionTime_1 = 0.3, actionTime_2 = 0.6, sequence = { { uid = 101501 } } },
     { sid = 1008, utype = 1, des = "Summon spark", cd = 1500, cdtype = 6, actionName = "Attack", radius = 6, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100801 } } },
