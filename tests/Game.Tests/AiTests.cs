@@ -225,8 +225,8 @@ namespace Game.Tests
         /// Leapers (corps 310: CTiger with skill 1010, a Skill_Jump onto an enemy within 10): once the leap is ready
         /// and an enemy in reach, the Attack tree hands over to the Skill tree (HeroCanUseSkill, HeroChangeTreeToSkill),
         /// which picks the jump tree from the skill's move type (HeroIsSkillChangeType, HeroChangeTreeToSkillType);
-        /// that casts the skill (HeroUseSkill), leaps onto the chosen enemy in the skill's 0.5 s (HeroJumpToTarget)
-        /// and goes back to the Attack tree, the enemy struck.
+        /// that casts the skill (HeroUseSkill), leaps onto the chosen enemy in the skill's 0.5 s (HeroJumpToTarget),
+        /// lands the leap's extra hit on it (UseSkill_Unit_Callback) and goes back to the Attack tree.
         /// </summary>
         [Fact]
         public void InTheBattleALeaperLeapsOntoTheEnemyItsSkillChoseAndStrikesIt()
@@ -243,10 +243,14 @@ namespace Game.Tests
                 int hp = Hp(target);
                 Assert.True(Vector3.Distance(from, target.transform.position) > 5f);
 
-                Assert.True(Until(() => Enabled(leaper, BehaviorTreeType.Attack), 60));
+                Assert.True(Until(() =>
+                {
+                    if (leaper.GetStatusManager().GetActionName() == "Skill") hp = Hp(target);   // in the air
+                    return Enabled(leaper, BehaviorTreeType.Attack);
+                }, 60));
                 Assert.True(Vector3.Distance(from, leaper.transform.position) > 5f);
                 Assert.True(Vector3.Distance(leaper.transform.position, target.transform.position) < 1f);
-                Assert.True(Until(() => Hp(target) < hp, 60));
+                Assert.True(Until(() => hp - Hp(target) >= 20, 2));          // the landing (atk 30), more than a blow (12)
             });
         }
 

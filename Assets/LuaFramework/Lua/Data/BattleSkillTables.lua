@@ -84,6 +84,10 @@ SkillsConfig = {
       summonedObjects = { { stype = 3, suide = 100802, scount = 1, lifeTime = 1, useSkillCondition = 0, moveType = 0,
         summonedObjectMode = "null", summonedObjectModePath = "null" } } },
     { uid = 100802, utype = 1, name = "Spark", atk = 40, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
+    -- The leap (skill 1010): its extra hit (type 0) lands on the enemy leapt on when the leap lands.
+    { uid = 101001, utype = 1, name = "Pounce", atk = 12, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1,
+      uidExt = { { uide = 101002 } } },
+    { uid = 101002, utype = 1, name = "Landing", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
     -- The dash (skill 1011): its extra hit (uidExt, type 0) lands on the unit the dasher runs into. A uidExt row is
     -- copied when the row naming it is read, and the loading reads the rows from the last: the named row comes after.
     { uid = 101101, utype = 1, name = "Dash", atk = 12, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1,
@@ -128,9 +132,9 @@ SequenceSkillsConfig = {
       actionTime_1 = 0.3, sequence = { { uid = 100501 }, { uid = 100401 } } },
     { sid = 1003, utype = 1, des = "Griffin strike", cd = 1200, cdtype = 6, actionName = "Attack", radius = 3, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100301 } } },
-    -- 1010: moveType 4 (Skill_Jump): the caster leaps onto an enemy (destinationType 3) within 10 and strikes it.
+    -- 1010: moveType 4 (Skill_Jump): the caster leaps onto an enemy (destinationType 3) within 10 and lands on it.
     { sid = 1010, utype = 1, des = "Leap", cd = 4000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
-      moveType = 4, actionTime_2 = 0.5, sequence = { { uid = 100101 } } },
+      moveType = 4, actionTime_2 = 0.5, sequence = { { uid = 101001 } } },
     -- 1011: moveType 5 (SuddenStrike): the caster dashes ahead (running) until it runs into a unit, which takes the
     -- dash's extra hit. No action of its own (actionName "null"): the caster stays in the skill until the end action.
     { sid = 1011, utype = 1, des = "Dash", cd = 4000, cdtype = 6, actionName = "null", radius = 4, nocuity = 1, destinationType = 3,
@@ -154,7 +158,7 @@ SequenceSkillsConfig = {
       moveType = 11, actionTime_1 = 0.3, sequence = { { uid = 102021 } } },
     -- 1022: moveType 4 (Skill_Jump) aimed at the centre of the caster's own troop (destinationType 16): a point, no unit.
     { sid = 1022, utype = 1, des = "Vault", cd = 1000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 16,
-      moveType = 4, actionTime_2 = 0.5, sequence = { { uid = 100101 } } },
+      moveType = 4, actionTime_2 = 0.5, sequence = { { uid = 101001 } } },
     -- 90001020: a hero's artifact (super, 9xxxxxxx) skill: thunder on the foe troop with the most hp (skills_auto_location 6).
     { sid = 90001020, utype = 1, des = "Thunder", cd = 3000, cdtype = 6, radius = 4, nocuity = 1, skills_auto_location = 6,
       sequence = { { uid = 102011 } } },
