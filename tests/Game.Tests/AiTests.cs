@@ -388,5 +388,31 @@ namespace Game.Tests
                     || Vector3.Distance(at, target.transform.position) > 0.1f, 60));
             });
         }
-    }
+    
+        /// <summary>
+        /// Blademasters (corps 313: skill 1013, a Skill_Move whirl of reach 4): the Skill tree picks the sword tree,
+        /// which holds the unit on its path until the enemy its skill chose is in the skill's reach
+        /// (HeroFindPathTargetSword), casts the whirl there (its hit 108001 harms) and hands back to the Attack tree.
+        /// </summary>
+        [Fact]
+        public void InTheBattleABlademasterWhirlsAtTheEnemyItsSkillChoseOnceInReach()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                BattleManager bm = Fight(lua, keep, 313, 0f, -20f);
+                CUnit sword = null;
+                Assert.True(Until(() => (sword = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillSword))) != null, 300));
+                Assert.Equal(1013, sword.CurSkillId);
+                CUnit target = sword.CurTargetUnit;
+                Assert.Equal(2, target.GetAttributeManager().GetCamp());
+                int hp = Hp(target);
+
+                Assert.True(Until(() => Enabled(sword, BehaviorTreeType.Attack), 120));
+                Assert.True(sword.AI.IsInSkillDistance(1013));
+                Assert.True(sword.GetStatusManager().isInSequenceSkill());
+                Assert.True(Until(() => Hp(target) < hp, 30));
+                Assert.True(hp - Hp(target) >= 20, "took " + (hp - Hp(target)));   // the whirl (atk 30), not a slash (12)
+            });
+        }
+}
 }

@@ -78,6 +78,8 @@ SkillsConfig = {
     { uid = 100501, utype = 1, name = "Cut", atk = 12, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
     { uid = 100701, utype = 1, name = "Snare", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 6, target = 1,
       trajectory = 1 },
+    -- The whirl (skill 1013): a harming hit (impacts 1), harder than a slash.
+    { uid = 108001, utype = 1, name = "Whirl", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
     { uid = 100301, utype = 1, name = "Talon", atk = 25, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 3, target = 1 },
     -- impacts 3 (Summon), scope 2: each foe in the circle gets an energy ball (stype 3) at its feet, which casts hit 100802 there.
     { uid = 100801, utype = 1, name = "Call spark", atk = 0, harmType = 2, scope = 2, nocuity = 1, impacts = 3, acount = 1, radius = 2, target = 1,
@@ -146,7 +148,7 @@ SequenceSkillsConfig = {
       moveType = 12, actionTime_2 = 2, sequence = { { uid = 100101 } } },
     -- 1013: moveType 2 (Skill_Move): the caster walks into the skill's reach, then strikes.
     { sid = 1013, utype = 1, des = "Whirl", cd = 4000, cdtype = 6, actionName = "Skill", radius = 4, nocuity = 1, destinationType = 3,
-      moveType = 2, actionTime_1 = 0.3, sequence = { { uid = 100101 } } },
+      moveType = 2, actionTime_1 = 0.3, sequence = { { uid = 108001 } } },
     -- 1014: moveType 3 (Skill_Assault): the caster charges the enemy (in its skill action) until it reaches it.
     { sid = 1014, utype = 1, des = "Charge", cd = 2000, cdtype = 6, actionName = "Skill", radius = 10, nocuity = 1, destinationType = 3,
       moveType = 3, actionTime_2 = 2, sequence = { { uid = 101401 } } },
