@@ -78,8 +78,6 @@ SkillsConfig = {
     { uid = 100501, utype = 1, name = "Cut", atk = 12, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
     { uid = 100701, utype = 1, name = "Snare", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 6, target = 1,
       trajectory = 1 },
-    -- The whirl (skill 1013): a harming hit (impacts 1), harder than a slash.
-    { uid = 108001, utype = 1, name = "Whirl", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
     { uid = 100301, utype = 1, name = "Talon", atk = 25, harmType = 2, scope = 1, nocuity = 1, acount = 1, radius = 3, target = 1 },
     -- impacts 3 (Summon), scope 2: each foe in the circle gets an energy ball (stype 3) at its feet, which casts hit 100802 there.
     { uid = 100801, utype = 1, name = "Call spark", atk = 0, harmType = 2, scope = 2, nocuity = 1, impacts = 3, acount = 1, radius = 2, target = 1,
@@ -111,6 +109,8 @@ SkillsConfig = {
     -- The hero's thunder (trajectory 1: where it is aimed): scope 2 strikes up to acount foes within radius of that point.
     { uid = 102011, utype = 1, name = "Thunder", atk = 30, harmType = 2, scope = 2, nocuity = 1, impacts = 1, acount = 4, radius = 4, target = 1,
       trajectory = 1 },
+    -- The whirl (skill 1013): a harming hit (impacts 1), harder than a slash.
+    { uid = 108001, utype = 1, name = "Whirl", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
 }
 SkillsConfigExt = {}
 SkillsConfigExt_1 = {}
