@@ -92,8 +92,7 @@ namespace Game.Tests
             BattleTests.WithBattleHost((lua, keep) =>
             {
                 BattleManager bm = Fight(lua, keep, 322);
-                CUnit channeler = null;
-                Assert.True(Until(() => (channeler = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.ChannelSkill))) != null, 600));
+                CUnit channeler = FirstIn(bm, BehaviorTreeType.ChannelSkill, 600);
                 Assert.Equal(1021, channeler.CurSkillId);
                 Assert.True(channeler.GetStatusManager().isInSequenceSkill());
                 CUnit foe = channeler.CurTargetUnit;
@@ -123,8 +122,7 @@ namespace Game.Tests
             BattleTests.WithBattleHost((lua, keep) =>
             {
                 BattleManager bm = Fight(lua, keep, 323);
-                CUnit vaulter = null;
-                Assert.True(Until(() => (vaulter = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillJump))) != null, 600));
+                CUnit vaulter = FirstIn(bm, BehaviorTreeType.SkillJump, 600);
                 Assert.Equal(1022, vaulter.CurSkillId);
                 Assert.Null(vaulter.CurTargetUnit);
                 Vector3 at = vaulter.transform.position;

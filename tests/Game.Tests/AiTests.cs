@@ -62,6 +62,14 @@ namespace Game.Tests
         }
 
         /// <summary>Runs frames one by one until the condition holds, at most maxFrames.</summary>
+        // The first of the player's units whose tree `type` is on within maxFrames.
+        static CUnit FirstIn(BattleManager bm, BehaviorTreeType type, int maxFrames)
+        {
+            CUnit unit = null;
+            Assert.True(Until(() => (unit = Units(bm, 1).FirstOrDefault(u => Enabled(u, type))) != null, maxFrames));
+            return unit;
+        }
+
         static bool Until(System.Func<bool> condition, int maxFrames)
         {
             for (int i = 0; i < maxFrames && !condition(); i++) Player.RunFrames(1);
@@ -234,8 +242,7 @@ namespace Game.Tests
             BattleTests.WithBattleHost((lua, keep) =>
             {
                 BattleManager bm = Fight(lua, keep, 310);
-                CUnit leaper = null;
-                Assert.True(Until(() => (leaper = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillJump))) != null, 600));
+                CUnit leaper = FirstIn(bm, BehaviorTreeType.SkillJump, 600);
                 Assert.Equal(1010, leaper.CurSkillId);
                 CUnit target = leaper.CurTargetUnit;
                 Assert.Equal(2, target.GetAttributeManager().GetCamp());
@@ -300,8 +307,7 @@ namespace Game.Tests
             BattleTests.WithBattleHost((lua, keep) =>
             {
                 BattleManager bm = Fight(lua, keep, 312);
-                CUnit rider = null;
-                Assert.True(Until(() => (rider = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillRaid))) != null, 300));
+                CUnit rider = FirstIn(bm, BehaviorTreeType.SkillRaid, 300);
                 Assert.Equal(1012, rider.CurSkillId);
                 CUnit target = rider.CurTargetUnit;
                 Assert.Equal(2, target.GetAttributeManager().GetCamp());
@@ -329,8 +335,7 @@ namespace Game.Tests
             BattleTests.WithBattleHost((lua, keep) =>
             {
                 BattleManager bm = Fight(lua, keep, 314, 0f, -20f);
-                CUnit lancer = null;
-                Assert.True(Until(() => (lancer = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillDragonKnight))) != null, 300));
+                CUnit lancer = FirstIn(bm, BehaviorTreeType.SkillDragonKnight, 300);
                 Assert.Equal(1014, lancer.CurSkillId);
                 CUnit target = lancer.CurTargetUnit;
                 Assert.Equal(2, target.GetAttributeManager().GetCamp());
@@ -362,8 +367,7 @@ namespace Game.Tests
             BattleTests.WithBattleHost((lua, keep) =>
             {
                 BattleManager bm = Fight(lua, keep, 315, 0f, -20f);
-                CUnit stunner = null;
-                Assert.True(Until(() => (stunner = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.Skill))) != null, 300));
+                CUnit stunner = FirstIn(bm, BehaviorTreeType.Skill, 300);
                 CUnit target = stunner.CurTargetUnit;
                 Assert.Equal(2, target.GetAttributeManager().GetCamp());
                 Assert.True(Until(() => target.Unmovable(), 5));
@@ -400,8 +404,7 @@ namespace Game.Tests
             BattleTests.WithBattleHost((lua, keep) =>
             {
                 BattleManager bm = Fight(lua, keep, 313, 0f, -20f);
-                CUnit sword = null;
-                Assert.True(Until(() => (sword = Units(bm, 1).FirstOrDefault(u => Enabled(u, BehaviorTreeType.SkillSword))) != null, 300));
+                CUnit sword = FirstIn(bm, BehaviorTreeType.SkillSword, 300);
                 Assert.Equal(1013, sword.CurSkillId);
                 CUnit target = sword.CurTargetUnit;
                 Assert.Equal(2, target.GetAttributeManager().GetCamp());
