@@ -416,7 +416,7 @@ namespace LuaFramework
                         {
                             if (m_EnemyBattleAwaitIrdersRelierfTroopData == null)
                             {
-                                m_SelfBattleAwaitIrdersRelierfTroopData = new List<BattleAwaitIrdersRelierfTroop>();
+                                m_EnemyBattleAwaitIrdersRelierfTroopData = new List<BattleAwaitIrdersRelierfTroop>();
                             }
                             m_EnemyBattleAwaitIrdersRelierfTroopData.Add(tmpCorpsData);
                         }
