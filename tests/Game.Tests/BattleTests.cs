@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class BattleTests
+    public partial class BattleTests
     {
         static GameObject Child(GameObject parent, string name)
         {

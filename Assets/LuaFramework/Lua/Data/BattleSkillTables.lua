@@ -120,8 +120,9 @@ SequenceSkillsConfig = {
     -- 10001000: the common attack a unit falls back on before its own is set (InitiativenessManager).
     { sid = 10001000, utype = 1, des = "Common attack", cd = 1000, cdtype = 6, actionName = "Attack", radius = 2, nocuity = 1,
       actionTime_1 = 0.3, sequence = { { uid = 100001 } } },
+    -- The footman's attack shows its number and the struck soldier's HP bar (isShowNum 1, isShowHpBar 1).
     { sid = 1001, utype = 1, des = "Footman attack", cd = 1000, cdtype = 6, actionName = "Attack", radius = 2, nocuity = 1,
-      actionTime_1 = 0.3, sequence = { { uid = 100101 } } },
+      actionTime_1 = 0.3, isShowNum = 1, isShowHpBar = 1, sequence = { { uid = 100101 } } },
     { sid = 1002, utype = 1, des = "Archer volley", cd = 1500, cdtype = 6, actionName = "Attack", radius = 14, nocuity = 1,
       actionTime_1 = 0.4, sequence = { { uid = 100201 } } },
     { sid = 1004, utype = 1, des = "Crossbow shot", cd = 1500, cdtype = 6, actionName = "Attack", radius = 12, nocuity = 1,
