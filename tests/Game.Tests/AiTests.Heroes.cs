@@ -80,6 +80,48 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// The player's own hero (camp 1): its artifacts are the player's weapons as the login leaves them (push 150;
+        /// weapon 103 carries the skill 90001030), which the loading gives the hero (BattlefieldLogic.Artifact_Hero)
+        /// switched off, and GlobalFunc.GetSequenceSkillsData's skillsData switches on (Artifact_Embattle). Its AI
+        /// (CHeroAI) acts only with auto-skill on (BattlefieldLogic.SetAutoSkill, the battle UI's switch): then it casts
+        /// the artifact at the enemy troop with the most hp once the cooldown is over, as the enemy hero does.
+        /// </summary>
+        [Fact]
+        public void InTheBattleTheOwnHerosAIWithAutoSkillOnCastsTheArtifactSwitchedOnByItsSequenceSkills()
+        {
+            BattleTests.WithBattleHost((lua, keep) =>
+            {
+                AppFacade.Instance.AddManager<ConfigManager>("ConfigManager");
+                AppFacade.Instance.AddManager<WeaponDataManager>("WeaponDataManager");
+                DataTests.Push(150, "{\"weapons\":[{\"id\":1,\"ownerId\":20001,\"baseWeaponId\":101,\"part1\":11,\"star\":1,\"unLocked\":true,\"lv\":2,\"advLv\":0,\"power\":700},"
+                    + "{\"id\":3,\"ownerId\":20001,\"baseWeaponId\":103,\"star\":0,\"unLocked\":true,\"lv\":1,\"advLv\":0,\"power\":300}],\"weaponParts\":[]}");
+                lua.DoString("function GlobalFunc.GetSequenceSkillsData() return { god = 0, skillsData = { 90001030, 0, 0, 0 } } end");
+                lua.DoString("function GlobalFunc.GetCorpsOppData() return { monsterId = 620, btype = 1, battleType = 1, isAi = 0, specialBattleID = 0 } end");
+                BattleManager bm = Fight(lua, keep, 301);
+                CHero hero = bm.GetBattlefieldLodgic().GetHeroScript(1);
+                Assert.Equal(new[] { 90001030 }, hero.SkillTree);        // weapon 101 (3001) stays switched off
+                int[] hp = Units(bm, 2).Select(Hp).ToArray();
+                int cd = hero.Get_Hero_CD_Time_Cur(90001030);
+                Assert.True(cd > 0);
+                Assert.True(Until(() => hero.Get_Hero_CD_Time_Cur(90001030) == 0, 150));
+                Player.RunFrames(20);                                      // auto-skill off: the hero waits
+                Assert.Equal(0, hero.Get_Hero_CD_Time_Cur(90001030));
+                Assert.Equal(hp, Units(bm, 2).Select(Hp).ToArray());
+
+                bm.GetBattlefieldLodgic().SetAutoSkill(true);
+                CUnit[] foes = Units(bm, 2).ToArray();
+                bool cast = false;                                         // its AI places every 2 s; cast: the cooldown starts again
+                for (int f = 0; f < 150 && !cast; f++) { hp = foes.Select(Hp).ToArray(); Player.RunFrames(1); cast = hero.Get_Hero_CD_Time_Cur(90001030) > 0; }
+                Assert.True(cast);
+                Vector3 aim = bm.GetBattlefieldLodgic().GetGoal(1).transform.position;
+                Assert.True(Until(() => foes.Where((u, k) => Hp(u) < hp[k]).Any(), 10));
+                CUnit[] struck = foes.Where((u, k) => Hp(u) < hp[k]).ToArray();
+                Assert.InRange(struck.Length, 2, 4);
+                Assert.All(struck, u => Assert.True(Vector3.Distance(u.transform.position, aim) <= 4.5f));
+            });
+        }
+
+        /// <summary>
         /// Channelers (corps 322: skill 1021 of move type ChannelSkill, a 40-atk hit on a foe within 6). Once the skill
         /// is ready and a foe in reach, the Attack tree hands over to the Skill tree, which picks the channel tree from
         /// the move type (HeroIsSkillChangeType, HeroChangeTreeToSkillType); that casts the skill (HeroUseSkill) and

@@ -31,7 +31,7 @@ namespace Game.Tests
         /// A server frame's JSON parsed as MinaClient does (e, r, p) and sent to the C# listeners as
         /// clientMinaApp.onEventBackFromServer does.
         /// </summary>
-        static void Push(int e, string p, int r = 1)
+        internal static void Push(int e, string p, int r = 1)
         {
             JsonData msg = JsonMapper.ToObject("{\"e\":" + e + ",\"r\":" + r + ",\"p\":" + p + "}");
             NetMessageEvent evt = new NetMessageEvent();

@@ -5,6 +5,8 @@
 NewDataMgr("BaseWeaponDataMgr", { des = "", part1 = 0, part2 = 0, part3 = 0, part4 = 0, part5 = 0, part6 = 0 }, {
     { id = 101, name = "Storm Hammer", des = "Calls lightning on the front rank.", skill = 3001, part1 = 501, part2 = 502 },
     { id = 102, name = "Frost Bow", des = "Slows the enemy archers.", skill = 3002, part1 = 502 },
+    -- The own hero's artifact in the test battles: its skill is the battle skill 90001030.
+    { id = 103, name = "Sky Spear", des = "Thunder on the strongest enemy troop.", skill = 90001030 },
 })
 
 NewDataMgr("WeaponComboDataMgr", {

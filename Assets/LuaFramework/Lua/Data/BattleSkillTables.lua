@@ -165,6 +165,9 @@ SequenceSkillsConfig = {
     -- 90001020: a hero's artifact (super, 9xxxxxxx) skill: thunder on the foe troop with the most hp (skills_auto_location 6).
     { sid = 90001020, utype = 1, des = "Thunder", cd = 3000, cdtype = 6, radius = 4, nocuity = 1, skills_auto_location = 6,
       sequence = { { uid = 102011 } } },
+    -- 90001030: the own hero's artifact (weapon 103), the same thunder.
+    { sid = 90001030, utype = 1, des = "Sky Spear", cd = 3000, cdtype = 6, radius = 4, nocuity = 1, skills_auto_location = 6,
+      sequence = { { uid = 102011 } } },
     -- 1015: no move type: the caster strikes an enemy within 3 where it stands, held in its skill action 0.3 + 0.6 s.
     { sid = 1015, utype = 1, des = "Stun", cd = 2000, cdtype = 6, actionName = "Skill", radius = 3, nocuity = 1, destinationType = 3,
       actionTime_1 = 0.3, actionTime_2 = 0.6, sequence = { { uid = 101501 } } },
@@ -193,9 +196,9 @@ function GlobalFunc.GetEmbattleData()
     return { other = 0, embattlelimitData = { 301, 302 }, embattleData = { 301, 302 } }
 end
 
--- Weapon (artifact) skills in use (four slots, 0 = empty) and the god skill, per camp: none.
+-- The own hero's weapon (artifact) skills switched on (four slots, 0 = empty) and its god (hero id, 0 = none): none.
 function GlobalFunc.GetSequenceSkillsData()
-    return { god = 0, skillsData = { 0, 0, 0, 0 } }, { god = 0, skillsData = { 0, 0, 0, 0 } }
+    return { god = 0, skillsData = { 0, 0, 0, 0 } }
 end
 
 function GlobalFunc:UpdateSequenceSkillsData()
