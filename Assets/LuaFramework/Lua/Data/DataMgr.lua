@@ -18,3 +18,11 @@ function NewDataMgr(name, defaults, rows)
     _G[name] = mgr
     return mgr
 end
+
+-- A copy of a row with some keys changed (the made-up tables that derive rows from others).
+function CopyRow(row, changes)
+    local r = {}
+    for k, v in pairs(row) do r[k] = v end
+    for k, v in pairs(changes) do r[k] = v end
+    return r
+end

@@ -14,12 +14,7 @@ local groups = {
     { soldier = 409, corps = 309, mode = "summoner", "CFootman" },
 }
 
-local function copy(row, changes)
-    local r = {}
-    for k, v in pairs(row) do r[k] = v end
-    for k, v in pairs(changes) do r[k] = v end
-    return r
-end
+local copy = CopyRow
 
 local soldiers, corps = BaseSoldierDataMgr.rows, BaseCorpsDataMgr.rows
 local n = 0

@@ -1,12 +1,7 @@
 -- Reinforcements (made-up rows): monster formation 630 (map 1, one troop of footmen) names relief set 630 in its
 -- reliefTroops; that set's one row (BattleReliefTroopsManager) sends formation 631 (Relief footmen: corps 390 of
 -- soldier 490, in slot 3) to camp 2 at fight time 2 s (type 1: a normal relief, not a reverse one; talkId 0: no talk).
-local function copy(row, changes)
-    local r = {}
-    for k, v in pairs(row) do r[k] = v end
-    for k, v in pairs(changes) do r[k] = v end
-    return r
-end
+local copy = CopyRow
 
 local soldiers, corps, formations = BaseSoldierDataMgr.rows, BaseCorpsDataMgr.rows, BaseMonsterFormationDataMgr.rows
 soldiers[#soldiers + 1] = copy(BaseSoldierDataMgr.FunGetById(401), { id = 490, name = "Relief footman" })
