@@ -18,6 +18,7 @@ namespace LuaInterface
         [DllImport(LIB)] public static extern void lua_pushvalue(IntPtr L, int idx);
         [DllImport(LIB)] public static extern void lua_rotate(IntPtr L, int idx, int n);
         [DllImport(LIB)] public static extern int lua_absindex(IntPtr L, int idx);
+        [DllImport(LIB)] public static extern IntPtr lua_topointer(IntPtr L, int idx);
         [DllImport(LIB)] public static extern int lua_type(IntPtr L, int idx);
         [DllImport(LIB)] static extern double lua_tonumberx(IntPtr L, int idx, out int isnum);
         [DllImport(LIB)] static extern long lua_tointegerx(IntPtr L, int idx, out int isnum);

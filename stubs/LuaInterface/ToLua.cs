@@ -75,10 +75,29 @@ namespace LuaInterface
         }
 
         // ---------------- to (no type error) ----------------
-        /// <summary>The C# object of a userdata at pos, null for anything else.</summary>
+        /// <summary>The C# object of a userdata at pos; for a Lua function that passed TypeChecker.CheckDelegateType
+        /// there, a delegate of the checked type made through DelegateFactory; null for anything else.</summary>
         public static object ToObject(IntPtr L, int pos)
         {
+            if (Type(L, pos) == LuaTypes.LUA_TFUNCTION) return CheckedDelegate(L, pos);
             return LuaState.Get(L).GetUserdataObject(L, pos);
+        }
+
+        /// <summary>Stack slot → (state, function, delegate type) of the last delegate check a Lua function passed there.</summary>
+        [ThreadStatic] static Dictionary<int, (IntPtr L, IntPtr func, Type type)> checkedDelegates;
+
+        internal static void NoteDelegateType(IntPtr L, int pos, Type t)
+        {
+            if (checkedDelegates == null) checkedDelegates = new Dictionary<int, (IntPtr, IntPtr, Type)>();
+            checkedDelegates[LuaDLL.lua_absindex(L, pos)] = (L, LuaDLL.lua_topointer(L, pos), t);
+        }
+
+        static Delegate CheckedDelegate(IntPtr L, int pos)
+        {
+            (IntPtr L, IntPtr func, Type type) c;
+            if (checkedDelegates == null || !checkedDelegates.TryGetValue(LuaDLL.lua_absindex(L, pos), out c)) return null;
+            if (c.L != L || c.func != LuaDLL.lua_topointer(L, pos)) return null;
+            return DelegateTraitsFactory.Create(c.type, ToLuaFunction(L, pos));
         }
 
         /// <summary>Any Lua value as C#: numbers as double, tables as LuaTable, functions as LuaFunction.</summary>

@@ -48,13 +48,15 @@ namespace LuaInterface
             return CheckTypes<T1, T2, T3, T4, T5>(L, pos) && CheckType<T6>(L, pos + 5);
         }
 
-        /// <summary>nil, a Lua function, or a userdata holding a delegate of type t.</summary>
+        /// <summary>nil, a Lua function (ToObject then makes it a delegate of type t), or a userdata holding a delegate of type t.</summary>
         public static bool CheckDelegateType(Type t, IntPtr L, int pos)
         {
             switch ((LuaTypes)LuaDLL.lua_type(L, pos))
             {
                 case LuaTypes.LUA_TNIL:
+                    return true;
                 case LuaTypes.LUA_TFUNCTION:
+                    ToLua.NoteDelegateType(L, pos, t);
                     return true;
                 case LuaTypes.LUA_TUSERDATA:
                     return t.IsInstanceOfType(ToLua.ToObject(L, pos));

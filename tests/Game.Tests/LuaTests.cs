@@ -135,7 +135,7 @@ namespace Game.Tests
         public void LuaFunctionsPassedToWrapsRunAsDelegates()
         {
             LuaManager lm = StartLua(new List<string>());
-            object[] r = lm.lua.DoString(@"
+            object[] r = ((LuaFunction)lm.lua.DoString(@"return function(names)
                 local list = System.Collections.Generic.List_LuaFramework_CorpsData.New()
                 for _, lv in ipairs({ 5, 2, 9 }) do
                     local c = LuaFramework.CorpsData.New()
@@ -144,10 +144,14 @@ namespace Game.Tests
                 end
                 local found = list:Find(function(c) return c.Lv < 5 end)
                 local removed = list:RemoveAll(function(c) return c.Lv > 8 end)
+                list:Sort(function(a, b) return a.Lv - b.Lv end)
                 local seen = {}
                 list:ForEach(function(c) seen[#seen + 1] = c.Lv end)
-                return found.Lv, removed, table.concat(seen, ',')");
-            Assert.Equal(new object[] { 2.0, 1.0, "5,2" }, r);
+                local loaded = 0
+                ResManager.ResourceLoad.PreloadResource(names, false, function() loaded = loaded + 1 end)
+                return found.Lv, removed, table.concat(seen, ','), loaded
+            end")[0]).LazyCall(new List<string> { "Sound/UI/click" });
+            Assert.Equal(new object[] { 2.0, 1.0, "2,5", 1.0 }, r);
             LuaFunction add = lm.lua.GetFunction("utils.GetTextById");
             var provider = (FairyGUI.ListItemProvider)DelegateFactory.dict[typeof(FairyGUI.ListItemProvider)](add, null, false);
             Assert.Equal("Version", provider(5198));
