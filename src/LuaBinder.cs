@@ -17,11 +17,13 @@ public static class LuaBinder
 		DG_Tweening_Core_ABSSequentiableWrap.Register(L);
 		DelayedDestroyControllerWrap.Register(L);
 		DeviceUtilWrap.Register(L);
+		ExUIPackageWrap.Register(L);
 		FairyGUI_DisplayObjectWrap.Register(L);
 		FairyGUI_DragDropManagerComWrap.Register(L);
 		FairyGUI_EaseTypeWrap.Register(L);
 		FairyGUI_GObjectWrap.Register(L);
 		FairyGUI_GComponentWrap.Register(L);
+		FairyGUI_WindowWrap.Register(L);
 		FairyGUI_GScrollBarWrap.Register(L);
 		FairyGUI_LongPressGestureWrap.Register(L);
 		FairyGUI_LuaUIHelperWrap.Register(L);
@@ -50,6 +52,7 @@ public static class LuaBinder
 		LuaFramework_EventDatasWrap.Register(L);
 		LuaFramework_GodDataWrap.Register(L);
 		LuaFramework_HTTPResponseWrap.Register(L);
+		LuaFramework_HTTPRequestWrap.Register(L);
 		LuaFramework_ItemDataManagerWrap.Register(L);
 		LuaFramework_ItemDataWrap.Register(L);
 		LuaFramework_LuaManagerWrap.Register(L);
@@ -86,6 +89,7 @@ public static class LuaBinder
 		SlgTouchControllerWrap.Register(L);
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
+		UnityEngine_GameObjectWrap.Register(L);
 		LuaFramework_CunitBaseWrap.Register(L);
 		AttributeManagerWrap.Register(L);
 		CHeroWrap.Register(L);

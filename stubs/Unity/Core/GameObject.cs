@@ -116,6 +116,15 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>Unity's string form: the first component whose class (or a base class) has that name.</summary>
+        public Component GetComponent(string type)
+        {
+            foreach (Component c in m_components)
+                for (Type t = c.GetType(); !c.m_destroyed && t != null; t = t.BaseType)
+                    if (t.Name == type || t.FullName == type) return c;
+            return null;
+        }
+
         public T GetComponent<T>()
         {
             foreach (Component c in m_components)
