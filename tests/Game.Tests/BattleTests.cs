@@ -138,7 +138,10 @@ namespace Game.Tests
             WithBattleHost((lua, keep) =>
             {
                 BattleManager bm = keep(LoadBattle(lua, new[] { 301, 302 }));
-                Assert.True(bm.Attend_Custom_War(1));
+                // A battle script finds the BattleManager and its BattlefieldLogic in the scene and deploys.
+                object[] found = lua.lua.DoString(@"local bm = UnityEngine.GameObject.Find('EnvironmentRoot/BattleRoot'):GetComponent('BattleManager')
+                    return bm:Attend_Custom_War(1), UnityEngine.GameObject.Find('EnvironmentRoot/BattleRoot/battlefield'):GetComponent('BattlefieldLogic')");
+                Assert.Equal(new object[] { true, bm.GetBattlefieldLodgic() }, found);
                 Player.RunFrames(30);
                 int own = CampHp(bm, 1), enemy = CampHp(bm, 2);
                 Assert.True(own > 0 && enemy > 0);

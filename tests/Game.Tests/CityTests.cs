@@ -250,16 +250,19 @@ namespace Game.Tests
             Object.DontDestroyOnLoad(new GameObject("GameManager"));
             LuaManager luaMgr = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
             luaMgr.InitStart();
-            luaMgr.DoString("function SceneManager:EndLoadingHandler() ended = loaded end function onLoaded() loaded = true end");
-            FairyGUI.UIPackage.AddPackage("UI/Loading/Loading");
             MainCityMgr city = AppFacade.Instance.AddManager<MainCityMgr>(ManagerName.MainCity);
             LevelManager lm = AppFacade.Instance.GetManager<LevelManager>("LevelManager");
-            lm.LoadLevel(4, luaMgr.lua.GetFunction("onLoaded"), true);
+            // Lua alone finds the LevelManager, loads the loading UI's package and loads the map.
+            luaMgr.DoString(@"function SceneManager:EndLoadingHandler() ended = loaded end
+                local level = UnityEngine.GameObject.Find('GameManager'):GetComponent('LevelManager')
+                ExUIPackage.LoadPackage('加载界面')
+                level:LoadLevel(4, function() loaded = true end, true)");
             // Step 0 sends the bar to 100, step 1 ends the loading in Lua.
             Assert.True(Player.RunUntil(() => true.Equals(luaMgr.lua["ended"]), 5));
             Assert.True(lm.preLoadLoadingUiObj().GetChild("pb_new").asProgress.value >= 100);
             Assert.Equal(4, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
             lm.UnDoLoadingHandler();
+            luaMgr.DoString("ExUIPackage.UnloadPackage('加载界面')");
             luaMgr.Close();
             // Its OnDestroy may make the sound controller: let that happen before the reset, not during it.
             Object.Destroy(city);

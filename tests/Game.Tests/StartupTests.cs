@@ -82,14 +82,18 @@ namespace Game.Tests
                 LuaManager lm = AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua);
                 NetMessageEvent login = null;
                 EventManager.Instance.AddListener<NetMessageEvent>(3, e => login = e);
-                // What a login script holds: the app object and the address the account server gave.
-                lm.lua["app"] = GameObject.Find("GameManager").GetComponent<clientMinaApp>();
-                lm.lua["url"] = InstanceManager.Url;
+                // What a login script finds: the app object and the address the account server gave.
                 lm.DoString(@"got = {}
+                    local gm = UnityEngine.GameObject.Find('GameManager')
+                    app, url = gm:GetComponent('clientMinaApp'), gm:GetComponent('UrlManager')
+                    local req = Mina.MinaClient.CreateHTTPRequest(url:GetAccountUrl(), 'POST', function(r) reply = r:GetResponseText() end)
+                    req:AddPostData('action', '9')
+                    req:Start()
                     app:SetConnectStateCall(function(ok) connected = ok end)
                     app:SetNetPacketCall(function(e, r, p) got[#got + 1] = e .. ':' .. r end)
                     Mina.MinaClient.app:ConnectServer(url:GetServerData('gameHost'), tonumber(url:GetServerData('gamePort')))");
-                Assert.True(Player.RunUntil(() => true.Equals(lm.lua["connected"]), 5));
+                Assert.True(Player.RunUntil(() => true.Equals(lm.lua["connected"]) && lm.lua["reply"] != null, 5));
+                Assert.Contains("\"gamePort\":\"", (string)lm.lua["reply"]);     // the form's action 9 reached the server
 
                 lm.DoString("Mina.MinaClient.app:SendClientCall(3, 'account', 'u1')");
                 Assert.True(Player.RunUntil(() => Got(lm).Contains("400:1"), 5));   // the bag push, stored gzipped

@@ -56,23 +56,30 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void LuaCreatesTheUpdateWindowThroughTheWrapsAndSetsItsVersionText()
+        public void LuaShowsTheUpdateViewInALuaWindowThroughTheWrapsAndSetsItsVersionText()
         {
             UnityEngine.Player.Reset();
-            ExUIPackage.LoadPackage("检查更新");
             LuaFramework.LuaManager lm = AppFacade.Instance.AddManager<LuaFramework.LuaManager>(LuaFramework.ManagerName.Lua);
             lm.InitStart();
 
             object[] r = lm.lua.DoString(@"
+                ExUIPackage.LoadPackage('检查更新')
                 local view = FairyGUI.UIPackage.CreateObject('检查更新', '更新版本界面')
                 view:GetChild('Txt_ResVersion').text = 'v1.2.3'
-                return view, view:GetChild('Txt_ResVersion').text");
-            GComponent view = (GComponent)r[0];
+                wnd = FairyGUI.LuaWindow.New()
+                wnd.contentPane = view
+                wnd:Show()
+                return wnd, view, wnd.contentPane:GetChild('Txt_ResVersion').text");
+            LuaWindow wnd = (LuaWindow)r[0];
+            GComponent view = (GComponent)r[1];
+            Assert.Same(view, wnd.contentPane);
+            Assert.Same(GRoot.inst, wnd.parent);
             Assert.Equal("v1.2.3", view.GetChild("Txt_ResVersion").asTextField.text);
-            Assert.Equal("v1.2.3", r[1]);
+            Assert.Equal("v1.2.3", r[2]);
+            lm.lua.DoString("wnd:Hide() ExUIPackage.UnloadPackage('检查更新')");
+            Assert.False(wnd.isShowing);
 
             lm.Close();
-            ExUIPackage.UnloadPackage("检查更新");
             UnityEngine.Player.Reset();
         }
 
