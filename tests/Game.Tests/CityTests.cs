@@ -40,8 +40,8 @@ namespace Game.Tests
             Player.RunFrames(1);
             using (LuaState lua = NewLua())
             {
-                lua["ctrl"] = ctrl;
                 lua.DoString(@"
+                    ctrl = UnityEngine.GameObject.Find('MainCity/Main Camera'):GetComponent('MainCityCameraCtrl')
                     calls = {}
                     ctrl:SetCameraMoveBegin(function() calls[#calls + 1] = 'begin' end)
                     ctrl:SetCameraMoveCall(function() if calls[#calls] ~= 'move' then calls[#calls + 1] = 'move' end end)
@@ -86,8 +86,8 @@ namespace Game.Tests
             {
                 using (LuaState lua = NewLua())
                 {
-                    lua["ctrl"] = ctrl;
                     lua.DoString(@"
+                        ctrl = UnityEngine.GameObject.Find('MainCity/Main Camera'):GetComponent('MainCityCameraCtrl')
                         calls = {}
                         ctrl:SetCameraMoveBegin(function() calls[#calls + 1] = 'begin' end)
                         ctrl:SetCameraMoveCall(function() if calls[#calls] ~= 'move' then calls[#calls + 1] = 'move' end end)
@@ -214,10 +214,9 @@ namespace Game.Tests
         {
             Camera cam;
             WindListener wind;
-            Build build = City(out cam, out wind);
+            City(out cam, out wind);
             LuaState lua = AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua).lua;
-            lua["build"] = build;
-            lua.DoString("build:set_m_currBuild('bingying'); build:zoomCamera(5)");
+            lua.DoString("local build = UnityEngine.GameObject.Find('Buildings'):GetComponent('Build') build:set_m_currBuild('bingying'); build:zoomCamera(5)");
             Assert.True(Player.RunUntil(() => { Mina.Event.processOutEvents(); return wind.got.Count > 0; }, 10f));
             Assert.Equal("ZOOM_FINISHED", Assert.Single(wind.got).Key);
             // Height 20 - 5, 2.5 in front of the building, above it in x.
@@ -305,8 +304,7 @@ namespace Game.Tests
             recruit.wayPoints = new[] { new GameObject("recruit01").transform, new GameObject("recruit02").transform };
             using (LuaState lua = NewLua())
             {
-                lua["recruit"] = recruit;
-                lua.DoString("recruit:DoiTweenMoveTo(-1, 0, '')");
+                lua.DoString("UnityEngine.GameObject.Find('RecruitCamera'):GetComponent('recruitCameraCtorl'):DoiTweenMoveTo(-1, 0, '')");
             }
             Mina.Event.processOutEvents();
             Assert.Equal("WND_EVENT_RECRUIT_FINISH", Assert.Single(wind.got).Key);

@@ -306,16 +306,15 @@ namespace Game.Tests
         public void LuaReadsTheBagTheProfileAndTheConfigThroughTheWraps()
         {
             LuaManager lm = StartLua();
-            ConfigManager cfg = AppFacade.Instance.AddManager<ConfigManager>("ConfigManager");
-            RoleDataManager roles = AppFacade.Instance.AddManager<RoleDataManager>("RoleDataManager");
-            ItemDataManager bag = AppFacade.Instance.GetManager<ItemDataManager>("ItemDataManager");
+            AppFacade.Instance.AddManager<ConfigManager>("ConfigManager");
+            AppFacade.Instance.AddManager<RoleDataManager>("RoleDataManager");
+            AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
             Push(3, "{\"role\":{\"id\":20001,\"name\":\"Commander\",\"level\":5,\"coin\":1000}}");
             Push(400, "{\"outfits\":[{\"id\":3,\"baseOutfitID\":2001,\"count\":2}]}");
-            lm.lua["cfg"] = cfg;
-            lm.lua["roles"] = roles;
-            lm.lua["bag"] = bag;
-            lm.lua["corps"] = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
             object[] r = lm.lua.DoString(@"
+                local gm = UnityEngine.GameObject.Find('GameManager')
+                local cfg, roles, bag, corps = gm:GetComponent('ConfigManager'), gm:GetComponent('RoleDataManager'),
+                    gm:GetComponent('ItemDataManager'), gm:GetComponent('CorpsDataManager')
                 local potion = bag:GetItemData(2001)
                 local role = roles:getRoleData()
                 corps:AddEmbattleData(2, 3, 1011)

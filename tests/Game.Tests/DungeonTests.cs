@@ -61,9 +61,8 @@ namespace Game.Tests
             FairyGUI.UIPackage.AddPackage("UI/Loading/Loading");
             Player.RunFrames(1);
             app.initMinaClient();
-            lua.lua["app"] = app;
-            lua.lua["client"] = Mina.MinaClient.app;
             lua.DoString(@"
+                app, client = UnityEngine.GameObject.Find('GameManager'):GetComponent('clientMinaApp'), Mina.MinaClient.app
                 wind, net, connected = {}, {}, nil
                 app:SetWindEventCall(function(id, data) wind[#wind + 1] = {id = id, data = data} end)
                 app:SetNetPacketCall(function(e, r, p) net[#net + 1] = {e = e, r = r, p = p} end)
@@ -147,6 +146,8 @@ namespace Game.Tests
             public void onWindEventToLua(string eventid, object obj) { got.Add(new KeyValuePair<string, string>(eventid, JsonUtility.ToJson(obj))); }
         }
 
+        const string FindCopyMap = "copyMap = UnityEngine.GameObject.Find('EnvironmentRoot/CopySceneRoot/manager'):GetComponent('CopyMapManager')";
+
         static string WindIds(LuaManager lua)
         {
             return (string)lua.lua.DoString("local t = {} for _, w in ipairs(wind) do t[#t + 1] = w.id end return table.concat(t, ',')")[0];
@@ -156,9 +157,8 @@ namespace Game.Tests
         /// "act on arrival" on, as the dungeon UI does when a node is chosen.</summary>
         static void MoveTo(LuaManager lua, int x, int z, string node)
         {
-            lua.lua["copyData"] = AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager");
-            lua.lua["copyMap"] = CopyMapManager.Current;
-            lua.DoString("wind = {} copyMap:SetBDoTaskWhenArriving(true) copyData:MoveAndTrigger(3, " + x + ", " + z + ", '" + node + "')");
+            lua.DoString(FindCopyMap + " copyData = UnityEngine.GameObject.Find('GameManager'):GetComponent('CopyDataManager')" +
+                         " wind = {} copyMap:SetBDoTaskWhenArriving(true) copyData:MoveAndTrigger(3, " + x + ", " + z + ", '" + node + "')");
         }
 
         [Fact]
@@ -362,7 +362,7 @@ namespace Game.Tests
                 try
                 {
                     EnterFloor(lua, level);
-                    lua.lua["copyMap"] = CopyMapManager.Current;
+                    lua.DoString(FindCopyMap);
                     // Script values are hundredths: (2350, 0, 1000) is (23.5, 0, 10), size 150 is scale 1.5.
                     lua.DoString("copyMap:MapNode_Create(7, 'Model/Copy/bandit', 2350, 0, 1000, 150, 90)" +
                                  " copyMap:MapEffect_Create(8, 'Animation/effect/FX_Bigmonster', 100, 200, 300, 50)");

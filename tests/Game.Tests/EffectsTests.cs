@@ -210,15 +210,14 @@ namespace Game.Tests
             Mina.Event.clearFiredEvents();
             // As StartUpCommand adds it; clientMinaApp hands the window events to Lua.
             AppFacade.Instance.AddManager<VideoManager>(ManagerName.Video);
-            clientMinaApp app = new GameObject("MinaApp").AddComponent<clientMinaApp>();
+            new GameObject("MinaApp").AddComponent<clientMinaApp>();
             GameObject screen = new GameObject("VideoScreen");
             FairyGUI.GLoader loader = new FairyGUI.GLoader();
             using (LuaState lua = NewLua())
             {
-                lua["app"] = app;
-                lua["screen"] = screen;
                 lua["loader"] = loader;
                 lua.DoString(@"
+                    app, screen = UnityEngine.GameObject.Find('MinaApp'):GetComponent('clientMinaApp'), UnityEngine.GameObject.Find('VideoScreen')
                     got = {}
                     app:SetWindEventCall(function(id, data) got[#got + 1] = id end)
                     video = LuaFramework.VideoManager.Instance

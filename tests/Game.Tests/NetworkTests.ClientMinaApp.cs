@@ -19,8 +19,7 @@ namespace Game.Tests
             try
             {
                 UnityEngine.Player.RunFrames(1);                     // Start registers the handlers
-                luaMgr.lua["app"] = app;
-                luaMgr.DoString("app:SetWindEventCall(function(id, data) wind = id end)");
+                luaMgr.DoString("UnityEngine.GameObject.Find('GameManager'):GetComponent('clientMinaApp'):SetWindEventCall(function(id, data) wind = id end)");
                 Mina.Event.fireOut("onWindEventToLua", "CLICK_MAIN_CITY", new ClickInfo { id = 4, name = "castle" });
                 Assert.True(UnityEngine.Player.RunUntil(() => "CLICK_MAIN_CITY".Equals(luaMgr.lua["wind"]), 5));
             }

@@ -44,6 +44,9 @@ namespace Game.Tests
             return area;
         }
 
+        const string FindMgr = "mgr = UnityEngine.GameObject.Find('GameManager'):GetComponent('SlgObjectManager') ";
+        const string FindTouch = "touch = UnityEngine.GameObject.Find('SlgCamera'):GetComponent('SlgTouchController') ";
+
         /// <summary>Corners of the loaded terrains, sorted.</summary>
         static string Terrains(SlgCamAreaCheckBehaviour area)
         {
@@ -90,8 +93,7 @@ namespace Game.Tests
             Assert.Equal("0,0 40,0", Terrains(area));
             using (LuaState lua = NewLua())
             {
-                lua["touch"] = touch;
-                lua.DoString("touch:SetNewCenterPoint(Vector3.New(20, 7, 100))");
+                lua.DoString(FindTouch + "touch:SetNewCenterPoint(Vector3.New(20, 7, 100))");
             }
             Assert.Equal(50f, area.transform.position.y, 4);
             Assert.Equal(100f, area.transform.position.z, 3);
@@ -142,8 +144,7 @@ namespace Game.Tests
             SlgObjectManager mgr = LuaHelper.GetSlgObjectManager();
             using (LuaState lua = NewLua())
             {
-                lua["mgr"] = mgr;
-                lua.DoString(@"
+                lua.DoString(FindMgr + @"
                     loaded, objs = {}, {}
                     local function onLoad(go, key) loaded[#loaded + 1] = key; objs[key] = go end
                     mgr:CreateObjectAsync('TerrainData/Slg/Prefabs/City', 'city_3_4', 3, 4, onLoad)
@@ -184,8 +185,7 @@ namespace Game.Tests
             Player.RunFrames(1);
             using (LuaState lua = NewLua())
             {
-                lua["app"] = app;
-                lua.DoString("got = {}; app:SetWindEventCall(function(id, data) got[#got + 1] = id; last = data end)");
+                lua.DoString("app = UnityEngine.GameObject.Find('GameManager'):GetComponent('clientMinaApp') got = {}; app:SetWindEventCall(function(id, data) got[#got + 1] = id; last = data end)");
                 Replay(TapJson(screen));
                 Player.RunFrames(10);
                 Assert.Equal(SlgTouchController.ON_SLG_CLICK_EVENT, lua.DoString("return table.concat(got, ',')")[0]);
@@ -206,8 +206,7 @@ namespace Game.Tests
             SlgCamAreaCheckBehaviour area = WorldMap(new Vector3(20f, 50f, 20f), out touch);
             using (LuaState lua = NewLua())
             {
-                lua["mgr"] = LuaHelper.GetSlgObjectManager();
-                lua.DoString(@"
+                lua.DoString(FindMgr + @"
                     clicked = {}
                     city = mgr:CreateObject('TerrainData/Slg/Prefabs/City')
                     mgr:BindCollision2GO(city, Vector3.New(4, 4, 4), Vector3.New(0, 2, 0), function(b) clicked[#clicked + 1] = b end)");
@@ -243,8 +242,7 @@ namespace Game.Tests
             Player.RunFrames(1);
             using (LuaState lua = NewLua())
             {
-                lua["touch"] = touch;
-                lua.DoString(@"
+                lua.DoString(FindTouch + @"
                     moves, sizes = 0, {}
                     touch:SetCameraListener(function(t) moves = moves + 1 end, function(t, size) sizes[#sizes + 1] = size end)
                     touch:SetCameraSize(20, 2, 8)
@@ -279,8 +277,7 @@ namespace Game.Tests
             WorldMap(new Vector3(20f, 50f, -20f), out touch);
             using (LuaState lua = NewLua())
             {
-                lua["mgr"] = LuaHelper.GetSlgObjectManager();
-                lua.DoString(@"
+                lua.DoString(FindMgr + @"
                     loaded = {}
                     function onLoad(go, key) loaded[#loaded + 1] = key end
                     mgr:CreateObjectAsync('TerrainData/Slg/Prefabs/City', 'a', 1, 1, onLoad)
@@ -309,8 +306,7 @@ namespace Game.Tests
             area.InsertIsoObject("3|-1", before);
             using (LuaState lua = NewLua())
             {
-                lua["area"] = area;
-                lua.DoString("area:HideObjInPosition(3.7, -0.2)");
+                lua.DoString("area = UnityEngine.GameObject.Find('SlgCamera'):GetComponent('SlgCamAreaCheckBehaviour') area:HideObjInPosition(3.7, -0.2)");
             }
             Assert.False(before.activeSelf);
             GameObject after = new GameObject("after");
@@ -329,11 +325,10 @@ namespace Game.Tests
             WorldMap(new Vector3(20f, 50f, -20f), out touch);
             using (LuaState lua = NewLua())
             {
-                lua["mgr"] = LuaHelper.GetSlgObjectManager();
-                lua.DoString("troop = mgr:CreateObject('TerrainData/Slg/Prefabs/Troop'); mgr:BindAttackModelScript(troop)");
+                lua.DoString(FindMgr + "troop = mgr:CreateObject('TerrainData/Slg/Prefabs/Troop'); mgr:BindAttackModelScript(troop)");
                 GameObject troop = (GameObject)lua["troop"];
-                lua["mover"] = troop.GetComponent<SlgSoldierMoveBehaviour>();
                 lua.DoString(@"
+                    mover = troop:GetComponent('SlgSoldierMoveBehaviour')
                     arrived, moves = 0, 0
                     mover:SetMoveCall(function(m) moves = moves + 1 end)
                     mover:SetArriveCall(function(m) arrived = arrived + 1 end)
@@ -387,8 +382,7 @@ namespace Game.Tests
             SlgSpriteBehaviour sb = flag.AddComponent<SlgSpriteBehaviour>();
             using (LuaState lua = NewLua())
             {
-                lua["sb"] = sb;
-                lua.DoString("sb:ChangeSprite('TerrainData/Slg/Sprites/Flag')");
+                lua.DoString("sb = UnityEngine.GameObject.Find('Flag'):GetComponent('SlgSpriteBehaviour') sb:ChangeSprite('TerrainData/Slg/Sprites/Flag')");
                 Assert.Equal("Flag", sr.sprite.name);
                 lua.DoString("sb:ChangeSprite('TerrainData/Slg/Sprites/None')");
                 Assert.Equal("Flag", sr.sprite.name);
