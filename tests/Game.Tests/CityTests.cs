@@ -40,8 +40,8 @@ namespace Game.Tests
             Player.RunFrames(1);
             using (LuaState lua = NewLua())
             {
-                lua["ctrl"] = ctrl;
                 lua.DoString(@"
+                    ctrl = UnityEngine.GameObject.Find('MainCity/Main Camera'):GetComponent('MainCityCameraCtrl')
                     calls = {}
                     ctrl:SetCameraMoveBegin(function() calls[#calls + 1] = 'begin' end)
                     ctrl:SetCameraMoveCall(function() if calls[#calls] ~= 'move' then calls[#calls + 1] = 'move' end end)
@@ -86,8 +86,8 @@ namespace Game.Tests
             {
                 using (LuaState lua = NewLua())
                 {
-                    lua["ctrl"] = ctrl;
                     lua.DoString(@"
+                        ctrl = UnityEngine.GameObject.Find('MainCity/Main Camera'):GetComponent('MainCityCameraCtrl')
                         calls = {}
                         ctrl:SetCameraMoveBegin(function() calls[#calls + 1] = 'begin' end)
                         ctrl:SetCameraMoveCall(function() if calls[#calls] ~= 'move' then calls[#calls + 1] = 'move' end end)
@@ -214,10 +214,9 @@ namespace Game.Tests
         {
             Camera cam;
             WindListener wind;
-            Build build = City(out cam, out wind);
+            City(out cam, out wind);
             LuaState lua = AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua).lua;
-            lua["build"] = build;
-            lua.DoString("build:set_m_currBuild('bingying'); build:zoomCamera(5)");
+            lua.DoString("local build = UnityEngine.GameObject.Find('Buildings'):GetComponent('Build') build:set_m_currBuild('bingying'); build:zoomCamera(5)");
             Assert.True(Player.RunUntil(() => { Mina.Event.processOutEvents(); return wind.got.Count > 0; }, 10f));
             Assert.Equal("ZOOM_FINISHED", Assert.Single(wind.got).Key);
             // Height 20 - 5, 2.5 in front of the building, above it in x.
@@ -250,16 +249,19 @@ namespace Game.Tests
             Object.DontDestroyOnLoad(new GameObject("GameManager"));
             LuaManager luaMgr = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
             luaMgr.InitStart();
-            luaMgr.DoString("function SceneManager:EndLoadingHandler() ended = loaded end function onLoaded() loaded = true end");
-            FairyGUI.UIPackage.AddPackage("UI/Loading/Loading");
             MainCityMgr city = AppFacade.Instance.AddManager<MainCityMgr>(ManagerName.MainCity);
             LevelManager lm = AppFacade.Instance.GetManager<LevelManager>("LevelManager");
-            lm.LoadLevel(4, luaMgr.lua.GetFunction("onLoaded"), true);
+            // Lua alone finds the LevelManager, loads the loading UI's package and loads the map.
+            luaMgr.DoString(@"function SceneManager:EndLoadingHandler() ended = loaded end
+                local level = UnityEngine.GameObject.Find('GameManager'):GetComponent('LevelManager')
+                ExUIPackage.LoadPackage('加载界面')
+                level:LoadLevel(4, function() loaded = true end, true)");
             // Step 0 sends the bar to 100, step 1 ends the loading in Lua.
             Assert.True(Player.RunUntil(() => true.Equals(luaMgr.lua["ended"]), 5));
             Assert.True(lm.preLoadLoadingUiObj().GetChild("pb_new").asProgress.value >= 100);
             Assert.Equal(4, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
             lm.UnDoLoadingHandler();
+            luaMgr.DoString("ExUIPackage.UnloadPackage('加载界面')");
             luaMgr.Close();
             // Its OnDestroy may make the sound controller: let that happen before the reset, not during it.
             Object.Destroy(city);
@@ -302,8 +304,7 @@ namespace Game.Tests
             recruit.wayPoints = new[] { new GameObject("recruit01").transform, new GameObject("recruit02").transform };
             using (LuaState lua = NewLua())
             {
-                lua["recruit"] = recruit;
-                lua.DoString("recruit:DoiTweenMoveTo(-1, 0, '')");
+                lua.DoString("UnityEngine.GameObject.Find('RecruitCamera'):GetComponent('recruitCameraCtorl'):DoiTweenMoveTo(-1, 0, '')");
             }
             Mina.Event.processOutEvents();
             Assert.Equal("WND_EVENT_RECRUIT_FINISH", Assert.Single(wind.got).Key);
