@@ -1,3 +1,5 @@
+using LitJson;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -8,9 +10,9 @@ namespace LuaFramework
     /// <summary>
     /// The player's troops (corps) with their soldiers, equipment and soul hearts, the enemy troops
     /// of the coming battle, the embattle (formation) groups, and the object pools of the troop
-    /// show models. Lua fills the dictionaries through the objects the getters return (they are the
-    /// manager's own, not copies); the battle code reads them and copies troop data into its
-    /// BaseCorpsInfo/UnitSquareInfo/UnitInfo carriers.
+    /// show models. The server's pushes fill the troops (200 the player's, 201 the opponent's); the
+    /// getters return the manager's own objects, not copies; the battle code reads them and copies
+    /// troop data into its BaseCorpsInfo/UnitSquareInfo/UnitInfo carriers.
     /// </summary>
     public partial class CorpsDataManager : Manager
     {
@@ -39,6 +41,52 @@ namespace LuaFramework
         {
             DontDestroyOnLoad(gameObject);
             InitEmbattleFromConfig();
+            EventManager.Instance.AddListener<NetMessageEvent>(200, e => OnMsgGetCorpsInfo(e, m_CorpsDataDic));
+            EventManager.Instance.AddListener<NetMessageEvent>(201, e => OnMsgGetCorpsInfo(e, m_EnemyCorpsDataDic));
+        }
+
+        /// <summary>
+        /// Full snapshot {corps:[...]}: replaces the troops by id. A key missing from an entry leaves
+        /// that field at its CorpsData default; messages whose m_Retcode is not 1 are ignored.
+        /// </summary>
+        static void OnMsgGetCorpsInfo(NetMessageEvent EventData, Dictionary<int, CorpsData> dic)
+        {
+            if (EventData == null || EventData.m_Retcode != 1)
+                return;
+            JsonData data = (JsonData)EventData.m_Obj;
+            if (!data["corps"].IsArray)
+                return;
+            dic.Clear();
+            foreach (var item in data["corps"] as IEnumerable)
+            {
+                IDictionary idt = (IDictionary)item;
+                System.Func<string, int> num = key => idt.Contains(key) ? int.Parse(idt[key].ToString()) : 0;
+                CorpsData c = new CorpsData();
+                c.CorpsId = num("id");
+                c.Tid = (uint)num("tid");
+                c.BaseId = num("baseCorpsId");
+                c.Enable = idt.Contains("enable") && bool.Parse(idt["enable"].ToString());
+                c.Lv = num("lv");
+                c.Star = num("star");
+                c.Exp = num("exp");
+                c.Quality = num("quality");
+                c.power = num("power");
+                c.Formation = num("formation");
+                c.Soldier_1 = num("soldier1");
+                c.Soldier_2 = num("soldier2");
+                c.Soldier_3 = num("soldier3");
+                c.Soldier_4 = num("soldier4");
+                c.Soldier_5 = num("soldier5");
+                c._skill_1_Value = num("skill1Lv");
+                c._skill_2_Value = num("skill2Lv");
+                c._skill_3_Value = num("skill3Lv");
+                c._skill_4_Value = num("skill4Lv");
+                c._skill_5_Value = num("skill5Lv");
+                c._skill_6_Value = num("skill6Lv");
+                c._skill_7_Value = num("skill7Lv");
+                c._skill_8_Value = num("skill8Lv");
+                dic[c.CorpsId] = c;
+            }
         }
 
         public Dictionary<int, CorpsData> getDictionaryCorpsData() { return m_CorpsDataDic; }

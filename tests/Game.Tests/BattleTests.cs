@@ -32,15 +32,10 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The battle scene (EnvironmentRoot/BattleRoot with BattlefieldEnter) after the login's managers
-        /// and config tables: the scene events load it (enemy formation 601 from GlobalFunc.GetCorpsOppData),
-        /// the player's corps 301/302 (as the server pushes them) are deployed, the fight starts, and both
-        /// armies lose hp to the units' own attacks.
-        /// </summary>
-        /// <summary>
-        /// The client after a login (Lua, the managers, the config tables), the player's corps (as the
-        /// server pushes them) and the battle scene (EnvironmentRoot/BattleRoot with BattlefieldEnter),
-        /// loaded by the scene events up to ready (enemy formation 601 from GlobalFunc.GetCorpsOppData).
+        /// The client after a login (Lua, the managers, the config tables), the player's corps and the battle
+        /// scene (EnvironmentRoot/BattleRoot with BattlefieldEnter), loaded by the scene events up to ready
+        /// (enemy formation 601 from GlobalFunc.GetCorpsOppData). ownCorps come in a corps push (200) as the
+        /// server's; null keeps those the login pushed.
         /// </summary>
         internal static BattleManager LoadBattle(LuaManager lua, int[] ownCorps)
         {
@@ -55,12 +50,9 @@ namespace Game.Tests
             res.m_WeaponDataManager = AppFacade.Instance.AddManager<WeaponDataManager>("WeaponDataManager");
             res.m_GodsDataManager = AppFacade.Instance.AddManager<GodsDataManager>("GodsDataManager");
             BattleReliefTroopsManager.Instance.m_ConfigManager = config;
-            foreach (int id in ownCorps)
-            {
-                CorpsData c = new CorpsData();
-                c.BaseId = id; c.CorpsId = id; c.Tid = (uint)id; c.Lv = 3; c.Star = 1; c.Quality = 1; c.Enable = true; c.Loadeded = true;
-                corps.getDictionaryCorpsData()[id] = c;
-            }
+            if (ownCorps != null)
+                DataTests.Push(200, "{\"corps\":[" + string.Join(",", ownCorps.Select(id =>
+                    "{\"id\":" + id + ",\"tid\":" + id + ",\"baseCorpsId\":" + id + ",\"lv\":3,\"star\":1,\"quality\":1,\"enable\":true}")) + "]}");
             config.Init();
 
             GameObject root = Child(new GameObject("EnvironmentRoot"), "BattleRoot");
@@ -132,14 +124,29 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>
+        /// After a login from Lua against the server stand-in (clientMinaApp hands its pushes to the managers),
+        /// the battle deploys the player's lineup (GlobalFunc.GetEmbattleData: 301, 302) from the corps the
+        /// login pushed, the fight starts, and both armies lose hp to the units' own attacks.
+        /// </summary>
         [Fact]
         public void ABattleLoadsDeploysAndBothArmiesTakeDamageOnceTheFightStarts()
         {
             WithBattleHost((lua, keep) =>
             {
-                BattleManager bm = keep(LoadBattle(lua, new[] { 301, 302 }));
+                using ServerProcess srv = new ServerProcess();
+                GameObject.Find("GameManager").AddComponent<clientMinaApp>().initMinaClient();
+                CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
+                Player.RunFrames(1);
+                lua.DoString("Mina.MinaClient.app:ConnectServer('127.0.0.1', " + srv.TcpPort + ")");
+                Assert.True(Player.RunUntil(() => Mina.MinaClient.app.IsConnecting(), 5));
+                lua.DoString("Mina.MinaClient.app:SendClientCall(3, 'account', 'u1')");
+                Assert.True(Player.RunUntil(() => corps.getDictionaryCorpsDataCount() == 2, 5));
+
+                BattleManager bm = keep(LoadBattle(lua, null));
                 Assert.True(bm.Attend_Custom_War(1));
                 Player.RunFrames(30);
+                Assert.Equal(new[] { (301, 4), (302, 2) }, bm.TroopObjDic.Values.Where(t => t.Camp == 1).Select(t => (t.CorpsID, t.TroopLv)).OrderBy(t => t));
                 int own = CampHp(bm, 1), enemy = CampHp(bm, 2);
                 Assert.True(own > 0 && enemy > 0);
                 // Each troop stands at its slot marker (the player's rows from z -8 back, the enemy's from z 8 on), each

@@ -255,6 +255,7 @@ namespace Game.Tests
             AppFacade.Instance.AddManager<RoleDataManager>("RoleDataManager");
             AppFacade.Instance.AddManager<WeaponDataManager>("WeaponDataManager");
             AppFacade.Instance.AddManager<GodsDataManager>("GodsDataManager");
+            CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
             var srv = new ServerProcess();
             var client = new Mina.MinaClient();
             try
@@ -263,7 +264,7 @@ namespace Game.Tests
                 Assert.True(Player.RunUntil(() => client.IsConnecting(), 5));
                 client.SendClientCall(3, "account", "u1");      // the login: reply 3, then the pushes
                 GodsDataManager gods = AppFacade.Instance.GetManager<GodsDataManager>("GodsDataManager");
-                Assert.True(Player.RunUntil(() => gods.GetGodCur() != null, 5));
+                Assert.True(Player.RunUntil(() => corps.getEnemyDictionaryCorpsData().Count > 0, 5));   // the last push
 
                 RoleData role = AppFacade.Instance.GetManager<RoleDataManager>("RoleDataManager").getRoleData();
                 ItemDataManager bag = AppFacade.Instance.GetManager<ItemDataManager>("ItemDataManager");
@@ -276,6 +277,9 @@ namespace Game.Tests
                 Assert.Equal(760, weapons.getListWeaponDataByBaseId(101).power);
                 Assert.Equal(502, weapons.getListWeaponPartDataById(12).BaseId);
                 Assert.Equal(101, gods.GetGodCur().GodId);
+                Assert.Equal(new[] { 301, 302 }, new List<int>(corps.getDictionaryCorpsData().Keys));
+                corps.OnUpdateCorpsOppDataList(2, 1, 1);             // the opponent's troops, as an opponent battle takes them
+                Assert.Equal(new[] { 2, 2 }, corps.getCorpsOppDataList().ConvertAll(c => c.Star));
             }
             finally
             {
@@ -332,14 +336,7 @@ namespace Game.Tests
             string saved = System.IO.Path.Combine(Application.persistentDataPath, "embattle.txt");
             System.IO.File.Delete(saved);
             CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
-            foreach (uint tid in new uint[] { 11, 12, 13 })
-            {
-                CorpsData c = new CorpsData();
-                c.CorpsId = (int)tid;
-                c.Tid = tid;
-                c.Enable = tid != 13;
-                corps.getDictionaryCorpsData().Add(c.CorpsId, c);
-            }
+            Push(200, "{\"corps\":[{\"id\":11,\"tid\":11,\"enable\":true},{\"id\":12,\"tid\":12,\"enable\":true},{\"id\":13,\"tid\":13,\"enable\":false}]}");
             corps.AddEmbattleData(1, 3, 11);
             Assert.Equal(new[] { 12 }, corps.getCanEmbattleCropsArg(1).ConvertAll(c => c.CorpsId));
             Assert.Equal(2, corps.getCanEmbattleCropsArg(2).Count);
@@ -362,16 +359,9 @@ namespace Game.Tests
         {
             Player.Reset();
             CorpsDataManager corps = AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
-            foreach (int id in new[] { 21, 22, 23 })
-            {
-                CorpsData c = new CorpsData();
-                c.CorpsId = id;
-                corps.getEnemyDictionaryCorpsData().Add(id, c);
-            }
-            CorpsData own = new CorpsData();
-            own.CorpsId = 11;
-            own.Tid = 1011;
-            corps.getDictionaryCorpsData().Add(11, own);
+            Push(201, "{\"corps\":[{\"id\":21},{\"id\":22},{\"id\":23}]}");
+            Push(200, "{\"corps\":[{\"id\":11,\"tid\":1011}]}");
+            CorpsData own = corps.getCorpsDataById(11);
             corps.AddEmbattleData(4, 1, 1011);
             corps.UpdateCorpsData(1, 4);
 
