@@ -685,6 +685,20 @@ namespace LuaFramework
             OnUpdateCorpsOppDataList(ref m_corpsOppDataList, mCurNpcGroupInfo, nBattleType, isAi);
             // 刷新数据
             UpdateCorpsData(2);
+            // A per-BaseId count of the enemy lineup for prefab pooling (CalculateWarriorRes), as the own one keeps.
+            m_doBattleData.Clear();
+            for (int i = 0; i < m_corpsOppDataList.Count; i++)
+            {
+                int BaseId = m_corpsOppDataList[i].BaseId;
+                if (!m_doBattleData.ContainsKey(BaseId))
+                {
+                    m_doBattleData.Add(BaseId, 1);
+                }
+                else
+                {
+                    m_doBattleData[BaseId]++;
+                }
+            }
             if (mCurNpcGroupInfo != null)
                 BattleReliefTroopsManager.Instance.InitReliefTroopsData(mCurNpcGroupInfo.reliefTroops);
             if (mCurNpcGroupInfo != null
@@ -1468,6 +1482,7 @@ namespace LuaFramework
         public void initBattleRes()
         {
             objectPoolManager = AppFacade.Instance.GetManager<ObjectPoolManager>("ObjectPoolManager");
+            CalculateWarriorRes(ref m_doBattleData, ref m_selfDoBattleData);
         }
 
         /// <summary>

@@ -8,31 +8,23 @@ namespace Game.Tests
     // What the units do on their models' animation events.
     public partial class UnitsTests
     {
-        // Tower defence (monster formation 606: 603's field without its raiders): a raider that reaches the keep falls,
-        // and its Dead clip's event (SetProjectileEx, on the raider prefab) sends a wisp (CProjectile_ex, from the pool the loading made from that
-        // event) to its camp's obelisk, which flashes its hit effect when the wisp arrives.
+        // Tower defence (monster formation 622: 603's field with one raider): the raider that reaches the keep falls, and
+        // its Dead clip's event (SetProjectileEx, on the raider prefab) sends a wisp (CProjectile_ex) to its camp's obelisk,
+        // which flashes its hit effect when the wisp arrives. The wisp's pool is the loading's: CalculateWarriorRes read the
+        // clips of the formation's models for the objects their events name.
         [Fact]
         public void AFallenRaidersDeadClipSendsItsWispToTheObelisk()
         {
-            BuildingModel<CBaseBuilding>("Building/keep");
-            BuildingModel<CEnergyTower>("Building/obelisk", "HitEffect");
-            BuildingModel<CMosterPoint>("Building/den");
             BattleManager bm = EnterBattle(out LuaManager lm,
-                "function GlobalFunc.GetCorpsOppData() return { monsterId = 606, btype = 1, battleType = 9, isAi = 0, specialBattleID = 0 } end");
-            // The raiders' pool as BattleResourcesManager.CalculateWarriorRes makes it: the model's clips are read for
-            // the objects their events name, and those get their pools.
-            GameObject model = null;
-            BattlePrefabManager.Instance.CreateBattleUnitObjPool("raider_CFootman", "Prefabs/Unit/raider", 1, 100, ref model, 2);
-            BattlePrefabManager.Instance.CreateOtherAnimationEventsPrefab();
-            ModelPool("swordsman", "Prefabs/Unit/swordsman", 20);                         // for the den's Swordsmen
-            Deploy(bm, 100000, 1, 305, "CFootman", 1, 12);                                // a defender far off
-            CUnit raider = Deploy(bm, 200000, 2, 307, "CFootman", 1, 1).UnitsMap.Values.First();
+                "function GlobalFunc.GetCorpsOppData() return { monsterId = 622, btype = 1, battleType = 9, isAi = 0, specialBattleID = 0 } end");
+            Assert.NotNull(BattlePrefabManager.Instance.objectPoolManager.GetPool("wisp"));
+            CUnit raider = bm.TroopObjDic.Values.Single().UnitsMap.Values.Single();
             CBuilding obelisk = bm.battleLogic.m_BuildingManager.GetBuildingDic().Values.OfType<CEnergyTower>().Single();
             GameObject flash = obelisk.transform.Find("HitEffect").gameObject;
-            flash.SetActive(false);                                                       // hidden, as on the model
+            Assert.False(flash.activeSelf);                                               // hidden on the model
             Fight(bm);
 
-            Debug.unityLogger.logEnabled = System.Environment.GetEnvironmentVariable("UNITS_LOG") != null;
+            Debug.unityLogger.logEnabled = Logs;
             Assert.True(Player.RunUntil(() => flash.activeSelf, 8f), "raider dead " + raider.UnitIsDead());
             Debug.unityLogger.logEnabled = true;
             Player.RunFrames(40);

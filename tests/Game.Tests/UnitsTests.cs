@@ -159,11 +159,13 @@ namespace Game.Tests
 
         // Kinds bound to their place (CRagnaros, CSoulKing bind themselves at init) fight as defenders in tower
         // defence (battle type 9), whose tree (HeroAITDMode) has no path finding; their common skill holds a close
-        // blow and a bolt, and the foe close by gets the blow.
+        // blow and a bolt, and the foe close by gets the blow. The CRagnaros is the Flame Lords' own row (corps 306,
+        // soldier 406, its model Prefabs/Unit/flamelord).
         [Fact]
         public void BoundKindsStrikeFromTheirPlaceInTowerDefence()
         {
-            Duels(new[] { "CRagnaros", "CSoulKing" }, 371, 9);
+            Duels(new[] { "CRagnaros" }, 306, 9);
+            Duels(new[] { "CSoulKing" }, 372, 9);
         }
 
         // A summoner's common hit (impacts Summon) calls up an energy ball: BattleSkillsLogic takes a "summon" from the
@@ -175,23 +177,12 @@ namespace Game.Tests
             Duels(new[] { "CFootman" }, 373);
         }
 
-        // A building prefab: its script, and the children the script looks up.
-        static void BuildingModel<T>(string path, params string[] children) where T : Component
-        {
-            GameObject model = Resources.Load<GameObject>(path);
-            foreach (string c in children) Bone(model.transform, c);
-            if (model.GetComponent<T>() == null) model.AddComponent<T>();
-        }
-
         // Tower defence on map 2 (monster formation 603, battle type 9): the den sends its troop, the obelisk wears
         // down, the formation's raiders (SimpleAI, deployed by the loading) run into the defenders' keep one hit point each, and with the keep down
         // BuildingIsAllDead gives camp 2 the victory its condition (EBuildAllDead) names.
         [Fact]
         public void RaidersBringDownTheKeepAndTheBuildingConditionEndsTheBattle()
         {
-            BuildingModel<CBaseBuilding>("Building/keep");
-            BuildingModel<CEnergyTower>("Building/obelisk", "HitEffect");
-            BuildingModel<CMosterPoint>("Building/den");
             BattleManager bm = EnterBattle(out LuaManager lm,
                 "function GlobalFunc.GetCorpsOppData() return { monsterId = 603, btype = 1, battleType = 9, isAi = 0, specialBattleID = 0 } end");
             BuildingManager buildings = bm.battleLogic.m_BuildingManager;
@@ -202,7 +193,6 @@ namespace Game.Tests
             CBuilding den = dic.Values.OfType<CMosterPoint>().Single();
             Assert.False(buildings.BuildingIsAllDead(1));
 
-            ModelPool("swordsman", "Prefabs/Unit/swordsman", 20);                         // for the den's Swordsmen
             Assert.Equal(307, bm.TroopObjDic.Values.Single().Cid);                         // the raiders
             Deploy(bm, 100000, 1, 305, "CFootman", 1, 12);                                  // a defender far off
             Fight(bm);
@@ -226,7 +216,6 @@ namespace Game.Tests
         [Fact]
         public void AnAmbushSpringsOnAUnitInItsCircle()
         {
-            BuildingModel<CAmbush>("Ambush/snare");
             BattleManager bm = EnterBattle(out LuaManager lm,
                 "function GlobalFunc.GetCorpsOppData() return { monsterId = 604, btype = 1, battleType = 1, isAi = 0, specialBattleID = 0 } end");
             CAmbush snare = BattleResourcesManager.Instance.m_AmbushDic.Values.Single();

@@ -1,5 +1,5 @@
 // Stand-in for Unity's prefab asset: a .prefab file is empty (a blank GameObject) or JSON naming the
-// components (type plus field values) and children (name, position, components, children) it carries;
+// components (type plus field values) and children (name, position, active, components, children) it carries;
 // an Animator's controller is written in place: {"clips": [{"name", "length", "events": [{"time", "functionName",
 // "stringParameter", "intParameter", "floatParameter", "objectReferenceParameter": "<Resources path>"}]}]}.
 using System;
@@ -23,6 +23,7 @@ namespace UnityEngine
         {
             if (e.TryGetProperty("position", out JsonElement p))
                 go.transform.localPosition = new Vector3(p[0].GetSingle(), p[1].GetSingle(), p[2].GetSingle());
+            if (e.TryGetProperty("active", out JsonElement active)) go.SetActive(active.GetBoolean());
             if (e.TryGetProperty("children", out JsonElement kids))
                 foreach (JsonElement k in kids.EnumerateArray())
                 {

@@ -28,6 +28,7 @@ NewDataMgr("BaseCorpsDataMgr", {
     { id = 304, name = "Crossbowmen", des = "Bolts that pierce.", race = 2, type = 2, soldier1 = 404, value1 = 12, sIcon = "corps_304" },
     { id = 305, name = "Swordsmen", des = "Blades in close order.", race = 1, type = 1, soldier1 = 405, value1 = 20, sIcon = "corps_305" },
     { id = 307, name = "Raiders", des = "They run for the keep.", race = 1, type = 1, soldier1 = 407, value1 = 2, sIcon = "corps_307" },
+    { id = 317, name = "Lone raider", des = "It runs for the keep.", race = 1, type = 1, soldier1 = 407, value1 = 1, sIcon = "corps_317" },
     { id = 308, name = "Conscripts", des = "Raw recruits.", race = 1, type = 1, soldier1 = 408, value1 = 20, sIcon = "corps_308" },
     { id = 306, name = "Flame Lords", des = "Strike near, burn afar.", race = 3, type = 3, soldier1 = 406, value1 = 1, sIcon = "corps_306" },
     { id = 309, name = "Summoners", des = "Sparks called up at the foe.", race = 2, type = 2, soldier1 = 409, value1 = 4, sIcon = "corps_309" },
@@ -68,6 +69,8 @@ local formations = NewDataMgr("BaseMonsterFormationDataMgr", formationDefaults, 
     { id = 603, monster1 = 307, info1 = "1|1|1", mapid = 2, conditions = 2 },
     -- The same field with no troops of its own.
     { id = 606, mapid = 2, conditions = 2 },
+    -- The same field with one raider (corps 317), whose run takes the keep's first hit point only.
+    { id = 622, monster1 = 317, info1 = "1|1|1", mapid = 2, conditions = 2 },
     -- Map 1 against thralls (corps 321, which charms can turn).
     { id = 620, monster1 = 321, info1 = "3|1|1", battleLv = 3, roleLv = 3, conditions = 3 },
     -- Footmen whose hero wields an artifact: weaponN is the artifact's skill id (90001020), weaponNLv its level.
