@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using LuaFramework;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Game.Tests
@@ -32,10 +33,10 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The client after a login (Lua, the managers, the config tables), the player's corps and the battle
-        /// scene (EnvironmentRoot/BattleRoot with BattlefieldEnter), loaded by the scene events up to ready
-        /// (enemy formation 601 from GlobalFunc.GetCorpsOppData). ownCorps come in a corps push (200) as the
-        /// server's; null keeps those the login pushed.
+        /// The client after a login (Lua, the managers, the config tables) and the player's corps; a Lua script
+        /// loads the battle, map 1, through the LevelManager (enemy formation 601 from GlobalFunc.GetCorpsOppData),
+        /// whose loading steps drive the BattleManager up to ready and the loading's end (Lua's callback).
+        /// ownCorps come in a corps push (200) as the server's; null keeps those the login pushed.
         /// </summary>
         internal static BattleManager LoadBattle(LuaManager lua, int[] ownCorps)
         {
@@ -55,6 +56,26 @@ namespace Game.Tests
                     "{\"id\":" + id + ",\"tid\":" + id + ",\"baseCorpsId\":" + id + ",\"lv\":3,\"star\":1,\"quality\":1,\"enable\":true}")) + "]}");
             config.Init();
 
+            SceneManager.sceneLoaded += BuildBattleScene;
+            lua.DoString(@"local level = UnityEngine.GameObject.Find('GameManager'):GetComponent('LevelManager')
+                ExUIPackage.LoadPackage('加载界面')
+                level:LoadLevel(1, function()
+                    battleLoaded = true
+                    level:UnDoLoadingHandler()
+                    ExUIPackage.UnloadPackage('加载界面')
+                end, true)");
+            Assert.True(RunFramesUntil(() => true.Equals(lua.lua["battleLoaded"]), 3000));
+            BattleManager bm = GameObject.Find("EnvironmentRoot/BattleRoot").GetComponent<BattleManager>();
+            Assert.True(bm.GetBattlefieldLodgic().ReadyFight_Bool);
+            return bm;
+        }
+
+        /// <summary>Scene 1 as it would stand, woken as it loads: EnvironmentRoot/BattleRoot (BattlefieldEnter) with
+        /// the battlefield, its slot markers, terrain and spheres, and the Main Camera.</summary>
+        static void BuildBattleScene(Scene scene, LoadSceneMode mode)
+        {
+            if (scene.buildIndex != 1) return;
+            SceneManager.sceneLoaded -= BuildBattleScene;
             GameObject root = Child(new GameObject("EnvironmentRoot"), "BattleRoot");
             GameObject field = Child(root, "battlefield");
             foreach (string n in new[] { "embattle", "embattle_2", "ambushManager", "hero", "heroOp" }) Child(field, n);
@@ -76,16 +97,6 @@ namespace Game.Tests
             cam.AddComponent<Camera>();
             cam.AddComponent<CameraShake>();
             root.AddComponent<BattlefieldEnter>();
-            Player.RunFrames(2);
-
-            Mina.Event.fireIn("onSceneInitFinish", 1);
-            Mina.Event.processInEvents();
-            Player.RunFrames(2);
-            Mina.Event.fireIn("onLoadingStep", 1, 1);
-            Mina.Event.processInEvents();
-            BattleManager bm = root.GetComponent<BattleManager>();
-            Assert.True(RunFramesUntil(() => bm.GetBattlefieldLodgic().ReadyFight_Bool, 3000));
-            return bm;
         }
 
         /// <summary>A fresh host: the GameManager with Lua up and the LevelManager, as the login leaves them.</summary>
