@@ -15,7 +15,7 @@ namespace Game.Tests
 
         // The battle Lua names (which battle this is, the player's lineup) loaded by its own loading steps up to ready
         // (BattleTests.LoadBattle: the login's managers, the player's corps `own`, the scene with its slot markers,
-        // onSceneInitFinish and onLoadingStep): the troop table holds what InitTroopOnWar deployed.
+        // Lua's LevelManager.LoadLevel(1)): the troop table holds what InitTroopOnWar deployed.
         static BattleManager EnterBattle(out LuaManager lm, string battle = DuelField, int[] own = null)
         {
             lm = BattleTests.StartHost();
