@@ -40,6 +40,9 @@ end
 NewDataMgr("BaseMonsterFormationDataMgr", {}, formations)
 BaseMonsterFormationDataMgr.FuncGetById = BaseMonsterFormationDataMgr.FunGetById
 
--- The shooters' and the wardens' bolts (their common skill's projectile) are pooled by the loading.
+-- The bolts (the common skill's projectile) of the shooters, the wardens and the shipped Crossbowmen and Flame Lords
+-- are pooled by the loading.
 BattlePreloadData.shooter = { { name = "bolt", path = "Projectile/bolt", count = 2, targetCamp = 0, condtionSkills = 0, resType = 0, countFlag = 0 } }
 BattlePreloadData.warden = BattlePreloadData.shooter
+BattlePreloadData.crossbowman = BattlePreloadData.shooter
+BattlePreloadData.flamelord = BattlePreloadData.shooter
