@@ -104,7 +104,7 @@ namespace Game.Tests
         // battle, each facing one Conscript (20 hit points) of monster formation 606 + n (n Conscripts) on the duel field,
         // the foe's slot 4 m in front of its own, the pairs 20 m apart; the loading deploys both. The battle runs to its
         // end: victory condition 3 gives camp 1 the win once camp 2 has no unit left, each foe's killer on record (its
-        // Foe_Unit) is the kind's unit in the slot before it, and the reports hold harm by each kind's troop.
+        // Foe_Unit) is of the kind's troop in the slot before it, and the reports hold harm by each kind's troop.
         static void Duels(string[] kinds, int firstCorps, int battleType = 1)
         {
             for (int from = 0; from < kinds.Length; from += 12)
@@ -117,7 +117,7 @@ namespace Game.Tests
                     Enumerable.Range(firstCorps + from, n).ToArray());
                 Dictionary<int, CUnit>[] camps = { null, new Dictionary<int, CUnit>(), new Dictionary<int, CUnit>() };
                 foreach (CTroop t in bm.TroopObjDic.Values)
-                    foreach (CUnit u in t.UnitsMap.Values) camps[t.Camp].Add(u.GetAttributeManager().GetPlaceID(), u);
+                    foreach (CUnit u in t.UnitsMap.Values) camps[t.Camp][u.GetAttributeManager().GetPlaceID()] = u;   // a troop's units share its slot
                 Assert.Equal(kinds.Skip(from).Take(n), Enumerable.Range(1, n).Select(slot => camps[1][slot].GetType().Name));
                 Assert.Equal(n, camps[2].Count);
                 Fight(bm);
@@ -127,7 +127,7 @@ namespace Game.Tests
                 Player.RunFrames(10);                                                      // BattleOver's reports (0.1 s)
                 Debug.unityLogger.logEnabled = true;
                 string[] idle = Enumerable.Range(1, n).Where(slot => !camps[2][slot].UnitIsDead()
-                    || camps[2][slot].m_Foe_Unit._uid != camps[1][slot].GetAttributeManager().GetUID()).Select(slot => kinds[from + slot - 1]).ToArray();
+                    || camps[2][slot].m_Foe_Unit._tid != camps[1][slot].GetAttributeManager().GetTID()).Select(slot => kinds[from + slot - 1]).ToArray();
                 Assert.True(idle.Length == 0, "foes not killed by: " + string.Join(", ", idle));
                 Assert.True(logic.OverFight);
                 Assert.Equal(1, logic.FightResult);
@@ -149,12 +149,14 @@ namespace Game.Tests
         }
 
         // Shooters: each kind's own shot code sends the common skill's projectile ("bolt", pooled by the loading from
-        // their model's preload row), whose hits kill the foe.
+        // their model's preload row), whose hits kill the foe; so do the shipped Crossbowmen (corps 304, model
+        // crossbowman), the only bolt shooters in their battle.
         [Fact]
         public void RangedKindsShootProjectilesThatKillTheirFoes()
         {
             Duels(new[] { "CHackbuteer", "CPsykeeper", "CFireMage", "CRavenMage", "CTroll", "CRaccoon", "CCentaurShooter",
                 "CSuccubus", "Cyclops", "CElvenArcher", "CThreeEyeDemon", "CNaturesProphet", "CElvesQueen", "CSummonArchon" }, 357);
+            Duels(new[] { "CElvenArcher" }, 304);
         }
 
         // Kinds bound to their place (CRagnaros, CSoulKing bind themselves at init) fight as defenders in tower
