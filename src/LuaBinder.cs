@@ -88,6 +88,7 @@ public static class LuaBinder
 		SlgSpriteBehaviourWrap.Register(L);
 		SlgTouchControllerWrap.Register(L);
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
+		System_Collections_Generic_List_stringWrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
 		UnityEngine_GameObjectWrap.Register(L);
 		LuaFramework_CunitBaseWrap.Register(L);
