@@ -135,7 +135,9 @@ namespace Game.Tests
         public void LuaFunctionsPassedToWrapsRunAsDelegates()
         {
             LuaManager lm = StartLua(new List<string>());
-            object[] r = ((LuaFunction)lm.lua.DoString(@"return function(names)
+            object[] r = lm.lua.DoString(@"
+                local names = System.Collections.Generic.List_string.New()
+                names:Add('Sound/UI/click')
                 local list = System.Collections.Generic.List_LuaFramework_CorpsData.New()
                 for _, lv in ipairs({ 5, 2, 9 }) do
                     local c = LuaFramework.CorpsData.New()
@@ -149,8 +151,7 @@ namespace Game.Tests
                 list:ForEach(function(c) seen[#seen + 1] = c.Lv end)
                 local loaded = 0
                 ResManager.ResourceLoad.PreloadResource(names, false, function() loaded = loaded + 1 end)
-                return found.Lv, removed, table.concat(seen, ','), loaded
-            end")[0]).LazyCall(new List<string> { "Sound/UI/click" });
+                return found.Lv, removed, table.concat(seen, ','), loaded");
             Assert.Equal(new object[] { 2.0, 1.0, "2,5", 1.0 }, r);
             LuaFunction add = lm.lua.GetFunction("utils.GetTextById");
             var provider = (FairyGUI.ListItemProvider)DelegateFactory.dict[typeof(FairyGUI.ListItemProvider)](add, null, false);
@@ -158,6 +159,22 @@ namespace Game.Tests
             // a predicate must return a boolean
             lm.lua.DoString("bad = System.Collections.Generic.List_LuaFramework_CorpsData.New(); bad:Add(LuaFramework.CorpsData.New())");
             Assert.Contains("boolean expected", Assert.Throws<LuaException>(() => lm.lua.DoString("bad:Find(function(c) return 1 end)")).Message);
+            Stop(lm);
+        }
+
+        [Fact]
+        public void ALuaBuiltListOfPrefabNamesMakesALimitPool()
+        {
+            LuaManager lm = StartLua(new List<string>());
+            AppFacade.Instance.AddManager<CorpsDataManager>("CorpsDataManager");
+            object[] r = lm.lua.DoString(@"
+                local corps = UnityEngine.GameObject.Find('GameManager'):GetComponent('CorpsDataManager')
+                local names = System.Collections.Generic.List_string.New()
+                names:Add('Prefabs/Unit/archer')
+                names:Add('Prefabs/Unit/footman')
+                corps:CreateLimitPool('units', names)
+                return corps:GetPoolObject('units')");
+            Assert.StartsWith("archer", Assert.IsType<GameObject>(r[0]).name);
             Stop(lm);
         }
 
