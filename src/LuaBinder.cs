@@ -34,6 +34,7 @@ public static class LuaBinder
 		FairyGUI_TextFormatWrap.Register(L);
 		FairyGUI_UIPackageWrap.Register(L);
 		FairyGUI_UIPainterWrap.Register(L);
+		LitJson_JsonDataWrap.Register(L);
 		LuaFramework_BaseDataInfoWrap.Register(L);
 		LuaFramework_BaseMonsterFormationDataWrap.Register(L);
 		LuaFramework_BaseWeaponComboInfoWrap.Register(L);

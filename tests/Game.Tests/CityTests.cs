@@ -184,7 +184,15 @@ namespace Game.Tests
             Camera cam;
             WindListener wind;
             City(out cam, out wind);
+            GameObject.Find("GameManager").AddComponent<clientMinaApp>();
+            Player.RunFrames(1);                     // Start registers the handlers
+            LuaManager lm = AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua);
+            lm.DoString(@"UnityEngine.GameObject.Find('GameManager'):GetComponent('clientMinaApp'):SetWindEventCall(function(id, d)
+                local b = require('cjson').decode(d:ToJson())
+                tapped = id .. ' ' .. b.type .. ' ' .. b.id
+            end)");
             Vector3 screen = Tap(cam, "bingying");
+            Assert.Equal("CLICK_MAIN_CITY 2 201", lm.lua["tapped"]);
             var click = Assert.Single(wind.got);
             Assert.Equal("CLICK_MAIN_CITY", click.Key);
             var info = Assert.IsType<CityBuildInfo>(click.Value);

@@ -90,7 +90,10 @@ namespace Game.Tests
                     req:AddPostData('action', '9')
                     req:Start()
                     app:SetConnectStateCall(function(ok) connected = ok end)
-                    app:SetNetPacketCall(function(e, r, p) got[#got + 1] = e .. ':' .. r end)
+                    app:SetNetPacketCall(function(e, r, p)
+                        got[#got + 1] = e .. ':' .. r
+                        if e == 3 then name = require('cjson').decode(p:ToJson()).role.name end
+                    end)
                     Mina.MinaClient.app:ConnectServer(url:GetServerData('gameHost'), tonumber(url:GetServerData('gamePort')))");
                 Assert.True(Player.RunUntil(() => true.Equals(lm.lua["connected"]) && lm.lua["reply"] != null, 5));
                 Assert.Contains("\"gamePort\":\"", (string)lm.lua["reply"]);     // the form's action 9 reached the server
@@ -100,6 +103,7 @@ namespace Game.Tests
                 Assert.Equal("3:1", Got(lm)[0]);
                 Assert.Equal(1, login.m_Retcode);
                 Assert.True(((LitJson.JsonData)login.m_Obj).Keys.Contains("role"));
+                Assert.Equal("Commander", lm.lua["name"]);                       // the reply's field, read in Lua
 
                 srv.Dispose();
                 srv = null;
