@@ -89,6 +89,7 @@ public static class LuaBinder
 		SlgTouchControllerWrap.Register(L);
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
+		UnityEngine_ObjectWrap.Register(L);
 		UnityEngine_GameObjectWrap.Register(L);
 		LuaFramework_CunitBaseWrap.Register(L);
 		AttributeManagerWrap.Register(L);

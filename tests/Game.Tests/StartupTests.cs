@@ -111,6 +111,47 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void AfterTheStartLuaEndsTheDownloadViewAndATapReachesTheMap()
+        {
+            Directory.CreateSymbolicLink(Path.Combine(_app, "Assets", "LuaFramework"), Path.Combine(RepoRoot(), "Assets", "LuaFramework"));
+            using (var srv = new ServerProcess())
+            {
+                Boot(srv.BaseUrl + "account", startUp: true);
+                Assert.True(Player.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex == 3, 20));
+                // Map 3's world camera over a hill, as the scene would stand.
+                GameObject cam = new GameObject("SlgCamera");
+                cam.transform.position = new Vector3(20f, 50f, 20f);
+                cam.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
+                cam.AddComponent<Camera>().orthographic = true;
+                cam.AddComponent<SlgTouchController>();
+                new GameObject("Hill").AddComponent<BoxCollider>().center = new Vector3(20f, 0f, 20f);
+                LuaManager lm = AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua);
+                lm.DoString(@"got = {}
+                    UnityEngine.GameObject.Find('GameManager'):GetComponent('clientMinaApp'):SetWindEventCall(function(id) got[#got + 1] = id end)");
+
+                Tap();
+                Assert.Equal("", lm.lua.DoString("return table.concat(got, ',')")[0]);   // the update window takes it
+                lm.DoString("UnityEngine.Object.Destroy(UnityEngine.GameObject.Find('GameManager'):GetComponent('DownloadView'))");
+                Player.RunFrames(1);
+                Assert.Null(Showing("更新版本界面"));
+                Tap();
+                Assert.Equal(SlgTouchController.ON_SLG_CLICK_EVENT, lm.lua.DoString("return table.concat(got, ',')")[0]);
+            }
+        }
+
+        /// <summary>A touch at the screen's centre, down and up over the next frames.</summary>
+        static void Tap()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                "[{{\"time\": {0}, \"type\": \"touch\", \"phase\": \"Began\", \"x\": 960, \"y\": 540}}, {{\"time\": {1}, \"type\": \"touch\", \"phase\": \"Ended\", \"x\": 960, \"y\": 540}}]",
+                Time.unscaledTime + 0.05f, Time.unscaledTime + 0.1f));
+            typeof(Input).GetMethod("LoadReplay", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { file });
+            File.Delete(file);
+            Player.RunFrames(10);
+        }
+
         static List<string> Got(LuaManager lm)
         {
             return ((string)lm.lua.DoString("return table.concat(got, ' ')")[0]).Split(' ').ToList();
