@@ -97,7 +97,26 @@ namespace LuaInterface
             (IntPtr L, IntPtr func, Type type) c;
             if (checkedDelegates == null || !checkedDelegates.TryGetValue(LuaDLL.lua_absindex(L, pos), out c)) return null;
             if (c.L != L || c.func != LuaDLL.lua_topointer(L, pos)) return null;
-            return DelegateTraitsFactory.Create(c.type, ToLuaFunction(L, pos));
+            return LuaDelegateFor(L, pos, c.type, f => DelegateTraitsFactory.Create(c.type, f));
+        }
+
+        /// <summary>(state, function, delegate type) → the target of the delegate last made for them.</summary>
+        static readonly Dictionary<(IntPtr, IntPtr, Type), WeakReference<LuaDelegate>> luaDelegates = new Dictionary<(IntPtr, IntPtr, Type), WeakReference<LuaDelegate>>();
+
+        /// <summary>As ToLua# does, a Lua function whose delegate of type t still lives gives an equal delegate again
+        /// (same target and method), so that a Remove finds what an Add added.</summary>
+        static Delegate LuaDelegateFor(IntPtr L, int pos, Type t, Func<LuaFunction, Delegate> make)
+        {
+            var key = (LuaState.Get(L).L, LuaDLL.lua_topointer(L, pos), t);
+            WeakReference<LuaDelegate> w;
+            LuaDelegate target;
+            lock (luaDelegates)
+                if (luaDelegates.TryGetValue(key, out w) && w.TryGetTarget(out target) && target.func != null && target.func.IsAlive)
+                    return Delegate.CreateDelegate(t, target, target.method);
+            Delegate d = make(ToLuaFunction(L, pos));
+            if (d != null && d.Target is LuaDelegate ld && ld.method != null)
+                lock (luaDelegates) luaDelegates[key] = new WeakReference<LuaDelegate>(ld);
+            return d;
         }
 
         /// <summary>Any Lua value as C#: numbers as double, tables as LuaTable, functions as LuaFunction.</summary>
@@ -334,8 +353,7 @@ namespace LuaInterface
             if (t == LuaTypes.LUA_TNIL) return null;
             if (t == LuaTypes.LUA_TFUNCTION)
             {
-                LuaFunction func = ToLuaFunction(L, pos);
-                return DelegateTraits<T>.Create(func);
+                return (T)(object)LuaDelegateFor(L, pos, typeof(T), f => (Delegate)(object)DelegateTraits<T>.Create(f));
             }
             if (t == LuaTypes.LUA_TUSERDATA && ToObject(L, pos) is T d) return d;
             throw ArgError(L, pos, typeof(T).FullName);
