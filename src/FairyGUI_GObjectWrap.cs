@@ -9,6 +9,7 @@ public class FairyGUI_GObjectWrap
 		L.BeginClass(typeof(FairyGUI.GObject), typeof(FairyGUI.EventDispatcher));
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.RegVar("text", get_text, set_text);
+		L.RegVar("onClick", get_onClick, null);
 		L.EndClass();
 	}
 
@@ -48,6 +49,25 @@ public class FairyGUI_GObjectWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index text on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int get_onClick(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			FairyGUI.GObject obj = (FairyGUI.GObject)o;
+			FairyGUI.EventListener ret = obj.onClick;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index onClick on a nil value");
 		}
 	}
 }

@@ -21,6 +21,7 @@ public static class LuaBinder
 		FairyGUI_DisplayObjectWrap.Register(L);
 		FairyGUI_DragDropManagerComWrap.Register(L);
 		FairyGUI_EaseTypeWrap.Register(L);
+		FairyGUI_EventListenerWrap.Register(L);
 		FairyGUI_GObjectWrap.Register(L);
 		FairyGUI_GComponentWrap.Register(L);
 		FairyGUI_WindowWrap.Register(L);
