@@ -84,6 +84,44 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LuaFunctionOnAWindowButtonsOnClickRunsOnAMouseClickUntilRemoved()
+        {
+            UnityEngine.Player.Reset();
+            LuaFramework.LuaManager lm = AppFacade.Instance.AddManager<LuaFramework.LuaManager>(LuaFramework.ManagerName.Lua);
+            lm.InitStart();
+            lm.lua.DoString(@"
+                ExUIPackage.LoadPackage('检查更新')
+                wnd = FairyGUI.LuaWindow.New()
+                wnd.contentPane = FairyGUI.UIPackage.CreateObject('检查更新', '更新提示界面')
+                wnd:Show()
+                clicks = 0
+                function onSure() clicks = clicks + 1 end
+                wnd.contentPane:GetChild('Btn_Sure').onClick:Add(onSure)");
+
+            // Two clicks on Btn_Sure (840-1080, 670-750 from the top; screen y up), the second after Lua's Remove.
+            string replay = Path.Combine(Path.GetTempPath(), "lua-click-" + Guid.NewGuid() + ".json");
+            File.WriteAllText(replay, "[{\"time\":0,\"type\":\"mouse\",\"x\":960,\"y\":370}," +
+                "{\"time\":0.05,\"type\":\"mouse\",\"button\":0,\"down\":true},{\"time\":0.1,\"type\":\"mouse\",\"button\":0,\"down\":false}," +
+                "{\"time\":0.3,\"type\":\"mouse\",\"button\":0,\"down\":true},{\"time\":0.35,\"type\":\"mouse\",\"button\":0,\"down\":false}]");
+            typeof(UnityEngine.Input).GetMethod("LoadReplay", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { replay });
+            try
+            {
+                UnityEngine.Player.RunFrames(6);
+                Assert.Equal(1.0, lm.lua.DoString("return clicks")[0]);
+                lm.lua.DoString("wnd.contentPane:GetChild('Btn_Sure').onClick:Remove(onSure)");
+                UnityEngine.Player.RunFrames(9);
+                Assert.Equal(1.0, lm.lua.DoString("return clicks")[0]);
+            }
+            finally
+            {
+                File.Delete(replay);
+                lm.lua.DoString("wnd:Hide() ExUIPackage.UnloadPackage('检查更新')");
+                lm.Close();
+                UnityEngine.Player.Reset();
+            }
+        }
+
+        [Fact]
         public void TipWindowButtonHidesTheWindowAndRunsTheRetryCallback()
         {
             ExUIPackage.LoadPackage("检查更新");
