@@ -23,18 +23,11 @@ public class FairyGUI_EventListenerWrap
 		{
 			int count = LuaDLL.lua_gettop(L);
 
-			// A Lua function passes the first check, so it is added as an EventCallback1 (it gets the context).
+			// A Lua function is added as an EventCallback1 (it gets the context).
 			if (count == 2 && TypeChecker.CheckTypes<FairyGUI.EventCallback1>(L, 2))
 			{
 				FairyGUI.EventListener obj = (FairyGUI.EventListener)ToLua.CheckObject<FairyGUI.EventListener>(L, 1);
 				FairyGUI.EventCallback1 arg0 = (FairyGUI.EventCallback1)ToLua.ToObject(L, 2);
-				obj.Add(arg0);
-				return 0;
-			}
-			else if (count == 2 && TypeChecker.CheckTypes<FairyGUI.EventCallback0>(L, 2))
-			{
-				FairyGUI.EventListener obj = (FairyGUI.EventListener)ToLua.CheckObject<FairyGUI.EventListener>(L, 1);
-				FairyGUI.EventCallback0 arg0 = (FairyGUI.EventCallback0)ToLua.ToObject(L, 2);
 				obj.Add(arg0);
 				return 0;
 			}
@@ -60,13 +53,6 @@ public class FairyGUI_EventListenerWrap
 			{
 				FairyGUI.EventListener obj = (FairyGUI.EventListener)ToLua.CheckObject<FairyGUI.EventListener>(L, 1);
 				FairyGUI.EventCallback1 arg0 = (FairyGUI.EventCallback1)ToLua.ToObject(L, 2);
-				obj.Remove(arg0);
-				return 0;
-			}
-			else if (count == 2 && TypeChecker.CheckTypes<FairyGUI.EventCallback0>(L, 2))
-			{
-				FairyGUI.EventListener obj = (FairyGUI.EventListener)ToLua.CheckObject<FairyGUI.EventListener>(L, 1);
-				FairyGUI.EventCallback0 arg0 = (FairyGUI.EventCallback0)ToLua.ToObject(L, 2);
 				obj.Remove(arg0);
 				return 0;
 			}
