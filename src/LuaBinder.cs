@@ -90,7 +90,10 @@ public static class LuaBinder
 		SlgSpriteBehaviourWrap.Register(L);
 		SlgTouchControllerWrap.Register(L);
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
+		System_Collections_Generic_List_floatWrap.Register(L);
+		System_Collections_Generic_List_intWrap.Register(L);
 		System_Collections_Generic_List_stringWrap.Register(L);
+		System_Collections_Generic_List_UnityEngine_Vector3Wrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
 		UnityEngine_ObjectWrap.Register(L);
 		UnityEngine_GameObjectWrap.Register(L);

@@ -242,32 +242,37 @@ namespace Game.Tests
             {
                 LevelManager level;
                 LuaManager lua = Start(srv, out level);
-                WindListener wind = new WindListener();
                 try
                 {
                     EnterFloor(lua, level);
-                    Mina.Event.registerOut("onWindEventToLua", wind, "onWindEventToLua");
-                    CopyDataManager data = AppFacade.Instance.GetManager<CopyDataManager>("CopyDataManager");
-                    data.AddArrowTarget(7, new List<Vector3> { new Vector3(20f, 0f, 30f) }, new List<int> { 5 },
-                        new List<float> { 3f }, new List<string> { "" }, true);
+                    lua.DoString(@"
+                        arrows = {}
+                        app:SetWindEventCall(function(id, d)
+                            local b = require('cjson').decode(d:ToJson())
+                            if id == 'ARROW_DIS_UPDATE' then arrows[#arrows + 1] = b.eventId .. ' ' .. tostring(b.bRange) .. ' ' .. b.posId end
+                        end)
+                        local G = System.Collections.Generic
+                        local function target(fxCount)
+                            local pos, ids, ranges, fx = G.List_UnityEngine_Vector3.New(), G.List_int.New(), G.List_float.New(), G.List_string.New()
+                            pos:Add(Vector3.New(20, 0, 30)) ids:Add(5) ranges:Add(3)
+                            for i = 1, fxCount do fx:Add('') end
+                            return pos, ids, ranges, fx
+                        end
+                        local copyData = UnityEngine.GameObject.Find('GameManager'):GetComponent('CopyDataManager')
+                        local pos, ids, ranges, fx = target(2)
+                        copyData:AddArrowTarget(8, pos, ids, ranges, fx, true)     -- lists of unequal length: nothing is added
+                        pos, ids, ranges, fx = target(1)
+                        copyData:AddArrowTarget(7, pos, ids, ranges, fx, true)");
                     Player.RunFrames(5);
                     MoveTo(lua, 20, 30, "0");                         // no node 0: just walk there
-                    Assert.True(Player.RunUntil(() => wind.got.Count == 2, 10));
+                    Assert.True(Player.RunUntil(() => 2.0.Equals(lua.lua.DoString("return #arrows")[0]), 10));
                     Player.RunFrames(5);
 
-                    Assert.Equal(2, wind.got.Count);
-                    Assert.All(wind.got, w => Assert.Equal("ARROW_DIS_UPDATE", w.Key));
-                    LitJson.JsonData outside = LitJson.JsonMapper.ToObject(wind.got[0].Value);
-                    LitJson.JsonData inside = LitJson.JsonMapper.ToObject(wind.got[1].Value);
-                    Assert.Equal(new object[] { 7, false }, new object[] { (int)outside["eventId"], (bool)outside["bRange"] });
-                    Assert.Equal(new object[] { 7, true, 5 }, new object[] { (int)inside["eventId"], (bool)inside["bRange"], (int)inside["posId"] });
+                    // Outside, posId stays 0 in what JsonUtility writes.
+                    Assert.Equal("7 false 0,7 true 5", lua.lua.DoString("return table.concat(arrows, ',')")[0]);
                     Assert.False(CopyMapManager.Current.playerArm.transform.Find("Arrow").gameObject.activeSelf);   // shown only outside
                 }
-                finally
-                {
-                    Mina.Event.deregisterOut(wind);
-                    Stop(lua);
-                }
+                finally { Stop(lua); }
             }
         }
 

@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using LuaInterface;
+
+public class System_Collections_Generic_List_floatWrap
+{
+	private static LuaInterface.LuaCSFunction _Addlist;
+	private static LuaInterface.LuaCSFunction _Createlist_float;
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.BeginClass(typeof(System.Collections.Generic.List<float>), typeof(System.Object), "List_float");
+		L.RegFunction("Add", _Addlist ?? (_Addlist = _Add));
+		L.RegFunction("New", _Createlist_float ?? (_Createlist_float = _CreateSystem_Collections_Generic_List_float));
+		L.EndClass();
+	}
+
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	private static int _CreateSystem_Collections_Generic_List_float(System.IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+
+			if (count == 0)
+			{
+				System.Collections.Generic.List<float> obj = new System.Collections.Generic.List<float>();
+				ToLua.PushSealed(L, obj);
+				return 1;
+			}
+			return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: System.Collections.Generic.List<float>.New");
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int _Add(System.IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			System.Collections.Generic.List<float> obj = (System.Collections.Generic.List<float>)ToLua.CheckObject(L, 1, typeof(System.Collections.Generic.List<float>));
+			float arg0 = (float)LuaDLL.luaL_checknumber(L, 2);
+			obj.Add(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+}
