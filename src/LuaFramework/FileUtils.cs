@@ -44,7 +44,8 @@ namespace LuaFramework {
 
         /// <summary>
         /// The full path of an existing file: an absolute path as it is, a relative name from the
-        /// first search folder that has it. Empty when no folder has it.
+        /// first search folder that has it (with IsUseObb, the OBB folder has what ObbReader holds under
+        /// res/). Empty when no folder has it.
         /// </summary>
         public string FullPathForFilename(string filename) {
             if (string.IsNullOrEmpty(filename)) {
@@ -60,7 +61,7 @@ namespace LuaFramework {
                 }
                 foreach (string dir in m_searchPaths) {
                     string full = Path.Combine(dir, filename);
-                    if (File.Exists(full)) {
+                    if (File.Exists(full) || (IsUseObb && ObbReader.Instance.Contains(full))) {
                         m_fullPathCache[filename] = full;
                         return full;
                     }
@@ -70,12 +71,16 @@ namespace LuaFramework {
         }
 
         /// <summary>
-        /// The bytes of a file found as FullPathForFilename finds it; null when missing.
+        /// The bytes of a file found as FullPathForFilename finds it (read from the OBB when not on
+        /// disk); null when missing.
         /// </summary>
         public byte[] GetDataFromFile(string filename) {
             string full = FullPathForFilename(filename);
             if (string.IsNullOrEmpty(full)) {
                 return null;
+            }
+            if (IsUseObb && !File.Exists(full)) {
+                return ObbReader.Instance.ReadAll(full);
             }
             return File.ReadAllBytes(full);
         }

@@ -5,9 +5,11 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using FairyGUI;
+using ICSharpCode.SharpZipLib.Zip;
 using LuaFramework;
 using ResManager;
 using UnityEngine;
@@ -184,6 +186,44 @@ namespace Game.Tests
             Assert.StartsWith("连接更新服务器失败：", TipText(TipWindow()));
             Assert.Equal("重试", TipWindow().GetChild("Btn_Sure").asButton.title);
             Assert.Equal(0, RecordStartUp.Count);
+        }
+
+        [DllImport("scxcore", CallingConvention = CallingConvention.Cdecl)]
+        static extern void ScxTestSetSetting(string key, string value);
+
+        [Fact]
+        public void WithAnObbTheStartReadsItsFilesFromTheObbAfterTheUpdateFolder()
+        {
+            // An OBB install: the packaged appinfo is in the OBB, with its own language, beside a file no folder holds.
+            File.Delete(Path.Combine(_app, "Assets", "StreamingAssets", "res", "appinfo.json"));
+            string obb = Path.Combine(_dir, "main.obb");
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(obb)))
+                foreach (var (name, text) in new[] { ("res/appinfo.json", "{\"appVersion\":\"1.0.0\",\"curLanguage\":2}"), ("res/obb.txt", "in the obb") })
+                {
+                    zip.PutNextEntry(new ZipEntry(name));
+                    zip.Write(Encoding.UTF8.GetBytes(text));
+                }
+            ScxTestSetSetting("device.obbPath", obb);
+            try
+            {
+                Boot("http://127.0.0.1:" + FreePort() + "/account");
+                Assert.Equal(LanguageType.En, ResourceLoad.CurLang);
+                Assert.Equal("in the obb", Encoding.UTF8.GetString(FileUtils.Instance.GetDataFromFile("obb.txt")));
+                Assert.Equal(obb + "/res/obb.txt", FileUtils.Instance.FullPathForFilename("obb.txt"));
+                Assert.Null(FileUtils.Instance.GetDataFromFile("nowhere.txt"));
+                Assert.Equal("", FileUtils.Instance.FullPathForFilename("nowhere.txt"));
+
+                // The update folder, searched first, wins over the OBB.
+                Directory.CreateDirectory(_update);
+                File.WriteAllText(Path.Combine(_update, "obb.txt"), "updated");
+                FileUtils.Instance.PurgeCachedEntries();
+                Assert.Equal("updated", Encoding.UTF8.GetString(FileUtils.Instance.GetDataFromFile("obb.txt")));
+            }
+            finally
+            {
+                ScxTestSetSetting("device.obbPath", null);
+                ResetStatics();
+            }
         }
 
         [Fact]
@@ -439,6 +479,7 @@ namespace Game.Tests
         static void ResetStatics()
         {
             typeof(FileUtils).GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(ObbReader).GetField("s_obbReader", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             ResourceLoad.ClearLocalAppInfo();
         }
 
