@@ -95,6 +95,10 @@ public static class LuaBinder
 		System_Collections_Generic_List_stringWrap.Register(L);
 		System_Collections_Generic_List_UnityEngine_Vector3Wrap.Register(L);
 		Torrenex_DeviceTypeWrap.Register(L);
+		Torrenex_SDKCenterWrap.Register(L);
+		Torrenex_AccountWrap.Register(L);
+		Torrenex_PurchaseWrap.Register(L);
+		ErrorWrap.Register(L);
 		UnityEngine_ObjectWrap.Register(L);
 		UnityEngine_GameObjectWrap.Register(L);
 		LuaFramework_CunitBaseWrap.Register(L);
