@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
+using LuaInterface;
 using Torrenex;
 using UnityEngine;
 using Xunit;
@@ -51,77 +52,88 @@ namespace Game.Tests
             finally { ScxTestSetSetting("app.version", null); }
         }
 
+        /// <summary>A Lua state bound as LuaManager binds it: the Wraps LuaBinder registers and
+        /// DelegateFactory's conversions of Lua functions.</summary>
+        static LuaState NewLua()
+        {
+            var lua = new LuaState();
+            LuaBinder.Bind(lua);
+            DelegateFactory.Init();
+            lua.Start();
+            return lua;
+        }
+
         [Fact]
-        public void SignInFinishesAsTheConfiguredLocalAccountOnTheMainThread()
+        public void ScriptSignsInAsTheConfiguredLocalAccountAndSignsOut()
         {
             StartHost();
             ScxTestSetSetting("account.id", "tester-7");
             ScxTestSetSetting("account.name", "Tester");
+            LuaState lua = NewLua();
             try
             {
-                Account account = SDKCenter.GetAccount();
-                int calls = 0, thread = -1;
-                Error error = new Error();
-                account.DidLoginFinishedCallback = e => { calls++; error = e; thread = Thread.CurrentThread.ManagedThreadId; };
-                account.Login();
-                Assert.Equal(0, calls);                      // reported later, through the run loop
-                Assert.True(Await(() => calls > 0));
-                Assert.Null(error);
-                Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread);
-                Assert.Equal("tester-7", account.Id());
-                Assert.Equal("Tester", account.Name());
-                Assert.NotEqual("", account.SessionId());
+                lua.DoString(@"
+                    account = Torrenex.SDKCenter.GetAccount()
+                    calls, gotError, out = 0, 'unset', -1
+                    account.DidLoginFinishedCallback = function(e) calls = calls + 1; gotError = e end
+                    account.DidLogoutFinishedCallback = function(from) out = from end
+                    account:Login()");
+                Assert.Equal(0.0, lua.DoString("return calls")[0]);      // reported later, through the run loop
+                Assert.True(Await(() => 1.0.Equals(lua.DoString("return calls")[0])));
+                object[] r = lua.DoString("return calls, gotError == nil, account:Id(), account:Name(), account:SessionId() ~= ''");
+                Assert.Equal(new object[] { 1.0, true, "tester-7", "Tester", true }, r);
 
-                int from = -1;
-                account.DidLogoutFinishedCallback = f => from = f;
-                account.Logout();
-                Assert.True(Await(() => from >= 0));
-                Assert.Equal("", account.Id());
+                lua.DoString("account:Logout()");
+                Assert.True(Await(() => 0.0.Equals(lua.DoString("return out")[0])));
+                Assert.Equal("", lua.DoString("return account:Id()")[0]);
             }
-            finally { ScxTestSetSetting("account.id", null); ScxTestSetSetting("account.name", null); }
+            finally { lua.Dispose(); ScxTestSetSetting("account.id", null); ScxTestSetSetting("account.name", null); }
         }
 
         [Fact]
-        public void SignInWithoutAConfiguredAccountReportsAnSdkError()
+        public void ScriptSignInWithoutAConfiguredAccountGetsAnSdkError()
         {
             StartHost();
             ScxTestSetSetting("account.id", "");
+            LuaState lua = NewLua();
             try
             {
-                Account account = SDKCenter.GetAccount();
-                Error error = null;
-                account.DidLoginFinishedCallback = e => error = e;
-                account.Login();
-                Assert.True(Await(() => error != null));
-                Assert.Equal(ErrorDomain.SDK, error.Domain);
-                Assert.NotEqual(0, error.NativeCode);
-                Assert.Equal("", account.Id());
-
-                Error bind = null;
-                account.DidBindingFinishedCallback = e => bind = e;
-                account.BindingAccount();                    // nothing signed in to bind
-                Assert.True(Await(() => bind != null));
-                Assert.Equal(ErrorDomain.SDK, bind.Domain);
+                lua.DoString(@"
+                    account = Torrenex.SDKCenter.GetAccount()
+                    account.DidLoginFinishedCallback = function(e) login = { e.Domain, e.Code, e.Description } end
+                    account.DidBindingFinishedCallback = function(e) bind = e.Domain end
+                    account:Login()
+                    account:BindingAccount()   -- nothing signed in to bind");
+                Assert.True(Await(() => true.Equals(lua.DoString("return login ~= nil and bind ~= nil")[0])));
+                object[] r = lua.DoString("return login[1], login[2] ~= 0, login[3] ~= '', bind, account:Id()");
+                Assert.Equal(new object[] { (double)ErrorDomain.SDK, true, true, (double)ErrorDomain.SDK, "" }, r);
             }
-            finally { ScxTestSetSetting("account.id", null); }
+            finally { lua.Dispose(); ScxTestSetSetting("account.id", null); }
         }
 
         [Fact]
-        public void PurchaseFinishesUnpaidAndTheHandlerGetsThePurchaseError()
+        public void ScriptPurchasesFinishUnpaidWithThePurchaseError()
         {
             StartHost();
-            Purchase purchase = SDKCenter.GetPurchase();
-            purchase.SetOtherInfo("productId", "gem_60");
-            Assert.Equal("gem_60", purchase.GetOtherInfo("productId"));
-            bool finished = false;
-            Error error = null;
-            purchase.DidPurchaseFinishedCallback = e => { finished = true; error = e; };
-            purchase.StartPurchase();
-            Assert.True(Await(() => finished));
-            Assert.NotNull(error);
-            Assert.Equal(ErrorDomain.SDK, error.Domain);
-            Assert.Equal(ErrorHttpCode.SDKPurchaseFailed, error.Code);
-            Assert.NotEqual("", error.Description);
+            LuaState lua = NewLua();
+            try
+            {
+                lua.DoString(@"
+                    got = {}
+                    local purchase = Torrenex.SDKCenter.GetPurchase()
+                    purchase.DidPurchaseFinishedCallback = function(e)
+                        got[#got + 1] = e and (e.Domain .. ' ' .. e.Code .. ' ' .. tostring(e.Description ~= '')) or 'paid'
+                    end
+                    purchase.DidPurchaseCancelCallback = function() got[#got + 1] = 'cancel' end
+                    for _, id in ipairs({ 'gem_60', 'gem_300' }) do
+                        purchase:SetOtherInfo('productId', id)
+                        purchase:StartPurchase()
+                    end");
+                Assert.True(Await(() => 2.0.Equals(lua.DoString("return #got")[0])));
+                string unpaid = ErrorDomain.SDK + " " + ErrorHttpCode.SDKPurchaseFailed + " true";
+                Assert.Equal(new object[] { unpaid, unpaid }, lua.DoString("return got[1], got[2]"));
+            }
+            finally { lua.Dispose(); }
         }
 
         [Fact]
