@@ -53,6 +53,7 @@ public static class LuaBinder
 		LuaFramework_EventDataManagerWrap.Register(L);
 		LuaFramework_EventDatasWrap.Register(L);
 		LuaFramework_GodDataWrap.Register(L);
+		LuaFramework_GodsDataManagerWrap.Register(L);
 		LuaFramework_HTTPResponseWrap.Register(L);
 		LuaFramework_HTTPRequestWrap.Register(L);
 		LuaFramework_ItemDataManagerWrap.Register(L);
@@ -68,6 +69,7 @@ public static class LuaBinder
 		LuaFramework_UrlManagerWrap.Register(L);
 		LuaFramework_VideoManagerWrap.Register(L);
 		LuaFramework_WeaponDataWrap.Register(L);
+		LuaFramework_WeaponDataManagerWrap.Register(L);
 		LuaFramework_WeaponPartDataWrap.Register(L);
 		LutifyWrap.Register(L);
 		MainCityCameraCtrlWrap.Register(L);
@@ -90,6 +92,7 @@ public static class LuaBinder
 		SlgSpriteBehaviourWrap.Register(L);
 		SlgTouchControllerWrap.Register(L);
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
+		System_Collections_Generic_List_LuaFramework_WeaponDataWrap.Register(L);
 		System_Collections_Generic_List_floatWrap.Register(L);
 		System_Collections_Generic_List_intWrap.Register(L);
 		System_Collections_Generic_List_stringWrap.Register(L);

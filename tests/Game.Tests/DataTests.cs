@@ -280,6 +280,21 @@ namespace Game.Tests
                 Assert.Equal(new[] { 301, 302 }, new List<int>(corps.getDictionaryCorpsData().Keys));
                 corps.OnUpdateCorpsOppDataList(2, 1, 1);             // the opponent's troops, as an opponent battle takes them
                 Assert.Equal(new[] { 2, 2 }, corps.getCorpsOppDataList().ConvertAll(c => c.Star));
+
+                // A Lua script reads the weapons (skills from the config) and heroes the login pushed (150, 153, 154, 350).
+                const string weaponsLua = @"local gm = UnityEngine.GameObject.Find('GameManager')
+                    local w, g, t = gm:GetComponent('WeaponDataManager'), gm:GetComponent('GodsDataManager'), {}
+                    local list = w:getListWeaponData()
+                    for i = 0, list.Count - 1 do local d = list[i] t[#t + 1] = d.WeaponId .. ':' .. d.BaseId .. ':' .. d.Lv .. ':' .. d.SkillId end
+                    local one = w:getListWeaponDataById(1)
+                    t[#t + 1] = one.BaseId .. '/' .. w:getListWeaponPartDataById(one.PartId1).BaseId .. '/' .. tostring(w:getListWeaponDataById(9)) .. '/' .. tostring(w:getListWeaponPartDataById(9))
+                    local cur, skills = g:GetGodCur(), g:GetSkillList()
+                    t[#t + 1] = g.CurGodId .. ':' .. g.MainSkillLv .. ':' .. cur.GodId .. ':' .. cur.Skill .. ':' .. g:GetGodDataById(102).GodId .. ':' .. tostring(g:GetGodDataById(9))
+                    t[#t + 1] = skills.Count .. ':' .. skills[0] .. ':' .. skills[1]
+                    return table.concat(t, ' ')";
+                Assert.Equal("1:101:3:3001 2:102:1:3002 101/501/nil/nil 101:2:101:1:102:nil 2:3001:3002", lm.lua.DoString(weaponsLua)[0]);
+                Push(154, "{\"type\":3,\"weapon\":{\"id\":2,\"lv\":4}}");     // a weapon levels up mid-session
+                Assert.Equal(4.0, lm.lua.DoString("return UnityEngine.GameObject.Find('GameManager'):GetComponent('WeaponDataManager'):getListWeaponDataById(2).Lv")[0]);
             }
             finally
             {
