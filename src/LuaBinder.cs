@@ -35,6 +35,7 @@ public static class LuaBinder
 		FairyGUI_TextFormatWrap.Register(L);
 		FairyGUI_UIPackageWrap.Register(L);
 		FairyGUI_UIPainterWrap.Register(L);
+		Ex3DHolderWrap.Register(L);
 		LitJson_JsonDataWrap.Register(L);
 		LuaFramework_BaseDataInfoWrap.Register(L);
 		LuaFramework_BaseMonsterFormationDataWrap.Register(L);
@@ -60,6 +61,7 @@ public static class LuaBinder
 		LuaFramework_LuaManagerWrap.Register(L);
 		LuaFramework_MonsterLuaInfoWrap.Register(L);
 		LuaFramework_NodeBaseInfoWrap.Register(L);
+		LuaFramework_ObjectLimitManagerWrap.Register(L);
 		LuaFramework_RandomCreatorWrap.Register(L);
 		LuaFramework_RoleCopyDataWrap.Register(L);
 		LuaFramework_RoleDataManagerWrap.Register(L);
@@ -81,6 +83,7 @@ public static class LuaBinder
 		ResManager_AppInfoWrap.Register(L);
 		ResManager_LanguageTypeWrap.Register(L);
 		ResManager_ResourceLoadWrap.Register(L);
+		SMRFadeOutBehaviourWrap.Register(L);
 		SceneNameWrap.Register(L);
 		SerialInformation_SkillsWrap.Register(L);
 		SlgAtkEffectBehaviourWrap.Register(L);

@@ -223,6 +223,78 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LuaShowsAPoolsModelInAWindowsHolderAndStepsThePool()
+        {
+            UnityEngine.Player.Reset();
+            LuaFramework.LuaManager lm = AppFacade.Instance.AddManager<LuaFramework.LuaManager>(LuaFramework.ManagerName.Lua);
+            lm.InitStart();
+            AppFacade.Instance.AddManager<LuaFramework.CorpsDataManager>("CorpsDataManager");
+            AddTestPackage("ModelWindowTest", "{\"id\":\"0\",\"name\":\"main\",\"width\":800,\"height\":600,\"children\":[{\"name\":\"model\"," +
+                "\"src\":\"ui://Extension/3D模型UI容器\",\"x\":100,\"y\":50,\"width\":300,\"height\":500,\"pivotX\":0.5,\"pivotY\":0.5}]}");
+            object[] r = lm.lua.DoString(@"
+                ExUIPackage.LoadPackage('Extension')
+                wnd = FairyGUI.LuaWindow.New()
+                wnd.contentPane = FairyGUI.UIPackage.CreateObject('ModelWindowTest', 'main')
+                wnd:Show()
+                local corps = UnityEngine.GameObject.Find('GameManager'):GetComponent('CorpsDataManager')
+                local names = System.Collections.Generic.List_string.New()
+                names:Add('Prefabs/Unit/archer') names:Add('Prefabs/Unit/footman') names:Add('Prefabs/Unit/swordsman')
+                corps:CreateLimitPool('show', names)
+                local holder = wnd.contentPane:GetChild('model')
+                holder:SetModel('show', Vector3.New(2, 2, 2), Vector3.New(0, 90, 0))
+                holder.CanRotation = true
+                return holder, corps:GetPoolObject('show')");
+            Ex3DHolder holder = Assert.IsType<Ex3DHolder>(r[0]);
+            UnityEngine.GameObject first = (UnityEngine.GameObject)r[1];
+            Assert.StartsWith("archer", first.name);
+            Assert.Same(first, ((GoWrapper)holder.GetChild("holder").asGraph.nativeObject).wrapTarget);
+            Assert.Equal(new UnityEngine.Vector3(150, -250, 1000), first.transform.localPosition);   // 300x500 at pivot 0.5, y down
+            Assert.Equal(UnityEngine.Vector3.one * 2 * GRoot.contentScaleFactor, first.transform.localScale);
+            Assert.Equal(90, first.transform.localEulerAngles.y, 1);
+            Assert.True(holder.CanRotation);
+
+            r = lm.lua.DoString(@"
+                local limit = UnityEngine.GameObject.Find('GameManager'):GetComponent('ObjectLimitManager')
+                local second, back = limit:NextObjectFromLimit('show'), limit:LastObjectFromLimit('show')
+                limit:NextObjectFromLimit('show') limit:NextObjectFromLimit('show')
+                return second, back, limit:NextObjectFromLimit('show'), limit:NextObjectFromLimit('none')");
+            Assert.StartsWith("footman", ((UnityEngine.GameObject)r[0]).name);
+            Assert.Same(first, r[1]);
+            Assert.Null(r[2]);      // past the end
+            Assert.Null(r[3]);      // no such pool
+            lm.lua.DoString("wnd:Hide()");
+            UIPackage.RemovePackage("ModelWindowTest");
+            lm.Close();
+            UnityEngine.Player.Reset();
+        }
+
+        [Fact]
+        public void LuaFadesAModelOutAfterTheDelayAndIsCalledBackOnce()
+        {
+            UnityEngine.Player.Reset();
+            LuaFramework.LuaManager lm = AppFacade.Instance.AddManager<LuaFramework.LuaManager>(LuaFramework.ManagerName.Lua);
+            lm.InitStart();
+            UnityEngine.GameObject model = (UnityEngine.GameObject)lm.lua.DoString(@"
+                local model = ResManager.ResourceLoad.LoadPrefab('Model/Other/FadeOutModel')
+                faded = 0
+                model:GetComponent('SMRFadeOutBehaviour'):StartFadeOut(0.5, 1, function() faded = faded + 1 end)
+                return model")[0];
+            UnityEngine.Material material = model.GetComponent<UnityEngine.SkinnedMeshRenderer>().materials[0];
+            UnityEngine.Player.RunFrames(14);       // 0.47 s
+            Assert.Equal(1, material.GetFloat("_TransVal"));
+            UnityEngine.Player.RunFrames(16);       // 1 s: half way
+            Assert.Equal(0.5, material.GetFloat("_TransVal"), 2);
+            UnityEngine.Player.RunFrames(14);       // 1.47 s
+            Assert.InRange(material.GetFloat("_TransVal"), 0.01f, 0.05f);
+            Assert.Equal(0.0, lm.lua.DoString("return faded")[0]);
+            UnityEngine.Player.RunFrames(10);       // over at 1.5 s
+            Assert.Equal(1, material.GetFloat("_TransVal"));
+            Assert.Equal(1.0, lm.lua.DoString("return faded")[0]);
+            lm.Close();
+            UnityEngine.Player.Reset();
+        }
+
+        [Fact]
         public void ExListStacksItemsFromBoundTopAndSizesItsBackground()
         {
             UIPackage.AddPackage(Encoding.UTF8.GetBytes(

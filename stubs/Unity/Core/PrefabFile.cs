@@ -1,7 +1,8 @@
 // Stand-in for Unity's prefab asset: a .prefab file is empty (a blank GameObject) or JSON naming the
 // components (type plus field values) and children (name, position, active, components, children) it carries;
 // an Animator's controller is written in place: {"clips": [{"name", "length", "events": [{"time", "functionName",
-// "stringParameter", "intParameter", "floatParameter", "objectReferenceParameter": "<Resources path>"}]}]}.
+// "stringParameter", "intParameter", "floatParameter", "objectReferenceParameter": "<Resources path>"}]}]};
+// a Material[] (a renderer's sharedMaterials) is written as the names of blank materials.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -63,6 +64,13 @@ namespace UnityEngine
                 float[] numbers = new float[v.GetArrayLength()];
                 for (int i = 0; i < numbers.Length; i++) numbers[i] = v[i].GetSingle();
                 value = numbers;
+            }
+            else if (mt == typeof(Material[]))
+            {
+                // A renderer's materials: blank materials of the names given.
+                Material[] materials = new Material[v.GetArrayLength()];
+                for (int i = 0; i < materials.Length; i++) materials[i] = new Material((Shader)null) { name = v[i].GetString() };
+                value = materials;
             }
             else if (v.ValueKind == JsonValueKind.Array)
             {
