@@ -10,8 +10,8 @@ namespace Game.Tests
         /// <summary>
         /// Before the fight a Lua script takes the player's first corps off the field, places it by hand at the
         /// empty slot the embattle table gives (WereInFormations, SetEmbattleTable, SetForcesPosition), moves it
-        /// to slot 3 (ReSetForcesPosition, UpdateForcesPosition) and marks that slot (selected, highlight effect); the troop then fights from
-        /// there. The harmless mistakes give nil, false and a zero vector.
+        /// to slot 3 (ReSetForcesPosition, UpdateForcesPosition) and marks that slot (selected, highlight effect);
+        /// the troop then fights from there. The harmless mistakes give nil, false and a zero vector.
         /// </summary>
         [Fact]
         public void ALuaScriptPlacesATroopByHandAndMovesItToAnotherSlot()
