@@ -16,6 +16,9 @@ public class LuaFramework_BattleManagerWrap
 		L.RegFunction("Withdraw_All_War", Withdraw_All_War);
 		L.RegFunction("AddNewTroop", AddNewTroop);
 		L.RegFunction("ShutOut", ShutOut);
+		L.RegFunction("GetGodSkillCutInObject", GetGodSkillCutInObject);
+		L.RegFunction("GetGodSkillObject", GetGodSkillObject);
+		L.RegFunction("PlayCG", PlayCG);
 		L.RegFunction("__eq", op_Equality);
 		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
 		L.EndClass();
@@ -122,6 +125,57 @@ public class LuaFramework_BattleManagerWrap
 			ToLua.CheckArgsCount(L, 1);
 			LuaFramework.BattleManager obj = (LuaFramework.BattleManager)ToLua.CheckObject(L, 1, typeof(LuaFramework.BattleManager));
 			bool o = obj.ShutOut();
+			LuaDLL.lua_pushboolean(L, o);
+			return 1;
+		}
+		catch(Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetGodSkillCutInObject(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			LuaFramework.BattleManager obj = (LuaFramework.BattleManager)ToLua.CheckObject(L, 1, typeof(LuaFramework.BattleManager));
+			UnityEngine.GameObject o = obj.GetGodSkillCutInObject();
+			ToLua.PushSealed(L, o);
+			return 1;
+		}
+		catch(Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetGodSkillObject(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			LuaFramework.BattleManager obj = (LuaFramework.BattleManager)ToLua.CheckObject(L, 1, typeof(LuaFramework.BattleManager));
+			UnityEngine.GameObject o = obj.GetGodSkillObject();
+			ToLua.PushSealed(L, o);
+			return 1;
+		}
+		catch(Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int PlayCG(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			LuaFramework.BattleManager obj = (LuaFramework.BattleManager)ToLua.CheckObject(L, 1, typeof(LuaFramework.BattleManager));
+			bool o = obj.PlayCG();
 			LuaDLL.lua_pushboolean(L, o);
 			return 1;
 		}

@@ -12,6 +12,7 @@ public class UnityEngine_GameObjectWrap
 		L.BeginClass(typeof(UnityEngine.GameObject), typeof(UnityEngine.Object));
 		L.RegFunction("Find", Find);
 		L.RegFunction("GetComponent", GetComponent);
+		L.RegFunction("SetActive", SetActive);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -47,6 +48,23 @@ public class UnityEngine_GameObjectWrap
 			UnityEngine.Component o = obj.GetComponent(arg0);
 			ToLua.Push(L, o);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int SetActive(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UnityEngine.GameObject obj = (UnityEngine.GameObject)ToLua.CheckObject(L, 1, typeof(UnityEngine.GameObject));
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			obj.SetActive(arg0);
+			return 0;
 		}
 		catch (Exception e)
 		{
