@@ -34,23 +34,28 @@ namespace Game.Tests
             Player.Reset();
         }
     
-        // The battle's CG (map 1's cg_gate, pooled by PreLoadBattleGCPrefab): BattleManager.PlayCG shows it and pauses the
-        // fight; its clip's events hand their Lua to LuaManager and, at the clip's end, send the CG back.
+        // The battle's CG (map 1's cg_gate): Lua pools it (BattlePrefabManager.PreLoadBattleGCPrefab) and plays it
+        // (BattleManager.PlayCG), which shows it and pauses the fight; its clip's events hand their Lua to LuaManager and,
+        // at the clip's end, send the CG back; Lua resumes the fight.
         [Fact]
         public void TheBattleCGRunsItsClipEventsAndSendsItselfBack()
         {
             BattleManager bm = EnterBattle(out LuaManager lm);
             BattleCGManager.Instance.m_ConfigManager = bm.m_ConfigManager;                // (the singleton outlives earlier tests' managers)
             BattleCGManager.Instance.InitData(1);                                         // as OnloadingCopyData does for formation 601's map
-            BattlePrefabManager.Instance.PreLoadBattleGCPrefab();
-            Assert.True(bm.PlayCG());
+            Assert.Equal(true, lm.lua.DoString(@"local root = UnityEngine.GameObject.Find('EnvironmentRoot/BattleRoot')
+                LuaFramework.BattlePrefabManager.Instance:PreLoadBattleGCPrefab()
+                return root:GetComponent('BattleManager'):PlayCG()")[0]);
             GameObject cg = BattleCGManager.Instance.mCGPrefabObj;
             Assert.True(cg.activeSelf);
             Assert.True(bm.Pause);
+            Assert.True(bm.battleLogic.Pause);
 
             Player.RunFrames(66);
             Assert.Equal(true, lm.lua.DoString("return BattleCGOver")[0]);
             Assert.True(cg == null || !cg.activeInHierarchy);
+            lm.DoString("UnityEngine.GameObject.Find('EnvironmentRoot/BattleRoot/battlefield'):GetComponent('BattlefieldLogic'):SetPause(false)");
+            Assert.False(bm.battleLogic.Pause);
             lm.Close();
             Player.Reset();
         }
