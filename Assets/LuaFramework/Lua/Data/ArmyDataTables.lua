@@ -85,9 +85,14 @@ NewDataMgr("BaseHeroDataMgr", {
 }, {
     { id = 101, skill = 3001, passiveSkill = 3002, model = "Hero/paladin", robotmodel = "Hero/paladin_ai" },
     { id = 102, skill = 3002, model = "Hero/ranger", robotmodel = "Hero/ranger_ai" },
+    -- A god (push 350): its skill's battle skill is the god skill 70001001; its cut-in, skill object and light
+    -- (resourseN the path, resourseNPerfabs the pool) are blank prefabs.
+    { id = 201, skill = 3010, model = "Hero/paladin", resourse1 = "Prefabs/God/god_cutin", resourse1Perfabs = "god_cutin",
+      resourse2 = "Prefabs/God/god_skill", resourse2Perfabs = "god_skill", resourse3 = "Prefabs/God/god_light", resourse3Perfabs = "god_light" },
 })
 
 NewDataMgr("BaseHeroSkillDataMgr", { benefit = 0, cdt = 0, affectBattle = 0 }, {
     { id = 3001, type = 1, benefit = 1, cdt = 20, affectBattle = 1 },
     { id = 3002, type = 2, benefit = 1, cdt = 0, affectBattle = 1 },
+    { id = 3010, type = 1, benefit = 1, cdt = 0, affectBattle = 70001001 },
 })

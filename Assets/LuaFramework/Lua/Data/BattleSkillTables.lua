@@ -109,6 +109,9 @@ SkillsConfig = {
     -- The hero's thunder (trajectory 1: where it is aimed): scope 2 strikes up to acount foes within radius of that point.
     { uid = 102011, utype = 1, name = "Thunder", atk = 30, harmType = 2, scope = 2, nocuity = 1, impacts = 1, acount = 4, radius = 4, target = 1,
       trajectory = 1 },
+    -- The god's wrath (skill 70001001): the thunder, twice as hard.
+    { uid = 170001, utype = 1, name = "Wrath", atk = 60, harmType = 2, scope = 2, nocuity = 1, impacts = 1, acount = 4, radius = 4, target = 1,
+      trajectory = 1 },
     -- The whirl (skill 1013): a harming hit (impacts 1), harder than a slash.
     { uid = 108001, utype = 1, name = "Whirl", atk = 30, harmType = 2, scope = 1, nocuity = 1, impacts = 1, acount = 1, radius = 2, target = 1 },
 }
@@ -168,6 +171,9 @@ SequenceSkillsConfig = {
     -- 90001030: the own hero's artifact (weapon 103), the same thunder.
     { sid = 90001030, utype = 1, des = "Sky Spear", cd = 3000, cdtype = 6, radius = 4, nocuity = 1, skills_auto_location = 6,
       sequence = { { uid = 102011 } } },
+    -- 70001001: god 201's skill (7xxxxxxx: no cooldown, cast when the hero's energy is full): wrath on the foe troop with the most hp.
+    { sid = 70001001, utype = 1, des = "Wrath", cd = 0, cdtype = 6, radius = 4, nocuity = 1, skills_auto_location = 6,
+      sequence = { { uid = 170001 } } },
     -- 1015: no move type: the caster strikes an enemy within 3 where it stands, held in its skill action 0.3 + 0.6 s.
     { sid = 1015, utype = 1, des = "Stun", cd = 2000, cdtype = 6, actionName = "Skill", radius = 3, nocuity = 1, destinationType = 3,
       actionTime_1 = 0.3, actionTime_2 = 0.6, sequence = { { uid = 101501 } } },
