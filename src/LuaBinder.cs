@@ -11,7 +11,9 @@ public static class LuaBinder
 		AlarmClockItemWrap.Register(L);
 		AlarmClockManagerWrap.Register(L);
 		AnimationEventListenerWrap.Register(L);
+		BattlefieldReportsWrap.Register(L);
 		BuildWrap.Register(L);
+		BuildingManagerWrap.Register(L);
 		CHeroAI_ParmeWrap.Register(L);
 		CorpsModeEventControllerWrap.Register(L);
 		DG_Tweening_Core_ABSSequentiableWrap.Register(L);
@@ -90,6 +92,14 @@ public static class LuaBinder
 		SlgSpriteBehaviourWrap.Register(L);
 		SlgTouchControllerWrap.Register(L);
 		System_Collections_Generic_List_LuaFramework_CorpsDataWrap.Register(L);
+		System_Collections_Generic_Dictionary_int_Reports_SkillsWrap.Register(L);
+		System_Collections_Generic_Dictionary_int_Reports_Skills_EnumeratorWrap.Register(L);
+		System_Collections_Generic_Dictionary_int_UnitPropertyInfoWrap.Register(L);
+		System_Collections_Generic_Dictionary_int_UnitPropertyInfo_EnumeratorWrap.Register(L);
+		System_Collections_Generic_KeyValuePair_int_Reports_SkillsWrap.Register(L);
+		System_Collections_Generic_KeyValuePair_int_UnitPropertyInfoWrap.Register(L);
+		System_Collections_Generic_List_Report_TroopWrap.Register(L);
+		System_Collections_Generic_List_Report_UnitWrap.Register(L);
 		System_Collections_Generic_List_floatWrap.Register(L);
 		System_Collections_Generic_List_intWrap.Register(L);
 		System_Collections_Generic_List_stringWrap.Register(L);
@@ -107,6 +117,7 @@ public static class LuaBinder
 		LuaFramework_BattleManagerWrap.Register(L);
 		LuaFramework_BattlePrefabManagerWrap.Register(L);
 		LuaFramework_BattleReliefTroopsManagerWrap.Register(L);
+		LuaFramework_BattleResourcesManagerWrap.Register(L);
 		LuaFramework_BattleSequenceSkillInfoWrap.Register(L);
 		LuaFramework_BattleSkillsManagerWrap.Register(L);
 		LuaFramework_BattlefieldLogicWrap.Register(L);
