@@ -179,31 +179,97 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The player's footmen alone against formation 601's footmen and archers: the fight runs until
-        /// one side has no unit left, BattleOver ends it with the other camp as the winner, and the
-        /// reports hold the harm each side dealt.
+        /// The player's footmen, archers, swordsmen and crossbowmen against formation 601's footmen and archers (and
+        /// map 1's tower's): the fight runs until one side has no unit left and BattleOver ends it with the other camp,
+        /// the player's, as the winner. A Lua script set the server's random number before the fight; after it, the
+        /// script reads the reports (BattlefieldLogic.m_BattlefieldReports) and sends the result and its check
+        /// string to the server, and walks the unit properties SetWarEnd handed HandleBattleData.
         /// </summary>
         [Fact]
         public void TheFightEndsWithTheCampThatHasUnitsLeftAndTheReportsHoldTheHarmDealt()
         {
             WithBattleHost((lua, keep) =>
             {
-                BattleManager bm = keep(LoadBattle(lua, new[] { 301 }));
-                lua.DoString("function GlobalFunc.GetEmbattleData() return { other = 0, embattlelimitData = { 301 }, embattleData = { 301 } } end");
+                using ServerProcess srv = new ServerProcess();
+                GameObject.Find("GameManager").AddComponent<clientMinaApp>().initMinaClient();
+                Player.RunFrames(1);
+                lua.DoString("Mina.MinaClient.app:ConnectServer('127.0.0.1', " + srv.TcpPort + ")");
+                Assert.True(Player.RunUntil(() => Mina.MinaClient.app.IsConnecting(), 5));
+                lua.DoString("function GlobalFunc.GetEmbattleData() return { other = 0, embattlelimitData = { 301, 302, 305, 304 }, embattleData = { 301, 302, 305, 304 } } end");
+                BattleManager bm = keep(LoadBattle(lua, new[] { 301, 302, 305, 304 }));
                 Assert.True(bm.Attend_Custom_War(1));
                 Player.RunFrames(30);
                 Assert.True(CampHp(bm, 1) > 0 && CampHp(bm, 2) > 0);
+                lua.DoString("LuaFramework.BattleResourcesManager.Instance.ServerRandomNum = 4711");
                 Assert.True(bm.fightStart());
 
                 BattlefieldLogic logic = bm.GetBattlefieldLodgic();
-                Assert.True(RunFramesUntil(() => logic.OverFight, 9000));
-                int winner = logic.FightResult, loser = 3 - winner;
-                Assert.True(winner == 1 || winner == 2);
-                Assert.Equal(0, CampHp(bm, loser));
-                Assert.True(CampHp(bm, winner) > 0);
-                // Harm is counted as the hp change it caused, so a side that dealt harm has a value below 0.
-                Assert.True(logic.m_BattlefieldReports.GetHarmValue(1) < 0);
-                Assert.True(logic.m_BattlefieldReports.GetHarmValue(2) < 0);
+                var units = new System.Collections.Generic.HashSet<(int camp, uint uid)>();     // every unit that fought
+                float start = Time.time;
+                Assert.True(RunFramesUntil(() =>
+                {
+                    foreach (CTroop t in bm.TroopObjDic.Values) foreach (CUnit u in t.UnitsMap.Values) units.Add((t.Camp, u.GetAttributeManager().GetUID()));
+                    return logic.OverFight;
+                }, 9000));
+                float fought = Time.time - start;
+                Assert.Equal(1, logic.FightResult);
+                Assert.Equal(0, CampHp(bm, 2));
+                Assert.True(CampHp(bm, 1) > 0);
+                Player.RunFrames(10);                                                      // BattleOver's reports (0.1 s)
+
+                object[] got = lua.lua.DoString(@"local r = UnityEngine.GameObject.Find('EnvironmentRoot/BattleRoot/battlefield'):GetComponent('BattlefieldLogic').m_BattlefieldReports
+                    local app = UnityEngine.GameObject.Find('GameManager'):GetComponent('clientMinaApp')
+                    app:SetNetPacketCall(function(e, code) if e == 520 then sentResult = code end end)
+                    Mina.MinaClient.app:SendClientCall(520, 'items', r:GetResultItems(), 'pwd', r:GetResultPwdStr())   -- 520: made up, no id in the code
+                    local function skillHarm(c)   -- walks the camp's skill reports
+                      local sum, e = 0, r:GetStatisticalCasualties_Skill(c):GetEnumerator()
+                      while e:MoveNext() do sum = sum + e.Current.Value._harmValue end
+                      return sum
+                    end
+                    local troops = {}
+                    for c = 1, 2 do
+                      local list = r:GetStatisticalCasualties(c)
+                      for i = 0, list.Count - 1 do
+                        local t, hp = list[i], 0
+                        local soldiers = t:getSoldierList()
+                        for j = 0, (soldiers and soldiers.Count or 0) - 1 do hp = hp + soldiers[j]._curHp end
+                        troops[#troops + 1] = string.format('%d:%d:%d:%s:%s', c, t._tid, t._corpsid, tostring(t._destruction), soldiers and hp or '-')
+                      end
+                    end
+                    local props, d = {}, HandleBattleData.lastSoldierPropertyData
+                    local e = d:GetEnumerator()
+                    while e:MoveNext() do
+                      local p = e.Current.Value
+                      props[#props + 1] = string.format('%d:%d:%d', p._camp, e.Current.Key, p._uid)
+                    end
+                    local skills = r:GetStatisticalCasualties_Skill(1)
+                    return r:GetResultItems(), r:GetResultPwdStr(), r:GetTotalTime(),
+                      r:GetHarmValue(1) == skillHarm(1) and r:GetHarmValue(1), r:GetHarmValue(2) == skillHarm(2) and r:GetHarmValue(2),
+                      r:GetBe_Killed_Num(1) .. ',' .. r:GetBe_Killed_Num(2), table.concat(troops, ' '),
+                      skills:ContainsKey(1005) and skills[1005]._useSkillCount, d.Count, table.concat(props, ' '),
+                      r:GetHarmValue_Troop(999) + r:GetKilled_Troop(999) + r:GetLifeTime_Troop(999), r:GetStatisticalCasualties(3) == nil");
+                string items = (string)got[0], pwd = (string)got[1];
+                Assert.Matches(@"^\d+,1$", items);
+                // The check string is SetResultPwd's MD5, made with the number Lua set.
+                int role = AppFacade.Instance.AddManager<RoleDataManager>("RoleDataManager").getRoleData().RoleId;
+                long check = long.Parse(items.Split(',')[0] + "1" + "4711" + role) ^ 90702143304;
+                Assert.Equal(System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(check.ToString()))).ToLowerInvariant(), pwd);
+                Assert.True(System.Math.Abs((double)got[2] - fought) < 0.2, got[2] + " " + fought);
+                // Harm is counted as the hp change it caused, so a side that dealt harm has a value below 0; each
+                // camp's equals what its skills' reports hold.
+                Assert.True((double)got[3] < 0 && (double)got[4] < 0, got[3] + " " + got[4]);
+                // Kills by the camp that lost the units: camp 2 all, camp 1 those not standing.
+                int standing = bm.TroopObjDic.Values.Sum(t => t.UnitsMap.Count);
+                Assert.Equal((units.Count(u => u.camp == 1) - standing) + "," + units.Count(u => u.camp == 2), got[5]);
+                // Camp 1's troops with their soldiers' hp left; camp 2's formation troops wiped out, which the
+                // report keeps without tid (UpdateStatisticalCasualties leaves it unset) or soldiers.
+                Assert.Equal(string.Join(" ", bm.TroopObjDic.Values.OrderBy(t => t.Tid).Select(t => "1:" + t.Tid + ":" + t.CorpsID + ":false:"
+                    + t.UnitsMap.Values.Sum(u => u.GetAttributeManager().GetCurHp()))) + " 2:0:0:true:- 2:0:0:true:-", got[6]);
+                Assert.True((double)got[7] > 0);                                            // the swordsmen's cut, 1005
+                Assert.Equal((double)units.Count, got[8]);
+                Assert.Equal(units.OrderBy(u => u.uid).Select(u => u.camp + ":" + u.uid + ":" + u.uid), ((string)got[9]).Split(' ').OrderBy(p => uint.Parse(p.Split(':')[1])));
+                Assert.Equal(new object[] { 0.0, true }, got.Skip(10));
+                Assert.True(Player.RunUntil(() => lua.lua["sentResult"] != null, 5));      // the server's answer to it
             });
         }
     }
