@@ -197,6 +197,10 @@ namespace Game.Tests
 
             Assert.Equal(307, bm.TroopObjDic.Values.Single().Cid);                         // the raiders
             Deploy(bm, 100000, 1, 305, "CFootman", 1, 12);                                  // a defender far off
+            // What a battle screen reads from Lua: camp 2's buildings' hp (obelisk 3, den 1), all and left.
+            string campHp = "local b = UnityEngine.GameObject.Find('EnvironmentRoot/BattleRoot/battlefield'):GetComponent('BattlefieldLogic').m_BuildingManager "
+                + "return b:GetAllBuildingMaxHp(2), b:GetAllBuildingCurHp(2)";
+            Assert.Equal(new object[] { 4.0, 4.0 }, lm.lua.DoString(campHp));
             Fight(bm);
             int troops = bm.TroopObjDic.Count;
             Debug.unityLogger.logEnabled = Logs;
@@ -208,6 +212,7 @@ namespace Game.Tests
             Assert.Equal(2, bm.battleLogic.FightResult);
             Assert.True(obelisk.GetCurHp() < obelisk.GetMaxHp());
             Assert.Equal(0, den.GetCurHp());
+            Assert.Equal(new object[] { 4.0, (double)(obelisk.GetCurHp() + den.GetCurHp()) }, lm.lua.DoString(campHp));
             Assert.Equal(troops + 1, bm.TroopObjDic.Count);                               // the den's troop
             lm.Close();
             Player.Reset();
