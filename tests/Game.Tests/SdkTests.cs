@@ -52,16 +52,16 @@ namespace Game.Tests
             finally { ScxTestSetSetting("app.version", null); }
         }
 
-        /// <summary>A Lua state bound as LuaManager binds it: the Wraps LuaBinder registers and
+        /// <summary>The game's Lua state, as the start makes it: LuaManager binds the Wraps and
         /// DelegateFactory's conversions of Lua functions.</summary>
         static LuaState NewLua()
         {
-            var lua = new LuaState();
-            LuaBinder.Bind(lua);
-            DelegateFactory.Init();
-            lua.Start();
-            return lua;
+            LuaFramework.LuaManager lm = AppFacade.Instance.AddManager<LuaFramework.LuaManager>(LuaFramework.ManagerName.Lua);
+            lm.InitStart();
+            return lm.lua;
         }
+
+        static void CloseLua() { AppFacade.Instance.GetManager<LuaFramework.LuaManager>(LuaFramework.ManagerName.Lua).Close(); }
 
         [Fact]
         public void ScriptSignsInAsTheConfiguredLocalAccountAndSignsOut()
@@ -87,7 +87,7 @@ namespace Game.Tests
                 Assert.True(Await(() => 0.0.Equals(lua.DoString("return out")[0])));
                 Assert.Equal("", lua.DoString("return account:Id()")[0]);
             }
-            finally { lua.Dispose(); ScxTestSetSetting("account.id", null); ScxTestSetSetting("account.name", null); }
+            finally { CloseLua(); ScxTestSetSetting("account.id", null); ScxTestSetSetting("account.name", null); }
         }
 
         [Fact]
@@ -108,7 +108,7 @@ namespace Game.Tests
                 object[] r = lua.DoString("return login[1], login[2] ~= 0, login[3] ~= '', bind, account:Id()");
                 Assert.Equal(new object[] { (double)ErrorDomain.SDK, true, true, (double)ErrorDomain.SDK, "" }, r);
             }
-            finally { lua.Dispose(); ScxTestSetSetting("account.id", null); }
+            finally { CloseLua(); ScxTestSetSetting("account.id", null); }
         }
 
         [Fact]
@@ -133,7 +133,7 @@ namespace Game.Tests
                 string unpaid = ErrorDomain.SDK + " " + ErrorHttpCode.SDKPurchaseFailed + " true";
                 Assert.Equal(new object[] { unpaid, unpaid }, lua.DoString("return got[1], got[2]"));
             }
-            finally { lua.Dispose(); }
+            finally { CloseLua(); }
         }
 
         [Fact]
