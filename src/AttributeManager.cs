@@ -2464,15 +2464,18 @@ public partial class AttributeManager : MonoBehaviour
     private void GetPrivilegeBuffMagicHarmCoefficient(int sid, CHero sender, ref float harmAdd, ref float harmReduce)
     {
         // The test matches sids from 90000000 to 99999999 and from 70000000 to 79999999. For those
-        // sids hero is dereferenced, so callers must pass one. For other sids both outputs keep
+        // sids the add part needs hero and is skipped when it is null. For other sids both outputs keep
         // whatever the caller set.
         if ((sid / 10000000) * 10000000 == 90000000)
         {
-            harmAdd = BattlePrivilegeBuffManager.Instance.GetPrivailegeBuffValue(BattlePrivilegeBuffType.EArtifactHarmAdd, sender.GetCamp());
+            if (sender != null)
+            {
+                harmAdd = BattlePrivilegeBuffManager.Instance.GetPrivailegeBuffValue(BattlePrivilegeBuffType.EArtifactHarmAdd, sender.GetCamp());
+            }
             harmReduce = BattlePrivilegeBuffManager.Instance.GetPrivailegeBuffValue(BattlePrivilegeBuffType.EArtifactHarmReduce, GetCamp());
 
         }
-        if ((sid / 10000000) * 10000000 == 70000000)
+        if ((sid / 10000000) * 10000000 == 70000000 && sender != null)
         {
             harmAdd = BattlePrivilegeBuffManager.Instance.GetPrivailegeBuffValue(BattlePrivilegeBuffType.EGodSkillHarmAdd, sender.GetCamp());
         }
@@ -2662,7 +2665,7 @@ public partial class AttributeManager : MonoBehaviour
         float _hpOffset = hpOffset;
         if (mUnit.m_sharedUnit != null)
         {
-            float mRatio = (mUnit.m_curHp * 1.0f) / (mUnit.m_maxHp * 1.0f);
+            float mRatio = Mathf.Min(mUnit.m_curHp + _hpOffset, mUnit.m_maxHp * 1.0f) / (mUnit.m_maxHp * 1.0f);
             mUnit.m_sharedUnit.m_curHp = (int)(mUnit.m_sharedUnit.m_maxHp * mRatio);
         }
         if (hpOffset < 0)
@@ -2697,7 +2700,7 @@ public partial class AttributeManager : MonoBehaviour
         mUnit.BFLogic.m_BattlefieldReports.UpdateDefenseValue(mHpReduce, mUnit);
         mUnit.BFLogic.m_BattlefieldReports.UpdateSkillInfo_Camp(sid, mHpReduce, mHpAdd, sender, hero);
 
-        UpdateHpFluctuate(mUnit.m_curHp, mUnit.m_maxHp, mHpReduce, sender);
+        UpdateHpFluctuate(mUnit.m_curHp, mUnit.m_maxHp, hpOffset < 0 ? mHpReduce : mHpAdd, sender);
 
         DamageCallback(sid, hpOffset, sender, hero, nDamageBuffType);
 
