@@ -1715,6 +1715,7 @@ public partial class BattleSkillsLogic
                                 }
                             }
                         }
+                        temp++;
                     }
                 }
             }
@@ -3295,7 +3296,7 @@ public partial class BattleSkillsLogic
 
             case ScopeType.AroundEmbattle:
                 GetAroundEmbattleUnits(ref dictObj, sender);
-                foreach (KeyValuePair<uint, CUnit> pairs in dictObj)
+                foreach (KeyValuePair<uint, CUnit> pairs in new List<KeyValuePair<uint, CUnit>>(dictObj))
                 {
                     CUnit temp = pairs.Value;
                     if (temp == null || temp.UnitIsDead())
@@ -3308,7 +3309,7 @@ public partial class BattleSkillsLogic
 
             case ScopeType.HorizontalEmbattle:
                 GetHorizontalEmbattleUnits(ref dictObj, sender);
-                foreach (KeyValuePair<uint, CUnit> pairs in dictObj)
+                foreach (KeyValuePair<uint, CUnit> pairs in new List<KeyValuePair<uint, CUnit>>(dictObj))
                 {
                     CUnit temp = pairs.Value;
                     if (temp == null || temp.UnitIsDead())
@@ -3321,7 +3322,7 @@ public partial class BattleSkillsLogic
 
             case ScopeType.VerticalEmbattle:
                 GetVerticalEmbattleUnits(ref dictObj, sender);
-                foreach (KeyValuePair<uint, CUnit> pairs in dictObj)
+                foreach (KeyValuePair<uint, CUnit> pairs in new List<KeyValuePair<uint, CUnit>>(dictObj))
                 {
                     CUnit temp = pairs.Value;
                     if (temp == null || temp.UnitIsDead())
@@ -3579,6 +3580,7 @@ public partial class BattleSkillsLogic
                                     AssistFuntion(sender, ref obj, nBattleSkillInfoList[i], targetPositon, nIndex);
                                 }
                             }
+                            temp++;
                         }
                     }
                 }
@@ -3623,11 +3625,13 @@ public partial class BattleSkillsLogic
                         {
                             //伤害队友，伤害自己，伤害对手
                             HarmFunction(sender, ref nUnit, battleSkillInfo, iCommon, targetPositon, nIndex, null, null, null, sattributeDatas);
+                            temp++;
                         }
                         else if (executionMode == Nocuity.Friendly && sender.GetAttributeManager().GetCamp() == nUnit.GetAttributeManager().GetCamp() && nImpacts == Impacts.Assist)
                         {
                             //受益队友，受益自己，不作用于对手
                             AssistFuntion(sender, ref nUnit, battleSkillInfo, targetPositon, nIndex);
+                            temp++;
                         }
                         else if (executionMode == Nocuity.Opposite_Harm_Friendly_Assist_Half)
                         {
@@ -3652,11 +3656,9 @@ public partial class BattleSkillsLogic
                                         }
                                     }
                                 }
+                                temp++;
                             }
                         }
-                        // Only living units use up the _acount budget, and that includes ones that
-                        // match no branch. Dead or null entries do not.
-                        temp++;
                     }
                 }
             }
