@@ -1154,7 +1154,7 @@ public partial class BufferManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// Reverts every entry before returning it, unlike ClearData. The pending removal list is left
+    /// Reverts every revertible entry before returning it, unlike ClearData. The pending removal list is left
     /// as it is.
     /// </summary>
     public void CleanAllAttribute()
@@ -1164,7 +1164,10 @@ public partial class BufferManager : MonoBehaviour
             BattleFightInfo_Attribute child = _attributeList[i];
             if (child != null)
             {
-                UpdateAttribute(ref child, 1, false);
+                if (child._reset == 1)
+                {
+                    UpdateAttribute(ref child, 1, false);
+                }
                 SetAttributeEffect(child, 1);
             }
         }
