@@ -142,8 +142,7 @@ public partial class BuildManager : Manager {
 
     /// <summary>
     /// isMapMove stays set once any mouse motion is seen while the button is held. A release clears
-    /// both flags only if motion was seen, so a tap without motion leaves isButtonDown set until a
-    /// later drag ends.
+    /// both flags.
     /// </summary>
     private void Update()
     {
@@ -152,7 +151,7 @@ public partial class BuildManager : Manager {
         {
             isButtonDown = true;
         }
-        if (Input.GetMouseButtonUp(0) == true && isMapMove == true)
+        if (Input.GetMouseButtonUp(0) == true)
         {
             isButtonDown = false;
             isMapMove = false;
