@@ -332,7 +332,7 @@ public partial class CHero : MonoBehaviour
             // UseGodSkill_Hero.
             Update_Hero_CD_Time(sid, 0f, 0f);
             Update_Hero_CD_Time_Cur(sid, 0f, 0f);
-            mIsNeedCharge = true;
+            mIsNeedCharge = (mGodSkillsChargedData != null);
         }
         return true;
     }
@@ -447,7 +447,7 @@ public partial class CHero : MonoBehaviour
     /// </summary>
     public float GetEnergyProgress()
     {
-        return ((float)mCurEnergy) / (((float)mGodSkillsChargedData.mEnergyMax) * 1f);
+        return (mGodSkillsChargedData == null) ? 0f : ((float)mCurEnergy) / (((float)mGodSkillsChargedData.mEnergyMax) * 1f);
     }
     #endregion
 
@@ -1337,7 +1337,7 @@ public partial class CHero : MonoBehaviour
                         {
                             Vector3 targetPosition = temCUnit.gameObject.transform.position;
                             UpdateGoalInfo(radius, rect, nCamp, targetPosition, nLink);
-                            _dictTroop.Add(tempResult, temCTroop);
+                            _dictTroop[tempResult] = temCTroop;
                         }
                         else
                         {
@@ -2402,14 +2402,15 @@ public partial class CHero : MonoBehaviour
                         {
                             m_battlefieldLogic.m_skillLogic.HarmFunction(null, ref tempCUnit,
                                 battleSkillInfo, false, mouseTargetPos, nIndex, hero: hero);
+                            I++;
                         }
                         else if ((_nocuity == Nocuity.Friendly && _camp == tempCUnit.GetAttributeManager().GetCamp() && _impacts == Impacts.Assist))
                         {
                             m_battlefieldLogic.m_skillLogic.AssistFuntion(null, ref tempCUnit,
                                 battleSkillInfo,
                                 mouseTargetPos, nIndex, hero: hero);
+                            I++;
                         }
-                        I++;
                     }
                 }
             }
@@ -2514,10 +2515,9 @@ public partial class CHero : MonoBehaviour
                 }
             }
             BattleSkillInfo tempSkillInfo = new BattleSkillInfo(battleSkillInfo._sid);
-            // _linkChange is read from _skillsMap, so the chained skill's sid must be an active
-            // skill here.
+            // _linkChange is read from linked skills first, then from _skillsMap.
             m_battleManager.GetBattlefieldLodgic().m_skillLogic.TransformPercentBattleSkillInfo(
-                battleSkillInfo, ref tempSkillInfo, _skillsMap[battleSkillInfo._sid]._linkChange * i);
+                battleSkillInfo, ref tempSkillInfo, (_linkSkillsDic.ContainsKey(battleSkillInfo._sid) ? _linkSkillsDic[battleSkillInfo._sid]._linkChange : _skillsMap[battleSkillInfo._sid]._linkChange) * i);
             Logic_IE(hero, m_linkList[i].gameObject.transform.position, false, tempSkillInfo, nIndex);
         }
     }
