@@ -95,13 +95,13 @@ public partial class CamFollow : MonoBehaviour
         }
         else
         {
-            // Direction comes from begin to end, not from the current position, so a pan that
-            // overshoots the 0.3 square keeps going past the end.
-            Quaternion rotationEnd = Quaternion.LookRotation(CameraEndPos - CameraBeginPos);
-            // 方向向量lookforward,为起点到终点的三维方向向量
+            // Direction comes from the current position to the end, and a step never passes the
+            // end point.
+            Quaternion rotationEnd = Quaternion.LookRotation(CameraEndPos - CurPos);
+            // 方向向量lookforward,为当前位置到终点的三维方向向量
             Vector3 lookforward = rotationEnd * Vector3.forward;
 
-            this.transform.position += lookforward * CameraMoveSpeed * Time.deltaTime;
+            this.transform.position = CurPos + Vector3.ClampMagnitude(lookforward * CameraMoveSpeed * Time.deltaTime, (CameraEndPos - CurPos).magnitude);
         }
 
     }

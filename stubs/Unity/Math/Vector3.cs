@@ -70,6 +70,11 @@ namespace UnityEngine
         }
 
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
+        public static Vector3 ClampMagnitude(Vector3 vector, float maxLength)
+        {
+            float mag = vector.magnitude;
+            return mag > maxLength ? vector * (maxLength / mag) : vector;
+        }
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
