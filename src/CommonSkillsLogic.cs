@@ -291,9 +291,8 @@ public partial class CommonSkillsLogic : MonoBehaviour
             MobilizationData mbd = nMobilization_skill_1[i];
             OnUpdateUnitSkill_By_Mobilization(Camp.Self, ref nTroopDic, ref mbd, ref nMobilization_skill_1_record, nSupportTroop);
         }
-        // Null on purpose, as in the single-troop overload: enemy grants are applied but not
-        // recorded.
-        Dictionary<uint, List<MobilizationData>> nMobilization_skill_1_record_enemy = null;
+        // Enemy grants share the same record, so the refresh above strips them as well.
+        Dictionary<uint, List<MobilizationData>> nMobilization_skill_1_record_enemy = nMobilization_skill_1_record;
         for (int i = 0; i < nMobilization_skill_2.Count; i++)
         {
             MobilizationData mbd = nMobilization_skill_2[i];
@@ -318,6 +317,13 @@ public partial class CommonSkillsLogic : MonoBehaviour
         if (nSupportTroop && nMobilizationData._assignmented_by_fighting <= 0)
         {
             return;
+        }
+        // Each side's skills go only to a troop whose units belong to that side's camp.
+        foreach (KeyValuePair<uint, CUnit> pair in nTroops.UnitsMap)
+        {
+            if (pair.Value.GetAttributeManager().GetCamp() != (int)nCamp)
+                return;
+            break;
         }
         DesType curNodeType = (DesType)(nMobilizationData._skills_auto_location);
         switch (curNodeType)
@@ -1029,7 +1035,7 @@ public partial class CommonSkillsLogic : MonoBehaviour
             // The effect for each sub-skill is delayed by its index times the interval, plus the
             // logic delay. With an interval of 0.5 and a delay of 0.2, sub-skills start at 0.2,
             // 0.7 and 1.2 seconds. Only indices up to _sEffectTime play their visual effect.
-            StartCoroutine(UseSkill__Base_IE(m_SelectObj, nCamp, battleSkillInfo, GetGoldPos(goldPos, battleSkillInfo._isBehined, nCamp), i * _intervalTime + _Delay_Logic, i, i <= _sEffectTime ? true : false));
+            StartCoroutine(UseSkill__Base_IE(new List<CUnit>(m_SelectObj), nCamp, battleSkillInfo, GetGoldPos(goldPos, battleSkillInfo._isBehined, nCamp), i * _intervalTime + _Delay_Logic, i, i <= _sEffectTime ? true : false));
         }
 
         // The hero camera shake runs only for a shake strength of at least 1, after the logic
