@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using LuaFramework;
 using LuaInterface;
 using LitJson;
@@ -817,27 +818,27 @@ public partial class CopyMapManager : MonoBehaviour
                 JsonData rotData = jsonObj["rotation"];
 
                 lightTrans.position = new Vector3(
-                float.Parse((string)posData[0]["x"]),
-                float.Parse((string)posData[0]["y"]),
-                float.Parse((string)posData[0]["z"])
+                float.Parse((string)posData[0]["x"], CultureInfo.InvariantCulture),
+                float.Parse((string)posData[0]["y"], CultureInfo.InvariantCulture),
+                float.Parse((string)posData[0]["z"], CultureInfo.InvariantCulture)
                 );
 
                 lightTrans.rotation = Quaternion.Euler(
-                float.Parse((string)rotData[0]["x"]),
-                float.Parse((string)rotData[0]["y"]),
-                float.Parse((string)rotData[0]["z"])
+                float.Parse((string)rotData[0]["x"], CultureInfo.InvariantCulture),
+                float.Parse((string)rotData[0]["y"], CultureInfo.InvariantCulture),
+                float.Parse((string)rotData[0]["z"], CultureInfo.InvariantCulture)
                 );
 
                 JsonData colData = jsonObj["color"];
                 Light light = lightTrans.GetComponent<Light>();
                 light.color = new Color(
-                    float.Parse((string)colData[0]["r"]),
-                    float.Parse((string)colData[0]["g"]),
-                    float.Parse((string)colData[0]["b"]),
-                    float.Parse((string)colData[0]["a"])
+                    float.Parse((string)colData[0]["r"], CultureInfo.InvariantCulture),
+                    float.Parse((string)colData[0]["g"], CultureInfo.InvariantCulture),
+                    float.Parse((string)colData[0]["b"], CultureInfo.InvariantCulture),
+                    float.Parse((string)colData[0]["a"], CultureInfo.InvariantCulture)
                     );
-                light.intensity = float.Parse((string)jsonObj["intensity"]);
-                light.bounceIntensity = float.Parse((string)jsonObj["bounceIntensity"]);
+                light.intensity = float.Parse((string)jsonObj["intensity"], CultureInfo.InvariantCulture);
+                light.bounceIntensity = float.Parse((string)jsonObj["bounceIntensity"], CultureInfo.InvariantCulture);
             }
         }
 
@@ -895,13 +896,12 @@ public partial class CopyMapManager : MonoBehaviour
             {
                 int x;
                 Vector3 tPos = child.transform.localPosition;
-                // Parses the float's text as an int, so a terrain at a fractional local position
-                // such as 12.5 throws FormatException. Only whole-number terrain positions load.
-                x = int.Parse(tPos.x.ToString());
+                // Truncates the local position to an int, so a terrain at 12.5 counts as 12.
+                x = (int)tPos.x;
                 int y = 0;
                 int z;
                 Vector3 tPos2 = child.transform.localPosition;
-                z = int.Parse(tPos2.z.ToString());
+                z = (int)tPos2.z;
 
                 //判断地图的X轴最大值
                 if (mapRange_x < x + child.terrainData.size.x)
@@ -942,7 +942,7 @@ public partial class CopyMapManager : MonoBehaviour
 
     /// <summary>
     /// Reads the first element of each array. All values are strings parsed with float.Parse under
-    /// the current culture.
+    /// the invariant culture.
     /// </summary>
     void ReadJsonObj(JsonData data, ref Vector3 pos, ref Vector3 rot, ref Vector3 sca)
     {
@@ -950,17 +950,17 @@ public partial class CopyMapManager : MonoBehaviour
         JsonData rotData = data["rotation"];
         JsonData scaData = data["scale"];
 
-        pos.x = float.Parse((string)posData[0]["x"]);
-        pos.y = float.Parse((string)posData[0]["y"]);
-        pos.z = float.Parse((string)posData[0]["z"]);
+        pos.x = float.Parse((string)posData[0]["x"], CultureInfo.InvariantCulture);
+        pos.y = float.Parse((string)posData[0]["y"], CultureInfo.InvariantCulture);
+        pos.z = float.Parse((string)posData[0]["z"], CultureInfo.InvariantCulture);
 
-        rot.x = float.Parse((string)rotData[0]["x"]);
-        rot.y = float.Parse((string)rotData[0]["y"]);
-        rot.z = float.Parse((string)rotData[0]["z"]);
+        rot.x = float.Parse((string)rotData[0]["x"], CultureInfo.InvariantCulture);
+        rot.y = float.Parse((string)rotData[0]["y"], CultureInfo.InvariantCulture);
+        rot.z = float.Parse((string)rotData[0]["z"], CultureInfo.InvariantCulture);
 
-        sca.x = float.Parse((string)scaData[0]["x"]);
-        sca.y = float.Parse((string)scaData[0]["y"]);
-        sca.z = float.Parse((string)scaData[0]["z"]);
+        sca.x = float.Parse((string)scaData[0]["x"], CultureInfo.InvariantCulture);
+        sca.y = float.Parse((string)scaData[0]["y"], CultureInfo.InvariantCulture);
+        sca.z = float.Parse((string)scaData[0]["z"], CultureInfo.InvariantCulture);
     }
 
     public bool AddFx(string fxPath, string name, Vector3 pos)
