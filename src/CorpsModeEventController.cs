@@ -4,7 +4,7 @@ using UnityEngine;
 /// Parents spawned effects under this unit so they follow it, and so DestroyChildEffects can remove
 /// them.
 /// </summary>
-public class CorpsModeEventController : MonoBehaviour {
+public partial class CorpsModeEventController : MonoBehaviour {
 
     public void DestroyChildEffects() {
         // コルーチン停止
