@@ -28,9 +28,9 @@ public partial class CorpsModeEventController : MonoBehaviour {
         //获取初始状态下的动画命令 （注：只有置于某个角色预制体根节点下方的特效才会受控制）
         if (mAnimator != null)
         {
-            // Layer 0 must be playing a clip at Awake, since taking [0] of an empty clip list
-            // throws.
-            mInitAnimationName = mAnimator.GetCurrentAnimatorClipInfo(0)[0].clip.name;
+            // Layer 0 may report no clip at Awake; the initial name then stays empty.
+            AnimatorClipInfo[] clipInfos = mAnimator.GetCurrentAnimatorClipInfo(0);
+            mInitAnimationName = clipInfos.Length > 0 ? clipInfos[0].clip.name : string.Empty;
         }
     }
 
