@@ -102,7 +102,13 @@ public class DeviceUtil
                 Debug.Log("Type = " + adapter.NetworkInterfaceType.ToString());
                 Debug.Log("Mac地址 = " + adapter.GetPhysicalAddress().ToString());
                 Debug.Log("------------------------------------------------");
-                macAddress = adapter.GetPhysicalAddress().ToString();
+                string mac = adapter.GetPhysicalAddress().ToString();
+                if (string.IsNullOrEmpty(macAddress) && !string.IsNullOrEmpty(mac)
+                    && adapter.NetworkInterfaceType != NetworkInterfaceType.Loopback
+                    && adapter.NetworkInterfaceType != NetworkInterfaceType.Tunnel)
+                {
+                    macAddress = mac;
+                }
             }
             return macAddress;
         }
