@@ -7,6 +7,7 @@ public partial class Ex3DHolder : GComponent
 {
     GGraph holder;
     bool isListModel = false;//是否是在列表中的模型
+    SwipeGesture m_swipeGesture;
 
     public bool CanRotation;
 
@@ -100,8 +101,11 @@ public partial class Ex3DHolder : GComponent
         holder.SetNativeObject(wrapper);
         this.InvalidateBatchingState();
         
-        SwipeGesture sg = new SwipeGesture(this);
-        sg.onMove.Set(OnSwipeMove);
+        if (m_swipeGesture == null)
+        {
+            m_swipeGesture = new SwipeGesture(this);
+            m_swipeGesture.onMove.Set(OnSwipeMove);
+        }
     }
 
     //直接传预制体
@@ -119,8 +123,11 @@ public partial class Ex3DHolder : GComponent
         holder.SetNativeObject(wrapper);
         this.InvalidateBatchingState();
 
-        SwipeGesture sg = new SwipeGesture(this);
-        sg.onMove.Set(OnSwipeMove);
+        if (m_swipeGesture == null)
+        {
+            m_swipeGesture = new SwipeGesture(this);
+            m_swipeGesture.onMove.Set(OnSwipeMove);
+        }
     }
 
     /// <summary>
