@@ -904,7 +904,9 @@ public partial class InitiativenessManager : MonoBehaviour {
             BattleSequenceSkillInfo nBattleSequenceSkillInfo = _skillsMap[sid];
             //CD修正
             int cdtype = nBattleSequenceSkillInfo._cdtype;
-            if (_skillsCDMap.ContainsKey(cdtype))
+            cdtype = cdtype == 6 ? sid : cdtype;
+            bool tShared = _skillsMap.Any(p => p.Key != sid && (p.Value._cdtype == 6 ? p.Key : p.Value._cdtype) == cdtype);
+            if (!tShared && _skillsCDMap.ContainsKey(cdtype))
             {
                 CDStruct nCDStruct = _skillsCDMap[cdtype];
                 _skillsCDMap.Remove(cdtype);
