@@ -5,6 +5,7 @@ using System.Linq;
 using UnityEngine;
 public partial class LoomManager : Manager
 {
+    private volatile float _frameTime;
     public LoomManager()
     {
         maxThreads = 8;
@@ -22,13 +23,13 @@ public partial class LoomManager : Manager
     }
     public  void QueueOnMainThread(Action action, float time)
     {
-        // A nonzero delay goes to the timed list, due at Time.time plus the delay. Zero runs on
+        // A nonzero delay goes to the timed list, due at the last frame's Time.time plus the delay. Zero runs on
         // the next Update.
         if (time != 0)
         {
             lock (_delayed)
             {
-                _delayed.Add(new DelayedQueueItem { time = Time.time + time, action = action });
+                _delayed.Add(new DelayedQueueItem { time = _frameTime + time, action = action });
             }
         }
         else
@@ -76,6 +77,7 @@ public partial class LoomManager : Manager
 	*/
     void Update()
     {
+        _frameTime = Time.time;
         // Copied and cleared under the lock, then run outside it. An action that queues more work
         // runs next frame.
         lock (_actions)
@@ -86,7 +88,14 @@ public partial class LoomManager : Manager
         }
         foreach (var a in _currentActions)
         {
-            a();
+            try
+            {
+                a();
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
         }
         // Due items are removed while the lock is held and run after it is released.
         lock (_delayed)
@@ -98,7 +107,14 @@ public partial class LoomManager : Manager
         }
         foreach (var delayed in _currentDelayed)
         {
-            delayed.action();
+            try
+            {
+                delayed.action();
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
         }
     }
 }
