@@ -214,6 +214,16 @@ namespace LuaFramework
             this._conditionAttributeid = 0;
             this._conditionSequelaeid = 0;
             this._conditionSid = 0;
+            this._conditionTarget = 0;
+            this._needIdentifiers = 0;
+            this._needMainTarget = 0;
+            this._needSender = 0;
+            this._conditionLayers = 0;
+            this._harmMultipleRateByLayers = 0;
+            this._conditionUid = 0;
+            this._conditionBuffType = 0;
+            this._conditionsBuffCategory = 0;
+            this._probability = 0f;
             this._additionalDamagePercent_Phy = 0.0f;
             this._additionalDamagePercent_Mag = 0.0f;
             this._armorBreakValue = 0.0f;
