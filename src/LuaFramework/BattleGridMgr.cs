@@ -156,11 +156,10 @@ namespace LuaFramework
             TransformCoordinateX(ref posX);
             TransformCoordinateY(ref posY);
 
-            // Removal recomputes the cell from the current position, not from the stored grid
-            // index. If the unit moved since the last Update, this looks in a different cell than
-            // the one holding it.
-            uint xIndex = (uint)(posX / (float)m_cellXLen);
-            uint yIndex = (uint)(posY / (float)m_cellYLen);
+            // Removal uses the grid index stored at the last insert or Update, which names the
+            // cell holding the unit even if it has moved since.
+            uint xIndex = p.GetAttributeManager().GetGridIndexX();
+            uint yIndex = p.GetAttributeManager().GetGridIndexY();
 
             if (!ValidIndex(xIndex, yIndex))
             {
@@ -467,7 +466,7 @@ namespace LuaFramework
                 // The formula |(k1 - k2) / (1 + k1·k2)| is the tangent of the angle between two
                 // lines, which Atan turns into degrees. Example: slopes 1 and 0 give tan 1, which
                 // is 45°.
-                float angle = Mathf.Abs(m_lineSlopeList[i] - unitFliplineAngle) / Mathf.Abs(1 + m_lineSlopeList[i] * unitFliplineAngle);
+                float angle = TanBetweenSlopes(m_lineSlopeList[i], unitFliplineAngle);
 
                 float angle1 = Mathf.Atan(angle) * 180 / Mathf.PI;
                 // PI / (180 / angle1) converts degrees back to radians. The cosine times the
@@ -629,7 +628,7 @@ namespace LuaFramework
                 }
 
                 float tempVectorDistance = Vector2.Distance(vec, m_pointsList[i]);
-                float angle = Mathf.Abs(m_lineSlopeList[i] - unitFliplineAngle) / Mathf.Abs(1 + m_lineSlopeList[i] * unitFliplineAngle);
+                float angle = TanBetweenSlopes(m_lineSlopeList[i], unitFliplineAngle);
 
                 float angle1 = Mathf.Atan(angle) * 180 / Mathf.PI;
                 float adjoin = Mathf.Cos(Mathf.PI / (180 / angle1)) * tempVectorDistance; // 邻边
@@ -849,7 +848,7 @@ namespace LuaFramework
                             }
 
                             float tempVectorDistance = Vector2.Distance(tempVec, m_pointsList[i]);
-                            float angle = Mathf.Abs(m_lineSlopeList[i] - unitFliplineAngle) / Mathf.Abs(1 + m_lineSlopeList[i] * unitFliplineAngle);
+                            float angle = TanBetweenSlopes(m_lineSlopeList[i], unitFliplineAngle);
 
                             float angle1 = Mathf.Atan(angle) * 180 / Mathf.PI;
                             float adjoin = Mathf.Cos(Mathf.PI / (180 / angle1)) * tempVectorDistance; // 邻边
@@ -1084,7 +1083,7 @@ namespace LuaFramework
                             }
 
                             float tempVectorDistance = Vector2.Distance(tempVec, m_pointsList[i]);
-                            float angle = Mathf.Abs(m_lineSlopeList[i] - unitFliplineAngle) / Mathf.Abs(1 + m_lineSlopeList[i] * unitFliplineAngle);
+                            float angle = TanBetweenSlopes(m_lineSlopeList[i], unitFliplineAngle);
 
                             float angle1 = Mathf.Atan(angle) * 180 / Mathf.PI;
                             float adjoin = Mathf.Cos(Mathf.PI / (180 / angle1)) * tempVectorDistance; // 邻边
@@ -1633,6 +1632,23 @@ namespace LuaFramework
             m_RangeRandomList[nTempIndex].Clear();
 
             return true;
+        }
+
+        private static float TanBetweenSlopes(float k1, float k2)
+        {
+            if (float.IsInfinity(k1) && float.IsInfinity(k2))
+            {
+                return 0;
+            }
+            if (float.IsInfinity(k1))
+            {
+                return 1 / Mathf.Abs(k2);
+            }
+            if (float.IsInfinity(k2))
+            {
+                return 1 / Mathf.Abs(k1);
+            }
+            return Mathf.Abs(k1 - k2) / Mathf.Abs(1 + k1 * k2);
         }
 
         /// <summary>
