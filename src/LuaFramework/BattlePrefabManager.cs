@@ -1552,6 +1552,13 @@ namespace LuaFramework
             PreloadCorpsDataExtRes(null, ELOADINGTYPE.ELoadingTypeCount);
             PreaLoadWeaponAndGodRes(null, ELOADINGTYPE.ELoadingTypeCount);
 			
+			mPreaLoadABPathList.Clear();
+			mPreaLoadABPathList.AddRange(m_SelfUnitABPathList);
+			mPreaLoadABPathList.AddRange(m_SelfSkillsABPathList);
+			mPreaLoadABPathList.AddRange(m_EnemyUnitABPathList);
+			mPreaLoadABPathList.AddRange(m_EnemySkillsABPathList);
+			mPreaLoadABPathList.AddRange(m_CorpsExtABPathList);
+			mPreaLoadABPathList.AddRange(m_WeaponGodSkillsABPathList);
 			PreLoadBattlABRes(mPreaLoadABPathList, nPreLoadingDic, nLoadingType);
             
 		}
