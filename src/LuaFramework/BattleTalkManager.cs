@@ -21,7 +21,11 @@ namespace LuaFramework
 
         void OnDestroy()
         {
-
+            BattleEventsLister.Instance.UnRegisterEventsCallback(BattleEventsEnum.EUnitHpChange, mUnitHpLister);
+            BattleEventsLister.Instance.UnRegisterEventsCallback(BattleEventsEnum.ETroopDead, mRemainingTroopLister);
+            BattleEventsLister.Instance.UnRegisterEventsCallback(BattleEventsEnum.EKillUnit, mKillUnitLister);
+            BattleEventsLister.Instance.UnRegisterEventsCallback(BattleEventsEnum.EUnitUseSkill, mUnitUseSkillLister);
+            BattleEventsLister.Instance.UnRegisterEventsCallback(BattleEventsEnum.EKillTroop, mUnitKillTroopLister);
         }
         // Update is called once per frame
         void Update()
