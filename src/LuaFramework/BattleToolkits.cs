@@ -604,10 +604,8 @@ namespace LuaFramework
                         {
                             continue;
                         }
-                        // Once nFilteredTid is non-zero this test depends only on that id, so
-                        // while it sits in nFilteredTroopDic every troop of the camp is skipped
-                        // and tid stays 0.
-                        if (nFilteredTid != 0 && nFilteredTroopDic.ContainsKey(nFilteredTid))
+                        // A non-zero nFilteredTid skips only the troop with that id.
+                        if (nFilteredTid != 0 && data.Tid == nFilteredTid)
                         {
                             continue;
                         }
