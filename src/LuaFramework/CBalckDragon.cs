@@ -179,6 +179,9 @@ namespace LuaFramework
         }
 
         //普攻回调
+        // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+        private BattleSkillInfo m_curHitSkillInfo;
+
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
             //播放动作完成 播放特效
@@ -189,6 +192,10 @@ namespace LuaFramework
             List<BattleSkillInfo> _battleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < _battleSkillInfoVec.Count; i++)
             {
+                if (m_curHitSkillInfo != null && _battleSkillInfoVec[i] != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                 if (_battleSkillInfoVec[i]._scope == (int)ScopeType.Single || _battleSkillInfoVec[i]._scope == (int)ScopeType.ContinuousMove)
                 {
                     m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, _battleSkillInfoVec[i], true, targetPosition);
@@ -378,9 +385,10 @@ namespace LuaFramework
             }
 
             // A unit that cannot move can still cast a forced-conjure skill or a summon skill. The
-            // summon check indexes the skills map directly, so it assumes _sid is present there.
+            // summon check reads the common addition skill when _sid is absent from the skills map.
             if (Unmovable() && !GetInitiativenessManager().ForceConjure(_sid)
-                && GetInitiativenessManager().GetSkillsMap()[_sid]._utype != (int)SkillsType.Summon_Skill)
+                && (!iHave ? GetInitiativenessManager().GetCommonSkill_Addition()._utype :
+                GetInitiativenessManager().GetSkillsMap()[_sid]._utype) != (int)SkillsType.Summon_Skill)
             {
                 return false;
             }
@@ -449,8 +457,16 @@ namespace LuaFramework
                 // method still returns true.
                 if ((struct_1 != null && struct_1.curTime <= 0) || cd_type == 0)
                 {
-                    // Only the newest cast's coroutines are kept for BreakInSkill. Coroutines from
-                    // an earlier cast are forgotten here, not stopped.
+                    // Only the newest cast's coroutines are kept for BreakInSkill. A cast forced over
+                    // a skill still playing stops that skill's coroutines first, so its end callback
+                    // cannot clear iActionSkilling mid-cast; otherwise they are forgotten, not stopped.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
                     if (utype == SkillsType.Initiative_Addition)
                     {
@@ -1138,6 +1154,7 @@ namespace LuaFramework
                             // queued.
                             if (hiter_0._additionID < 0)
                             {
+                                m_curHitSkillInfo = hiter_0._battleSkillInfo;
                                 AttackCallBack_IE(ref hiter_0._hiter, hiter_0._hiter.gameObject.transform.position);
                             }
                             else
