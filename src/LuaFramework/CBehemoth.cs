@@ -466,6 +466,15 @@ namespace LuaFramework {
                 // expired) or no cooldown.
                 if (info != null && info.curTime <= 0 || cdtype == 0)
                 {
+                    // A cast forced over a skill still playing stops that skill's coroutines first,
+                    // so its end callback cannot clear iActionSkilling mid-cast.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
 
                     float actionSpeed = 0;
@@ -873,6 +882,7 @@ namespace LuaFramework {
             }
 
             string nShakeSkill = nAnimationEvent.stringParameter;
+            int skillKey = animationTime;
             bool iAddition = false;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(animationTime))
             {
@@ -880,16 +890,17 @@ namespace LuaFramework {
             }
             if (!iAddition)
             {
-                // int.Parse throws if the string parameter is not numeric, so such events must
-                // carry a number here.
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(nShakeSkill)))
+                // A string parameter that is not numeric is treated as no match.
+                int nShakeSid;
+                if (int.TryParse(nShakeSkill, out nShakeSid) && GetInitiativenessManager().GetSkillsMap().ContainsKey(nShakeSid))
                 {
                     iAddition = true;
+                    skillKey = nShakeSid;
                 }
             }
 
-            float shake = iAddition ? GetInitiativenessManager().GetSkillsMapContainsKey(animationTime)._shake : GetInitiativenessManager().GetCommonSkill_Addition()._shake;
-            float delay_shakeTime = iAddition ? GetInitiativenessManager().GetSkillsMapContainsKey(animationTime)._delay_shakeTime : GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
+            float shake = iAddition ? GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._shake : GetInitiativenessManager().GetCommonSkill_Addition()._shake;
+            float delay_shakeTime = iAddition ? GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._delay_shakeTime : GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
 
             // Only a leader (leader value of 1 or more) shakes the camera, and only with a shake
             // of at least 1.
@@ -954,6 +965,7 @@ namespace LuaFramework {
                             // A negative addition id is a plain attack resolved against the
                             // target's current position. Otherwise the common addition skill is
                             // cast.
+                            m_curHitSkillInfo = nObject._battleSkillInfo;
                             AttackCallBack_IE(ref nObject._hiter, nObject._hiter.gameObject.transform.position);
                         }
                         else
@@ -1018,6 +1030,9 @@ namespace LuaFramework {
             }
         }
 
+        // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+        private BattleSkillInfo m_curHitSkillInfo;
+
         void AttackCallBack_IE(ref CUnit nUnit,Vector3 targetPosition)
         {
             //释放技能判定
@@ -1029,6 +1044,10 @@ namespace LuaFramework {
             List<BattleSkillInfo> skills = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < skills.Count; i++)
             {
+                if (m_curHitSkillInfo != null && skills[i] != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                 //原地sid，原地群体伤害技能
                 if (skills[i]._scope == (int)ScopeType.Self || skills[i]._scope == (int)ScopeType.Self_Move)
                 {
