@@ -378,8 +378,16 @@ namespace LuaFramework
 				// true.
 				if ((cdstruct != null && cdstruct.curTime <= 0) || num2 == 0)
 				{
-					// Clearing only drops the handles; it does not stop them. Coroutines from an
-					// earlier cast keep running and can no longer be stopped by BreakInSkill.
+					// A cast forced over a skill still playing stops that skill's coroutines first,
+					// so its end callback cannot clear iActionSkilling mid-cast. Otherwise clearing
+					// only drops the handles: a finished cast's late hits keep running.
+					if (this.iActionSkilling)
+					{
+						for (int c = 0; c < this.m_skillHiteList.Count; c++)
+						{
+							base.StopCoroutine(this.m_skillHiteList[c]);
+						}
+					}
 					this.m_skillHiteList.Clear();
 					if (skillsType == SkillsType.Initiative_Addition)
 					{
@@ -741,15 +749,18 @@ namespace LuaFramework
 			{
 				flag = true;
 			}
-			// int.Parse throws if the string parameter is not numeric. It is reached only when the
-			// int parameter is not a known skill. Even when this check matches, the shake values
-			// below are still looked up by intParameter.
-			if (!flag && base.GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(stringParameter)))
+			// The string parameter is read only when the int parameter is not a known skill; a
+			// string that is not numeric is no match. When this check matches, the shake values
+			// below are looked up by the skill the string parameter names.
+			int skillKey = intParameter;
+			int stringSid;
+			if (!flag && int.TryParse(stringParameter, out stringSid) && base.GetInitiativenessManager().GetSkillsMap().ContainsKey(stringSid))
 			{
 				flag = true;
+				skillKey = stringSid;
 			}
-			float shake = (!flag) ? base.GetInitiativenessManager().GetCommonSkill_Addition()._shake : base.GetInitiativenessManager().GetSkillsMapContainsKey(intParameter)._shake;
-			float delay_shakeTime = (!flag) ? base.GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : base.GetInitiativenessManager().GetSkillsMapContainsKey(intParameter)._delay_shakeTime;
+			float shake = (!flag) ? base.GetInitiativenessManager().GetCommonSkill_Addition()._shake : base.GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._shake;
+			float delay_shakeTime = (!flag) ? base.GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : base.GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._delay_shakeTime;
 			// Camera shake is applied only for shake >= 1 and for a leader unit.
 			if (shake >= 1f && base.GetAttributeManager().GetLeader() >= 1)
 			{
@@ -803,6 +814,7 @@ namespace LuaFramework
 						// cancelled.
 						if (hiter2._additionID < 0)
 						{
+							this.m_curHitSkillInfo = hiter2._battleSkillInfo;
 							this.AttackCallBack_IE(ref hiter2._hiter, hiter2._hiter.gameObject.transform.position);
 						}
 						else
@@ -857,6 +869,9 @@ namespace LuaFramework
 			}
 		}
 
+		// The landing hit's entry of the common skill; each queued hit applies only its own entry.
+		private BattleSkillInfo m_curHitSkillInfo;
+
 		private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
 		{
 			if (!base.GetInitiativenessManager().IsInitiativenessExist())
@@ -866,6 +881,10 @@ namespace LuaFramework
 			List<BattleSkillInfo> battleSkillInfoVec = base.GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
 			for (int i = 0; i < battleSkillInfoVec.Count; i++)
 			{
+				if (this.m_curHitSkillInfo != null && battleSkillInfoVec[i] != this.m_curHitSkillInfo)
+				{
+					continue;
+				}
 				if (battleSkillInfoVec[i]._scope == 1 || battleSkillInfoVec[i]._scope == 8)
 				{
 					this.m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, battleSkillInfoVec[i], true, targetPosition, 0, null, null, null, null);
