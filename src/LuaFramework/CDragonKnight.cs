@@ -229,12 +229,16 @@ namespace LuaFramework
 
         #region 技能
 
+        // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+        private BattleSkillInfo m_curHitSkillInfo;
+
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
             if (!GetInitiativenessManager().IsInitiativenessExist()) return;
             List<BattleSkillInfo> battleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < battleSkillInfoVec.Count; i++)
             {
+                if (m_curHitSkillInfo != null && battleSkillInfoVec[i] != m_curHitSkillInfo) continue;
                 if (battleSkillInfoVec[i]._scope == (int)ScopeType.Single || battleSkillInfoVec[i]._scope == (int)ScopeType.MultipleSingle)
                     m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction( this, ref nUnit, battleSkillInfoVec[i], true, targetPosition, 0, null, null, null, null);
                 else
@@ -414,9 +418,14 @@ namespace LuaFramework
                 if( containsKey ) { cdstruct = GetInitiativenessManager().GetSkillsCDMap()[cdtype]; }
                 if ( ( cdstruct != null && cdstruct.curTime <= 0 ) || cdtype == 0 )
                 {
-                    // Only the newest cast's coroutines are tracked for interruption. Coroutines
-                    // from an earlier cast stay running but can no longer be stopped by
-                    // BreakInSkill.
+                    // Only the newest cast's coroutines are tracked for interruption. A cast forced
+                    // over a skill still playing stops that skill's coroutines first, so its end
+                    // callback cannot clear iActionSkilling mid-cast; coroutines of a finished
+                    // cast stay running but can no longer be stopped by BreakInSkill.
+                    if ( iActionSkilling )
+                    {
+                        for ( int c = 0; c < m_skillHiteList.Count; c++ ) { StopCoroutine( m_skillHiteList[c] ); }
+                    }
                     m_skillHiteList.Clear();
 
                     // Addition skills are paced by attack speed, so all of their timings are
@@ -827,6 +836,16 @@ namespace LuaFramework
             CUnit m_CUnit = this;
             base.UpdateSenderStatus(victim);
             BattleSequenceSkillInfo_Pas _skillInfo_pas = GetPassivenessManager().PassivityContainsKey(m_ResurgenceFunction);
+            // A death-strike passive apart from the revival passive is searched on its own.
+            BattleSequenceSkillInfo_Pas _impactInfo_pas = GetPassivenessManager().PassivityContainsKey(m_IMPACTFunction);
+            if (_impactInfo_pas != null && _impactInfo_pas != _skillInfo_pas)
+            {
+                for (int i = 0; i < _impactInfo_pas._passiveResultsList.Count; i++)
+                {
+                    if (_impactInfo_pas._passiveResultsList[i]._rid == m_passPassiveIMPACT_rid)
+                        StartCoroutine( UnitDeadSkill( victim, _impactInfo_pas._passiveResultsList[i]._uidExtData, 2.0f ));
+                }
+            }
             if (_skillInfo_pas == null) return;
             for (int i = 0; i < _skillInfo_pas._passiveResultsList.Count; i++)
             {
@@ -1155,16 +1174,17 @@ namespace LuaFramework
             if( sid <= 0 ) return;
             string nEventNameStr = nAnimationEvent.stringParameter;
             bool iexit = false;
+            int skillKey = sid;
             if( GetInitiativenessManager().GetSkillsMap().ContainsKey( sid ) )
             {
                 iexit = true;
             }
-            else if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(nEventNameStr)))
+            else if (int.TryParse(nEventNameStr, out skillKey) && GetInitiativenessManager().GetSkillsMap().ContainsKey(skillKey))
             {
                 iexit = true;
             }
-            float baseShake = !iexit ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMap()[sid]._shake;
-            float delayShake = !iexit ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMap()[sid]._delay_shakeTime;
+            float baseShake = !iexit ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMap()[skillKey]._shake;
+            float delayShake = !iexit ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMap()[skillKey]._delay_shakeTime;
             // The camera shakes only for strengths of 1 or more, and only for leader units.
             if (baseShake >= 1 && GetAttributeManager().GetLeader() >= 1)
             {
@@ -1218,6 +1238,7 @@ namespace LuaFramework
                         // through UseSkill_Unit.
                         if( nHiter._additionID < 0 )
                         {
+                            m_curHitSkillInfo = nHiter._battleSkillInfo;
                             AttackCallBack_IE( ref nHiter._hiter, nHiter._hiter.gameObject.transform.position );
                         }
                         else
@@ -1487,7 +1508,7 @@ namespace LuaFramework
 
         public override bool SuddenStrikeCallbackFaile(int _sid, CUnit nCUnit, Vector3 targetPosition, int nSelect, bool operation)
         {
-            base.SuddenStrikeCallbackSuccess(_sid, nCUnit, targetPosition, nSelect, operation);
+            base.SuddenStrikeCallbackFaile(_sid, nCUnit, targetPosition, nSelect, operation);
             if( GetAttributeManager().GetPause() ) { return false; }
             bool iexist = false;
             if( GetInitiativenessManager().GetSkillsMap().ContainsKey( _sid ) ) { iexist = true; }
