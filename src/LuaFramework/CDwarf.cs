@@ -120,6 +120,7 @@ public partial class CDwarf : CUnit
                     // skill's own hit logic. Zero or above routes the hit through UseSkill_Unit
                     // with the common addition skill's sid.
                     if(_hiter._additionID < 0 ){
+                        m_curHitSkillInfo = _hiter._battleSkillInfo;
                         AttackCallBack_IE(ref _hiter._hiter,_hiter._hiter.gameObject.transform.position);
                     }else{
                         int sid = GetInitiativenessManager().GetCommonSkill_Addition()._sid;
@@ -317,9 +318,8 @@ public partial class CDwarf : CUnit
     
     /// <summary>
     /// Animation event handler. The int parameter is the skill ID. If that ID is not in the skills
-    /// map, the string parameter is parsed as a fallback ID. That fallback only sets the flag,
-    /// while the values are still read using sid. A string parameter that is not numeric throws in
-    /// int.Parse.
+    /// map, the string parameter is parsed as a fallback ID, and a match reads the values of that
+    /// skill. A string parameter that is not numeric is no match.
     /// </summary>
     public void OnShakeCallBack(AnimationEvent nAnimationEvent){
         int sid = nAnimationEvent.intParameter;
@@ -329,14 +329,17 @@ public partial class CDwarf : CUnit
         if(GetInitiativenessManager().GetSkillsMap().ContainsKey(sid)){
             iFlag = true;
         }
+        int skillKey = sid;
         if(!iFlag){
-            if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(pStr)))
+            int pSid;
+            if (int.TryParse(pStr, out pSid) && GetInitiativenessManager().GetSkillsMap().ContainsKey(pSid))
             {
                 iFlag = true;
+                skillKey = pSid;
             }
         }
-        float diff = (iFlag) ? GetInitiativenessManager().GetSkillsMapContainsKey(sid)._delay_shakeTime : GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
-        float shakeDiff = (iFlag) ? GetInitiativenessManager().GetSkillsMapContainsKey(sid)._shake : GetInitiativenessManager().GetCommonSkill_Addition()._shake;
+        float diff = (iFlag) ? GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._delay_shakeTime : GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
+        float shakeDiff = (iFlag) ? GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._shake : GetInitiativenessManager().GetCommonSkill_Addition()._shake;
         // Camera shake only happens when the shake value is at least 1 and GetLeader returns 1 or
         // more.
         if(shakeDiff >= 1.0f && GetAttributeManager().GetLeader() >= 1){
@@ -358,8 +361,10 @@ public partial class CDwarf : CUnit
         SetSkillName((iFlag) ? GetInitiativenessManager().GetSkillsMap()[sid] : GetInitiativenessManager().GetCommonSkill_Addition(), sTime);
     }
     
+    private BattleSkillInfo m_curHitSkillInfo;
+
     /// <summary>
-    /// Applies the common skill's effects directly when a hit lands. Scope values 1 and 8 go
+    /// Applies the landing hit's entry of the common skill directly. Scope values 1 and 8 go
     /// through HarmFunction on the single target. Any other scope runs the area logic, with the
     /// shared collection dictionaries cleared before each entry.
     /// </summary>
@@ -371,6 +376,9 @@ public partial class CDwarf : CUnit
         List<BattleSkillInfo> _list = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
 
         for(Int32 i=0;i<_list.Count;i++){
+            if(m_curHitSkillInfo != null && _list[i] != m_curHitSkillInfo){
+                continue;
+            }
             if(_list[i]._scope == 1 || _list[i]._scope == 8){
                 m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, _list[i], true, targetPosition, 0, null,null,null,null);
             }else{
@@ -583,8 +591,14 @@ public partial class CDwarf : CUnit
                 _cdStruct = GetInitiativenessManager().GetSkillsCDMap()[_cdType];
             }
             if((_cdStruct != null && _cdStruct.curTime <= 0)|| _cdType == 0){
-                // Tracking for the previous cast is dropped without stopping those coroutines, so
-                // BreakInSkill can only cancel the new ones.
+                // A cast forced over a skill still playing stops that skill's coroutines first, so
+                // its end callback cannot clear iActionSkilling mid-cast. Otherwise tracking for the
+                // previous cast is dropped without stopping those coroutines.
+                if(iActionSkilling){
+                    for(int c=0;c<m_skillHiteList.Count;c++){
+                        base.StopCoroutine(m_skillHiteList[c]);
+                    }
+                }
                 m_skillHiteList.Clear();
                 float nAnimationSpeed = 0.0f;
                 // Only addition skills are scaled by action speed. Initiative and other skill
@@ -988,7 +1002,7 @@ public partial class CDwarf : CUnit
             {
                 if (m_CounterAttackCdDic.ContainsKey(key))
                 {
-                    if ( m_CounterAttackCdDic[key] > 0.00001f)
+                    if ( m_CounterAttackCdDic[key] > 0)
                     {
                         m_CounterAttackCdDic[key] -= Time.deltaTime;
                     }
@@ -1037,9 +1051,8 @@ public partial class CDwarf : CUnit
 
     /// <summary>
     /// Every matching result's rid is collected in order, but the returned psid is the last match.
-    /// UpdateSenderStatus compares rids against that passive by position, so the rids only line up
-    /// when a single passive holds the matches. The use count is always 1, no matter how many
-    /// matches there are.
+    /// UpdateSenderStatus casts that passive's results whose rid is collected. The use count is
+    /// always 1, no matter how many matches there are.
     /// </summary>
     public int JudgeStructDownFunction(ref bool resurgence, ref int useCount, PassiveResultsType nPassiveResultsType)
     {
@@ -1077,12 +1090,11 @@ public partial class CDwarf : CUnit
 
         BattleSequenceSkillInfo_Pas battleSequenceSkillInfo_Pas = GetPassivenessManager().PassivityContainsKey(m_DeadSkillFunction);
         if (battleSequenceSkillInfo_Pas == null) return;
-        // Results are compared by index against the rids collected in the same order. The loop
-        // stops at the shorter of the two lists.
-        for (int i = 0; i < battleSequenceSkillInfo_Pas._passiveResultsList.Count && i < m_DeadSkillFunction_rid.Count; i++)
+        // Results whose rid is among the collected rids cast, and no others.
+        for (int i = 0; i < battleSequenceSkillInfo_Pas._passiveResultsList.Count; i++)
         {
             PassiveResults pResults = battleSequenceSkillInfo_Pas._passiveResultsList[i];
-            if (pResults._rid == m_DeadSkillFunction_rid[i])
+            if (m_DeadSkillFunction_rid.Contains(pResults._rid))
             {
                 StartCoroutine(UnitDeadSkill(victim, pResults._uidExtData, pResults._delayTime, 0));
             }
