@@ -433,10 +433,12 @@ namespace LuaFramework
 			if (GetInitiativenessManager ().GetSkillsMap ().ContainsKey (nKey)) {
 				isExist = true;
 			}
-			// When the int key is not a skill, the string parameter is read as a skill id;
-			// int.Parse throws if it is not numeric.
-			if (!isExist && GetInitiativenessManager ().GetSkillsMap ().ContainsKey (int.Parse(nActionName))) {
+			// When the int key is not a skill, the string parameter is read as a skill id and
+			// a match reads that skill's values; a string that is not numeric is no match.
+			int nActionSid;
+			if (!isExist && int.TryParse (nActionName, out nActionSid) && GetInitiativenessManager ().GetSkillsMap ().ContainsKey (nActionSid)) {
 				isExist = true;
+				nKey = nActionSid;
 			}
 			float shake = !isExist ? GetInitiativenessManager ().GetCommonSkill_Addition ()._shake : GetInitiativenessManager ().GetSkillsMapContainsKey(nKey)._shake;
 			float delay = !isExist ? GetInitiativenessManager ().GetCommonSkill_Addition ()._delay_shakeTime : GetInitiativenessManager ().GetSkillsMapContainsKey(nKey)._delay_shakeTime;
@@ -664,8 +666,15 @@ namespace LuaFramework
 				// && binds tighter than ||, so this reads as (entry exists and is ready) or type
 				// is 0.
 				if (_cds != null && _cds.curTime <= 0 || _skCond == 0) {
-					// Starting a cast drops the handles of any earlier cast, so a later interrupt
-					// can stop only this cast's coroutines.
+					// A cast forced over a skill still playing stops that skill's coroutines first,
+					// so its end callback cannot clear iActionSkilling mid-cast. Otherwise starting
+					// a cast drops the handles of any earlier cast, so a later interrupt can stop
+					// only this cast's coroutines.
+					if (iActionSkilling) {
+						for (int c = 0; c < m_skillHiteList.Count; c++) {
+							StopCoroutine (m_skillHiteList [c]);
+						}
+					}
 					m_skillHiteList.Clear ();
 					// Only addition skills scale their timings by action speed; other skills keep
 					// their configured times.
@@ -785,6 +794,9 @@ namespace LuaFramework
 			// Only the skill named by the passive's condition sid picks up the stacked attributes;
 			// any other skill leaves the collected stacks in place.
 			if (m_StrengthenSid != _sid) {
+				if (m_PassiveAddAttribute != null) {
+					m_PassiveAddAttribute.Clear ();
+				}
 				return false;
 			}
 			if (m_PassiveAddAttribute == null) {
