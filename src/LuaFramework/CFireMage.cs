@@ -365,16 +365,19 @@ namespace LuaFramework
             {
                 bValid = true;
             }
-            // Falls back to the skill ID in the event's string parameter. int.Parse throws if that
-            // string is not a number, so animation events for this unit must carry one.
-            if(!bValid && GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(nRobotID)))
+            int nLookupID = nSkillID;
+            int nRobotSkillID;
+            // Falls back to the skill ID in the event's string parameter. A string that is not a
+            // number is treated as no match.
+            if(!bValid && int.TryParse(nRobotID, out nRobotSkillID) && GetInitiativenessManager().GetSkillsMap().ContainsKey(nRobotSkillID))
             {
                 bValid = true;
+                nLookupID = nRobotSkillID;
             }
-            // Valid or not, the shake values are read from the skill keyed by intParameter. A
-            // match found only through the string ID still looks up nSkillID.
-            float nShakeTime = (!bValid) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(nSkillID)._shake;
-            float nDelayTime = (!bValid) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(nSkillID)._delay_shakeTime;
+            // When valid, the shake values are read from the skill that matched, whether through
+            // intParameter or through the string ID.
+            float nShakeTime = (!bValid) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(nLookupID)._shake;
+            float nDelayTime = (!bValid) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(nLookupID)._delay_shakeTime;
             // Shake plays only when the shake value is at least 1 and the leader value is at least
             // 1, so units without a leader never shake the camera.
             if (nShakeTime >= 1 && GetAttributeManager().GetLeader() >= 1)
@@ -591,9 +594,16 @@ namespace LuaFramework
                 //没有冷却时间 或者 冷却时间到了
                 if ((nCD_S != null && nCD_S.curTime <= 0) || nCDType == 0)
                 {
-                    // The list of pending coroutines is cleared without stopping them. Coroutines
-                    // from an earlier skill keep running, but BreakInSkill can no longer stop
-                    // them.
+                    // A cast forced over a skill still playing stops that skill's pending
+                    // coroutines before the list is cleared, so its end callback cannot clear
+                    // iActionSkilling mid-cast. A finished skill's late hits still land.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
 
                     // Only addition skills are scaled by action speed. Timings for other skill
