@@ -146,6 +146,7 @@ namespace LuaFramework
                         // UseSkill_Unit.
                         if (attackObj._additionID < 0)
                         {
+                            m_curHitSkillInfo = attackObj._battleSkillInfo;
                             AttackCallBack_IE(ref attackObj._hiter, attackObj._hiter.gameObject.transform.position);
                         }
                         else
@@ -410,17 +411,20 @@ namespace LuaFramework
                 iFind = true;
             }
 
-            // The string parameter of the event is parsed as a second skill ID. int.Parse throws
-            // if it is not numeric.
-            if (!iFind && GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(animationName)))
+            // The string parameter of the event is parsed as a second skill ID. A string that is
+            // not numeric is no match.
+            int skillKey = sid;
+            int animationSid;
+            if (!iFind && int.TryParse(animationName, out animationSid) && GetInitiativenessManager().GetSkillsMap().ContainsKey(animationSid))
             {
                 iFind = true;
+                skillKey = animationSid;
             }
 
-            // If neither ID matches, shake values come from the common addition skill. If only the
-            // string ID matched, values are still read with the int sid.
-            float shake = !iFind ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(sid)._shake;
-            float delay_shakeTime = !iFind ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(sid)._delay_shakeTime;
+            // If neither ID matches, shake values come from the common addition skill. Otherwise
+            // they come from the skill that matched.
+            float shake = !iFind ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._shake;
+            float delay_shakeTime = !iFind ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._delay_shakeTime;
 
             // Only a shake of at least 1 shakes the screen, and only for units whose leader value
             // is 1 or more.
@@ -450,6 +454,9 @@ namespace LuaFramework
         }
 
         //----------------------------------------------------------------------------------
+        // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+        private BattleSkillInfo m_curHitSkillInfo;
+
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
             if (!GetInitiativenessManager().IsInitiativenessExist())
@@ -461,6 +468,10 @@ namespace LuaFramework
 
             for (int index = 0; index < battleSkillInfoVec.Count; index++)
             {
+                if (m_curHitSkillInfo != null && battleSkillInfoVec[index] != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                 // Scopes 1 and 8 hit the single target directly. Any other scope runs area logic,
                 // which reuses the shared dictionaries, so they are cleared before each entry.
                 if (battleSkillInfoVec[index]._scope == 1 || battleSkillInfoVec[index]._scope == 8)
@@ -702,8 +713,16 @@ namespace LuaFramework
                 }
                 if ((cdVceList != null && cdVceList.curTime <= 0) || cdType == 0)
                 {
-                    // Only the newest cast's coroutines are tracked, so a break-in cannot stop
-                    // coroutines left over from an earlier cast.
+                    // Only the newest cast's coroutines are tracked. A cast forced over a skill still
+                    // playing stops that skill's coroutines first, so its end callback cannot clear
+                    // iActionSkilling mid-cast; a finished cast's leftovers are not stopped.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
 
                     //counter the speed of action_Addition
@@ -1174,23 +1193,30 @@ namespace LuaFramework
             base.UpdateSenderStatus(victim);
 
             BattleSequenceSkillInfo_Pas skill = GetPassivenessManager().PassivityContainsKey(m_ResurgenceFunction);
+            BattleSequenceSkillInfo_Pas impactSkill = GetPassivenessManager().PassivityContainsKey(m_IMPACTFunction);
 
-            if (skill == null)
+            if (skill != null)
             {
-                return;
-            }
-            for (int i = 0; i < skill._passiveResultsList.Count; i++)
-            {
-                PassiveResults result = skill._passiveResultsList[i];
-                if (result._rid == m_ResurgenceFunction_rid)
+                for (int i = 0; i < skill._passiveResultsList.Count; i++)
                 {
-                    // Revival summons after 1.5 s. At 2.44 s the revive flag is cleared again.
-                    StartCoroutine(Resurgence(result, this, GetAttributeManager().GetScript(), 1.5f));
-                    StartCoroutine(ResurgenceStatus(false, 2.44f));
+                    PassiveResults result = skill._passiveResultsList[i];
+                    if (result._rid == m_ResurgenceFunction_rid)
+                    {
+                        // Revival summons after 1.5 s. At 2.44 s the revive flag is cleared again.
+                        StartCoroutine(Resurgence(result, this, GetAttributeManager().GetScript(), 1.5f));
+                        StartCoroutine(ResurgenceStatus(false, 2.44f));
+                    }
                 }
-                else if (result._rid == m_passPassiveIMPACT_rid)
+            }
+            if (impactSkill != null)
+            {
+                for (int i = 0; i < impactSkill._passiveResultsList.Count; i++)
                 {
-                    StartCoroutine(UnitDeadSkill(victim, result._uidExtData, 0.1f));
+                    PassiveResults result = impactSkill._passiveResultsList[i];
+                    if (result._rid == m_passPassiveIMPACT_rid)
+                    {
+                        StartCoroutine(UnitDeadSkill(victim, result._uidExtData, 0.1f));
+                    }
                 }
             }
         }
