@@ -248,6 +248,7 @@ namespace LuaFramework
             Int32 _row = GetEmbattleRow(eid);
             ///列
             Int32 _col =  GetEmbattleCol(eid);
+            _col = _col > 0 ? _col : Math.Max(1, (int)Math.Sqrt(_maxCount));
 
             // Half the rows, rounded up, plus padding: 3 rows give 1+1=2, and 4 rows give
             // 2+0.5=2.5.
@@ -264,8 +265,8 @@ namespace LuaFramework
             //从队列左上角开始布局 算出0号位置
             for (int i = 0; i < _maxCount; i++)
             {
-                // With col 0, i % _col divides by zero and throws; this happens for any eid not
-                // loaded, since the column count comes back as 0.
+                // With col 0 (any eid not loaded), the column count falls back to the square root
+                // of the slot count.
                 Vector3 loader = (i % _col) * (nQuaternion * Vector3.right * userspace) + (i / _col) * (nQuaternion * Vector3.forward * userspace) + place_start;
                 if (EmbattlePositionDic.ContainsKey(i) == false)
                 {
