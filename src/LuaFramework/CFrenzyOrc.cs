@@ -155,9 +155,9 @@ namespace LuaFramework
 
             for (int i = 0; i < 40; i++)
             {
-                // This unload passes camp and leader in the opposite order to the load call in
+                // This unload passes leader and camp in the same order as the load call in
                 // init.
-                BattleSkillsManager.Instance.initBattleSkillsResData(50020000 + i, false, GetAttributeManager().GetCamp(), GetAttributeManager().GetLeader());
+                BattleSkillsManager.Instance.initBattleSkillsResData(50020000 + i, false, GetAttributeManager().GetLeader(), GetAttributeManager().GetCamp());
             }
         }
 
@@ -419,8 +419,16 @@ namespace LuaFramework
 
                 if ((nCDInfo != null && nCDInfo.curTime <= 0) || nCDType == 0)
                 {
-                    // Only the coroutines of the newest skill are kept. BreakInSkill can then stop
-                    // that skill, while any earlier skill coroutines keep running.
+                    // Only the coroutines of the newest skill are kept. A cast forced over a skill
+                    // still playing stops that skill's coroutines first, so its end callback cannot
+                    // clear iActionSkilling mid-cast; a finished skill's coroutines keep running.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
 
                     // Addition skills scale every timing by action speed, the same way PlayAttack
@@ -1075,15 +1083,18 @@ namespace LuaFramework
                 iexist = true;
             }
 
-            // The string parameter is parsed as a skill id and throws if it is not an integer.
-            // Even when that id matches, the shake values are still looked up by nValue.
-            if (!iexist && GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(nMessage)))
+            // The string parameter is parsed as a skill id and is ignored if it is not an integer.
+            // When that id matches, the shake values are looked up by it.
+            int nMessageId;
+            int nSkillKey = nValue;
+            if (!iexist && int.TryParse(nMessage, out nMessageId) && GetInitiativenessManager().GetSkillsMap().ContainsKey(nMessageId))
             {
                 iexist = true;
+                nSkillKey = nMessageId;
             }
 
-            float shake = (iexist) ? GetInitiativenessManager().GetSkillsMapContainsKey(nValue)._shake : GetInitiativenessManager().GetCommonSkill_Addition()._shake;
-            float shakeTime = (iexist) ? GetInitiativenessManager().GetSkillsMapContainsKey(nValue)._delay_shakeTime : GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
+            float shake = (iexist) ? GetInitiativenessManager().GetSkillsMapContainsKey(nSkillKey)._shake : GetInitiativenessManager().GetCommonSkill_Addition()._shake;
+            float shakeTime = (iexist) ? GetInitiativenessManager().GetSkillsMapContainsKey(nSkillKey)._delay_shakeTime : GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
 
             // Only units with a leader value of at least 1 shake the camera, and only for shakes
             // of 1 or more.
@@ -1150,6 +1161,7 @@ namespace LuaFramework
                             // A negative _additionID marks a plain common attack, so damage comes
                             // from the common skill list. Zero or a positive value instead casts
                             // the common addition skill against the same target.
+                            m_curHitSkillInfo = info._battleSkillInfo;
                             AttackCallBack_IE(ref info._hiter, info._hiter.gameObject.transform.position);
                         }
                         else
@@ -1212,6 +1224,9 @@ namespace LuaFramework
             }
         }
 
+        // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+        private BattleSkillInfo m_curHitSkillInfo;
+
         void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
             if (!GetInitiativenessManager().IsInitiativenessExist())
@@ -1222,6 +1237,10 @@ namespace LuaFramework
             List<BattleSkillInfo> nSkillList = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < nSkillList.Count; i++)
             {
+                if (m_curHitSkillInfo != null && nSkillList[i] != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                 if (nSkillList[i]._scope == 1 || nSkillList[i]._scope == 8)
                 {
                     m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, nSkillList[i], true, targetPosition, 0);
