@@ -153,6 +153,7 @@ namespace LuaFramework
                             // UseSkill_Unit instead of dealing damage directly.
                             if (hiter._additionID < 0)
                             {
+                                m_curHitSkillInfo = hiter._battleSkillInfo;
                                 AttackCallBack_IE(ref hiter._hiter, hiter._hiter.gameObject.transform.position);
                             }
                             else
@@ -433,18 +434,21 @@ namespace LuaFramework
                 normal = true;
             }
 
-            // int.Parse throws if the event's string parameter is not a number, so every animation
-            // event wired here needs a numeric string when its skill id is not in the skills map.
-            if (!normal && GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(nModeName)))
+            // When the skill id is not in the skills map, the event's string parameter is read as
+            // a skill id; a string that is not a number is no match.
+            int nSkillKey = nSkillID;
+            int nModeSid;
+            if (!normal && int.TryParse(nModeName, out nModeSid) && GetInitiativenessManager().GetSkillsMap().ContainsKey(nModeSid))
             {
                 normal = true;
+                nSkillKey = nModeSid;
             }
 
-            // When the skill id is not in the map, the shake values come from the common addition
-            // skill, even if the mode name matched above. Only leader units with a shake of at
-            // least 1 shake the screen.
-            float _shake = normal ? GetInitiativenessManager().GetSkillsMapContainsKey(nSkillID)._shake : GetInitiativenessManager().GetCommonSkill_Addition()._shake;
-            float _delay_shakeTime = normal ? GetInitiativenessManager().GetSkillsMapContainsKey(nSkillID)._delay_shakeTime : GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
+            // The shake values come from the skill that matched, or from the common addition
+            // skill when neither id is in the map. Only leader units with a shake of at least 1
+            // shake the screen.
+            float _shake = normal ? GetInitiativenessManager().GetSkillsMapContainsKey(nSkillKey)._shake : GetInitiativenessManager().GetCommonSkill_Addition()._shake;
+            float _delay_shakeTime = normal ? GetInitiativenessManager().GetSkillsMapContainsKey(nSkillKey)._delay_shakeTime : GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
             if (_shake >= 1 && GetAttributeManager().GetLeader() >= 1)
             {
                 //调用技能管理器开启震屏
@@ -475,6 +479,9 @@ namespace LuaFramework
             SetSkillName(normal ? GetInitiativenessManager().GetSkillsMap()[nSkillID] : GetInitiativenessManager().GetCommonSkill_Addition(), _delayTime);
         }
 
+        // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+        private BattleSkillInfo m_curHitSkillInfo;
+
         //c#消息回调 animationevent 挂此方法会造成这个方法的暂停不受Time.timeScale影响很坑
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
@@ -483,6 +490,10 @@ namespace LuaFramework
                 List<BattleSkillInfo> battleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
                 for (int i = 0; i < battleSkillInfoVec.Count; ++i)
                 {
+                    if (m_curHitSkillInfo != null && battleSkillInfoVec[i] != m_curHitSkillInfo)
+                    {
+                        continue;
+                    }
                     // Single and self scopes hit the given unit directly. Every other scope
                     // gathers targets into the shared caches, which are cleared before each entry
                     // so targets from the last entry do not carry over.
@@ -721,9 +732,18 @@ namespace LuaFramework
 
                 if ((null != cd_struct && cd_struct.curTime <= 0) || _cdtype == (int)CDType.Null)
                 {
-                    // Clearing the list drops the handles of an earlier cast without stopping
-                    // those coroutines, so a later BreakInSkill can only cancel the coroutines of
-                    // this cast.
+                    // A cast forced over a skill still playing stops that skill's coroutines first,
+                    // so its end callback cannot clear iActionSkilling mid-cast. Otherwise clearing
+                    // the list drops the handles of an earlier cast without stopping those
+                    // coroutines, so a later BreakInSkill can only cancel the coroutines of this
+                    // cast.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
 
                     // Addition skills scale all timings by action speed; for example, speed 2
