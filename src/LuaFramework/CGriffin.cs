@@ -128,6 +128,7 @@ namespace LuaFramework
                         // index into the common addition skill's infos, handled by UseSkill_Unit.
                         if (hiter._additionID < 0)//非技能攻击
                         {
+                            m_curHitSkillInfo = hiter._battleSkillInfo;
                             AttackCallBack_IE(ref hiter._hiter, hiter._hiter.gameObject.transform.position);
                         }
                         else//技能攻击
@@ -328,8 +329,9 @@ namespace LuaFramework
         }
 
         /// <summary>
-        /// Animation event. intParameter is the skill id and stringParameter must hold an integer
-        /// id, since int.Parse throws on anything else. Ids at or below zero are ignored.
+        /// Animation event. intParameter is the skill id; when it is not a known skill,
+        /// stringParameter is read as one, and a string that is not an integer is no match. Ids
+        /// at or below zero are ignored.
         /// </summary>
         public void OnShakeCallBack(AnimationEvent nAnimationEvent)
         {
@@ -340,15 +342,20 @@ namespace LuaFramework
             bool iAdd = false;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(sid))
                 iAdd = true;
+            int skillKey = sid;
             if (!iAdd)
             {
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(skillStr)))
+                int strSid;
+                if (int.TryParse(skillStr, out strSid) && GetInitiativenessManager().GetSkillsMap().ContainsKey(strSid))
+                {
                     iAdd = true;
+                    skillKey = strSid;
+                }
             }
             // Skills not found in this unit's map fall back to the common addition skill's shake
             // values.
-            float innerShake = (!iAdd) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(sid)._shake;
-            float innerShakeTime = (!iAdd) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(sid)._delay_shakeTime;
+            float innerShake = (!iAdd) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._shake;
+            float innerShakeTime = (!iAdd) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._delay_shakeTime;
             {
                 // Shakes the camera only for a strength of at least 1 and a leader value of at
                 // least 1.
@@ -371,10 +378,12 @@ namespace LuaFramework
             // addition skill.
             SetSkillName(((!iAdd) ? GetInitiativenessManager().GetCommonSkill_Addition() : GetInitiativenessManager().GetSkillsMap()[sid]), shakeTime);
         }
+        // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+        private BattleSkillInfo m_curHitSkillInfo;
         /// <summary>
-        /// Applies every info of the common skill to the target. Single and multi-single scopes hit
-        /// the unit directly; other scopes gather area targets into the shared _dictObj/_dictTroop,
-        /// which are cleared first for that reason.
+        /// Applies the landing hit's info of the common skill to the target. Single and
+        /// multi-single scopes hit the unit directly; other scopes gather area targets into the
+        /// shared _dictObj/_dictTroop, which are cleared first for that reason.
         /// </summary>
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
@@ -383,6 +392,8 @@ namespace LuaFramework
             List<BattleSkillInfo> tmpBSkillInfo = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < tmpBSkillInfo.Count; i++)
             {
+                if (m_curHitSkillInfo != null && tmpBSkillInfo[i] != m_curHitSkillInfo)
+                    continue;
                 if (tmpBSkillInfo[i]._scope == (int)ScopeType.Single || tmpBSkillInfo[i]._scope == (int)ScopeType.MultipleSingle)
                 {
                     m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, tmpBSkillInfo[i], true, targetPosition, 0, null, null);
@@ -577,8 +588,15 @@ namespace LuaFramework
                     }
                     if ((innerCD_S != null && innerCD_S.curTime <= 0) || innerCDType == 0)
                     {
-                        // Earlier tracked coroutines are forgotten, not stopped, so a later
+                        // A cast forced over a skill still playing stops that skill's coroutines
+                        // first, so its end callback cannot clear iActionSkilling mid-cast. Otherwise
+                        // earlier tracked coroutines are forgotten, not stopped, so a later
                         // BreakInSkill only stops this cast's coroutines.
+                        if (iActionSkilling)
+                        {
+                            for (int c = 0; c < m_skillHiteList.Count; c++)
+                                StopCoroutine(m_skillHiteList[c]);
+                        }
                         m_skillHiteList.Clear();
                         if (innerUType == SkillsType.Initiative_Addition)//普通攻击 询问技能表
                         {
@@ -1240,7 +1258,7 @@ namespace LuaFramework
         /// </summary>
         public override bool SuddenStrikeCallbackFaile(int _sid, CUnit nCUnit, Vector3 targetPosition, int nSelect, bool operation)
         {
-            base.SuddenStrikeCallbackSuccess(_sid, nCUnit, targetPosition, nSelect, operation);
+            base.SuddenStrikeCallbackFaile(_sid, nCUnit, targetPosition, nSelect, operation);
             if (GetAttributeManager().GetPause())
                 return false;
             //continuous bool
