@@ -170,6 +170,7 @@ namespace LuaFramework
                         // through UseSkill_Unit and passes the id on as its selector.
                         if (_hiter._additionID < 0)
                         {
+                            m_curHitSkillInfo = _hiter._battleSkillInfo;
                             AttackCallBack_IE(ref _hiter._hiter, _hiter._hiter.gameObject.transform.position);
                         }
                         else
@@ -434,15 +435,18 @@ namespace LuaFramework
             {
                 iSkill = true;
             }
-            if (!iSkill && GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(shake_nParam_String)))
+            int shake_nParam_Parsed;
+            int shake_nKey = shake_nParam;
+            if (!iSkill && int.TryParse(shake_nParam_String, out shake_nParam_Parsed) && GetInitiativenessManager().GetSkillsMap().ContainsKey(shake_nParam_Parsed))
             {
                 iSkill = true;
+                shake_nKey = shake_nParam_Parsed;
             }
 
-            // If only the string parameter matched, iSkill is true, yet the values are still read
-            // by the int parameter. The two event parameters are expected to name the same skill.
-            float _shake = !iSkill ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(shake_nParam)._shake;
-            float _delay_shakeTime = !iSkill ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(shake_nParam)._delay_shakeTime;
+            // The values are read from the skill that matched, by the int parameter or else by the
+            // string parameter.
+            float _shake = !iSkill ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(shake_nKey)._shake;
+            float _delay_shakeTime = !iSkill ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(shake_nKey)._delay_shakeTime;
 
             // Screen shake needs a shake value of at least 1 and runs only for a unit whose leader
             // value is at least 1.
@@ -476,11 +480,14 @@ namespace LuaFramework
             SetSkillName(!iSkill ? GetInitiativenessManager().GetCommonSkill_Addition() : GetInitiativenessManager().GetSkillsMap()[shake_nParam], cameLook);
         }
 
+        // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+        private BattleSkillInfo m_curHitSkillInfo;
+
         /// <summary>
-        /// Applies the common skill's damage entries to one target. Single and multiple-single
-        /// scopes hit the unit directly. Every other scope does an area search, and the shared
-        /// result dictionaries are cleared before each entry so no targets carry over from the last
-        /// one.
+        /// Applies the landing hit's damage entry of the common skill to one target. Single and
+        /// multiple-single scopes hit the unit directly. Every other scope does an area search,
+        /// and the shared result dictionaries are cleared before each entry so no targets carry
+        /// over from the last one.
         /// </summary>
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
@@ -492,6 +499,10 @@ namespace LuaFramework
             List<BattleSkillInfo> nBattleSkillInfoList = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < nBattleSkillInfoList.Count; i++)
             {
+                if (m_curHitSkillInfo != null && nBattleSkillInfoList[i] != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                 if (nBattleSkillInfoList[i]._scope == (int)ScopeType.Single ||
                     nBattleSkillInfoList[i]._scope == (int)ScopeType.MultipleSingle)
                 {
@@ -769,8 +780,16 @@ namespace LuaFramework
 
                 if ((nCDStruct != null && nCDStruct.curTime <= 0) || _cdtype == 0)
                 {
-                    // The tracked coroutines are replaced without being stopped. Stages from an
-                    // earlier forced cast keep running, but BreakInSkill can no longer reach them.
+                    // A cast forced over a skill still playing stops that skill's coroutines first,
+                    // so its end callback cannot clear iActionSkilling mid-cast. Otherwise the
+                    // tracked coroutines are replaced without being stopped.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
 
                     // 将技能拆开执行
@@ -1232,7 +1251,7 @@ namespace LuaFramework
                 m_CounterAttackCdDicKey.AddRange(m_CounterAttackCdDic.Keys);
                 foreach (uint uid in m_CounterAttackCdDicKey)
                 {
-                    if (m_CounterAttackCdDic.ContainsKey(uid) && m_CounterAttackCdDic[uid] > 0.00001f)
+                    if (m_CounterAttackCdDic.ContainsKey(uid) && m_CounterAttackCdDic[uid] > 0)
                     {
                         m_CounterAttackCdDic[uid] -= Time.deltaTime;
                     }
@@ -1284,7 +1303,7 @@ namespace LuaFramework
 
         /// <summary>
         /// Records every matching result's rid, so the list order follows the enumeration order.
-        /// UpdateSenderStatus pairs this list with the result list by index. A match sets a single
+        /// UpdateSenderStatus casts the results whose rid is in this list. A match sets a single
         /// use, and repeated matches do not add extra uses.
         /// </summary>
         public int JudgeStructDownFunction(ref bool resurgence, ref int useCount, PassiveResultsType nPassiveResultsType)
@@ -1329,12 +1348,12 @@ namespace LuaFramework
             {
                 return;
             }
-            // Results are paired with the stored rids by position, and only those that match cast.
+            // Results whose rid is among the stored rids cast, and no others.
             // Each casts with its configured lifetime.
-            for (int i = 0; i < nos._passiveResultsList.Count && i < m_DeadSkillFunction_rid.Count; i++)
+            for (int i = 0; i < nos._passiveResultsList.Count; i++)
             {
                 PassiveResults pints = nos._passiveResultsList[i];
-                if (pints._rid == m_DeadSkillFunction_rid[i])
+                if (m_DeadSkillFunction_rid.Contains(pints._rid))
                 {
                     StartCoroutine(UnitDeadSkill(victim, pints._uidExtData, pints._delayTime, 0f));
                 }
