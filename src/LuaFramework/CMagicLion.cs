@@ -475,6 +475,15 @@ namespace LuaFramework
                  
                 if ((nCDStruct != null && nCDStruct.curTime <= 0) || cdType == 0)
                 {
+                    // A cast forced over a skill still playing stops that skill's coroutines first,
+                    // so its end callback cannot clear iActionSkilling mid-cast.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
 
                     //这个技能用于技能与普通攻击混合使用。
@@ -1120,6 +1129,7 @@ namespace LuaFramework
             string _actionName = nAnimationEvent.stringParameter;
 
             bool iActive = false;
+            int shakeSid = nSid;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(nSid))
             {
                 iActive = true;
@@ -1129,18 +1139,19 @@ namespace LuaFramework
             if (!iActive)
             {
                 // When the event's int is not a known skill, the string parameter is taken as a
-                // skill id. int.Parse throws if that string is not numeric.
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(_actionName))) 
+                // skill id. A string that is not numeric is no match.
+                int actionSid;
+                if (int.TryParse(_actionName, out actionSid) && GetInitiativenessManager().GetSkillsMap().ContainsKey(actionSid)) 
                 {
                     iActive = true;
+                    shakeSid = actionSid;
                 }
             }
 
 
-            // This looks up nSid even when the match came from the parsed string id. The shake
-            // therefore comes from GetSkillsMapContainsKey(nSid), not from the string's skill.
-            float shake = iActive == false ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(nSid)._shake;
-            float delay_shakeTime = iActive == false ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(nSid)._delay_shakeTime;
+            // This looks up the skill id that matched, either nSid or the parsed string id.
+            float shake = iActive == false ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(shakeSid)._shake;
+            float delay_shakeTime = iActive == false ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(shakeSid)._delay_shakeTime;
 
            
             // Screen shake happens only when the strength is at least 1 and this unit is a leader.
@@ -1213,6 +1224,7 @@ namespace LuaFramework
                         // the hit through UseSkill_Unit with the common addition skill.
                         if (hiter._additionID < 0)
                         {
+                            m_curHitSkillInfo = hiter._battleSkillInfo;
                             AttackCallBack_IE(ref hiter._hiter, hiter._hiter.gameObject.transform.position);
                         }
                         else 
@@ -1254,6 +1266,9 @@ namespace LuaFramework
 
         }
 
+        // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+        private BattleSkillInfo m_curHitSkillInfo;
+
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
             if (!GetInitiativenessManager().IsInitiativenessExist())
@@ -1265,6 +1280,10 @@ namespace LuaFramework
 
             for (int i = 0; i < infoList.Count; i++)
             {
+                if (m_curHitSkillInfo != null && infoList[i] != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                 if (infoList[i]._scope == (int)ScopeType.Single || infoList[i]._scope == (int)ScopeType.Lancer)
                 {
                     m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, infoList[i], true, targetPosition);
@@ -1745,8 +1764,7 @@ namespace LuaFramework
         /// <returns></returns>
         public override bool SuddenStrikeCallbackFaile(int _sid, CUnit nCUnit, Vector3 targetPosition, int nSelect, bool operation)
         {
-            // The failure path also calls the base success handler.
-            base.SuddenStrikeCallbackSuccess(_sid, nCUnit, targetPosition, nSelect, operation);
+            base.SuddenStrikeCallbackFaile(_sid, nCUnit, targetPosition, nSelect, operation);
             if (GetAttributeManager().GetPause())
             {
                 return false;
