@@ -370,10 +370,12 @@ namespace LuaFramework {
                 iCommonSkill = true;
             }
             // When the event's skill ID is not in the skill map, the event's string parameter is
-            // read as a skill ID; int.Parse throws if that string is not a whole number.
+            // read as a skill ID; a string that is not a whole number is no match.
             if (!iCommonSkill) {
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(_actionName))) {
+                int parsedSid;
+                if (int.TryParse(_actionName, out parsedSid) && GetInitiativenessManager().GetSkillsMap().ContainsKey(parsedSid)) {
                     iCommonSkill = true;
+                    sid = parsedSid;
                 }
             }
 
@@ -611,6 +613,13 @@ namespace LuaFramework {
                 return true;
             }
             //----------------------------------------------------
+            // A cast forced over a skill still playing stops that skill's coroutines first, so its
+            // end callback cannot clear iActionSkilling mid-cast.
+            if (iActionSkilling) {
+                for (int c = 0; c < m_skillHiteList.Count; c++) {
+                    StopCoroutine(m_skillHiteList[c]);
+                }
+            }
             m_skillHiteList.Clear ();
             // Addition skills scale all their timings by action speed; other skill types keep
             // their configured times.
