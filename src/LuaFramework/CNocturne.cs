@@ -376,8 +376,15 @@ namespace LuaFramework{
                 if ((tmpCD != null && tmpCD.curTime <= 0) || _CDType == 0)
                 {
 					
-                    // Coroutines of the previous cast are forgotten here, so a later BreakInSkill
-                    // can only stop those of this cast.
+					// A cast forced over a skill still playing stops that skill's coroutines first,
+					// so its end callback cannot clear iActionSkilling mid-cast. Otherwise coroutines
+					// of the previous cast are forgotten here, so a later BreakInSkill can only stop
+					// those of this cast.
+					if(iActionSkilling){
+						for (int c = 0; c < m_skillHiteList.Count; c++) {
+							StopCoroutine(m_skillHiteList[c]);
+						}
+					}
                     m_skillHiteList.Clear();
 					// Only addition skills scale their timings by action speed; other skill types
 					// play at their configured times.
@@ -864,16 +871,19 @@ namespace LuaFramework{
 			int nValue = nAnimationEvent.intParameter;
 			string stringPara = nAnimationEvent.stringParameter;
 			bool iexist = false;
+			int nLookup = nValue;
 			if(this.GetInitiativenessManager().GetSkillsMap().ContainsKey(nValue)){
 				iexist = true;
 			}
 			// Special judgment
-			if(!iexist && this.GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(stringPara))){
+			int nStrValue;
+			if(!iexist && int.TryParse(stringPara, out nStrValue) && this.GetInitiativenessManager().GetSkillsMap().ContainsKey(nStrValue)){
 				iexist = true;
+				nLookup = nStrValue;
 			}
 			
-			float _shake = (!iexist) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(nValue)._shake;
-			float _delay_shakeTime = (!iexist) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(nValue)._delay_shakeTime;
+			float _shake = (!iexist) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(nLookup)._shake;
+			float _delay_shakeTime = (!iexist) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(nLookup)._delay_shakeTime;
 
 			// Camera shake only runs for leader units with a shake strength of at least 1.
 			if(_shake >= 1 && GetAttributeManager().GetLeader() >= 1){
@@ -930,6 +940,7 @@ namespace LuaFramework{
 						// A negative addition id means a plain common attack; zero or more routes
 						// through the addition skill via UseSkill_Unit.
 						if(nHiter._additionID < 0){
+							m_curHitSkillInfo = nHiter._battleSkillInfo;
 							AttackCallBack_IE(ref nHiter._hiter, nHiter._hiter.gameObject.transform.position);
 						}else{
 							int sid = GetInitiativenessManager().GetCommonSkill_Addition()._sid;
@@ -970,12 +981,18 @@ namespace LuaFramework{
 			}
 		}
 		
+		// The landing hit's entry of the common skill; each queued hit applies only its own entry.
+		private BattleSkillInfo m_curHitSkillInfo;
+
 		private void AttackCallBack_IE(ref CUnit nUnit , Vector3 targetPosition){
 			if (!this.GetInitiativenessManager().IsInitiativenessExist()) {
 				return;
 			}
 			List<BattleSkillInfo> infoList = this.GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
 			for (int i = 0; i < infoList.Count; i++) {
+				if(m_curHitSkillInfo != null && infoList[i] != m_curHitSkillInfo){
+					continue;
+				}
 				if(infoList[i]._scope == (int)ScopeType.Single || infoList[i]._scope == (int)ScopeType.MultipleSingle){
 					BattleSkillInfo tmpInfo = infoList[i];
 					tmpInfo._mainTargetUnitId = nUnit.GetAttributeManager().GetUID();
@@ -1424,7 +1441,7 @@ namespace LuaFramework{
 		}
 		
 		public override bool SuddenStrikeCallbackFaile(int _sid, CUnit nCUnit , Vector3 targetPosition, int nSelect, bool operation){
-			base.SuddenStrikeCallbackSuccess(_sid, nCUnit, targetPosition, nSelect, operation);
+			base.SuddenStrikeCallbackFaile(_sid, nCUnit, targetPosition, nSelect, operation);
 			if (GetAttributeManager().GetPause()) {
 				return false;
 			}
