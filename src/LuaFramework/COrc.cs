@@ -130,6 +130,7 @@ namespace LuaFramework
                         // selection.
                         if (nHiter._additionID < 0)
                         {
+                            m_curHitSkillInfo = nHiter._battleSkillInfo;
                             AttackCallBack_IE(ref nHiter._hiter, nHiter._hiter.gameObject.transform.position);
                         }
                         else
@@ -385,10 +386,9 @@ namespace LuaFramework
             // Each lookup keeps the psid of the last passive skill, in dictionary order, that has
             // a matching result type; 0 means none was found.
             m_hpChangeFunction = JudgeStructDownFunction(ref m_hpChangeFunction_rid, PassiveResultsType.Result_HpReduceListen);
-            // Reassigns m_hpChangeFunction with the cure lookup result, overwriting the hp-reduce
-            // lookup from the previous line; only m_cureFunction_rid keeps its own rid, while
-            // m_hpChangeFunction_rid still holds the rid found for Result_HpReduceListen.
-            m_hpChangeFunction = JudgeStructDownFunction(ref m_cureFunction_rid, PassiveResultsType.Result_ADD_Cure_Value);
+            // The cure lookup only records m_cureFunction_rid; m_hpChangeFunction keeps the
+            // hp-reduce lookup from the previous line.
+            JudgeStructDownFunction(ref m_cureFunction_rid, PassiveResultsType.Result_ADD_Cure_Value);
             m_strongerFunction = JudgeStructDownFunction(ref m_strongerFunction_rid, PassiveResultsType.Result_ADD_Hp_Limit);
         }
         public override void uninit()
@@ -452,6 +452,7 @@ namespace LuaFramework
             string nStr = (string)nAnimationEvent.stringParameter;
 
             bool iLever = false;
+            int lookupId = curSkillId;
             // The shake source is the active skill map when either the int parameter or the parsed
             // string parameter is a key, otherwise the common addition skill.
             bool idid = GetInitiativenessManager().GetSkillsMap().ContainsKey(curSkillId);
@@ -461,18 +462,18 @@ namespace LuaFramework
             }
             if (!iLever)
             {
-                // int.Parse throws when the event's string parameter is not an integer, so every
-                // shake event for a non-map id must carry a numeric string.
-                int ud = int.Parse(nStr);
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(ud))
+                // A string parameter that is not an integer is ignored.
+                int ud;
+                if (int.TryParse(nStr, out ud) && GetInitiativenessManager().GetSkillsMap().ContainsKey(ud))
                 {
                     iLever = true;
+                    lookupId = ud;
                 }
             }
 
-            // When only the string id matched, the lookup still uses curSkillId.
-            float val = !iLever ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(curSkillId)._shake;
-            float fTime = !iLever ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(curSkillId)._delay_shakeTime;
+            // When only the string id matched, the lookup uses the string id.
+            float val = !iLever ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(lookupId)._shake;
+            float fTime = !iLever ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(lookupId)._delay_shakeTime;
             // Shakes only for values of at least 1 and only on leader units.
             if (val >= 1 && GetAttributeManager().GetLeader() >= 1)
             {
@@ -499,6 +500,9 @@ namespace LuaFramework
             // Ids missing from the skill map fall back to the common addition skill's name.
             SetSkillName(!iCase ? GetInitiativenessManager().GetCommonSkill_Addition() : GetInitiativenessManager().GetSkillsMap()[nIndex],delayTime);
         }
+        // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+        private BattleSkillInfo m_curHitSkillInfo;
+
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
             if (!GetInitiativenessManager().IsInitiativenessExist())
@@ -509,6 +513,10 @@ namespace LuaFramework
             List<BattleSkillInfo> iVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < iVec.Count; i++)
             {
+                if (m_curHitSkillInfo != null && iVec[i] != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                 // Scopes 1 and 8 apply damage directly to the given unit; all other scopes collect
                 // targets, so the shared dictionaries are cleared first to drop results from the
                 // previous element.
@@ -769,8 +777,17 @@ namespace LuaFramework
                 }
                 if ((cdStruct != null && cdStruct.curTime <= 0) || cdtype == 0)
                 {
-                    // Clears only the handles, not the coroutines; any running ones from an
-                    // earlier cast keep going and can no longer be stopped by BreakInSkill.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first, so its end callback cannot clear iActionSkilling mid-cast. Otherwise
+                    // this clears only the handles; running ones from a finished cast keep going
+                    // and can no longer be stopped by BreakInSkill.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
 
                     // Addition skills scale their timings with action speed; for example logicTime
