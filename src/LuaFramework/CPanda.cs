@@ -172,6 +172,7 @@ namespace LuaFramework
                     {
                         if (hiter._additionID < 0)
                         {
+                            m_curHitSkillInfo = hiter._battleSkillInfo;
                             AttackCallBack_IE(ref hiter._hiter, hiter._hiter.gameObject.transform.position);
                         }
                         else
@@ -496,8 +497,8 @@ namespace LuaFramework
 
         /// <summary>
         /// The shake uses the unit's own skill when either the int or the parsed string parameter
-        /// is a known skill. Otherwise it uses the common addition skill. The string parameter must
-        /// parse as an int. Shaking needs a strength of at least 1 and leader level 1 or above.
+        /// is a known skill. Otherwise it uses the common addition skill. A string parameter that
+        /// is not an int is ignored. Shaking needs a strength of at least 1 and leader level 1 or above.
         /// </summary>
         public void OnShakeCallBack(AnimationEvent nAnimationEvent)
         {
@@ -508,19 +509,22 @@ namespace LuaFramework
             }
             string nAnimationEventStr = nAnimationEvent.stringParameter;
             bool iUnit_id = false;
+            int nLookupID = nSkillID;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(nSkillID))
             {
                 iUnit_id = true;
             }
             if (!iUnit_id)
             {
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(nAnimationEventStr)))
+                int nStrID;
+                if (int.TryParse(nAnimationEventStr, out nStrID) && GetInitiativenessManager().GetSkillsMap().ContainsKey(nStrID))
                 {
                     iUnit_id = true;
+                    nLookupID = nStrID;
                 }
             }
-            float nShake = !iUnit_id ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(nSkillID)._shake;
-            float nShakeTime = !iUnit_id ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(nSkillID)._delay_shakeTime;
+            float nShake = !iUnit_id ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(nLookupID)._shake;
+            float nShakeTime = !iUnit_id ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(nLookupID)._delay_shakeTime;
             if (nShake >= 1 && GetAttributeManager().GetLeader() >= 1)
             {
                 m_battleManager.GetBattlefieldLodgic().m_skillLogic.OnShakeNow(nShake, this, nSkillID);
@@ -544,6 +548,9 @@ namespace LuaFramework
             SetSkillName(!iUnit_id ? GetInitiativenessManager().GetCommonSkill_Addition() : GetInitiativenessManager().GetSkillsMap()[nSkillID], nShowTime);
         }
 
+        // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+        private BattleSkillInfo m_curHitSkillInfo;
+
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
             if (!GetInitiativenessManager().IsInitiativenessExist())
@@ -553,6 +560,10 @@ namespace LuaFramework
             List<BattleSkillInfo> BattleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < BattleSkillInfoVec.Count; i++)
             {
+                if (m_curHitSkillInfo != null && BattleSkillInfoVec[i] != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                 if (BattleSkillInfoVec[i]._scope == (int)ScopeType.Single || BattleSkillInfoVec[i]._scope == (int)ScopeType.EnemySingle)
                 {
                     m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, BattleSkillInfoVec[i], true, targetPosition, 0);
@@ -815,8 +826,16 @@ namespace LuaFramework
                 //普攻特殊判断,发起时会加入技能列表如果为0次表示无事件版
                 if ((info != null && info.curTime <= 0) || cdtype == 0)
                 {
-                    // Clearing this list only drops the handles of earlier coroutines. They keep
-                    // running and can no longer be stopped by an interrupt.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first, so its end callback cannot clear iActionSkilling mid-cast. Otherwise
+                    // clearing this list only drops the handles of a finished cast's coroutines.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
                     //使用技能需要计算
                     //读的怪物表的时间，不受表现影响，战斗逻辑加速有影响
@@ -1480,15 +1499,15 @@ namespace LuaFramework
             //无论怎么样先判断动作
             if (GetStatusManager().GetActionName() == "Skill" || GetStatusManager().GetActionName() == "Skill_1" || GetStatusManager().GetActionName() == "Skill_2")
             {
-                if (m_JumpTime > 0)
+                if (m_CurJumpTime > 0)
                 {
                     m_CurJumpTime -= Time.deltaTime;
                     Vector3 nDis = (m_targetPos - (this.gameObject.transform.position));
                     nDis.Normalize();
                     this.gameObject.transform.position += nDis * m_JumpSpeed * Time.deltaTime;
-                    if (m_JumpTime <= 0)
+                    if (m_CurJumpTime <= 0)
                     {
-                        m_JumpTime = 0;
+                        m_CurJumpTime = 0;
                     }
                 }
             }
@@ -1702,6 +1721,7 @@ namespace LuaFramework
                 // = 1001001.
                 int nIDExtByPassiveness = 1 + nNum + nNum * nNum;
                 nUnit.GetInitiativenessManager().AddOneSkill_Unit(sKill_ID_Zoarium, nIDExtByPassiveness, nUnit.GetAttributeManager().GetLeader());
+                cBattleSequenceSkillInfo = nUnit.GetInitiativenessManager().GetSkillsMapContainsKey(sKill_ID_Zoarium);
             }
 
             bool nWhetherPattern = false;
@@ -1753,8 +1773,8 @@ namespace LuaFramework
             }
 
             // This reads cBattleSequenceSkillInfo as it was before the inherited hits were added.
-            // When the skill was missing above, this reference was fetched before AddOneSkill_Unit
-            // and stays null.
+            // When the skill was missing above, this reference was fetched again after
+            // AddOneSkill_Unit.
             float actionTime_1 = cBattleSequenceSkillInfo._actionTime_1;
             float delay_logic = cBattleSequenceSkillInfo._delay_logic;
             List<float> list = new List<float>();
@@ -1821,7 +1841,7 @@ namespace LuaFramework
         private void UpdateTipsy()
         {
             m_CurTipsyLayer = GetAttributeManager().GetTipsyLayer();
-            if (m_CurTipsyLayer > 0)
+            if (m_CurTipsyLayer > 0 || m_TipsyLayer_Pre > 0)
             {
                 if (GetAttributeManager().GetSummon() == 0)
                 {
