@@ -110,6 +110,7 @@ namespace LuaFramework
                         // the common addition skill and runs it through UseSkill_Unit instead.
                         if(hiter_2._additionID < 0)
                         {
+                            m_curHitSkillInfo = hiter_2._battleSkillInfo;
                             AttackCallBack_IE(ref hiter_2._hiter, hiter_2._hiter.gameObject.transform.position);
                         }
                         else
@@ -301,20 +302,22 @@ namespace LuaFramework
                 return;
             string message = nAnimationEvent.stringParameter;
             bool iCase = false;
+            int nLookupID = nID;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(nID))
             {
                 iCase = true;
             }
-            // This fallback treats the event's string parameter as a skill ID, so int.Parse throws
+            // This fallback treats the event's string parameter as a skill ID, and is skipped
             // if that string is not numeric.
-            if(!iCase &&GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(message))) 
+            int nMessageID;
+            if(!iCase && int.TryParse(message, out nMessageID) && GetInitiativenessManager().GetSkillsMap().ContainsKey(nMessageID)) 
             {            
                  iCase = true;
+                 nLookupID = nMessageID;
             }
-            // The shake values are always read by nID, even when only the string ID matched in the
-            // skills map.
-            float skillShake = (!iCase) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(nID)._shake;
-            float skillDelay = (!iCase) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(nID)._delay_shakeTime;
+            // The shake values are read by whichever ID matched in the skills map.
+            float skillShake = (!iCase) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(nLookupID)._shake;
+            float skillDelay = (!iCase) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(nLookupID)._delay_shakeTime;
             // Screen shake is applied only when its strength is at least 1 and the leader value is
             // at least 1.
             if(skillShake >= 1 &&GetAttributeManager().GetLeader() >= 1)
@@ -337,6 +340,9 @@ namespace LuaFramework
             float delay = nAnimationEvent.floatParameter;
             SetSkillName((iCase)?GetInitiativenessManager().GetSkillsMap()[nID]:GetInitiativenessManager().GetCommonSkill_Addition(),delay);
         }
+        // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+        private BattleSkillInfo m_curHitSkillInfo;
+
         private void AttackCallBack_IE(ref CUnit nUnit,Vector3 targetPosition)
         { 
             if (!GetInitiativenessManager().IsInitiativenessExist())
@@ -344,6 +350,8 @@ namespace LuaFramework
             List<BattleSkillInfo> battleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < battleSkillInfoVec.Count; i++)
             {
+                if (m_curHitSkillInfo != null && battleSkillInfoVec[i] != m_curHitSkillInfo)
+                    continue;
                 if (battleSkillInfoVec[i]._scope == (int)ScopeType.Single || battleSkillInfoVec[i]._scope == (int)ScopeType.MultipleSingle)
                 {
                     m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, battleSkillInfoVec[i], true, targetPosition);
@@ -575,8 +583,16 @@ namespace LuaFramework
                 }
                 if (curCDStruct != null && curCDStruct.curTime <= 0 || _cdtype == 0)
                 {
-                    // The list is cleared without stopping the coroutines already in it. Those run
-                    // on, but BreakInSkill can no longer reach them.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first, so its end callback cannot clear iActionSkilling mid-cast. Otherwise
+                    // the list is cleared without stopping a finished cast's coroutines.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
                     if(stype == SkillsType.Initiative_Addition)
                     {
