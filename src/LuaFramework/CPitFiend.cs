@@ -443,8 +443,17 @@ namespace LuaFramework
 			
 			    if(_curCD != null && _curCD.curTime <= 0 || _cdtype == 0)
 			    {
-				    // Starting a new skill forgets the coroutines of the previous one, so
-				    // BreakInSkill can no longer stop those.
+				    // A cast forced over a skill still playing stops that skill's coroutines first,
+				    // so its end callback cannot clear iActionSkilling mid-cast. Otherwise starting
+				    // a new skill forgets the coroutines of the previous one, so BreakInSkill can no
+				    // longer stop those.
+				    if(iActionSkilling)
+				    {
+					    for(int c = 0; c < m_skillHiteList.Count; c++)
+					    {
+						    StopCoroutine (m_skillHiteList [c]);
+					    }
+				    }
 				    m_skillHiteList.Clear ();
 				
 				    // Only the extra common skill is scaled by action speed. Timings for other
@@ -1230,14 +1239,17 @@ namespace LuaFramework
 		    }
 			
 		    // When intParameter is not a known skill, the string parameter is parsed as a skill
-		    // id, and a non-numeric string throws. The shake values are still read with _sid even
-		    // when the match came from the string.
-		    if(!iexist && GetInitiativenessManager().GetSkillsMap().ContainsKey (Int32.Parse(stringParameter)))
+		    // id, and a non-numeric string is ignored. The shake values are read with the id
+		    // that matched.
+		    Int32 _lookupSid = _sid;
+		    Int32 _strSid = 0;
+		    if(!iexist && Int32.TryParse(stringParameter, out _strSid) && GetInitiativenessManager().GetSkillsMap().ContainsKey (_strSid))
 		    {
 			    iexist = true;
+			    _lookupSid = _strSid;
 		    }
-		    float _shake = !iexist ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(_sid)._shake;						
-		    float _delay_shakeTime = !iexist ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(_sid)._delay_shakeTime;						
+		    float _shake = !iexist ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(_lookupSid)._shake;						
+		    float _delay_shakeTime = !iexist ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(_lookupSid)._delay_shakeTime;						
 		
 		    // Only leaders, with GetLeader() >= 1, shake the camera, and only when the shake
 		    // strength is at least 1.
@@ -1298,6 +1310,7 @@ namespace LuaFramework
 						        // A negative _additionID marks a plain basic attack, which deals
 						        // damage directly. Zero or more means the extra common skill is
 						        // fired through UseSkill_Unit instead.
+						        m_curHitSkillInfo = _hiter_0._battleSkillInfo;
 						        AttackCallBack_IE(ref _hiter_0._hiter, _hiter_0._hiter.gameObject.transform.position);
 					        }
 					        else
@@ -1360,6 +1373,9 @@ namespace LuaFramework
 
 
 
+	    // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+	    private BattleSkillInfo m_curHitSkillInfo;
+
 	    private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
 	    {
 		    if(!GetInitiativenessManager ().IsInitiativenessExist())
@@ -1368,6 +1384,8 @@ namespace LuaFramework
 		    List<BattleSkillInfo> _battleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
 		    for(int i = 0; i < _battleSkillInfoVec.Count; i++)
 		    {
+			    if(m_curHitSkillInfo != null && _battleSkillInfoVec[i] != m_curHitSkillInfo)
+				    continue;
 
 			    // Scopes 1 and 8 apply damage directly to the one target. Other scopes collect
 			    // targets into the shared dictionaries, which are cleared first so that results
