@@ -691,7 +691,7 @@ namespace LuaFramework
 
         private void UpdateMove_4()
         {
-            if (HitCallback())
+            if (HitCallback() && m_enabled)
             {
                 m_startTime += Time.deltaTime;
                 if (m_startTime >= m_destroyTime)
@@ -832,7 +832,7 @@ namespace LuaFramework
                     return;
                 }else
                 {
-                    if (null != m_sender)
+                    if (null != m_sender || null != m_hero)
                     {
                         Vector3 pos = this.transform.position;
                         // A step is capped at 1 unit per frame so a high speed cannot skip past
@@ -846,6 +846,10 @@ namespace LuaFramework
                 if (null != m_sender && !m_sender.UnitIsDead())
                 {
                     m_targetPos = m_sender.transform.position;
+                }
+                else if (null == m_sender && null != m_hero)
+                {
+                    m_targetPos = m_hero.gameObject.transform.position;
                 }
                 this.transform.LookAt(m_targetPos);
                 // m_comebackDelayTime is counted down while the projectile already faces the
