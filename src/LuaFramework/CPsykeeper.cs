@@ -339,6 +339,7 @@ namespace LuaFramework
             // The skill is looked up by the event's integer first and then by its string parsed as
             // an integer; if neither is in the skill map, the addition skill's values are used.
             bool iSkillExist = false;
+            int skillSID = customSID;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(customSID))
             {
                 iSkillExist = true;
@@ -349,6 +350,7 @@ namespace LuaFramework
                 if (int.TryParse(customStr, out customStrSID) && GetInitiativenessManager().GetSkillsMap().ContainsKey(customStrSID))
                 {
                     iSkillExist = true;
+                    skillSID = customStrSID;
                 }
             }
 
@@ -359,8 +361,8 @@ namespace LuaFramework
             }
             else
             {
-                // Even when only the string ID matched, the values are read by the integer ID.
-                shake = GetInitiativenessManager().GetSkillsMapContainsKey(customSID)._shake;
+                // The values are read by whichever ID matched in the skill map.
+                shake = GetInitiativenessManager().GetSkillsMapContainsKey(skillSID)._shake;
             }
 
             float shakeDelayTime = 0.0f;
@@ -370,7 +372,7 @@ namespace LuaFramework
             }
             else
             {
-                shakeDelayTime = GetInitiativenessManager().GetSkillsMapContainsKey(customSID)._delay_shakeTime;   //抖屏的实际表现时间
+                shakeDelayTime = GetInitiativenessManager().GetSkillsMapContainsKey(skillSID)._delay_shakeTime;   //抖屏的实际表现时间
             }
 
             // Only leader units shake the camera, and only when the strength is at least 1.
@@ -627,8 +629,17 @@ namespace LuaFramework
                 }
                 if ((cdStruct != null && cdStruct.curTime <= 0) || cdType == 0)
                 {
-                    // Handles from any earlier skill are dropped here, so a later BreakInSkill can
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first, so its end callback cannot clear iActionSkilling mid-cast. Otherwise
+                    // handles from a finished skill are dropped here, so a later BreakInSkill can
                     // no longer stop those coroutines.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
 
                     //j技能攻击一段时间内的状态是根据技能的动作变化的，所以会乘以这个倍数获得时间需要调整，普攻用cd时间所以不需要调整
