@@ -438,17 +438,20 @@ namespace LuaFramework
 				iCustomSkill = true;
 			}
 
+			int skillKey = sid;
 			if (!iCustomSkill) {
-				// Falls back to the skill id written in the event's string parameter. That string
-				// must be numeric.
-				if (GetInitiativenessManager ().GetSkillsMap ().ContainsKey(int.Parse(actionName))) {
+				// Falls back to the skill id written in the event's string parameter. A string
+				// that is not numeric is ignored.
+				int strSid;
+				if (int.TryParse(actionName, out strSid) && GetInitiativenessManager ().GetSkillsMap ().ContainsKey(strSid)) {
 					iCustomSkill = true;
+					skillKey = strSid;
 				}
 			}
 
-			// When only the string id matched, the lookup below still uses the int id.
-			float shake = (iCustomSkill) ? GetInitiativenessManager().GetSkillsMapContainsKey(sid)._shake   : GetInitiativenessManager().GetCommonSkill_Addition()._shake;
-			float delayTime = (iCustomSkill) ? GetInitiativenessManager().GetSkillsMapContainsKey(sid)._delay_shakeTime   : GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
+			// When only the string id matched, the lookup below uses the string id.
+			float shake = (iCustomSkill) ? GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._shake   : GetInitiativenessManager().GetCommonSkill_Addition()._shake;
+			float delayTime = (iCustomSkill) ? GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._delay_shakeTime   : GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
 
 			// Only leader units shake the screen, and only when the strength is at least 1.
 			if (shake >= 1.0f && this.GetAttributeManager().GetLeader() >= 1)
@@ -684,8 +687,15 @@ namespace LuaFramework
 				// less, or when there is no cooldown.
 				if ((_cdStruct != null && _cdStruct.curTime <= 0) || _cdtype == 0) 
 				{
-					// Any coroutines still stored from an earlier skill are forgotten here without
+					// A cast forced over a skill still playing stops that skill's coroutines first,
+					// so its end callback cannot clear iActionSkilling mid-cast. Otherwise any
+					// coroutines still stored from a finished skill are forgotten here without
 					// being stopped, so a later break-in no longer cancels them.
+					if (iActionSkilling) {
+						for (int c = 0; c < m_skillHiteList.Count; c++) {
+							StopCoroutine (m_skillHiteList [c]);
+						}
+					}
 					m_skillHiteList.Clear ();
 
 					if (_utype == SkillsType.Initiative_Addition) { //Increased activeskill need recalculation delaytime
