@@ -518,21 +518,22 @@ namespace LuaFramework {
             }                
             string nNameStr = nAnimationEvent.stringParameter;
             bool bHint = false;
+            int nLookupID = nSkillID;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(nSkillID))
             {
                 bHint = true;
             }
-            // int.Parse throws if stringParameter is not an integer. This only runs when
-            // intParameter is not a known skill, so the animation event must carry a numeric
-            // string in that case.
-            if (!bHint && GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(nNameStr)))
+            // This only runs when intParameter is not a known skill; a stringParameter that is
+            // not an integer is ignored.
+            int nNameID;
+            if (!bHint && int.TryParse(nNameStr, out nNameID) && GetInitiativenessManager().GetSkillsMap().ContainsKey(nNameID))
             {
                 bHint = true;
+                nLookupID = nNameID;
             }                                
-            // Even when bHint was set through the parsed name, the lookup uses nSkillID. Callers
-            // should keep both parameters consistent.
-            float _shake = bHint ? GetInitiativenessManager().GetSkillsMapContainsKey(nSkillID)._shake : GetInitiativenessManager().GetCommonSkill_Addition()._shake;
-            float _delay_shakeTime = bHint ? GetInitiativenessManager().GetSkillsMapContainsKey(nSkillID)._delay_shakeTime : GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
+            // When bHint was set through the parsed name, the lookup uses that id.
+            float _shake = bHint ? GetInitiativenessManager().GetSkillsMapContainsKey(nLookupID)._shake : GetInitiativenessManager().GetCommonSkill_Addition()._shake;
+            float _delay_shakeTime = bHint ? GetInitiativenessManager().GetSkillsMapContainsKey(nLookupID)._delay_shakeTime : GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
             // Camera shake happens only for shake strengths of 1 or more, and only on a leader
             // unit.
             if (_shake >= 1.0f && GetAttributeManager().GetLeader() >= 1)
@@ -817,6 +818,13 @@ namespace LuaFramework {
                 if((item != null && item.curTime <= 0) || _cdtype == 0)
                 {
                     //clear histList
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
                     // Only addition skills scale their timings by action speed, so that they stay
                     // in step with the basic attack rhythm.
@@ -1436,10 +1444,12 @@ namespace LuaFramework {
             {
                 yield return Yielders.FixedUpdate;
             }
-            // This dereferences both nProjectile and m_ProjectileParenct before the null fallback
-            // below. It therefore needs a missile made by CreateOneMissile and a parent that no
-            // earlier launch has cleared.
-            nProjectile.transform.parent = m_ProjectileParenct.transform;
+            // A missile made by CreateOneMissile is detached from the weapon. It goes back to the
+            // saved pool parent when one is still held, otherwise to the scene root.
+            if (nProjectile != null)
+            {
+                nProjectile.transform.parent = m_ProjectileParenct != null ? m_ProjectileParenct.transform : null;
+            }
             bool nSkip = GetAttributeManager().GetSkip();
             Vector3 senderPoint = Vector3.right * nBattleSkillInfo._senderPointX + Vector3.up * nBattleSkillInfo._senderPointY + Vector3.forward * nBattleSkillInfo._senderPointZ;
             m_ProjectileParenct = null;
