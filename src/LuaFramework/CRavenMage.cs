@@ -343,15 +343,19 @@ namespace LuaFramework
             string actionName = nAnimationEvent.stringParameter;
 
             bool iContains = false;
+            int lookupIndex = index;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(index))
                 iContains = true;
-            // Falls back to the event's string as a skill id; a non-numeric string throws in
-            // int.Parse.
-            if (!iContains && GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(actionName)))
+            // Falls back to the event's string as a skill id; a non-numeric string is ignored.
+            int strIndex;
+            if (!iContains && int.TryParse(actionName, out strIndex) && GetInitiativenessManager().GetSkillsMap().ContainsKey(strIndex))
+            {
                 iContains = true;
+                lookupIndex = strIndex;
+            }
 
-            float _shake = !iContains ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(index)._shake;
-            float _delay_shakeTime = !iContains ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(index)._delay_shakeTime;
+            float _shake = !iContains ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(lookupIndex)._shake;
+            float _delay_shakeTime = !iContains ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(lookupIndex)._delay_shakeTime;
 
             // Screen shake only plays for strength of at least 1 and a leader value of at least 1.
             if (_shake >= 1 && GetAttributeManager().GetLeader() >= 1)
@@ -561,8 +565,11 @@ namespace LuaFramework
 
                 if ((cDStruct != null && cDStruct.curTime <= 0) || _cdtype == 0)
                 {
-                    // Drops handles from the previous cast, so BreakInSkill can stop only
-                    // coroutines started by this cast.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first; handles of a finished cast are just dropped.
+                    if (iActionSkilling)
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                            StopCoroutine(m_skillHiteList[c]);
                     m_skillHiteList.Clear();
                     if (_utype == SkillsType.Initiative_Addition)
                     {
@@ -1124,11 +1131,11 @@ namespace LuaFramework
                     {
                         int _value_c = result._value_c;
                         float _percent_c = result._percent_c;
-                        int _tempAtk = _value_c;
+                        int _tempAtk = -_value_c * m_CurPassiveLayer;
                         int curAtk = GetAttributeManager().GetATK();
                         // Reverses every stacked layer at once: flat part _value_c plus _percent_c
                         // of the current ATK per layer. Example: _value_c 10, _percent_c 0.1, ATK
-                        // 200, 3 layers gives 10 - 20*3 = -50 passed to UpdateAttackExt.
+                        // 200, 3 layers gives -10*3 - 20*3 = -90 passed to UpdateAttackExt.
                         _tempAtk -= (int)(curAtk * _percent_c) * m_CurPassiveLayer;
                         GetAttributeManager().UpdateAttackExt(_tempAtk);
                         // Reset after the reversal so a second CleanAllAttribute call removes
@@ -1214,9 +1221,8 @@ namespace LuaFramework
                 yield return Yielders.FixedUpdate;
             }
 
-            // The same delay is passed again, so each shot waits twice: once here, once in
-            // Shoot_Skill_IE.
-            StartCoroutine(Shoot_Skill_IE(this, obj, targetPositon, delay, battleSkillInfo, modeName, nIndex));
+            // The delay has already been waited here, so each shot starts without a further wait.
+            StartCoroutine(Shoot_Skill_IE(this, obj, targetPositon, 0, battleSkillInfo, modeName, nIndex));
 
             m_multipleTargetDic.Clear();
 
@@ -1236,7 +1242,7 @@ namespace LuaFramework
                         if (curCount < battleSkillInfo._multipleCount)
                         {
                             curCount++;
-                            StartCoroutine(Shoot_Skill_IE(this, _tempUnit, _tempUnit.gameObject.transform.position, delay, battleSkillInfo, modeName, nIndex));
+                            StartCoroutine(Shoot_Skill_IE(this, _tempUnit, _tempUnit.gameObject.transform.position, 0, battleSkillInfo, modeName, nIndex));
                         }
                         else
                             break;
