@@ -64,6 +64,7 @@ namespace LuaFramework
 			{
 				bShowActionFinish = false;
 				pRecruitModel.Play("Show");
+				pRecruitModel.Update(0f);
 			}
 
 		}
