@@ -90,6 +90,8 @@ namespace LuaFramework {
             base.UpdateExt();
         }
 
+        private BattleSkillInfo m_curHitSkillInfo;
+
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
             if (!GetInitiativenessManager().IsInitiativenessExist())
@@ -99,6 +101,10 @@ namespace LuaFramework {
             List<BattleSkillInfo> mBattleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < mBattleSkillInfoVec.Count; i++)
             {
+                if (m_curHitSkillInfo != null && mBattleSkillInfoVec[i] != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                 if (mBattleSkillInfoVec[i]._scope == (int)ScopeType.Single || mBattleSkillInfoVec[i]._scope == (int)ScopeType.MultipleSingle)
                 {
                     m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, mBattleSkillInfoVec[i], true, targetPosition, 0, null, null, null, null);
@@ -149,6 +155,7 @@ namespace LuaFramework {
                         {
                             if (!hiter.iBullet)
                             {
+                                m_curHitSkillInfo = hiter._battleSkillInfo;
                                 AttackCallBack_IE(ref hiter._hiter, hiter._hiter.gameObject.transform.position);
                                 m_battleManager.GetBattlefieldLodgic().m_skillLogic.ReturnHiterPrefabToPool(ref hiter);
                                 m_hiterList.Remove(hiter);
@@ -440,14 +447,17 @@ namespace LuaFramework {
                 isExist = true;
             }
             // When the event's own id is not in the skills map, its string parameter is parsed as
-            // a second skill id. int.Parse throws if that string is not numeric. Even when this
-            // lookup matches, the values below are still read by iSkillID.
-            if (!isExist && GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(modeName)))
+            // a second skill id. A string that is not numeric is treated as no match. When this
+            // lookup matches, the values below are read by the parsed id.
+            int iParsedID;
+            int iLookupID = iSkillID;
+            if (!isExist && int.TryParse(modeName, out iParsedID) && GetInitiativenessManager().GetSkillsMap().ContainsKey(iParsedID))
             {
                 isExist = true;
+                iLookupID = iParsedID;
             }
-            float shakeTime = !isExist ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(iSkillID)._shake;
-            float delay = !isExist ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(iSkillID)._delay_shakeTime;
+            float shakeTime = !isExist ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(iLookupID)._shake;
+            float delay = !isExist ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(iLookupID)._delay_shakeTime;
             // Screen shake happens only for a shake time of at least 1, and only when this unit's
             // leader rank is Small_BOSS or higher.
             if (shakeTime >= 1f && GetAttributeManager().GetLeader() >= (int)UnitType.Small_BOSS)
@@ -702,6 +712,13 @@ namespace LuaFramework {
                 }
                 if ((nCDStruct != null && nCDStruct.curTime <= 0) || CDType == 0)
                 {
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     // Only the addition's timings scale with action speed. For example, an
                     // interval of 0.3 at speed 2 becomes 0.15. The gameSpeed value is assigned but
                     // never read.
@@ -1260,9 +1277,12 @@ namespace LuaFramework {
                 yield return Yielders.FixedUpdate;
             }
             // This must run before m_ProjectileParenct is nulled below. A null missile, or a
-            // missing parent from an earlier launch, would throw here, before the null fallback
-            // further down.
-            nProjectile.transform.parent = m_ProjectileParenct.transform;
+            // missing parent from an earlier launch, skips the re-parenting and falls through to
+            // the null fallback further down.
+            if (nProjectile != null && m_ProjectileParenct != null)
+            {
+                nProjectile.transform.parent = m_ProjectileParenct.transform;
+            }
             bool nSkip = GetAttributeManager().GetSkip();
             Vector3 senderPoint = Vector3.right * nBattleSkillInfo._senderPointX + Vector3.up * nBattleSkillInfo._senderPointY + Vector3.forward * nBattleSkillInfo._senderPointZ;
             m_ProjectileParenct = null;
