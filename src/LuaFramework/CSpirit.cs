@@ -127,6 +127,7 @@ namespace LuaFramework
                         // UseSkill_Unit instead.
                         if (_hit._additionID < 0)
                         {
+                            m_curHitSkillInfo = _hit._battleSkillInfo;
                             AttackCallBack_IE(ref _hit._hiter, _hit._hiter.gameObject.transform.position);
                         }
                         else
@@ -365,6 +366,7 @@ namespace LuaFramework
 
             string _otherStr = nAnimationEvent.stringParameter;
             bool iSkill = false;
+            int _skillSid = sid;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(sid))
             {
                 iSkill = true;
@@ -373,17 +375,18 @@ namespace LuaFramework
             if (!iSkill)
             {
                 // When the int parameter is not a known skill, the string parameter is parsed as a
-                // skill id. int.Parse throws if that string is not numeric.
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(_otherStr)))
+                // skill id. A string that is not numeric matches no skill.
+                int _strSid;
+                if (int.TryParse(_otherStr, out _strSid) && GetInitiativenessManager().GetSkillsMap().ContainsKey(_strSid))
                 {
                     iSkill = true;
+                    _skillSid = _strSid;
                 }
             }
 
-            // The shake values still come from the int sid even when the match came through the
-            // string parameter.
-            float _shake = (!iSkill ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(sid)._shake);
-            float _shakeTiem = (!iSkill ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(sid)._delay_shakeTime);
+            // The shake values come from whichever id matched a skill.
+            float _shake = (!iSkill ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(_skillSid)._shake);
+            float _shakeTiem = (!iSkill ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(_skillSid)._delay_shakeTime);
             // Screen shake is triggered only for strength 1 or above and only when the leader
             // value is at least 1.
             if (_shake >= 1.0f&&GetAttributeManager().GetLeader() >= 1)
@@ -415,6 +418,8 @@ namespace LuaFramework
 
         }
 
+        private BattleSkillInfo m_curHitSkillInfo;
+
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
             if (!GetInitiativenessManager().IsInitiativenessExist())
@@ -425,6 +430,10 @@ namespace LuaFramework
             var skillInfoList2 = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < skillInfoList2.Count; i++)
             {
+                if (m_curHitSkillInfo != null && skillInfoList2[i] != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                 // Single-target scopes damage nUnit directly. Every other scope collects targets
                 // into the shared dictionaries, which are cleared first so earlier results do not
                 // leak in.
@@ -655,8 +664,15 @@ namespace LuaFramework
                 // still returns true.
                 if ((_tempCdStruct != null&&_tempCdStruct.curTime <= 0) || nCDType == 0)
                 {
-                    // The coroutine list is cleared, not stopped, so earlier coroutines keep
-                    // running but can no longer be cancelled by BreakInSkill.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first; a finished cast's coroutines are only dropped from the list.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
                     // Only addition skills scale with action speed, and they scale their timings
                     // down proportionally.
