@@ -420,8 +420,8 @@ namespace LuaFramework
 
         /// <summary>
         /// Animation event. The int parameter is the skill ID and must be positive. If the ID is
-        /// not an active skill, the string parameter is also looked up as an ID; it must hold a
-        /// number, or int.Parse throws. If neither matches, the shake value comes from the common
+        /// not an active skill, the string parameter is also looked up as an ID; a string that is
+        /// not a number matches nothing. If neither matches, the shake value comes from the common
         /// addition skill.
         /// </summary>
         public void OnShakeCallBack(AnimationEvent nAnimationEvent)
@@ -437,11 +437,12 @@ namespace LuaFramework
             }
             if(!isSkillID)
             {
-                // Even when the string ID matches, the values below are still read using the int
-                // ID.
-                if(GetInitiativenessManager().GetSkillsMap().ContainsKey( int.Parse( skillsid_Str ) ))
+                // When the string ID matches, the values below are read using the string ID.
+                int skillid_Parsed;
+                if(int.TryParse( skillsid_Str, out skillid_Parsed ) && GetInitiativenessManager().GetSkillsMap().ContainsKey( skillid_Parsed ))
                 {
                     isSkillID = true;
+                    skillid = skillid_Parsed;
                 }
             }
             float _shake        = !isSkillID ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(skillid)._shake;
@@ -708,7 +709,10 @@ namespace LuaFramework
                    _cdType == 0 )
                 {
                     //可以释放技能
-                    m_skillHiteList.Clear();
+                    if(!iActionSkilling)
+                    {
+                        m_skillHiteList.Clear();
+                    }
 
                     // Only addition skills scale their timings by action speed. For example, at
                     // speed 2 a delay_logic of 0.4 s becomes 0.2 s.
@@ -1136,14 +1140,20 @@ namespace LuaFramework
         /// </summary>
         /// <param name="actionName">动作明成</param>
         /// <param name="delay">延迟时间</param>
+        private int m_actionSerial = 0;
         private IEnumerator UseSkill_Unit_Callback_Action( string actionName, float delay, int sid)
         {
+            int actionSerial = ++m_actionSerial;
             int delayFixedCount = 0;
             Yielders.GetFixedUpdateCount( ref delayFixedCount, delay );
             for (int i = 0; i < delayFixedCount; i++)
             {
                 yield return Yielders.FixedUpdate;
             }                
+            if(actionSerial != m_actionSerial)
+            {
+                yield break;
+            }
             // Goes back to idle only if this cast still holds the lock. A newer cast or an
             // interrupt may have cleared it already.
             if(!UnitIsDead() && iActionSkilling && !m_battleManager.GetBattlefieldLodgic().OverFight)
