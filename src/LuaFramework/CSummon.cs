@@ -304,12 +304,11 @@ namespace LuaFramework
         
         public bool CreateSummon(CUnit parent, CUnit nTargetUnit, Vector3 targetPosition, BattleManager gameMgr, EnergyBall nEnergyBall, SummonedObject nSummonedObject,bool nSkip)
         {
-            // A missing summon definition returns the energy ball to the pool straight away. This
-            // uses m_battleManager and mEnergyBall left over from the previous use of this pooled
-            // object.
+            // A missing summon definition returns the passed energy ball to the pool straight
+            // away, through the passed battle manager.
             if (null == nSummonedObject)
             {
-                m_battleManager.GetBattlefieldLodgic().m_skillLogic.ReturnEnergyBallPrefabToPool(ref mEnergyBall);
+                gameMgr.GetBattlefieldLodgic().m_skillLogic.ReturnEnergyBallPrefabToPool(ref nEnergyBall);
 
                 return false;
             }
@@ -451,7 +450,7 @@ namespace LuaFramework
         {
             if (null == nSummonedObject)
             {
-                m_battleManager.GetBattlefieldLodgic().m_skillLogic.ReturnEnergyBallPrefabToPool(ref mEnergyBall);
+                gameMgr.GetBattlefieldLodgic().m_skillLogic.ReturnEnergyBallPrefabToPool(ref nEnergyBall);
 
                 return false;
             }
@@ -696,9 +695,10 @@ namespace LuaFramework
                         break;
 
                     case Trajectory.Link:
-                        // For a link skill, a null unit reaches UseLinkeSkill and is dereferenced
-                        // there, because the null check above applies only to single scopes.
-                        UseLinkeSkill(unit, battleSkillInfo);
+                        // For a link skill, a null unit is skipped here, because the null check
+                        // above applies only to single scopes.
+                        if (null != unit)
+                            UseLinkeSkill(unit, battleSkillInfo);
                         break;
                     case Trajectory.Disperse:
                         break;
@@ -1134,9 +1134,9 @@ namespace LuaFramework
                     team = (int)mParent.GetAttributeManager().GetTID();
                 }
             }
-            // The search uses mBattleSkillInfo's radius and rect even when a different
-            // battleSkillInfo is passed in, as happens for sequence skills.
-            CollectSpaceUnit(ref m_multipleTargetDic, mBattleSkillInfo._radius, mBattleSkillInfo._rect, nocuity, team);
+            // The search uses the passed battleSkillInfo's radius and rect, which for sequence
+            // skills differ from mBattleSkillInfo.
+            CollectSpaceUnit(ref m_multipleTargetDic, battleSkillInfo._radius, battleSkillInfo._rect, nocuity, team);
 
             int count = 0;
             if (null != m_multipleTargetDic)
