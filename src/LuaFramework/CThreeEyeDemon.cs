@@ -477,9 +477,9 @@ namespace LuaFramework
 		/// </summary>
 		public void OnShakeCallBack(AnimationEvent nAnimationEvent)
 		{
-			// The int parameter is the skill id, and 0 or below means no shake. The string
-			// parameter must parse as an int whenever the id is not in the skills map, or
-			// int.Parse throws.
+			// The int parameter is the skill id, and 0 or below means no shake. When the id is
+			// not in the skills map, the string parameter is tried as an id; a string that is not
+			// an int matches nothing.
 			int nSkillId = nAnimationEvent.intParameter;
 
 			if(nSkillId <= 0)
@@ -494,16 +494,19 @@ namespace LuaFramework
 				normalSkill = true;
 			}
 
-			if(!normalSkill && GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(nStr)))
+			int nLookupId = nSkillId;
+			int nStrId;
+			if(!normalSkill && int.TryParse(nStr, out nStrId) && GetInitiativenessManager().GetSkillsMap().ContainsKey(nStrId))
 			{
 				normalSkill = true;
+				nLookupId = nStrId;
 			}
 
-			// The string parameter only decides whether the unit's own skill or the common
-			// addition is used. The shake value itself is always looked up by the int id.
-			float nShake = !normalSkill?GetInitiativenessManager().GetCommonSkill_Addition()._shake:GetInitiativenessManager().GetSkillsMapContainsKey(nSkillId)._shake;
+			// The string parameter decides whether the unit's own skill or the common addition
+			// is used. The shake value is looked up by whichever id was found in the skills map.
+			float nShake = !normalSkill?GetInitiativenessManager().GetCommonSkill_Addition()._shake:GetInitiativenessManager().GetSkillsMapContainsKey(nLookupId)._shake;
 			
-			float nDelay_ShakeTime = !normalSkill?GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime:GetInitiativenessManager().GetSkillsMapContainsKey(nSkillId)._delay_shakeTime;
+			float nDelay_ShakeTime = !normalSkill?GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime:GetInitiativenessManager().GetSkillsMapContainsKey(nLookupId)._delay_shakeTime;
 			
 			// Only units whose leader value is 1 or more shake the screen, and only when the shake
 			// strength is at least 1.
@@ -800,8 +803,15 @@ namespace LuaFramework
 				if((_CDSku != null && _CDSku.curTime <= 0) || _SKillCDType == 0)
 				{
 					
-					// Only the tracking list is cleared here. Coroutines from an earlier cast keep
-					// running but can no longer be stopped by BreakInSkill.
+					// A cast forced over a skill still playing stops that skill's coroutines
+					// first; a finished cast's coroutines are only dropped from the tracking list.
+					if(iActionSkilling)
+					{
+						for(int c = 0;c < m_skillHiteList.Count;c++)
+						{
+							StopCoroutine(m_skillHiteList[c]);
+						}
+					}
 					m_skillHiteList.Clear();
 					
 					// Only the common addition is scaled by attack speed. Other skills keep the
@@ -1278,8 +1288,7 @@ namespace LuaFramework
 		/// <summary>
 		/// The main target is always shot. Extra enemies in the sector are then shot up to a total
 		/// of _multipleCount. Dead units, allies, the main target and units of the wrong
-		/// destination type are skipped. The wait is applied twice: once here and once more in each
-		/// Shoot_Skill_IE.
+		/// destination type are skipped. The wait is applied here only; each shot then starts at once.
 		/// </summary>
 		private IEnumerator multiple_Shoot_Skill_IE(CUnit unit,CUnit obj,Vector3 targetPositon,float delay,BattleSkillInfo battleSkillInfo,string modeName,int nIndex)
 		{
@@ -1290,7 +1299,7 @@ namespace LuaFramework
 				yield return Yielders.FixedUpdate;
 			}
 			//第一次 广播主目标
-			StartCoroutine(Shoot_Skill_IE(this,obj,targetPositon, delay,battleSkillInfo, modeName,nIndex));
+			StartCoroutine(Shoot_Skill_IE(this,obj,targetPositon, 0,battleSkillInfo, modeName,nIndex));
 			
 			//广播副目标
 			m_multipleTargetDic.Clear();
@@ -1316,7 +1325,7 @@ namespace LuaFramework
 						if(curCount < battleSkillInfo._multipleCount)
 						{
 							++curCount;
-							StartCoroutine(Shoot_Skill_IE(this,target,target.gameObject.transform.position, delay,battleSkillInfo, modeName,nIndex));
+							StartCoroutine(Shoot_Skill_IE(this,target,target.gameObject.transform.position, 0,battleSkillInfo, modeName,nIndex));
 						}
 						else
 						{
