@@ -495,6 +495,13 @@ namespace LuaFramework
                 if (gCDStruct != null && gCDStruct.curTime <= 0 || cdtype == 0)
                 {
                     //Get common skill list
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
 
                     float atkSpeed;
@@ -1233,6 +1240,7 @@ namespace LuaFramework
                 return;
             }
             string actionName = nAnimationEvent.stringParameter;
+            Int32 lookupSid = sid;
 
             bool iexist = false;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(sid))
@@ -1242,18 +1250,19 @@ namespace LuaFramework
 
             if (!iexist)
             {
-                // Falls back to parsing the event's string as a skill id; int.Parse throws when
-                // the string is not a number.
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(actionName)))
+                // Falls back to parsing the event's string as a skill id; a string that is not a
+                // number counts as no match.
+                int parsedSid;
+                if (int.TryParse(actionName, out parsedSid) && GetInitiativenessManager().GetSkillsMap().ContainsKey(parsedSid))
                 {
                     iexist = true;
+                    lookupSid = parsedSid;
                 }
             }
 
-            // When only the parsed string id matched, the lookup still uses sid, not the parsed
-            // id.
-            float shake = (iexist == false) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(sid)._shake;
-            float delay_shakeTime = (iexist == false) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(sid)._delay_shakeTime;
+            // When only the parsed string id matched, the lookup uses the parsed id.
+            float shake = (iexist == false) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(lookupSid)._shake;
+            float delay_shakeTime = (iexist == false) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(lookupSid)._delay_shakeTime;
 
             // Screen shake needs a strength of at least 1 and happens only for units whose leader
             // value is at least 1.
@@ -1317,6 +1326,7 @@ namespace LuaFramework
                         // against the stored target.
                         if (tmpHiter._additionID < 0)
                         {
+                            m_curHitSkillInfo = tmpHiter._battleSkillInfo;
                             AttackCallBack_IE(ref tmpHiter._hiter, tmpHiter._hiter.gameObject.transform.position);
                         }
                         else
@@ -1368,6 +1378,8 @@ namespace LuaFramework
             }
         }
 
+        private BattleSkillInfo m_curHitSkillInfo;
+
         /// <summary>
         /// True Attack Hit Logic.
         /// </summary>
@@ -1383,6 +1395,10 @@ namespace LuaFramework
             List<BattleSkillInfo> battleSkillInfoDic = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int nIndex = 0; nIndex < battleSkillInfoDic.Count; nIndex++)
             {
+                if (m_curHitSkillInfo != null && battleSkillInfoDic[nIndex] != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                 if (battleSkillInfoDic[nIndex]._scope == 1 || battleSkillInfoDic[nIndex]._scope == 8)    //single
                 {
                     m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, battleSkillInfoDic[nIndex], true, targetPosition);
@@ -1735,8 +1751,7 @@ namespace LuaFramework
         }
         public override bool SuddenStrikeCallbackFaile(Int32 _sid, CUnit nCUnit, Vector3 targetPosition, Int32 nSelect, bool operation)
         {
-            // The failure path also calls the base success handler.
-            base.SuddenStrikeCallbackSuccess(_sid, nCUnit, targetPosition, nSelect, operation);
+            base.SuddenStrikeCallbackFaile(_sid, nCUnit, targetPosition, nSelect, operation);
 
             if (GetAttributeManager().GetPause() == true)
             {
