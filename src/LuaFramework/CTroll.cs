@@ -409,26 +409,29 @@ namespace LuaFramework
             string s = nAnimationEvent.stringParameter;
             bool isCommonSkill = false;
             // Ids in the skills map count as listed skills; otherwise the string parameter is
-            // tried as a fallback id, and int.Parse throws if it is not numeric.
+            // tried as a fallback id, and a non-numeric string is treated as no match.
+            int skillId = e;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(e))
             {
                 isCommonSkill = true;
             }
             if (!isCommonSkill)
             {
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(s)))//容错返回技能ID
+                int parsedId;
+                if (int.TryParse(s, out parsedId) && GetInitiativenessManager().GetSkillsMap().ContainsKey(parsedId))//容错返回技能ID
                 {
                     isCommonSkill = true;
+                    skillId = parsedId;
                 }
             }
             //变量
             float shake = isCommonSkill ?
-            GetInitiativenessManager().GetSkillsMapContainsKey(e)._shake
+            GetInitiativenessManager().GetSkillsMapContainsKey(skillId)._shake
             :
             GetInitiativenessManager().GetCommonSkill_Addition()._shake;
 
             float delay_shakeTime = isCommonSkill ?
-            GetInitiativenessManager().GetSkillsMapContainsKey(e)._delay_shakeTime
+            GetInitiativenessManager().GetSkillsMapContainsKey(skillId)._delay_shakeTime
             :
             GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
 
@@ -697,8 +700,15 @@ namespace LuaFramework
 
                 if ((cg != null && cg.curTime <= 0) || CDTYPE == 0)
                 {
-                    // Coroutines from an earlier skill are forgotten here, so BreakInSkill can
-                    // only stop those started by this cast.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first; a finished skill's coroutines are only forgotten here.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
                     // Only addition skills scale their timings by action speed; e.g. at speed 2 a
                     // 1 s delay becomes 0.5 s.
