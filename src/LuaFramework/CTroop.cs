@@ -352,6 +352,10 @@ namespace LuaFramework
 
                 m_Morale = (m_Morale * 2);
 
+                m_Morale = (m_Morale > -value) ? m_Morale : -value;
+
+                m_Morale = (m_Morale < value) ? m_Morale : value;
+
                 int nMoraleValue = m_Morale + m_Morale_Update;
 
                 nMoraleValue = (nMoraleValue > -value) ? nMoraleValue : -value;
@@ -556,10 +560,12 @@ namespace LuaFramework
                 m_MoraleOffsetList.Remove(nKey);
             }
 
-            // This writes the struct back even when the key was just removed, so a removed entry
-            // is added back to the dictionary but not to the list. MoraleOffset is a value type,
+            // A key removed above is not written back. MoraleOffset is a value type,
             // so the timer change is lost unless it is written back.
-            m_MoraleOffsetDic[nKey] = morale;
+            if (m_MoraleOffsetDic.ContainsKey(nKey))
+            {
+                m_MoraleOffsetDic[nKey] = morale;
+            }
 
             return true;
         }
