@@ -135,6 +135,9 @@ namespace LuaFramework
 			this._defense = nTroopsData.Defense;
 			this._treatment = nTroopsData.Treatment;
 			this._modelicon = nTroopsData.ModelIcon;
+			this._icon = nTroopsData.Icon;
+			this._isdead = nTroopsData.IsDead;
+			this._killCount = nTroopsData.KillCount;
 			// When a source collection is null, this object keeps the collection it already holds
 			// instead of taking the null.
 			if (nTroopsData.SkillDic != null)
