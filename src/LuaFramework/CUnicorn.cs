@@ -161,6 +161,8 @@ namespace LuaFramework
             base.SetPause(iPause);
         }
 
+        private BattleSkillInfo m_curHitSkillInfo;
+
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
             //if unit init finish
@@ -170,6 +172,8 @@ namespace LuaFramework
             List<BattleSkillInfo> battleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < battleSkillInfoVec.Count; i++)
             {
+                if (m_curHitSkillInfo != null && battleSkillInfoVec[i] != m_curHitSkillInfo)
+                    continue;
                 if (battleSkillInfoVec[i]._scope == (int)ScopeType.Single || battleSkillInfoVec[i]._scope == (int)ScopeType.MultipleSingle)
                 {
                     m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, battleSkillInfoVec[i], true, targetPosition, 0, null, null, null, null);
@@ -379,8 +383,15 @@ namespace LuaFramework
                 }
                 if ((cdStruct != null && cdStruct.curTime <= 0) || _cdtype == 0)
                 {
-                    // Coroutines from any earlier cast are forgotten here, so BreakInSkill can
-                    // stop only the coroutines of the latest cast.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first; a finished cast's coroutines are only forgotten here.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
 
                     // Only addition skills scale their timings by action speed; regular skills use
@@ -429,7 +440,7 @@ namespace LuaFramework
                             }
 
                             GetStatusManager().ChangeAnimation(_actionName, _actionTime_1);
-                            if (_moveType != (int)SkillMoveType.ResurgenceStatus || _moveType != (int)SkillMoveType.RecoverHP)
+                            if (_moveType != (int)SkillMoveType.ResurgenceStatus && _moveType != (int)SkillMoveType.RecoverHP)
                             {
                                 if (nType == SkillsType.Initiative || nType == SkillsType.Summon_Skill || nType == SkillsType.forcibly)
                                 {
@@ -921,14 +932,15 @@ namespace LuaFramework
             }
             if (!iexist)
             {
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(skillInfoStr)))
+                int strSkill;
+                if (int.TryParse(skillInfoStr, out strSkill) && GetInitiativenessManager().GetSkillsMap().ContainsKey(strSkill))
                 {
                     iexist = true;
+                    iSkill = strSkill;
                 }
             }
-            // A skill id found only through the string parameter still reads its values by
-            // intParameter, so only ids present under intParameter have their own shake values
-            // read here.
+            // A skill id found only through the string parameter takes the place of
+            // intParameter, so its own shake values are read here.
             float _shake = iexist ? GetInitiativenessManager().GetSkillsMap()[iSkill]._shake : GetInitiativenessManager().GetCommonSkill_Addition()._shake;
             float _delay_shakeTime = iexist ? GetInitiativenessManager().GetSkillsMap()[iSkill]._delay_shakeTime : GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime;
             //shake
@@ -983,6 +995,7 @@ namespace LuaFramework
                             // A negative _additionID marks a plain common attack, whose damage
                             // comes from AttackCallBack_IE; a zero or positive value is an index
                             // into the common-addition skill list.
+                            m_curHitSkillInfo = updateSkill._battleSkillInfo;
                             AttackCallBack_IE(ref updateSkill._hiter, updateSkill._hiter.gameObject.transform.position);
                         }
                         else
@@ -1346,7 +1359,7 @@ namespace LuaFramework
         }
         public override bool SuddenStrikeCallbackFaile(int _sid, CUnit nCUnit, Vector3 targetPosition, int nSelect, bool operation)
         {
-            base.SuddenStrikeCallbackSuccess(_sid, nCUnit, targetPosition, nSelect, operation);
+            base.SuddenStrikeCallbackFaile(_sid, nCUnit, targetPosition, nSelect, operation);
             if (GetAttributeManager().GetPause())
                 return false;
             bool iexist = false;
