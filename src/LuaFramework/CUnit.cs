@@ -2007,7 +2007,7 @@ namespace LuaFramework
         }
 
         /// <summary>
-        /// Returns a hit and its attribute and sequela entries to their pools. Only done when the
+        /// Returns a hit's attribute and sequela entries to their pools. Only done when the
         /// skill logic exists. Otherwise nothing is returned.
         /// </summary>
         void RemoveFightInfoBufList(BattleHarmInfo info)
@@ -2035,7 +2035,6 @@ namespace LuaFramework
                     info.sequelaeList.Clear();
                 }
 
-                bFLogic.m_skillLogic.ReturnHarmInfoPrefabToPool(ref info);
             }
         }
 
