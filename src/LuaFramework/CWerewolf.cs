@@ -132,6 +132,7 @@ namespace LuaFramework
                         // UseSkill_Unit instead.
                         if (nFirstNode._additionID < 0)
                         {
+                            m_curHitSkillInfo = nFirstNode._battleSkillInfo;
                             AttackCallBack_IE(ref nFirstNode._hiter,
                                               nFirstNode._hiter.gameObject.transform.position);
                         }
@@ -409,6 +410,7 @@ namespace LuaFramework
             string name = nAnimationEvent.stringParameter;
 
             bool isNormal = false;
+            int mapID = skillID;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(skillID))
             {
                 isNormal = true;
@@ -416,20 +418,21 @@ namespace LuaFramework
             else
             {
                 // If the int parameter is not a known skill, the string parameter is read as a
-                // skill ID; int.Parse throws if that string is not numeric.
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(name)))
+                // skill ID; a string that is not numeric matches nothing.
+                int nameID;
+                if (int.TryParse(name, out nameID) && GetInitiativenessManager().GetSkillsMap().ContainsKey(nameID))
                 {
                     isNormal = true;
+                    mapID = nameID;
                 }
             }
 
-            // A skill found only by its string ID still reads shake data by the int ID, which may
-            // not be in the map.
+            // A skill found only by its string ID reads shake data by that ID.
             float shake = (!isNormal ? GetInitiativenessManager().GetCommonSkill_Addition()._shake :
-                GetInitiativenessManager().GetSkillsMapContainsKey(skillID)._shake);
+                GetInitiativenessManager().GetSkillsMapContainsKey(mapID)._shake);
 
             float delay_ShakeTime = (!isNormal ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime :
-                GetInitiativenessManager().GetSkillsMapContainsKey(skillID)._delay_shakeTime);
+                GetInitiativenessManager().GetSkillsMapContainsKey(mapID)._delay_shakeTime);
 
 
             //震动
@@ -458,6 +461,8 @@ namespace LuaFramework
             SetSkillName(battleSkillInfo, effectWithTime);
         }
 
+        private BattleSkillInfo m_curHitSkillInfo;
+
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
             if (!GetInitiativenessManager().IsInitiativenessExist())
@@ -470,6 +475,10 @@ namespace LuaFramework
             for (int i = 0; i < maxInfo; i++)
             {
                 BattleSkillInfo nInfo = _battleSkillInfoVec[i];
+                if (m_curHitSkillInfo != null && nInfo != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                   
                 // Single-target scopes damage the given unit directly; other scopes gather
                 // targets, reusing the two dictionaries after clearing them.
@@ -749,8 +758,15 @@ namespace LuaFramework
 
                 if (((nCDStruct != null) && nCDStruct.curTime <= 0) || _cdType == 0)
                 {
-                    // Clearing the list drops the handles of earlier skill coroutines without
-                    // stopping them; a later interrupt only stops this skill's coroutines.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first; the handles of a finished skill's coroutines are only dropped.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
 
                     if (_type == SkillsType.Initiative_Addition)
