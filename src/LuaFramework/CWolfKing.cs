@@ -39,9 +39,11 @@ namespace LuaFramework
             }
         }
 
+        private BattleSkillInfo m_curHitSkillInfo;
+
         /// <summary>
-        /// Applies each entry of the common skill to one target at a fixed position. It does
-        /// nothing when the unit has no active-skill data.
+        /// Applies the landing hit's entry of the common skill to one target at a fixed position.
+        /// It does nothing when the unit has no active-skill data.
         /// </summary>
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
@@ -52,6 +54,10 @@ namespace LuaFramework
             List<BattleSkillInfo> _battleSkillInfoVec = base.GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < _battleSkillInfoVec.Count; i++)
             {
+                if ((this.m_curHitSkillInfo != null) && (_battleSkillInfoVec[i] != this.m_curHitSkillInfo))
+                {
+                    continue;
+                }
                 if ((_battleSkillInfoVec[i]._scope == 1) || (_battleSkillInfoVec[i]._scope == 8))
                 {
                     this.m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, _battleSkillInfoVec[i], true, targetPosition, 0, null, null, null, null);
@@ -73,6 +79,7 @@ namespace LuaFramework
             if (this.mChildSummonDic.ContainsKey(nChild.GetAttributeManager().GetUID()))
             {
                 this.mChildSummonDic[nChild.GetAttributeManager().GetUID()] = nChild;
+                return;
             }
             else
             {
@@ -117,6 +124,7 @@ namespace LuaFramework
                         // of the direct damage callback.
                         if (hiter2._additionID < 0)
                         {
+                            this.m_curHitSkillInfo = hiter2._battleSkillInfo;
                             this.AttackCallBack_IE(ref hiter2._hiter, hiter2._hiter.gameObject.transform.position);
                         }
                         else
@@ -415,21 +423,22 @@ namespace LuaFramework
                 return;
             }
             string s = nAnimationEvent.stringParameter;
+            int skillKey = num;
             bool flag = false;
             if (base.GetInitiativenessManager().GetSkillsMap().ContainsKey(num))
             {
                 flag = true;
             }
-            // int.Parse throws on a string parameter that is not numeric, so every shake event
-            // whose int does not match a skill needs a numeric string.
-            if (!flag && base.GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(s)))
+            // A string parameter that is not numeric is treated as no match.
+            int sKey;
+            if (!flag && int.TryParse(s, out sKey) && base.GetInitiativenessManager().GetSkillsMap().ContainsKey(sKey))
             {
                 flag = true;
+                skillKey = sKey;
             }
-            // Even when the string parameter matched, the shake values are read by the int
-            // parameter, which is the key that did not match.
-            float nShake = !flag ? base.GetInitiativenessManager().GetCommonSkill_Addition()._shake : base.GetInitiativenessManager().GetSkillsMapContainsKey(num)._shake;
-            float num3 = !flag ? base.GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : base.GetInitiativenessManager().GetSkillsMapContainsKey(num)._delay_shakeTime;
+            // The shake values are read by whichever key matched a skill.
+            float nShake = !flag ? base.GetInitiativenessManager().GetCommonSkill_Addition()._shake : base.GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._shake;
+            float num3 = !flag ? base.GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : base.GetInitiativenessManager().GetSkillsMapContainsKey(skillKey)._delay_shakeTime;
             // Shakes are played only for strong skills, with a shake of 1 or more, and only for a
             // unit whose leader value is at least 1.
             if ((nShake >= 1f) && (base.GetAttributeManager().GetLeader() >= 1))
@@ -796,8 +805,15 @@ namespace LuaFramework
                 }
                 if (((struct2 != null) && (struct2.curTime <= 0)) || (cdtype == 0))
                 {
-                    // The list is cleared here without stopping the coroutines in it, so earlier
-                    // routines keep running but can no longer be cancelled by BreakInSkill.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first; a finished cast's routines are only dropped from the list.
+                    if (this.iActionSkilling)
+                    {
+                        for (int c = 0; c < this.m_skillHiteList.Count; c++)
+                        {
+                            base.StopCoroutine(this.m_skillHiteList[c]);
+                        }
+                    }
                     this.m_skillHiteList.Clear();
                     if (type == SkillsType.Initiative_Addition)
                     {
