@@ -31,6 +31,7 @@ namespace LuaFramework
                     changeRect.xMin = 0;
                     changeRect.yMin = 0;
                     selfCamera.rect = changeRect;
+                    selfCamera.transform.position = oldPos;
                     isshakeCamera = false;
                     shakeTime = setShakeTime;
                     fps = shakeFps;
@@ -73,6 +74,7 @@ namespace LuaFramework
             shakeLevel *= 0.1f;
             // A running shake is only replaced by one at least as strong.
             if (isshakeCamera && shakeLevel < this.shakeLevel) { return; }
+            if (isshakeCamera) { selfCamera.transform.position = oldPos; }
             isshakeCamera = true;
             this.shakeLevel = shakeLevel;
             this.setShakeTime = shakeTime;
