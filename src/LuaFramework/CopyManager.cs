@@ -898,6 +898,7 @@ namespace LuaFramework
                 if (obstacle == null)
                 {
                     Debug.LogError("data.Value.nIndex = " + data.Value.nIndex);
+                    continue;
                 }
                 obstacle.transform.parent = copyRootTrans;
                 CopyNpcInfo npcCom = obstacle.GetComponent<CopyNpcInfo>();
