@@ -332,20 +332,19 @@ namespace LuaFramework
                         var temp_1 = lbMgr.GetskillArtData(skillId);
                         if (temp_1 == null)
                         {
-                            // This return leaves init, not just the loop. If any aura skill has no
-                            // art data, the rest of init is skipped: support status, place id,
-                            // activation and all info setup.
-                            return;
+                            // An aura skill with no art data is skipped; the remaining auras and
+                            // the rest of init still run.
+                            continue;
                         }
 
                         // Auras with an empty buffId add no damage offset.
                         if (temp_1.buffId.Equals("") == false)
                         {
-                            // Every aura uses the same key. Dictionary.Add throws
-                            // ArgumentException if a second aura in the list also has a buffId,
-                            // because the dictionary was cleared only once above. The parsed int
-                            // is stored as a float percentage.
-                            mBufTypeDamagePercentDic.Add(SBuffType.SkillDamageOffsetBuf,int.Parse(temp_1.buffId));//区分下buf
+                            // Every aura uses the same key, so the offsets of all auras with a
+                            // buffId add up. The parsed int is stored as a float percentage.
+                            float auraOffset;
+                            mBufTypeDamagePercentDic.TryGetValue(SBuffType.SkillDamageOffsetBuf, out auraOffset);
+                            mBufTypeDamagePercentDic[SBuffType.SkillDamageOffsetBuf] = auraOffset + int.Parse(temp_1.buffId);//区分下buf
                         }
                     }
                 }
