@@ -428,12 +428,14 @@ namespace LuaFramework
                 iexist = true;
             }
             // If the int parameter is not a known skill, the string parameter is tried as a skill
-            // id; int.Parse throws when that string is not a number.
-            if (!iexist && GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(str)))
+            // id; a string that is not a number is ignored.
+            int strId;
+            if (!iexist && int.TryParse(str, out strId) && GetInitiativenessManager().GetSkillsMap().ContainsKey(strId))
             {
                 iexist = true;
+                sid = strId;
             }
-            // The shake values are read with sid even when only the string id matched.
+            // The shake values are read with sid, which holds the string id when only that matched.
             float shake = (!iexist) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(sid)._shake;
             float delay_shakeTime = (!iexist) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(sid)._delay_shakeTime;
 
@@ -681,8 +683,15 @@ namespace LuaFramework
                 }
                 if ((cds != null && cds.curTime <= 0) || cdtype == 0)
                 {
-                    // The coroutine list is cleared, not stopped, so an earlier skill's coroutines
-                    // stop being reachable for an interruption once a new skill starts.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first; a finished skill's coroutines are only dropped from the list.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
                     //普通攻击
                     if (utype == SkillsType.Initiative_Addition)
