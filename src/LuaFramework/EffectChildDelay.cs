@@ -61,11 +61,11 @@ namespace LuaFramework
             {
                 for (int i = 0; i < delayCloseObject.Length; ++i)
                 {
-                    if (delayCloseObject[i] != null && delayCloseObject[i].activeSelf == true)
+                    if (delayCloseObject[i] != null && delayCloseObject[i].activeSelf == false)
                     {
-                        // Close objects are hidden at once here, and CloseAnimatior hides them
-                        // again after their delay.
-                        delayCloseObject[i].gameObject.SetActive(false);
+                        // Close objects are shown at once here, and CloseAnimatior hides them
+                        // after their delay.
+                        delayCloseObject[i].gameObject.SetActive(true);
                     }
                 }
             }
