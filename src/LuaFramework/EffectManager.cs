@@ -536,7 +536,6 @@ namespace LuaFramework
                     tmpBattleEffectInfo = tmpObjInfo;
                     tmpObjInfo._enable = true;
                     tmpFind = true;
-                    m_effectObj_beforehand.Insert(m_effectObj_beforehand.Count - 1, tmpObjInfo);
                     break;
                 }
             }
@@ -853,7 +852,7 @@ namespace LuaFramework
         public void onEffectLinkRotation(string effectStr, float effectTime, int effectBind = 99, bool nSkip = false) {
             // This overload does not record the effect in m_actionEventDic, so
             // StopAllActionEventEffect cannot end it, and a repeated call stacks another copy.
-            Tobeload_ActionEventsEffect(effectStr, effectBind, effectTime, true, false);
+            Tobeload_ActionEventsEffect(effectStr, effectBind, effectTime, true, false, nSkip);
         }
 
         /// <summary>
