@@ -46,6 +46,7 @@ namespace LuaFramework
                 // A non-array "events" value leaves the table unchanged.
                 if (jd["events"].IsArray)
                 {
+                    m_EventData.Clear();
                     foreach (var v in (IEnumerable)jd["events"])
                     {
                         // Missing fields keep their defaults, so an event without "id" is stored
@@ -81,8 +82,8 @@ namespace LuaFramework
                             JsonData developerList = (JsonData)baseInfo["paramsList"];
                             updateparamsList(ref _EventData, developerList);
                         }
-                        // Dictionary.Add throws on a duplicate id, so a second full list without
-                        // clearing first fails partway through.
+                        // The table is cleared before the loop, so each full list replaces the
+                        // previous one.
                         m_EventData.Add(_EventData.eventId, _EventData);
                     }
                 }
