@@ -79,7 +79,7 @@ namespace LuaFramework
                 return TaskStatus.Running;
             }
 
-            if (mUniAiFindPath.GetIsOpenAIFind())
+            if (mUniAiFindPath != null && mUniAiFindPath.GetIsOpenAIFind())
             { mUniAiFindPath.CloseAIFindPath(); }
             return TaskStatus.Success;
         }
