@@ -35,7 +35,7 @@ namespace LuaFramework
             if (m_UnitDic == null)
             { m_UnitDic = new Dictionary<uint, CUnit>(); }
 
-            // These timers count down in OnUpdate and are only reset here, except the
+            // These timers count down in OnUpdate and are reset here and in OnStart, except the
             // friendly-contact timer, which refills to 1.2 seconds whenever there is no contact.
             m_CollisionFriendDelayTime = 1.2f;
             checkdelayTime = 0.5f;
@@ -49,6 +49,9 @@ namespace LuaFramework
                 this.mMoveSpeed = m_unit.GetAttributeManager().GetSpeed_Update();
             }
 
+            m_CollisionFriendDelayTime = 1.2f;
+            checkdelayTime = 0.5f;
+            m_CollisionWallStartTime = 3.0f;
         }
 
         public override TaskStatus OnUpdate()
@@ -149,7 +152,7 @@ namespace LuaFramework
             m_unit.m_battleManager.GetBattlefieldLodgic().m_skillLogic.GetDestinationObjects(m_unit.transform.position, 0, m_unit.GetAttributeManager().GetCollisionRadius() + 0.1f, ref m_UnitDic, m_unit.gameObject, 0, 0, CollectionAnchors.Front);
             foreach (KeyValuePair<uint, CUnit> kvp in m_UnitDic)
             {
-                if (!kvp.Value.UnitIsDead() && !m_unit.Unit_Void() && kvp.Value.GetAttributeManager().GetUID() != m_unit.GetAttributeManager().GetUID())
+                if (!kvp.Value.UnitIsDead() && !m_unit.Unit_Void() && !kvp.Value.Unit_Void() && kvp.Value.GetAttributeManager().GetUID() != m_unit.GetAttributeManager().GetUID())
                 {
                     Vector3 CollisionUnitPostion = m_unit.gameObject.transform.position;
                     CollisionUnitPostion.y = 0;
