@@ -128,8 +128,8 @@ namespace LuaFramework
                 uiCtrl_Type_other = uiHpBar_other.GetController("Ctrl_Type");
 
 
-                uiCtrl_isBoss_self = uiHpBar_other.GetController("Ctrl_isBoss");
-                uiCtrl_Type_self = uiHpBar_other.GetController("Ctrl_Type");
+                uiCtrl_isBoss_self = uiHpBar_self.GetController("Ctrl_isBoss");
+                uiCtrl_Type_self = uiHpBar_self.GetController("Ctrl_Type");
 
             }
         }
