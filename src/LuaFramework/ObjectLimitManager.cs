@@ -121,7 +121,7 @@ namespace LuaFramework {
                     curLimitObj.listPrefebName = strPref;
                     curLimitObj.c_size = strPref.Count;
                     curLimitObj.generatePool.Clear();
-                    InitLimitObj(curLimitObj, curLimitObj.curIndex);
+                    InitLimitObj(curLimitObj, Math.Min(curLimitObj.curIndex, Math.Max(0, strPref.Count - 1)));
                 }
             }
         }
