@@ -200,21 +200,21 @@ namespace LuaFramework {
                     m_roleData.CurHero = (int)roleJson["curHero"];    
                 }
                 if(roleRequest1.Contains("strong")){
-                    // This only accepts a value LitJson holds as a double, and narrowing it to
-                    // float drops precision.
-                    double strong = (double)roleJson["strong"];
+                    // This accepts a whole or fractional value, and narrowing it to float drops
+                    // precision.
+                    double strong = ToDouble(roleJson["strong"]);
                     m_roleData.Strong = (float)strong;    
                 }
                 if(roleRequest1.Contains("intelligence")){
-                    double intelligence = (double)roleJson["intelligence"];
+                    double intelligence = ToDouble(roleJson["intelligence"]);
                     m_roleData.Intelligence = (float)intelligence;    
                 }
                 if(roleRequest1.Contains("knowledge")){
-                    double knowledge = (double)roleJson["knowledge"];
+                    double knowledge = ToDouble(roleJson["knowledge"]);
                     m_roleData.Knowledge = (float)knowledge;    
                 }
                 if(roleRequest1.Contains("leadership")){
-                    double leadership = (double)roleJson["leadership"];
+                    double leadership = ToDouble(roleJson["leadership"]);
                     m_roleData.Leadership = (float)leadership;    
                 }
 
@@ -317,6 +317,12 @@ namespace LuaFramework {
             return m_roleData;
         }
         
+        private static double ToDouble(JsonData data){
+            if (data.IsInt) return (int)data;
+            if (data.IsLong) return (long)data;
+            return (double)data;
+        }
+
         private void OnDestroy() {
             // A destroyed manager stops handling the messages Init subscribed it to.
             EventManager.Instance.RemoveListener<NetMessageEvent>(3, onMsgRoleDataReceive);
