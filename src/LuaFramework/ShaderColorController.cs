@@ -384,9 +384,9 @@ namespace LuaFramework{
 				
 				float nColorValue = nCurRevertTime / mRevertTimes[nColorTypeFlag];
 				float deltaNum = mColors [nColorTypeFlag].a;
-				// This uses the change timer, which has already been clamped to 0, so _TransVal
-				// stays at the colour's alpha for the whole revert phase.
-				float nTransColorValue = (1f - deltaNum) * (1f - nCurChangeTime / mChangeTimes[nColorTypeFlag]) + deltaNum;
+				// This uses the revert timer, so _TransVal eases from the colour's alpha back
+				// to 1 over the revert phase.
+				float nTransColorValue = (1f - deltaNum) * (1f - nCurRevertTime / mRevertTimes[nColorTypeFlag]) + deltaNum;
 				//色彩设置
 				if(m_SkinnedMeshRenderers != null && m_SkinnedMeshRenderers.Length > 0)
 				{
