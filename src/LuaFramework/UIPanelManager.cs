@@ -113,7 +113,7 @@ namespace LuaFramework
 
                 uiLossHpCom_1 = nHpSliderPanel.GetUiLossHpCom_1();
                 uiLossHpText_1 = nHpSliderPanel.GetUiLossHpText_1();
-                uiLossHpText_1_2 = nHpSliderPanel.GetUiLossHpGodText_1_2();
+                uiLossHpText_1_2 = nHpSliderPanel.GetUiLossHpText_1_2();
                 uiTransiton_1 = nHpSliderPanel.GetUiTransiton_1();
                 uiTranAdd_1 = nHpSliderPanel.GetUiTranAdd_1();
 
@@ -300,7 +300,7 @@ namespace LuaFramework
 
                 uiLossHpCom_1 = nHpSliderPanel.GetUiLossHpCom_1();
                 uiLossHpText_1 = nHpSliderPanel.GetUiLossHpText_1();
-                uiLossHpText_1_2 = nHpSliderPanel.GetUiLossHpGodText_1_2();
+                uiLossHpText_1_2 = nHpSliderPanel.GetUiLossHpText_1_2();
                 uiTransiton_1 = nHpSliderPanel.GetUiTransiton_1();
                 uiTranAdd_1 = nHpSliderPanel.GetUiTranAdd_1();
 
