@@ -619,9 +619,9 @@ namespace LuaFramework
                                             nMinTarStar = myData.Star;
                                         }
 
-                                        // myData was found by this id, so this compares the slot
-                                        // with weaponIdArray[j].
-                                        if (weaponArray[i] == myData.WeaponId)
+                                        // Combo slots hold base weapon ids, so the slot is
+                                        // compared with the owned weapon's base id.
+                                        if (weaponArray[i] == myData.BaseId)
                                         {
                                             bFind = true;
                                             break;
