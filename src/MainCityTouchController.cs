@@ -216,8 +216,8 @@ public partial class MainCityTouchController : MonoBehaviour
         vForwardHor.x = -vForwardHor.y;
         vForwardHor.y = vHX;
         vMove = vMove + vForwardHor * _dragSpeed.x * Time.deltaTime;
-        // z takes -vMove.y because that component came from forward.z.
-        base.gameObject.transform.position = base.gameObject.transform.position + new Vector3(vMove.x, 0, -vMove.y);
+        // z takes vMove.y because that component came from forward.z.
+        base.gameObject.transform.position = base.gameObject.transform.position + new Vector3(vMove.x, 0, vMove.y);
 
         _moveDisWhenTouch += vMove.magnitude;
 
