@@ -224,6 +224,7 @@ namespace Mina
 		{
 			Event.clearFiredEvents();
 			Close();
+			memStream.SetLength(0);
 		}
 		
 		public void  ConnectServer(string host, int port) {
@@ -263,11 +264,12 @@ namespace Mina
 					client.EndConnect(asr);
 									
 					outStream = client.GetStream();
-					outStream.BeginRead(byteBuffer, 0, MAX_READ, new AsyncCallback(OnRead), null);
 					m_bConnecting = true;
+					outStream.BeginRead(byteBuffer, 0, MAX_READ, new AsyncCallback(OnRead), null);
 				}
 				catch (Exception e)
 				{
+					m_bConnecting = false;
 					bResult = false;
 					Debug.LogError(string.Format("连接服务器失败! err: {0}",e.ToString()));
 				}
