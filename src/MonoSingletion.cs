@@ -12,6 +12,7 @@ public abstract partial class MonoSingletion<T> : MonoBehaviour where T : MonoBe
                 monoSingletionRoot = GameObject.Find(MonoSingletion<T>.rootName);
                 if(monoSingletionRoot==null){
                     Debug.Log("please create a gameobject named "+rootName);
+                    return null;
                 }
             }
             if(instance==null){
