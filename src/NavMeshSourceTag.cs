@@ -59,29 +59,38 @@ public partial class NavMeshSourceTag : MonoBehaviour
 	static public List<int> m_AeasIndexsList = new List<int>();
 
 	/// <summary>
-	/// Every enabled tag adds one area entry, even without a MeshFilter, so the area list can be
-	/// longer than the mesh list.
+	/// Every enabled tag with a MeshFilter adds one area entry, so the area list stays aligned
+	/// with the mesh list.
 	/// </summary>
 	private void OnEnable()
 	{
 		var m = GetComponent<MeshFilter>();
 		if (m != null)
+		{
 			m_Meshes.Add(m);
+			m_AeasIndexsList.Add(mAeasIndex);
+		}
 		var ter = GetComponent<Terrain>();
 		if (ter != null)
 			m_Terrains.Add(ter);
-		m_AeasIndexsList.Add(mAeasIndex);
 	}
 
 	private void OnDisable()
 	{
 		var m = GetComponent<MeshFilter>();
 		if (m != null)
-			m_Meshes.Remove(m);
+		{
+			int idx = m_Meshes.IndexOf(m);
+			if (idx >= 0)
+			{
+				m_Meshes.RemoveAt(idx);
+				if (idx < m_AeasIndexsList.Count)
+					m_AeasIndexsList.RemoveAt(idx);
+			}
+		}
 		var ter = GetComponent<Terrain>();
 		if (ter != null)
 			m_Terrains.Remove(ter);
-		// Remove drops the first entry equal to this value.
-		m_AeasIndexsList.Remove(mAeasIndex);
+
 	}
 }
