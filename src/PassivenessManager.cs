@@ -371,9 +371,9 @@ public partial class PassivenessManager : MonoBehaviour
         for (var i = 0; i < unitAtkSequenceSkillInfoVec.Count; i++)
         {
             var num = results._value;
-            // The * 100f / 100f cancels out: atk 200 with percent 0.5 adds 100. The other attack
-            // handlers divide by 10000 instead, so their percent is scaled 100 times differently.
-            num += (int) (unitAtkSequenceSkillInfoVec[i]._atk * results._percent * 100f / 100f);
+            // Percent is whole-number based, as in the other attack handlers: atk 200 with
+            // percent 10 adds 20.
+            num += (int) (unitAtkSequenceSkillInfoVec[i]._atk * results._percent * 100 / 10000f);
             num = !operation ? num * -1 : num;
             m_AttributeManager.UpdateAttackExt(num);
         }
