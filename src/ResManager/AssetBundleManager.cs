@@ -127,7 +127,7 @@ namespace ResManager
                         m_fileDic.Add(filename, fi);
 
                     //dir
-                    string dir = Path.GetDirectoryName(fi.path);
+                    string dir = Path.GetDirectoryName(fi.path).Replace('\\', '/');
                     List<string> files = null;
                     if (!m_dirDic.TryGetValue(dir, out files))
                     {
@@ -204,6 +204,10 @@ namespace ResManager
                 return null;
             }
             AssetBundleInfo abInfo = LoadAssetBundleInfo(item.assetBundleName, false);
+            if (abInfo == null)
+            {
+                return null;
+            }
             GameObject prefabGO = abInfo.LoadAsset<GameObject>(item.path);
             if (null == prefabGO)
             {
@@ -223,6 +227,10 @@ namespace ResManager
                 return null;
             }
             AssetBundleInfo abInfo = LoadAssetBundleInfo(item.assetBundleName, false);
+            if (abInfo == null)
+            {
+                return null;
+            }
             T assetObj = abInfo.LoadAsset<T>(item.path);
             if (null == assetObj)
             {
@@ -241,6 +249,10 @@ namespace ResManager
                 return null;
             }
             AssetBundleInfo abInfo = LoadAssetBundleInfo(item.assetBundleName, false);
+            if (abInfo == null)
+            {
+                return null;
+            }
             abInfo.Retain();
             return abInfo.LoadAsset<T>(item.path);
         }
@@ -254,6 +266,10 @@ namespace ResManager
                 return;
             }
             AssetBundleInfo abInfo = LoadAssetBundleInfo(item.assetBundleName, false);
+            if (abInfo == null)
+            {
+                return;
+            }
             abInfo.Release();
             CheckAssetBundleInfo(abInfo.abName);
         }
@@ -272,6 +288,10 @@ namespace ResManager
                     continue;
                 }
                 AssetBundleInfo abInfo = LoadAssetBundleInfo(item.assetBundleName, true);
+                if (abInfo == null)
+                {
+                    continue;
+                }
                 if (bAllInAB)
                 {
                     abInfo.PreloadAll<Object>();
