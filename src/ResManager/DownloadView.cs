@@ -89,13 +89,21 @@ namespace ResManager
                 }
                 else
                 {
-                    JsonData data = JsonMapper.ToObject(strResult);
-                    int nCode = LuaFramework.Util.GetJsonValue<int>(data, "code");
-                    if (nCode != 0)
+                    JsonData data = null;
+                    try
+                    {
+                        data = JsonMapper.ToObject(strResult);
+                    }
+                    catch (JsonException e)
+                    {
+                        strError = string.Format(TipCenter.Instance.GetTipStr("connect_update_server_fail"), e.Message);
+                    }
+                    int nCode = data != null ? LuaFramework.Util.GetJsonValue<int>(data, "code") : 0;
+                    if (data != null && nCode != 0)
                     {
 						strError = string.Format(TipCenter.Instance.GetTipStr("server_error"),nCode);
                     }
-                    else
+                    else if (data != null)
                     {
 						InstanceManager.Url.ParseServerJson(data);
                     }
