@@ -50,11 +50,17 @@ public partial class SlgObjectManager : Manager
             LoadTask loadTask = m_loadList[0];
             m_loadList.RemoveAt(0);
             string loadKey = loadTask.loadKey;
+            // A task cancelled while queued is no longer the one registered for its key.
+            LoadTask registered;
+            bool cancelled = !m_loadByPosDic.TryGetValue(loadKey, out registered) || registered != loadTask;
             // The key leaves the lookup once dequeued, so the same key can be requested again.
-            m_loadByPosDic.Remove(loadKey);
+            if (!cancelled)
+            {
+                m_loadByPosDic.Remove(loadKey);
+            }
             // Tasks cancelled while queued are disposed without creating an object and without
             // waiting a frame.
-            if (m_cancelDic.ContainsKey(loadKey))
+            if (cancelled)
             {
                 loadTask.OnRemove();
                 m_cancelDic.Remove(loadKey);
