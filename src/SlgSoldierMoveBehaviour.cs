@@ -78,22 +78,24 @@ public partial class SlgSoldierMoveBehaviour : MonoBehaviour
         transform.localPosition = Vector3.Lerp(m_startPos, m_targetPos, Mathf.Min(m_curTime / m_duration, 1f));
 
         //移动中回调
-        if (null != m_moveCall)
+        LuaFunction moveCall = m_moveCall;
+        if (null != moveCall)
         {
-            m_moveCall.BeginPCall();
-            m_moveCall.Push(this);
-            m_moveCall.PCall();
-            m_moveCall.EndPCall();
+            moveCall.BeginPCall();
+            moveCall.Push(this);
+            moveCall.PCall();
+            moveCall.EndPCall();
         }
         //最后一次回调
         if (CheckIsOver())
         {
-            if (null != m_arriveCall)
+            LuaFunction arriveCall = m_arriveCall;
+            if (null != arriveCall)
             {
-                m_arriveCall.BeginPCall();
-                m_arriveCall.Push(this);
-                m_arriveCall.PCall();
-                m_arriveCall.EndPCall();
+                arriveCall.BeginPCall();
+                arriveCall.Push(this);
+                arriveCall.PCall();
+                arriveCall.EndPCall();
             }
         }
     }
