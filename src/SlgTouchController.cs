@@ -142,6 +142,9 @@ public partial class SlgTouchController : MonoBehaviour
                 // here.
                 _curTouchVecDic[fingerId] = new Vector2(pointPosition.x, pointPosition.y);
                 break;
+            case TouchPhase.Canceled:
+                _curTouchVecDic.Remove(fingerId);
+                break;
             case TouchPhase.Ended:
                 if (!_curTouchVecDic.ContainsKey(fingerId))
                 {
