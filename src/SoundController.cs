@@ -323,6 +323,14 @@ public partial class SoundController : MonoBehaviour
             mPreAudioSourceList.Clear();
         }
 
+        // The end coroutines that would have lowered these counters were stopped above.
+        if (mSameAudioDictionary != null)
+        {
+            mSameAudioDictionary.Clear();
+        }
+        AudioDictionary.Clear();
+        mAllCurAudioCount = 0;
+
         if (mAudioDataDic != null)
         {
             foreach(KeyValuePair<string, List<AudioDataStruct>> itor in mAudioDataDic)
@@ -690,7 +698,7 @@ public partial class SoundController : MonoBehaviour
             return;
         }
 
-        if (mBGMResource != null && mBGMResource == _clip)
+        if (mBGMResource != null && mBGMResource == _clip && BGMAudioSource != null)
         {
             return;
         }
@@ -1161,6 +1169,11 @@ public partial class SoundController : MonoBehaviour
         mAllCurAudioCount++;
 
         RefreshAudioCount(nPriority, true);
+
+        if (!nIsLoop)
+        {
+            StartCoroutine(stopclip3d(source, audioClip));
+        }
     }
 
     /// <summary>
@@ -1215,7 +1228,10 @@ public partial class SoundController : MonoBehaviour
         // runs on scaled time while audio does not.
         yield return new WaitForSeconds(audioClip.length * Time.timeScale);
 
-        StopClip3D(source);
+        if (source != null && source.clip == audioClip)
+        {
+            StopClip3D(source);
+        }
     }
 
     /// <summary>
