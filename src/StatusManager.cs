@@ -268,8 +268,8 @@ public partial class StatusManager : MonoBehaviour
     public void SetCombinationAction(string str, string msg)
     {
         // The name is set first, then the action kind is derived from it. Names outside the
-        // Transition, Skill, Skill_End and Attack lists map to Nothing, which the idle and attack
-        // checks rely on.
+        // Transition, Skill, Skill_End and Attack lists map to Nothing, which the idle
+        // and born checks rely on.
         SetActionName(str);
         SetAnimation(GetAnimation(str), msg);
     }
@@ -320,7 +320,7 @@ public partial class StatusManager : MonoBehaviour
         if (m_actionName != null && m_actionName.Length > 0)
         {
             //1.1攻击动作的细分1
-            if (mAction == ROLE_ANIMATION.Nothing)
+            if (mAction == ROLE_ANIMATION.Attack)
             {
                 if (m_actionName.Equals("Attack") || m_actionName.Equals("Attack_1") || m_actionName.Equals("Attack_2") || m_actionName.Equals("Attack_3"))
                 {//攻击动作：0，1，2，3，4
@@ -655,7 +655,7 @@ public partial class StatusManager : MonoBehaviour
     public bool PlayFail()
     {
         SetActionSpeed_Unit(1, "default");
-        ChangeAction(ROLE_STATE.FightIdle, true);
+        ChangeAction(ROLE_STATE.Fail, true);
         return true;
     }
     public bool PlayAnimation(float time, string animantionName)
