@@ -97,15 +97,14 @@ public partial class UVChainLightning : MonoBehaviour {
             mid.y += (float)(UnityEngine.Random.value - 0.5) * displace;
             mid.z += (float)(UnityEngine.Random.value - 0.5) * displace;
 
-            // Writes into the shared midPos field. This is sound only because the first recursive
-            // call is made with it before the second call reads it, and the second call passes it
-            // by value.
+            // Writes into the shared midPos field. The recursive calls use the local mid, because
+            // deeper calls overwrite midPos.
             midPos.x = mid.x;
             midPos.y = mid.y;
             midPos.z = mid.z;
 
-            this.CollectLinPos(startPos, midPos, displace * 0.5f);
-            this.CollectLinPos(midPos, destPos, displace * 0.5f);
+            this.CollectLinPos(startPos, mid, displace * 0.5f);
+            this.CollectLinPos(mid, destPos, displace * 0.5f);
         }
     }
 }
