@@ -413,9 +413,8 @@ public partial class UnitNavMeshController : MonoBehaviour, IBattleProvider
     {
         if (mNavMeshAgent != null && mNavMeshAgent.isActiveAndEnabled)
         {
-            // Adds an offset to the agent's simulated position; it does not set an absolute
-            // position.
-            mNavMeshAgent.nextPosition += targetPosition;
+            // Sets the agent's simulated position to the given absolute position.
+            mNavMeshAgent.nextPosition = targetPosition;
         }
     }
 }
