@@ -13,7 +13,7 @@ namespace Game.Tests
     /// against the server stand-in (its replies.json answers 301, 303, 305 and 312).
     /// </summary>
     [Collection("Mina")]
-    public class DungeonTests
+    public partial class DungeonTests
     {
         /// <summary>Scene 2 as it would stand: the camera, the light, EnvironmentRoot/CopySceneRoot with
         /// "manager" (CopyMapManager) and "CopyMapRoot" (CopyManager), woken as the scene loads.</summary>
