@@ -11,7 +11,7 @@ namespace Game.Tests
     /// the messages the server stand-in sends and answering from the Lua data tables under
     /// Assets/LuaFramework/Lua/Data.
     /// </summary>
-    public class DataTests
+    public partial class DataTests
     {
         static LuaManager StartLua()
         {
