@@ -23,7 +23,7 @@ namespace Game.Tests
     /// small HTTP server on a free 127.0.0.1 port standing in for the account and update servers.
     /// </summary>
     [Collection("Player")]
-    public class StartupTests : IDisposable
+    public partial class StartupTests : IDisposable
     {
         /// <summary>Counts StartUp: registered in place of StartUpCommand (whose managers are the next job's).</summary>
         public class RecordStartUp : ControllerCommand
