@@ -12,7 +12,7 @@ namespace Game.Tests
     // The SLG world map (map 3) on the made-up world in Assets/Resources/TerrainData/Slg: 2x2 blocks of
     // 40x40 from the origin, a Ground grid of 8x6.
     [Collection("Mina")]
-    public class SlgTests
+    public partial class SlgTests
     {
         static LuaState NewLua()
         {
