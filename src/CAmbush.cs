@@ -443,7 +443,7 @@ public class CAmbush : MonoBehaviour
         {
             foreach (KeyValuePair<uint, CUnit> item in nArroyObj)
             {
-                // At most num living units are counted, taken in the dictionary's enumeration
+                // At most num units are harmed or assisted, taken in the dictionary's enumeration
                 // order rather than by distance.
                 if (cout >= num)
                 {
@@ -459,15 +459,14 @@ public class CAmbush : MonoBehaviour
                             (nocuity == Nocuity.Both && impacts == Impacts.Harm))
                         {
                             m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(null, ref _aroObj, battleSkillInfo, false, mouseTargetPos, nIndex, null, this, null, null);
+                            cout++;
                         }
                         else if ((nocuity == Nocuity.Friendly && (int)m_Camp == _aroObj.GetAttributeManager().GetCamp() && impacts == Impacts.Assist) ||
                          (nocuity == Nocuity.Both && impacts == Impacts.Assist))
                         {
                             m_battleManager.GetBattlefieldLodgic().m_skillLogic.AssistFuntion(null, ref _aroObj, battleSkillInfo, mouseTargetPos, nIndex, null, this, null);
+                            cout++;
                         }
-                        // A living unit uses up one slot even when the camp test stops it from
-                        // being hit.
-                        cout++;
                     }
                    
                 }
