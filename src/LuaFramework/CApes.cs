@@ -371,8 +371,17 @@ namespace LuaFramework
 				// or below. Otherwise the call still returns true, but nothing happens.
 				if ((cdstruct != null && cdstruct.curTime <= 0) || num2 == 0)
 				{
-					// Handles from a previous cast are dropped here. From this point, only this
-					// cast's coroutines can be stopped by BreakInSkill.
+					// A cast forced over a skill still playing stops that skill's coroutines first,
+					// so its end callback cannot clear iActionSkilling mid-cast. Otherwise handles
+					// from a previous cast are dropped here. From this point, only this cast's
+					// coroutines can be stopped by BreakInSkill.
+					if (this.iActionSkilling)
+					{
+						for (int c = 0; c < this.m_skillHiteList.Count; c++)
+						{
+							base.StopCoroutine(this.m_skillHiteList[c]);
+						}
+					}
 					this.m_skillHiteList.Clear();
 					if (skillsType == SkillsType.Initiative_Addition)
 					{
@@ -731,18 +740,21 @@ namespace LuaFramework
 			}
 			string text = nAnimationEvent.stringParameter;
 			bool flag = false;
+			int num4 = num;
 			if (this.GetInitiativenessManager().GetSkillsMap().ContainsKey(num))
 			{
 				flag = true;
 			}
-			// The string parameter must hold an integer whenever the int id is not in the skill
-			// map; otherwise int.Parse throws.
-			if (!flag && this.GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(text)))
+			// When the int id is not in the skill map, the string parameter is tried as a skill id;
+			// a string that is not numeric matches no skill.
+			int num5;
+			if (!flag && int.TryParse(text, out num5) && this.GetInitiativenessManager().GetSkillsMap().ContainsKey(num5))
 			{
 				flag = true;
+				num4 = num5;
 			}
-			float num2 = ((!flag) ? this.GetInitiativenessManager().GetCommonSkill_Addition()._shake : this.GetInitiativenessManager().GetSkillsMapContainsKey(num)._shake);
-			float num3 = ((!flag) ? this.GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : this.GetInitiativenessManager().GetSkillsMapContainsKey(num)._delay_shakeTime);
+			float num2 = ((!flag) ? this.GetInitiativenessManager().GetCommonSkill_Addition()._shake : this.GetInitiativenessManager().GetSkillsMapContainsKey(num4)._shake);
+			float num3 = ((!flag) ? this.GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : this.GetInitiativenessManager().GetSkillsMapContainsKey(num4)._delay_shakeTime);
 			// Screen shake plays only for leader units, and only when the shake strength is at
 			// least 1.
 			if (num2 >= 1f && this.GetAttributeManager().GetLeader() >= 1)
@@ -799,6 +811,7 @@ namespace LuaFramework
 						// selection.
 						if (hiter2._additionID < 0)
 						{
+							this.m_curHitSkillInfo = hiter2._battleSkillInfo;
 							this.AttackCallBack_IE(ref hiter2._hiter, hiter2._hiter.gameObject.transform.position);
 						}
 						else
@@ -851,6 +864,9 @@ namespace LuaFramework
 			}
 		}
 
+		// The landing hit's entry of the common skill; each queued hit applies only its own entry.
+		private BattleSkillInfo m_curHitSkillInfo;
+
 		private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
 		{
 			if (!this.GetInitiativenessManager().IsInitiativenessExist())
@@ -860,6 +876,10 @@ namespace LuaFramework
 			List<BattleSkillInfo> battleSkillInfoVec = this.GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
 			for (int i = 0; i < battleSkillInfoVec.Count; i++)
 			{
+				if (this.m_curHitSkillInfo != null && battleSkillInfoVec[i] != this.m_curHitSkillInfo)
+				{
+					continue;
+				}
 				if (battleSkillInfoVec[i]._scope == 1 || battleSkillInfoVec[i]._scope == 8)
 				{
 					this.m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, battleSkillInfoVec[i], true, targetPosition, 0, null, null, null, null);
