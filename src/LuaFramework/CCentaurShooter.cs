@@ -365,25 +365,26 @@ namespace LuaFramework
 
             string nShakeStr = nAnimationEvent.stringParameter;
             bool isShakeNow = false;
+            int nShakeSkillID = nShakeID;
             // The skill id comes from the event's int parameter first, then from its string
-            // parameter. int.Parse throws if the string is not numeric, and this is only reached
-            // when the int id misses.
+            // parameter when the int id misses. A string that is not numeric matches no skill.
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(nShakeID))
             {
                 isShakeNow = true;
             }
             if (isShakeNow == false)
             {
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(nShakeStr)))
+                int nShakeStrID;
+                if (int.TryParse(nShakeStr, out nShakeStrID) && GetInitiativenessManager().GetSkillsMap().ContainsKey(nShakeStrID))
                 {
                     isShakeNow = true;
+                    nShakeSkillID = nShakeStrID;
                 }
             }
             // When neither id is a known skill, the shake values come from the common addition
-            // skill. Note that the matched branch still looks up nShakeID, even when it was the
-            // string id that matched.
-            float nShake = isShakeNow == false ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(nShakeID)._shake;
-            float delay_shakeTime = isShakeNow == false ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(nShakeID)._delay_shakeTime;
+            // skill; otherwise they come from whichever id matched.
+            float nShake = isShakeNow == false ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(nShakeSkillID)._shake;
+            float delay_shakeTime = isShakeNow == false ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(nShakeSkillID)._delay_shakeTime;
             // Shake is applied only when its strength is at least 1 and the unit is a leader,
             // which keeps ordinary soldiers from shaking the camera.
             if (nShake >= 1 && GetAttributeManager().GetLeader() >= 1)
@@ -643,8 +644,16 @@ namespace LuaFramework
                 // cooldown is still running returns true but does nothing.
                 if (nCDStruct != null && nCDStruct.curTime <= 0 || nCdTypeMorale == 0)
                 {
-                    // Clearing the list only drops the handles. Coroutines from an earlier cast
-                    // keep running, but BreakInSkill can no longer stop them.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first, so its end callback cannot clear iActionSkilling mid-cast. Otherwise
+                    // clearing the list only drops the handles of a finished cast's coroutines.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
                     if (nTypeMorale == (int)SkillsType.Initiative_Addition)
                     {
@@ -992,7 +1001,7 @@ namespace LuaFramework
 
             // The primary target always gets one arrow, which is why curCount starts at 1 and
             // _multipleCount covers the total number of arrows.
-            StartCoroutine(Shoot_Skill_IE(this, obj, targetPositon, delay, battleSkillInfo, modeName, nIndex));
+            StartCoroutine(Shoot_Skill_IE(this, obj, targetPositon, 0, battleSkillInfo, modeName, nIndex));
 
             //寻找目标并开火的逻辑
             m_multipleTargetDic.Clear();
@@ -1019,7 +1028,7 @@ namespace LuaFramework
                             curCount++;
                             // The extra arrows wait for the same delay a second time, on top of
                             // the delay this coroutine has already waited.
-                            StartCoroutine(Shoot_Skill_IE(this, nUnit, nUnit.gameObject.transform.position, delay, battleSkillInfo, modeName,nIndex));
+                            StartCoroutine(Shoot_Skill_IE(this, nUnit, nUnit.gameObject.transform.position, 0, battleSkillInfo, modeName,nIndex));
                         }
                         else
                         {
