@@ -467,7 +467,7 @@ namespace LuaFramework
         public void OnShakeCallBack(AnimationEvent nAnimationEvent)
         {
             // An event with no positive int parameter is ignored. The string parameter is parsed
-            // as a second skill id, and int.Parse throws if that string isn't numeric.
+            // as a second skill id; a string that isn't numeric matches no skill.
             int sid = nAnimationEvent.intParameter;
             if (sid <= 0)
             {
@@ -476,24 +476,27 @@ namespace LuaFramework
 
             string strSkillID = nAnimationEvent.stringParameter;
             bool iCondition = false;
+            int skillSid = sid;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(sid))
             {
                 iCondition = true;
             }
             if (!iCondition)
             {
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(strSkillID)))
+                int strSid;
+                if (int.TryParse(strSkillID, out strSid) && GetInitiativenessManager().GetSkillsMap().ContainsKey(strSid))
                 {
                     iCondition = true;
+                    skillSid = strSid;
                 }
             }
 
-            // When neither id is a known skill, the common addition skill's values are used. When
-            // only the string id matched, the values are still looked up by sid.
+            // When neither id is a known skill, the common addition skill's values are used;
+            // otherwise the values are looked up by whichever id matched.
             float _shake = !iCondition ? GetInitiativenessManager().GetCommonSkill_Addition()._shake :
-                                        GetInitiativenessManager().GetSkillsMapContainsKey(sid)._shake;
+                                        GetInitiativenessManager().GetSkillsMapContainsKey(skillSid)._shake;
             float _delay_shakeTime = !iCondition ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime :
-                                          GetInitiativenessManager().GetSkillsMapContainsKey(sid)._delay_shakeTime;
+                                          GetInitiativenessManager().GetSkillsMapContainsKey(skillSid)._delay_shakeTime;
             // Camera shake needs a strength of at least 1 and a leader value of at least 1.
             if (_shake >= 1.0f && GetAttributeManager().GetLeader() >= 1)
             {
@@ -808,8 +811,17 @@ namespace LuaFramework
                 }
                 if ((tmp != null && tmp.curTime <= 0) || _cdtype == 0)
                 {
-                    // This list is cleared without stopping its coroutines, so any earlier pending
-                    // hits can no longer be cancelled through it.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first, so its end callback cannot clear iActionSkilling mid-cast. Otherwise
+                    // the list is cleared without stopping its coroutines, so a finished cast's
+                    // pending hits can no longer be cancelled through it.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
 
                     // Only addition (combo) skills scale with action speed. Regular active skills
