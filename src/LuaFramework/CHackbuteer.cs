@@ -414,19 +414,22 @@ namespace LuaFramework {
             }
             string selectStr = nAnimationEvent.stringParameter;
             bool isInitiativenessSkillMap   = false;
+            int iSkillID                    = iID;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(iID))
             {
                 isInitiativenessSkillMap                                    = true;
             }
             // If the id is not a known skill, the string parameter is parsed as a second skill id.
-            // int.Parse throws if that string is not a number.
-            if (!isInitiativenessSkillMap && GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(selectStr)))
+            // A string that is not a number matches no skill.
+            int iStrID;
+            if (!isInitiativenessSkillMap && int.TryParse(selectStr, out iStrID) && GetInitiativenessManager().GetSkillsMap().ContainsKey(iStrID))
             {
                 isInitiativenessSkillMap                                    = true;
+                iSkillID                                                    = iStrID;
             }
-            // Shake values still come from iID even when only the string id matched.
-            float fShake                    = !isInitiativenessSkillMap ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(iID)._shake;
-            float fDelayShakeTime           = !isInitiativenessSkillMap ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(iID)._delay_shakeTime;
+            // Shake values come from whichever id matched a skill.
+            float fShake                    = !isInitiativenessSkillMap ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(iSkillID)._shake;
+            float fDelayShakeTime           = !isInitiativenessSkillMap ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(iSkillID)._delay_shakeTime;
             // Only shakes of strength 1 or more, raised by units whose leader value is at least 1,
             // reach the screen.
             if(fShake >= 1 && GetAttributeManager().GetLeader() >= 1)
@@ -675,8 +678,17 @@ namespace LuaFramework {
                 
                 if((_cdStruct != null && _cdStruct.curTime <= 0) || _cdtype == 0)
                 {
-                    // This only forgets the tracked coroutines; it does not stop them. After this,
-                    // BreakInSkill can no longer stop casts started earlier.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first, so its end callback cannot clear iActionSkilling mid-cast. Otherwise
+                    // this only forgets the tracked coroutines of a finished cast; it does not
+                    // stop them.
+                    if(iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
                     
                     // Only additional common skills scale with attack speed. Example: at speed 2,
