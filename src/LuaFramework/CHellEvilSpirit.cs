@@ -387,6 +387,13 @@ namespace LuaFramework
                 }
                 if (cdstruct != null && cdstruct.curTime <= 0 || cdType == 0)
                 {
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
                     if (utype == SkillsType.Initiative_Addition)
                     {
@@ -738,14 +745,19 @@ namespace LuaFramework
             string actionName = nAnimationEvent.stringParameter;
 
             bool skillExist = false;
+            int skillSid = sid;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(sid))
                 skillExist = true;
 
-            if (!skillExist && GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(actionName)))
+            int actionSid;
+            if (!skillExist && int.TryParse(actionName, out actionSid) && GetInitiativenessManager().GetSkillsMap().ContainsKey(actionSid))
+            {
                 skillExist = true;
+                skillSid = actionSid;
+            }
 
-            float shake = (!skillExist) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(sid)._shake;
-            float delay_shakeTime = (!skillExist) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(sid)._delay_shakeTime;
+            float shake = (!skillExist) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(skillSid)._shake;
+            float delay_shakeTime = (!skillExist) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(skillSid)._delay_shakeTime;
             if (shake >= 1.0f && GetAttributeManager().GetLeader() >= 1)
             {
                 m_battleManager.GetBattlefieldLodgic().m_skillLogic.OnShakeNow(shake, this, sid);
@@ -792,6 +804,7 @@ namespace LuaFramework
                     {
                         if (vHiter._additionID < 0)
                         {
+                            m_curHitSkillInfo = vHiter._battleSkillInfo;
                             AttackCallBack_IE(ref vHiter._hiter, vHiter._hiter.gameObject.transform.position);
                         }
                         else
@@ -844,6 +857,8 @@ namespace LuaFramework
             }
         }
 
+        private BattleSkillInfo m_curHitSkillInfo;
+
         void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {
 
@@ -856,6 +871,10 @@ namespace LuaFramework
 
             for (int i = 0; i < battleSkillInfoVec.Count; i++)
             {
+                if (m_curHitSkillInfo != null && battleSkillInfoVec[i] != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                 if (battleSkillInfoVec[i]._scope == (int)ScopeType.Single ||
                     battleSkillInfoVec[i]._scope == (int)ScopeType.MultipleSingle)
                 {
