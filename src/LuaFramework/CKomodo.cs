@@ -124,6 +124,7 @@ namespace LuaFramework
                         // index.
                         if (hiter._additionID < 0)
                         {
+                            m_curHitSkillInfo = hiter._battleSkillInfo;
                             AttackCallBack_IE(ref hiter._hiter, hiter._hiter.gameObject.transform.position);
                         }
                         else
@@ -344,23 +345,25 @@ namespace LuaFramework
 
             string animationClipName = nAnimationEvent.stringParameter;
             bool iCase = false;
+            int nShakeSelect = nSelect;
             if (GetInitiativenessManager().GetSkillsMap().ContainsKey(nSelect))
             {
                 iCase = true;
             }
             if (!iCase)
             {
-                // The clip name string is parsed as a skill ID, so it must be numeric or int.Parse
-                // throws.
-                if (GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(animationClipName)))
+                // The clip name string is parsed as a skill ID; a clip name that is not numeric
+                // matches no skill.
+                int nClipSelect;
+                if (int.TryParse(animationClipName, out nClipSelect) && GetInitiativenessManager().GetSkillsMap().ContainsKey(nClipSelect))
                 {
                     iCase = true;
+                    nShakeSelect = nClipSelect;
                 }
             }
-            // When the clip name matched instead of the selector, the value is still looked up by
-            // the selector.
-            float m_skillShake = !iCase ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(nSelect)._shake;
-            float m_skillShakeTime = !iCase ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(nSelect)._delay_shakeTime;
+            // The value is looked up by whichever of the selector and the clip name matched.
+            float m_skillShake = !iCase ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(nShakeSelect)._shake;
+            float m_skillShakeTime = !iCase ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey(nShakeSelect)._delay_shakeTime;
             // Screen shake is triggered only for a shake strength of at least 1 and a leader value
             // of at least 1.
             if (m_skillShake >= 1.0f && GetAttributeManager().GetLeader() >= 1)
@@ -384,6 +387,9 @@ namespace LuaFramework
             float nDelay = nAnimationEvent.floatParameter;
             SetSkillName(!iCase ? GetInitiativenessManager().GetCommonSkill_Addition() : GetInitiativenessManager().GetSkillsMap()[nSkillID], nDelay);
         }
+        // The landing hit's entry of the common skill; each queued hit applies only its own entry.
+        private BattleSkillInfo m_curHitSkillInfo;
+
         private void AttackCallBack_IE(ref CUnit nUnit,Vector3 targetPosition)
         {
             if (!GetInitiativenessManager().IsInitiativenessExist())
@@ -393,6 +399,10 @@ namespace LuaFramework
             List<BattleSkillInfo> m_CommonSkill_BattleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < m_CommonSkill_BattleSkillInfoVec.Count; i++)
             {
+                if (m_curHitSkillInfo != null && m_CommonSkill_BattleSkillInfoVec[i] != m_curHitSkillInfo)
+                {
+                    continue;
+                }
                 // Round-enemy and boss-scoped effects go straight to damage; other scopes collect
                 // targets first, so the shared target maps are cleared before each collection.
                 if(m_CommonSkill_BattleSkillInfoVec[i]._scope == (int)ScopeType.RoundEnemy|| m_CommonSkill_BattleSkillInfoVec[i]._scope == (int)ScopeType.StandardBoss)
@@ -602,8 +612,17 @@ namespace LuaFramework
                 }
                 if ( (m_GetInitiativenessManager_SkillsCDMap_fillterKey != null && m_GetInitiativenessManager_SkillsCDMap_fillterKey.curTime <= 0)|| CDTYPE == 0)
                 {
-                    // Only this cast's coroutines are tracked from here on, so a later interrupt
-                    // cancels just them.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first, so its end callback cannot clear iActionSkilling mid-cast. Only this
+                    // cast's coroutines are tracked from here on, so a later interrupt cancels
+                    // just them.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++)
+                        {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
                     // Addition skills scale all timings by action speed; other skill types keep
                     // their configured times.
