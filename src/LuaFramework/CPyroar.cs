@@ -360,6 +360,13 @@ namespace LuaFramework
 
 				if( _cdStruct != null && _cdStruct.curTime <= 0 || _cdType == 0 )
 				{
+					if( iActionSkilling == true )
+					{
+						for( int _c = 0; _c < m_skillHiteList.Count; _c++ )
+						{
+							StopCoroutine( m_skillHiteList[_c] );
+						}
+					}
 					m_skillHiteList.Clear();
 
 					if( _type == (int)SkillsType.Initiative_Addition )
@@ -749,19 +756,22 @@ namespace LuaFramework
 			string _actionName				= nAnimationEvent.stringParameter;
 
 			bool _iCommon					= false;
+			int _shakeID					= _skillID;
 			if( GetInitiativenessManager().GetSkillsMap().ContainsKey( _skillID ) == true )
 			{
 				_iCommon					= true;
 			}
 			
 			//兼容旧版  不同动作同一个技能ID
-			if( _iCommon == false && GetInitiativenessManager().GetSkillsMap().ContainsKey( int.Parse( _actionName ) ) )
+			int _actionID;
+			if( _iCommon == false && int.TryParse( _actionName, out _actionID ) && GetInitiativenessManager().GetSkillsMap().ContainsKey( _actionID ) )
 			{
 				_iCommon					= true;
+				_shakeID					= _actionID;
 			}
 			
-			float _shake					= (_iCommon == false) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey( _skillID )._shake;
-			float _shakeTime				= (_iCommon == false) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey( _skillID )._delay_shakeTime;
+			float _shake					= (_iCommon == false) ? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey( _shakeID )._shake;
+			float _shakeTime				= (_iCommon == false) ? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager().GetSkillsMapContainsKey( _shakeID )._delay_shakeTime;
 
 			if( _shake >= 1 && GetAttributeManager().GetLeader() >= 1 )
 			{
@@ -817,6 +827,7 @@ namespace LuaFramework
 					{
 						if( _hiterInfoSelect._additionID < 0 )
 						{
+							m_curHitSkillInfo = _hiterInfoSelect._battleSkillInfo;
 							AttackCallBack_IE( ref _hiterInfoSelect._hiter, _hiterInfoSelect._hiter.gameObject.transform.position );
 						}
 						else
@@ -873,6 +884,8 @@ namespace LuaFramework
 			}
 		}
 
+		private BattleSkillInfo m_curHitSkillInfo;
+
 		private void AttackCallBack_IE( ref CUnit nUnit, Vector3 targetPosition )
 		{
 			if( GetInitiativenessManager().IsInitiativenessExist() == false )
@@ -883,6 +896,10 @@ namespace LuaFramework
 			List< BattleSkillInfo > _listInfo = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
 			for( int _i = 0; _i < _listInfo.Count; _i++ )
 			{
+				if( m_curHitSkillInfo != null && _listInfo[_i] != m_curHitSkillInfo )
+				{
+					continue;
+				}
 				if( _listInfo[_i]._scope == (int)ScopeType.Single || _listInfo[_i]._scope == (int)ScopeType.MultipleSingle )
 				{
 					m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction( this, ref nUnit, _listInfo[_i], true, targetPosition );
