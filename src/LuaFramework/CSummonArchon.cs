@@ -107,6 +107,7 @@ namespace LuaFramework
 			base.UpdateFightInfo ();
 			base.UpdateExt ();
 		}
+		private BattleSkillInfo m_curHitSkillInfo;
 		/// <summary>
 		/// Applies the common attack's effects to nUnit when a melee hit lands. Scope 1 or 8 goes
 		/// straight to HarmFunction; any other scope runs the full skill logic.
@@ -120,6 +121,9 @@ namespace LuaFramework
 			}
 			List<BattleSkillInfo> nList=GetInitiativenessManager ().GetCommonSkill ()._battleSkillInfoVec;
 			for(int i=0;i<nList.Count;i++) {    
+				if(m_curHitSkillInfo!=null&&nList[i]!=m_curHitSkillInfo){
+					continue;
+				}
 				if(nList[i]._scope==1||nList[i]._scope==8)
 				{
 					m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this,ref nUnit,nList[i],true,targetPosition,0,null,null,null,null);
@@ -171,6 +175,7 @@ namespace LuaFramework
 							{
 								// Melee hit: apply the damage, then return the Hiter to the pool
 								// and drop it from the queue.
+								m_curHitSkillInfo=nHiter_First._battleSkillInfo;
 								AttackCallBack_IE (ref nHiter_First._hiter, nHiter_First._hiter.gameObject.transform.position);
 								
 								m_battleManager.GetBattlefieldLodgic().m_skillLogic.ReturnHiterPrefabToPool(ref nHiter_First);
@@ -447,18 +452,20 @@ namespace LuaFramework
 			}
 			string actionName=nAnimationEvent.stringParameter;
 			bool haveSkill=false;
+			int _skillSid=_sid;
 			if(GetInitiativenessManager().GetSkillsMap().ContainsKey(_sid))
 			{
 				haveSkill=true;
 			}
-			if(!haveSkill&&GetInitiativenessManager().GetSkillsMap().ContainsKey(int.Parse(actionName)))
+			int _actionSid;
+			if(!haveSkill&&int.TryParse(actionName,out _actionSid)&&GetInitiativenessManager().GetSkillsMap().ContainsKey(_actionSid))
 			{
 				haveSkill=true;
+				_skillSid=_actionSid;
 			}
-			// When the fallback id matched, haveSkill is true but the values are still read under
-			// _sid.
-			float shake= (!haveSkill)? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(_sid)._shake;
-			float time=(!haveSkill)? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager ().GetSkillsMapContainsKey(_sid)._delay_shakeTime;
+			// The values are read under whichever id matched; a non-numeric fallback matches none.
+			float shake= (!haveSkill)? GetInitiativenessManager().GetCommonSkill_Addition()._shake : GetInitiativenessManager().GetSkillsMapContainsKey(_skillSid)._shake;
+			float time=(!haveSkill)? GetInitiativenessManager().GetCommonSkill_Addition()._delay_shakeTime : GetInitiativenessManager ().GetSkillsMapContainsKey(_skillSid)._delay_shakeTime;
 			if (shake >= 1.0f && GetAttributeManager().GetLeader()>=1) {
 				
 				m_battleManager.GetBattlefieldLodgic().m_skillLogic.OnShakeNow(shake,this,_sid);
@@ -704,8 +711,13 @@ namespace LuaFramework
 				// The && binds tighter than ||: the condition is (entry exists and has run out) or
 				// (no cooldown).
 				if (cdstruct != null && cdstruct.curTime <= 0 ||_cdtype==0) { //cd check
-					// The coroutine list is cleared without stopping the coroutines, so earlier
-					// casts that are still running can no longer be interrupted.
+					// A cast forced over a skill still playing stops that skill's coroutines
+					// first; a finished cast's coroutines are only dropped from the list.
+					if (iActionSkilling) {
+						for (int c = 0; c < m_skillHiteList.Count; c++) {
+							StopCoroutine(m_skillHiteList[c]);
+						}
+					}
 					m_skillHiteList.Clear ();
 					if(_typeSkill==SkillsType.Initiative_Addition)
 					{
