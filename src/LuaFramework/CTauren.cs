@@ -131,6 +131,7 @@ namespace LuaFramework {
                         // A negative _additionID marks a plain basic attack; zero or more routes
                         // the hit through the addition skill with that id as the selection.
                         if (_Hiter._additionID < 0) {
+                            m_curHitSkillInfo = _Hiter._battleSkillInfo;
                             AttackCallBack_IE(ref _Hiter._hiter, _Hiter._hiter.gameObject.transform.position);
                         }
                         else {
@@ -384,9 +385,11 @@ namespace LuaFramework {
             SetSkillName(!iExist ? GetInitiativenessManager().GetCommonSkill_Addition() : GetInitiativenessManager().GetSkillsMap()[nSkillID], time);
         }
 
+        private BattleSkillInfo m_curHitSkillInfo;
+
         /// <summary>
-        /// Applies every entry of the common skill to the target. Single-target entries go straight
-        /// to damage; the rest run area logic with the scratch dictionaries cleared first.
+        /// Applies the landing hit's common-skill entry to the target. Single-target entries go
+        /// straight to damage; the rest run area logic with the scratch dictionaries cleared first.
         /// </summary>
         void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition) {
             if (!GetInitiativenessManager().IsInitiativenessExist()) {
@@ -394,6 +397,9 @@ namespace LuaFramework {
             }
             List<BattleSkillInfo> battleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int count = 0; count < battleSkillInfoVec.Count; count++) {
+                if (m_curHitSkillInfo != null && battleSkillInfoVec[count] != m_curHitSkillInfo) {
+                    continue;
+                }
                 if (battleSkillInfoVec[count]._scope == (int) ScopeType.Single || battleSkillInfoVec[count]._scope == (int) ScopeType.MultipleSingle) {
                     m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, battleSkillInfoVec[count], true, targetPosition, 0);
                 }
@@ -610,8 +616,13 @@ namespace LuaFramework {
             // cast.
             if (GetInitiativenessManager().GetSkillsCDMap().ContainsKey(nSkillCDType) || nSkillCDType == 0) {
                 if ((GetInitiativenessManager().GetSkillsCDMap().ContainsKey(nSkillCDType) ? (nCd = GetInitiativenessManager().GetSkillsCDMap()[nSkillCDType]) != null && nCd.curTime <= 0 : true) || nSkillCDType == 0) {
-                    // Only the coroutine handles are dropped here; coroutines from an earlier cast
-                    // keep running but can no longer be stopped by an interrupt.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first; a finished cast's coroutine handles are only dropped.
+                    if (iActionSkilling) {
+                        for (int c = 0; c < m_skillHiteList.Count; c++) {
+                            StopCoroutine(m_skillHiteList[c]);
+                        }
+                    }
                     m_skillHiteList.Clear();
                     float speed;
                     // Only addition skills scale their timings by action speed; other skill types
