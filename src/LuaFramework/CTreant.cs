@@ -174,6 +174,8 @@ namespace LuaFramework
             base.SetPause(iPause);
         }
 
+        private BattleSkillInfo m_curHitSkillInfo;
+
         private void AttackCallBack_IE(ref CUnit nUnit, Vector3 targetPosition)
         {          
             if (GetInitiativenessManager().IsInitiativenessExist() == false)
@@ -184,6 +186,7 @@ namespace LuaFramework
             List<BattleSkillInfo> _SkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             for (int i = 0; i < _SkillInfoVec.Count; i++)
             {
+                if (m_curHitSkillInfo != null && _SkillInfoVec[i] != m_curHitSkillInfo) { continue; }
                 if (_SkillInfoVec[i]._scope == (int)ScopeType.Single || _SkillInfoVec[i]._scope == (int)ScopeType.MultipleSingle)
                 {
                     m_battleManager.GetBattlefieldLodgic().m_skillLogic.HarmFunction(this, ref nUnit, _SkillInfoVec[i], true, targetPosition);
@@ -413,8 +416,12 @@ namespace LuaFramework
                 if (iHaveCDStruct == true) { _cdStruct = GetInitiativenessManager().GetSkillsCDMap()[_cdType]; } //这种类型的技能存在的话
                 if ((_cdStruct != null && _cdStruct.curTime <= 0) || _cdType == 0)  //如果这个结构体不为空 并且CD已经清空 或者技能类型为零
                 {
-                    // The coroutine list is cleared without stopping the earlier entries, so
-                    // BreakInSkill can only cancel coroutines started by the latest cast.
+                    // A cast forced over a skill still playing stops that skill's coroutines
+                    // first; a finished cast's coroutines are only dropped from the list.
+                    if (iActionSkilling)
+                    {
+                        for (int c = 0; c < m_skillHiteList.Count; c++) { StopCoroutine(m_skillHiteList[c]); }
+                    }
                     m_skillHiteList.Clear();
 
                     //技能立即消除上一个技能CD，消除动作
@@ -1013,7 +1020,7 @@ namespace LuaFramework
                         // common-skill damage; zero or more routes the hit through the addition
                         // skill instead.
                         if (_hiterStart._additionID < 0)
-                        { AttackCallBack_IE(ref _hiterStart._hiter, _hiterStart._hiter.gameObject.transform.position); }
+                        { m_curHitSkillInfo = _hiterStart._battleSkillInfo; AttackCallBack_IE(ref _hiterStart._hiter, _hiterStart._hiter.gameObject.transform.position); }
                         else
                         {
                             int _sid = GetInitiativenessManager().GetCommonSkill_Addition()._sid;
