@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Alarms, effects and unit visuals, the OBB reader and video (issue 17).
+    // Alarms, effects and unit visuals, the OBB reader and video.
     public class EffectsTests
     {
         [DllImport("scxcore", CallingConvention = CallingConvention.Cdecl)]

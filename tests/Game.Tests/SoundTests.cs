@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Scene music, the battle sound pool and UI sounds (issue 15, sound half). The video is in EffectsTests.
+    // Scene music, the battle sound pool and UI sounds. The video is in EffectsTests.
     public class SoundTests
     {
         // The controller as the program starts it (StartUpCommand). Its OnDestroy at an earlier Player.Reset
