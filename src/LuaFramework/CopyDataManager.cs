@@ -1076,24 +1076,24 @@ namespace LuaFramework
         public GameObject SetNodeStateInDuty_GetGameObject(int nodeId)
         {
             BaseDnfRdmNodeCfg NodeData = m_ConfigManager.getBaseDnfRdmNodeCfgDicById(nodeId);
-            GameObject TodoObj = null;
+            GameObject nodeObj = null;
 
             // If a node id is present under several trigger types, the last one iterated wins.
             foreach (KeyValuePair<TriggerType, Dictionary<int, GameObject>> Item in MapItemDic)
             {
                 if (Item.Value.ContainsKey(nodeId))
                 {
-                    TodoObj = Item.Value[nodeId];
+                    nodeObj = Item.Value[nodeId];
                 }
             }
-            return TodoObj;
+            return nodeObj;
         }
         public void SetNodeStateInDuty_ChangeColor_Green(int nodeId)
         {
-            GameObject TodoObj = SetNodeStateInDuty_GetGameObject(nodeId);
-            if (TodoObj != null)
+            GameObject nodeObj = SetNodeStateInDuty_GetGameObject(nodeId);
+            if (nodeObj != null)
             {
-                foreach (Transform child in TodoObj.transform)
+                foreach (Transform child in nodeObj.transform)
                 {
                     UIPanel panel = child.GetComponent<UIPanel>();
                     if (panel && panel.componentName == "Prefab_MonsterName")
@@ -1110,10 +1110,10 @@ namespace LuaFramework
         }
         public void SetNodeStateInDuty_ChangeColor_Red(int nodeId)
         {
-            GameObject TodoObj = SetNodeStateInDuty_GetGameObject(nodeId);
-            if (TodoObj != null)
+            GameObject nodeObj = SetNodeStateInDuty_GetGameObject(nodeId);
+            if (nodeObj != null)
             {
-                foreach (Transform child in TodoObj.transform)
+                foreach (Transform child in nodeObj.transform)
                 {
                     UIPanel panel = child.GetComponent<UIPanel>();
                     if (panel && panel.componentName == "Prefab_MonsterName")
@@ -2877,18 +2877,18 @@ namespace LuaFramework
             TriggerType _triggerType = (TriggerType)triggerType;
             if (MapItemDic.ContainsKey(_triggerType))
             {
-                GameObject Todo = null;
+                GameObject itemObj = null;
                 foreach (var item in MapItemDic[_triggerType])
                 {
                     if(item.Key == Itemid)
                     {
-                        Todo = MapItemDic[_triggerType][Itemid];
+                        itemObj = MapItemDic[_triggerType][Itemid];
                     }
                 }
-                if (Todo != null)
+                if (itemObj != null)
                 {
                     MapItemDic[_triggerType].Remove(Itemid);
-                    Destroy(Todo);
+                    Destroy(itemObj);
                 }
             }
             GameObject objtodo = null;
@@ -2905,18 +2905,18 @@ namespace LuaFramework
         /// <param name="monsterid"></param>
         public void DestroMonsterObj(int monsterid)
         {
-                GameObject Todo = null;
+                GameObject monsterObj = null;
                 foreach (var item in MapMonsterDic)
                 {
                     if (item.Key == monsterid)
                     {
-                        Todo = MapMonsterDic[monsterid];
+                        monsterObj = MapMonsterDic[monsterid];
                     }
                 }
-                if (Todo != null)
+                if (monsterObj != null)
                 {
                     MapMonsterDic.Remove(monsterid);
-                    Destroy(Todo);
+                    Destroy(monsterObj);
                 }
         }
 
