@@ -38,6 +38,8 @@ public partial class SoundController
     /// <summary>How many copies of a sound started in the same short window.</summary>
     public Dictionary<string, int> mSameAudioDictionary = new Dictionary<string, int>();
     internal Dictionary<string, List<AudioDataStruct>> mAudioDataDic = new Dictionary<string, List<AudioDataStruct>>();
+    /// <summary>The end timer of the play running on each 3D source.</summary>
+    Dictionary<AudioSource, Coroutine> m3DEndTimers = new Dictionary<AudioSource, Coroutine>();
     /// <summary>The last voice source per corps voice resource.</summary>
     public Dictionary<string, AudioClip> corpsVoiceList = new Dictionary<string, AudioClip>();
     public float mPreBGMVolume;

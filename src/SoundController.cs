@@ -324,6 +324,7 @@ public partial class SoundController : MonoBehaviour
         }
 
         // The end coroutines that would have lowered these counters were stopped above.
+        m3DEndTimers.Clear();
         if (mSameAudioDictionary != null)
         {
             mSameAudioDictionary.Clear();
@@ -1149,6 +1150,12 @@ public partial class SoundController : MonoBehaviour
             return;
         }
 
+        Coroutine endTimer;
+        if (m3DEndTimers.TryGetValue(source, out endTimer))
+        {
+            StopCoroutine(endTimer);
+            m3DEndTimers.Remove(source);
+        }
         StopClip3D(source);
 
         AddAudioDataDicData(audioname, source, audioClip, nPriority);
@@ -1172,7 +1179,7 @@ public partial class SoundController : MonoBehaviour
 
         if (!nIsLoop)
         {
-            StartCoroutine(stopclip3d(source, audioClip));
+            m3DEndTimers[source] = StartCoroutine(stopclip3d(source, audioClip));
         }
     }
 
@@ -1228,6 +1235,7 @@ public partial class SoundController : MonoBehaviour
         // runs on scaled time while audio does not.
         yield return new WaitForSeconds(audioClip.length * Time.timeScale);
 
+        m3DEndTimers.Remove(source);
         if (source != null && source.clip == audioClip)
         {
             StopClip3D(source);
