@@ -63,14 +63,16 @@ public class DeviceUtil
             NetworkInterface[] adapters = NetworkInterface.GetAllNetworkInterfaces();
             foreach (NetworkInterface adapter in adapters)
             {
-                if (adapter.Supports(NetworkInterfaceComponent.IPv4))
+                if (adapter.Supports(NetworkInterfaceComponent.IPv4)
+                    && adapter.NetworkInterfaceType != NetworkInterfaceType.Loopback
+                    && adapter.NetworkInterfaceType != NetworkInterfaceType.Tunnel)
                 {
                     UnicastIPAddressInformationCollection uniCast = adapter.GetIPProperties().UnicastAddresses;
                     if (uniCast.Count > 0)
                     {
                         foreach (UnicastIPAddressInformation uni in uniCast)
                         {
-                            if (uni.Address.AddressFamily == AddressFamily.InterNetwork)
+                            if (string.IsNullOrEmpty(ipAddress) && uni.Address.AddressFamily == AddressFamily.InterNetwork)
                             {
                                 ipAddress = uni.Address.ToString();
                             }
