@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace LuaFramework
@@ -943,24 +944,24 @@ namespace LuaFramework
             string p = div;
             string msg = ",";
             // The event text is "x" or "x,z", split at the last comma. With only x, z becomes 0.
-            // float.Parse uses the current culture and throws on malformed text.
+            // float.Parse uses the invariant culture and throws on malformed text.
             int idx = p.LastIndexOf(msg);
             float cx = 0;
             float cz = 0;
             if (idx < 0)
             {
-                cx = float.Parse(p);
+                cx = float.Parse(p, CultureInfo.InvariantCulture);
             }
             else
             {
                 string msg1 = p.Substring(0, idx);
-                cx = float.Parse(msg1);
+                cx = float.Parse(msg1, CultureInfo.InvariantCulture);
 
                 //cz
                 idx = idx + 1;
                 int countz = p.Length - idx;
                 string msg2 = p.Substring(idx, p.Length - idx);
-                cz = float.Parse(msg2);
+                cz = float.Parse(msg2, CultureInfo.InvariantCulture);
             }
 
 
