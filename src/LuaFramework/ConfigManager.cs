@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using LuaInterface;
 using LuaFramework;
@@ -1035,9 +1036,9 @@ namespace LuaFramework
                         // "4.5,7" gives (4.5, 0, 7).
                         if (sz.Length >= 2)
                         {
-                            copyMapItem.vecPostion.x = float.Parse(sz[0]);
+                            copyMapItem.vecPostion.x = float.Parse(sz[0], CultureInfo.InvariantCulture);
                             copyMapItem.vecPostion.y = 0f;
-                            copyMapItem.vecPostion.z = float.Parse(sz[1]);
+                            copyMapItem.vecPostion.z = float.Parse(sz[1], CultureInfo.InvariantCulture);
                         }
                         else
                             Debug.LogError("What happen");
@@ -1097,9 +1098,9 @@ namespace LuaFramework
                     {
                         char[] c = new char[] { ',' };
                         string[] sz = postion.Split(c, StringSplitOptions.RemoveEmptyEntries);
-                        copyMapMonster.vecPostion.x = float.Parse(sz[0]);
+                        copyMapMonster.vecPostion.x = float.Parse(sz[0], CultureInfo.InvariantCulture);
                         copyMapMonster.vecPostion.y = 0f;
-                        copyMapMonster.vecPostion.z = float.Parse(sz[1]);
+                        copyMapMonster.vecPostion.z = float.Parse(sz[1], CultureInfo.InvariantCulture);
                     }
                     copyMapMonster.nEnergyNeeds = int.Parse(_table["energyNeeds"].ToString());//energyNeeds
                     copyMapMonster.nPreMonsters = int.Parse(_table["preMonsters"].ToString());//preMonsters
