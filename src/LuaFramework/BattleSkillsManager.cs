@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System;
 using LuaInterface;
 
@@ -1266,9 +1267,9 @@ namespace LuaFramework{
 						// at its default, and non-numeric parts throw.
 						string[] _senderPointArr = tmpSummonedObject._sendPointStr.Split('&');
 						if (_senderPointArr != null && _senderPointArr.Length >= 3) {
-							tmpSummonedObject._sendPoint.x = float.Parse(_senderPointArr[0].Trim());
-							tmpSummonedObject._sendPoint.y = float.Parse(_senderPointArr[1].Trim());
-							tmpSummonedObject._sendPoint.z = float.Parse(_senderPointArr[2].Trim());
+							tmpSummonedObject._sendPoint.x = float.Parse(_senderPointArr[0].Trim(), CultureInfo.InvariantCulture);
+							tmpSummonedObject._sendPoint.y = float.Parse(_senderPointArr[1].Trim(), CultureInfo.InvariantCulture);
+							tmpSummonedObject._sendPoint.z = float.Parse(_senderPointArr[2].Trim(), CultureInfo.InvariantCulture);
 						}
 					}
 					tmpSummonedObject._moveType = GetSkillInfo_Common_Int(summonedObjects [index], "moveType");
@@ -2383,7 +2384,7 @@ namespace LuaFramework{
 										// the result itself. The multiplying branch truncates to a
 										// whole number.
 										if (valueNo != null) {
-											float start_Count = float.Parse(valueNo);
+											float start_Count = float.Parse(valueNo, CultureInfo.InvariantCulture);
 											if( info._symbolType <= 0){
 												tmp._percent += offsetLev * start_Count;
 											} else if( no <= 0 ) {
@@ -2659,7 +2660,7 @@ namespace LuaFramework{
 		//atkInfo
 		private void CalculateBattleSkillInfo_ATK( ref BattleSkillInfo nBattleSkillInfo, string valueStr, float offsetLev, int symbolType, ref string[] vparams, int nIndex, int no){
 			if (valueStr != null) {
-				float vvalue = offsetLev * float.Parse (valueStr);
+				float vvalue = offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture);
 				if( symbolType <= 0){
 					nBattleSkillInfo._atk += (int)vvalue;
 					if( no == 0 ){
@@ -2684,7 +2685,7 @@ namespace LuaFramework{
 		//summonedObjects
 		private void CalculateBattleSkillInfo_SummonedObjects_Object(ref float parameter, float offsetLev, string valueStr, ref string[] vparams, int nIndex){
 			if (valueStr != null) {
-				float vvalue = offsetLev * float.Parse (valueStr);
+				float vvalue = offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture);
 				parameter = parameter + vvalue;
 			} else {
 				vparams[nIndex] = string.Empty + Math.Abs(parameter);
@@ -2692,7 +2693,7 @@ namespace LuaFramework{
 		}
 		private void CalculateBattleSkillInfo_SummonedObjects_Object(ref int parameter, float offsetLev, string valueStr, ref string[] vparams, int nIndex){
 			if (valueStr != null) {
-				float vvalue = offsetLev * float.Parse (valueStr);
+				float vvalue = offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture);
 				parameter = parameter + (int)vvalue;
 			} else {
 				vparams[nIndex] = string.Empty + Math.Abs(parameter);
@@ -2708,7 +2709,7 @@ namespace LuaFramework{
 					for (int i = 0; i < tmpList.Count; ++i) {
 						if (attributesid == tmpList [i]._attributesid) {
 							if (valueStr != null) {
-								float vvalue = offsetLev * float.Parse (valueStr);
+								float vvalue = offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture);
 								if( symbolType <= 0){
 									tmpList [i]._percent += vvalue;
 								} else if( no <= 0){
@@ -2733,7 +2734,7 @@ namespace LuaFramework{
 					for (int i = 0; i < tmpList.Count; ++i) {
 						if (sequelaeid == tmpList [i]._sequelaeid) {
 							if (valueStr != null) {
-								float vvalue = offsetLev * float.Parse (valueStr);
+								float vvalue = offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture);
 								if( symbolType <= 0 ){
 									tmpList [i]._percent += vvalue;
 								} else if( no <= 0){
@@ -2763,7 +2764,7 @@ namespace LuaFramework{
 					for (int i = 0; i < tmpList.Count; ++i) {
 						if (attributesid == tmpList [i]._attributesid) {
 							if (valueStr != null) {
-								float vvalue = offsetLev * float.Parse (valueStr);
+								float vvalue = offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture);
 								if( symbolType <= 0){
 									tmpList [i]._offset += (int)vvalue;
 								} else if( no <= 0){
@@ -2787,7 +2788,7 @@ namespace LuaFramework{
 					for (int i = 0; i < tmpList.Count; ++i) {
 						if (sequelaeid == tmpList [i]._sequelaeid) {
 							if (valueStr != null) {
-								float vvalue = offsetLev * float.Parse (valueStr);
+								float vvalue = offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture);
 								if( symbolType <= 0){
 									tmpList [i]._offset += (int)vvalue;
 								} else if( no <= 0){
@@ -2816,7 +2817,7 @@ namespace LuaFramework{
 					for (int i = 0; i < tmpList.Count; ++i) {
 						if (attributesid == tmpList [i]._attributesid) {
 							if (valueStr != null) {
-								float vvalue = offsetLev * float.Parse (valueStr);
+								float vvalue = offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture);
 								if( symbolType <= 0){
 									tmpList [i]._offset2 += (int)vvalue;
 								} else if( no <= 0){
@@ -2842,7 +2843,7 @@ namespace LuaFramework{
 					for (int i = 0; i < tmpList.Count; ++i) {
 						if (sequelaeid == tmpList [i]._sequelaeid) {
 							if (valueStr != null) {
-								float vvalue = offsetLev * float.Parse (valueStr);
+								float vvalue = offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture);
 								if( symbolType <= 0){
 									tmpList [i]._offset += (int)vvalue;
 								} else if( no <= 0){
@@ -2932,7 +2933,7 @@ namespace LuaFramework{
 														// list size throws here.
 														CritInfo tmpCritInfo = _critInfoVec [critInfoid - 1];
 														if (valueStr != null) {
-															float vvalue = offsetLev * float.Parse (valueStr);
+															float vvalue = offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture);
 															// The crit value is lowered by the amount, unlike
 															// the other fields, which are raised.
 															tmpCritInfo._value -= (int)vvalue;
@@ -3047,7 +3048,7 @@ namespace LuaFramework{
 															for (int j = 0; j < tmpList.Count; ++j) {
 																if (attributesid == tmpList [j]._attributesid) {
 																	if (valueStr != null) {
-																		float vvalue = tmpList [j]._time + (offsetLev * float.Parse (valueStr));
+																		float vvalue = tmpList [j]._time + (offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture));
 																		tmpList [j]._time = vvalue;
 																	} else {
 																		vparams [nIndex] = string.Empty + Math.Abs (tmpList [j]._time);
@@ -3068,7 +3069,7 @@ namespace LuaFramework{
 												for (int i = 0; i < tmpList.Count; ++i) {
 													if (attributesid == tmpList [i]._attributesid) {
 														if (valueStr != null) {
-															float vvalue = tmpList [i]._time + (offsetLev * float.Parse (valueStr));
+															float vvalue = tmpList [i]._time + (offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture));
 															tmpList [i]._time = vvalue;
 														} else {
 															vparams [nIndex] = string.Empty + Math.Abs (tmpList [i]._time);
@@ -3087,7 +3088,7 @@ namespace LuaFramework{
 											for (int i = 0; i < tmpList.Count; ++i) {
 												if (sequelaeid == tmpList [i]._sequelaeid) {
 													if (valueStr != null) {
-														float vvalue = tmpList [i]._time + (offsetLev * float.Parse (valueStr));
+														float vvalue = tmpList [i]._time + (offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture));
 														tmpList [i]._time = vvalue;
 													} else {
 														vparams [nIndex] = string.Empty + Math.Abs (tmpList [i]._time);
@@ -3115,7 +3116,7 @@ namespace LuaFramework{
 									BattleSkillInfo battleSkillInfo = info._battleSkillInfoVec [n];
 									if (uid == battleSkillInfo._uid) {
 										if (valueStr != null) {
-											float vvalue = offsetLev * float.Parse (valueStr);
+											float vvalue = offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture);
 											battleSkillInfo._sDelay += vvalue;
 										} else {
 											vparams [nIndex] = string.Empty + Math.Abs (battleSkillInfo._sDelay);
@@ -3164,7 +3165,7 @@ namespace LuaFramework{
 											for (int i = 0; i < tmpList.Count; ++i) {
 												if (sequelaeid == tmpList [i]._sequelaeid) {
 													if (valueStr != null) {
-														float vvalue = offsetLev * float.Parse (valueStr);
+														float vvalue = offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture);
 														tmpList [i]._offset += (int)vvalue;
 													} else {
 														vparams [nIndex] = string.Empty + Math.Abs (tmpList [i]._offset);
@@ -3217,7 +3218,7 @@ namespace LuaFramework{
 											for (int i = 0; i < tmpList.Count; ++i) {
 												if (sequelaeid == tmpList [i]._sequelaeid) {
 													if (valueStr != null) {
-														float vvalue = offsetLev * float.Parse (valueStr);
+														float vvalue = offsetLev * float.Parse (valueStr, CultureInfo.InvariantCulture);
 														tmpList [i]._offset += (int)vvalue;
 													} else {
 														vparams [nIndex] = string.Empty + Math.Abs (tmpList [i]._offset);
