@@ -3,6 +3,7 @@ using LuaInterface;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System;
 using System.Text;
 
@@ -1022,7 +1023,7 @@ public partial class BattleSkillsLogic
                 string[] t = angles.Split('&');
                 foreach (string tt in t)
                 {
-                    float temp2 = float.Parse(tt.Trim());
+                    float temp2 = float.Parse(tt.Trim(), CultureInfo.InvariantCulture);
                     m_RangeRandomFloatList.Add(temp2);
                 }
             }
