@@ -202,19 +202,19 @@ namespace LuaFramework {
                 if(roleRequest1.Contains("strong")){
                     // This accepts a whole or fractional value, and narrowing it to float drops
                     // precision.
-                    double strong = ToDouble(roleJson["strong"]);
+                    double strong = Util.GetJsonValue<double>(roleJson, "strong");
                     m_roleData.Strong = (float)strong;    
                 }
                 if(roleRequest1.Contains("intelligence")){
-                    double intelligence = ToDouble(roleJson["intelligence"]);
+                    double intelligence = Util.GetJsonValue<double>(roleJson, "intelligence");
                     m_roleData.Intelligence = (float)intelligence;    
                 }
                 if(roleRequest1.Contains("knowledge")){
-                    double knowledge = ToDouble(roleJson["knowledge"]);
+                    double knowledge = Util.GetJsonValue<double>(roleJson, "knowledge");
                     m_roleData.Knowledge = (float)knowledge;    
                 }
                 if(roleRequest1.Contains("leadership")){
-                    double leadership = ToDouble(roleJson["leadership"]);
+                    double leadership = Util.GetJsonValue<double>(roleJson, "leadership");
                     m_roleData.Leadership = (float)leadership;    
                 }
 
@@ -317,12 +317,6 @@ namespace LuaFramework {
             return m_roleData;
         }
         
-        private static double ToDouble(JsonData data){
-            if (data.IsInt) return (int)data;
-            if (data.IsLong) return (long)data;
-            return (double)data;
-        }
-
         private void OnDestroy() {
             // A destroyed manager stops handling the messages Init subscribed it to.
             EventManager.Instance.RemoveListener<NetMessageEvent>(3, onMsgRoleDataReceive);
