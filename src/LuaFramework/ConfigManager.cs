@@ -598,6 +598,10 @@ namespace LuaFramework
                         dict.Add(id, baseDuty);
                         m_NodeDuty.Add(baseDuty.Begin_Nodes_C, dict);
                     }
+                    else if (baseDuty.Begin_Nodes_C != 0)
+                    {
+                        m_NodeDuty[baseDuty.Begin_Nodes_C][id] = baseDuty;
+                    }
                     Dictionary<int, BaseDuty> dictEnd;
                     //任务结束的节点
                     if (baseDuty.End_Nodes_C != 0 && !m_NodeDuty.ContainsKey(baseDuty.End_Nodes_C))
@@ -605,6 +609,10 @@ namespace LuaFramework
                         dictEnd = new Dictionary<int, BaseDuty>();
                         dictEnd.Add(id, baseDuty);
                         m_NodeDuty.Add(baseDuty.End_Nodes_C, dictEnd);
+                    }
+                    else if (baseDuty.End_Nodes_C != 0)
+                    {
+                        m_NodeDuty[baseDuty.End_Nodes_C][id] = baseDuty;
                     }
 
                     //通关任务条件1可能包含的节点
@@ -625,6 +633,10 @@ namespace LuaFramework
                                 dict1 = new Dictionary<int, BaseDuty>();
                                 dict1.Add(id, baseDuty);
                                 m_NodeDuty.Add(nNodeId, dict1);
+                            }
+                            else
+                            {
+                                m_NodeDuty[nNodeId][id] = baseDuty;
                             }
                         }
                     }

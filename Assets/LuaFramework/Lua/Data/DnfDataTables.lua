@@ -64,4 +64,6 @@ NewDataMgr("BaseDutyDataMgr", {
       End_Nodes_C = 11, end1Condition = "2", end1Gift = 9001 },
     { id = 503, name = "The Iron Chest", copyId = 3, Begin_Nodes_C = 32, condition1 = 1, disc1 = "Reach the chest",
       end1Condition = "1", end1Gift = 9005 },
+    { id = 504, name = "Goblin Toll", Begin_Nodes_C = 13, End_Nodes_C = 11, condition1 = 1, disc1 = "Reach the chest",
+      end1Condition = "1", end1Gift = 9001 },
 })
