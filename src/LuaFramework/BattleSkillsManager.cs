@@ -317,7 +317,7 @@ namespace LuaFramework{
 		public void CalculateNum( ref int num, float radius, int rect, int minRect){
 			//计算技能覆盖面积计算 num 数量
 			if( rect > minRect ){
-				num = rect / minRect * (rect %minRect);
+				num = rect / minRect + (rect %minRect > 0 ? 1 : 0);
 			}else if( radius < 0){
 				num = 0;
 			}else{
