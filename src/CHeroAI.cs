@@ -186,29 +186,22 @@ public partial class CHeroAI: MonoBehaviour
                 BattleSequenceSkillInfo skillData = mHero._skillsMap[nNextSid];
                 if (skillData._selectType == 0)
                 {
-                    //判断是否出资源已超
-                    if (skillData._utypeMini == 1)
-                    {
-                    }
-                    else
-                    { 
-                        mHero.ClearDictTroop();
-                        int located = skillData._skills_auto_location;
-                        bool Break = mHero.SelectTargetObject_Manual(nNextSid, mHero._skillsMap, mHero.GetCamp(), located, false);
+                    mHero.ClearDictTroop();
+                    int located = skillData._skills_auto_location;
+                    bool Break = mHero.SelectTargetObject_Manual(nNextSid, mHero._skillsMap, mHero.GetCamp(), located, false);
  
-                        // m_CHeroAI_Parme is one shared instance that is overwritten before every
-                        // event. Listeners should read it during the event and not keep the
-                        // reference.
-                        m_CHeroAI_Parme.nSid = nNextSid;
-                        m_CHeroAI_Parme.nCamp = mCamp;
-                        Mina.Event.fireOut("onWindEventToLua", "SHOW_SKILL_TEXT", m_CHeroAI_Parme);  
-                        GameObject mCurGoal = m_battleManager.GetBattlefieldLodgic().GetGoal(mHero.GetCamp());
-                        mHero.UseSkill_Hero(nNextSid, ref mCurGoal, null);
-                        // Resetting the timer after a cast makes the AI wait a full interval
-                        // before the next cast.
-                        m_PutIntoTimeCur = 0f;
-                        mSpecialSummonDic.Remove(nNextSid);
-                    }
+                    // m_CHeroAI_Parme is one shared instance that is overwritten before every
+                    // event. Listeners should read it during the event and not keep the
+                    // reference.
+                    m_CHeroAI_Parme.nSid = nNextSid;
+                    m_CHeroAI_Parme.nCamp = mCamp;
+                    Mina.Event.fireOut("onWindEventToLua", "SHOW_SKILL_TEXT", m_CHeroAI_Parme);  
+                    GameObject mCurGoal = m_battleManager.GetBattlefieldLodgic().GetGoal(mHero.GetCamp());
+                    mHero.UseSkill_Hero(nNextSid, ref mCurGoal, null);
+                    // Resetting the timer after a cast makes the AI wait a full interval
+                    // before the next cast.
+                    m_PutIntoTimeCur = 0f;
+                    mSpecialSummonDic.Remove(nNextSid);
                 }
                 else
                 {
@@ -326,8 +319,8 @@ public partial class CHeroAI: MonoBehaviour
                    !mSpecialSummonDic.ContainsKey(nNextSid))
                         {
                             // A summon skill is not cast from the standby queue. It moves to
-                            // mSpecialSummonDic, where it waits until the field has room for its
-                            // units. Only one skill is moved or cast per PutInto call.
+                            // mSpecialSummonDic and is cast from there on a later PutInto call.
+                            // Only one skill is moved or cast per PutInto call.
                             mSpecialSummonDic.Add(nNextSid, skillData);
                             mStandByDic.Remove(nNextSid);
                             break;
