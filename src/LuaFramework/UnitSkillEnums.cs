@@ -33,7 +33,7 @@ namespace LuaFramework
     /// <summary>A skill's _uidExtType values (UidExtType numbering where they meet).</summary>
     public enum uidExt { Success = 1, End = 2 }
     public enum Logic { NewShowInTroop = 3 }
-    public enum SkillPassivenessTypeExt { SuddenStrikeCallbackSuccess = 1, Both = 3 }
+    public enum SkillPassivenessTypeExt { SuddenStrikeCallbackSuccess = 1, SuddenStrikeCallbackFaile = 2, Both = 3 }
     public enum BattleSkillExtType { Shield = 8 }
     public enum AdditionEffectType { AdditionEffectType_Domineering = 1 }
 
