@@ -1466,7 +1466,7 @@ namespace LuaFramework{
 					if(tmpInfo._uidExtData != null && tmpInfo._uidExtData.Count > 0){
 						for (int j = 0; j < tmpInfo._uidExtData.Count; j++) {
 							BattleSkillInfo tmpInfo_In = tmpInfo._uidExtData[j];
-							if(tmpInfo_In._uidExtType == (int)SkillPassivenessTypeExt.SuddenStrikeCallbackSuccess){
+							if(tmpInfo_In._uidExtType == (int)SkillPassivenessTypeExt.SuddenStrikeCallbackFaile || tmpInfo_In._uidExtType == (int)SkillPassivenessTypeExt.Both){
 								StartCoroutine(UseSkill__Base_IE(tmpInfo_In, nCUnit, targetPosition,
 								                                 j*_intervalTime, j, (j==0)));
 							}
