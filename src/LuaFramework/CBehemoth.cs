@@ -1218,7 +1218,7 @@ namespace LuaFramework {
 
         public override void UpdateAttributeCallback(CUnit nUnit, int _sid)
         {
-            base.UpdateHarmCallback(nUnit, _sid);
+            base.UpdateAttributeCallback(nUnit, _sid);
 
             if (!UnitIsDead() )
             {
