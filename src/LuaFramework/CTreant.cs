@@ -1159,7 +1159,7 @@ namespace LuaFramework
 
         public override void UpdateAttributeCallback(CUnit nUnit, int _sid)
         {
-            base.UpdateHarmCallback(nUnit, _sid);
+            base.UpdateAttributeCallback(nUnit, _sid);
 
             //融入技能伤害后 技能：命中叠加属性 重写看看效果
             if (UnitIsDead() == false && GetInitiativenessManager().GetSkillsMap().ContainsKey(_sid) && 
