@@ -1252,9 +1252,8 @@ namespace LuaFramework
         public override void UpdateSenderSenderUseUid(CUnit victim)
         {
             CUnit sender = this;
-            // Runs the base sender-status update, not a base UseUid method, then applies the
-            // self-heal passive.
-            base.UpdateSenderStatus(victim);
+            // Runs the base UseUid update, then applies the self-heal passive.
+            base.UpdateSenderSenderUseUid(victim);
 
             BattleSequenceSkillInfo_Pas recoverHPSelfFunction = GetPassivenessManager()
                     .PassivityContainsKey(m_RecoverHPSelfFunction);
