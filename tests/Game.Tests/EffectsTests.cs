@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests
 {
     // Alarms, effects and unit visuals, the OBB reader and video.
-    public class EffectsTests
+    public partial class EffectsTests
     {
         [DllImport("scxcore", CallingConvention = CallingConvention.Cdecl)]
         static extern void ScxTestSetSetting(string key, string value);
