@@ -130,7 +130,7 @@ namespace LuaFramework
                         else
                         {
                             int _sid = base.GetInitiativenessManager().GetCommonSkill_Addition()._sid;
-                            base.UseSkill_Unit(_sid, hiter2._hiter, hiter2._additionID, true, null);
+                            this.UseSkill_Unit(_sid, hiter2._hiter, hiter2._additionID, true, null);
                         }
                     }
                     else
