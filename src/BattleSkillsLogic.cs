@@ -654,11 +654,11 @@ public partial class BattleSkillsLogic
     }
 
     //表C
-    public void UpdateLife_Result_ADD_ATK_HARM_OPP(ref BattleSkillInfo nBattleSkillInfo, PassiveResults result,int _psid)
+    public void UpdateLife_Result_ADD_ATK_HARM_OPP(ref BattleHarmInfo info_a, PassiveResults result,int _psid)
     {
         //多个系统技能作用会叠加
-        nBattleSkillInfo._additionalDamagePercent_Mag += result._percent_c * 0.01f;
-        nBattleSkillInfo._additionalDamagePercent_Phy += result._percent * 0.01f;
+        info_a._additionalDamagePercent_Mag += result._percent_c * 0.01f;
+        info_a._additionalDamagePercent_Phy += result._percent * 0.01f;
     }
 
     //表B
@@ -2097,7 +2097,7 @@ public partial class BattleSkillsLogic
                                     bool ifok = receiver.UpdateLife_Compare_Pas(nPassiveResults, _psid);
                                     if (ifok)
                                     {
-                                        UpdateLife_Result_ADD_ATK_HARM_OPP(ref battleSkillInfo, nPassiveResults, _psid);
+                                        UpdateLife_Result_ADD_ATK_HARM_OPP(ref info_a, nPassiveResults, _psid);
                                     }
                                 }
                                 break;
@@ -2125,7 +2125,7 @@ public partial class BattleSkillsLogic
                                     bool ifok = receiver.UpdateDistance_Compare_Pas(temp, nPassiveResults, _psid);
                                     if (ifok)
                                     {
-                                        UpdateLife_Result_ADD_ATK_HARM_OPP(ref battleSkillInfo, nPassiveResults, _psid);
+                                        UpdateLife_Result_ADD_ATK_HARM_OPP(ref info_a, nPassiveResults, _psid);
                                     }
                                 }
                                 break;
@@ -2140,7 +2140,7 @@ public partial class BattleSkillsLogic
                                     bool ifok = receiver.UpdateATK_Compare_Pas(sender, nPassiveResults, _psid);
                                     if (ifok)
                                     {
-                                        UpdateLife_Result_ADD_ATK_HARM_OPP(ref battleSkillInfo, nPassiveResults, _psid);
+                                        UpdateLife_Result_ADD_ATK_HARM_OPP(ref info_a, nPassiveResults, _psid);
                                     }
                                 }
                                 break;
@@ -2319,13 +2319,13 @@ public partial class BattleSkillsLogic
             _sequelaeDataExt.Clear();
         }
 
-        // This runs after the attribute lists are built. UpdateSenderStatus appends to
-        // info_a.attributeList, and UpdateLife_Result_ADD_ATK_HARM_OPP raises the bonus
-        // percentages that are copied on the next lines.
-        HarmFunctionExt(sender, receiver, ref battleSkillInfo, ref info_a, targetPositon);
-
         info_a._additionalDamagePercent_Phy = battleSkillInfo._additionalDamagePercent_Phy;
         info_a._additionalDamagePercent_Mag = battleSkillInfo._additionalDamagePercent_Mag;
+        // This runs after the attribute lists are built. UpdateSenderStatus appends to
+        // info_a.attributeList, and UpdateLife_Result_ADD_ATK_HARM_OPP raises this hit's bonus
+        // percentages copied on the lines above, leaving the skill's own untouched.
+        HarmFunctionExt(sender, receiver, ref battleSkillInfo, ref info_a, targetPositon);
+
         info_a._targetCount = battleSkillInfo._targetCount;
 
         //如果被提前结束也好处理
