@@ -28,7 +28,7 @@ namespace LuaFramework
 
         public Dictionary<uint, CBuilding> BuildingDic
         {
-            get  { return BuildingDic; }
+            get  { return m_BuildingManager?.GetBuildingDic()?.ToDictionary(kv => (uint)kv.Key, kv => kv.Value); }
         }
    
 		public bool IsOverFight
