@@ -186,6 +186,7 @@ namespace LuaFramework
 								// Ranged hit: the Hiter is moved to m_hiterList_Remove rather than
 								// pooled, and Atk_Projectile_Callback returns it to the pool once
 								// the projectile reports.
+								m_curHitSkillInfo=nHiter_First._battleSkillInfo;
 								Shoot_IE_Update_IE (nHiter_First._hiter, nHiter_First._additionID, 0.0f);
 								m_hiterList.Remove(nHiter_First);
 								m_hiterList_Remove.Add(nHiter_First);
@@ -772,6 +773,10 @@ namespace LuaFramework
 								break;
 							}
 						}
+						else
+						{
+							iActionSkilling=false;
+						}
 					}
 					else
 					{
@@ -1180,7 +1185,7 @@ namespace LuaFramework
 		}
 
 		/// <summary>
-		/// Fires the normal-attack projectile using only the first entry of the common skill. It
+		/// Fires the normal-attack projectile of the queued hit's own entry of the common skill. It
 		/// passes _additionID so the callback can tell addition shots apart.
 		/// </summary>
 		public void Shoot_IE_Update_IE(CUnit objUnit,int _additionID,float delay)
@@ -1190,13 +1195,13 @@ namespace LuaFramework
     	  if (battleSkillInfo == null || battleSkillInfo.Count <= 0) {
     	  	return;
     	  }
-    	  BattleSkillInfo nBattleSkillInfo=battleSkillInfo[0];
+    	  BattleSkillInfo nBattleSkillInfo=m_curHitSkillInfo;
     	  string projectileStr = nBattleSkillInfo._projectile;
     	  CUnit sender = this;
     	  bool nSkip = GetAttributeManager ().GetSkip ();
     	  Vector3 senderPoint = Vector3.right * nBattleSkillInfo._senderPointX + Vector3.up * nBattleSkillInfo._senderPointY + Vector3.forward * nBattleSkillInfo._senderPointZ;
     	  CProjectile projectile = BattlePrefabManager.Instance.GetBattlePoolObjectToOutScreen (projectileStr);
-    	  projectile.CreateOneMagicBall (sender, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager, nBattleSkillInfo, GetInitiativenessManager ().GetCommonSkill(), false, 0, senderPoint, true, nSkip);
+    	  projectile.CreateOneMagicBall (sender, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager, nBattleSkillInfo, GetInitiativenessManager ().GetCommonSkill(), false, battleSkillInfo.IndexOf(nBattleSkillInfo), senderPoint, true, nSkip);
     	  projectile.SetAdditionID (_additionID);
     	  projectile.SetDelegate(this,"CSummonArchon");
     	  if (BFLogic) {
