@@ -1103,6 +1103,7 @@ namespace LuaFramework
                             // skill, which goes through UseSkill_Unit instead.
                             if (hiter_0._additionID < 0)
                             {
+                                m_curHitSkillInfo = hiter_0._battleSkillInfo;
                                 Shoot_IE_Update_IE(hiter_0._hiter,hiter_0._additionID, 0);
                             }
                             else
@@ -1217,7 +1218,7 @@ namespace LuaFramework
                 return;
             }
 
-            BattleSkillInfo _battleSkillInfo = battleSkillInfoVec[0];
+            BattleSkillInfo _battleSkillInfo = m_curHitSkillInfo;
 
             if(_battleSkillInfo == null)
             {
@@ -1256,7 +1257,7 @@ namespace LuaFramework
             // attack was queued.
             _fireBall.CreateOneMagicBall(_casterObj, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager,
                 _battleSkillInfo, GetInitiativenessManager().GetCommonSkill(),
-                    iExtData, 0, senderPoint, true, iSkipUI);
+                    iExtData, battleSkillInfoVec.IndexOf(m_curHitSkillInfo), senderPoint, true, iSkipUI);
 
             _fireBall.SetAdditionID(_additionID);//普攻标记
             _fireBall.SetDelegate(this, "CBalckDragon");
