@@ -138,7 +138,7 @@ namespace LuaFramework
                         // which goes through UseSkill_Unit with that index.
                         if (nHiterInfo._additionID < 0)
                         {
-                            Shoot_IE_Update_IE(nHiterInfo._hiter, nHiterInfo._additionID, 0);
+                            Shoot_IE_Update_IE(nHiterInfo._hiter, nHiterInfo._additionID, 0, nHiterInfo._battleSkillInfo);
                         }
                         else
                         {
@@ -1040,11 +1040,11 @@ namespace LuaFramework
         /// <summary>
         /// 远程单锁定
         /// </summary>
-        public void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay)
+        public void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay, BattleSkillInfo hitSkillInfo)
         {
             List<BattleSkillInfo> skillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             if (skillInfoVec == null || skillInfoVec.Count <= 0) return;
-            BattleSkillInfo battleSkillInfo = skillInfoVec[0];
+            BattleSkillInfo battleSkillInfo = hitSkillInfo;
 
             string projectileStr = battleSkillInfo._projectile;
             CUnit nThis = this;
@@ -1052,7 +1052,7 @@ namespace LuaFramework
             Vector3 senderPoint = Vector3.right * battleSkillInfo._senderPointX + Vector3.up * battleSkillInfo._senderPointY + Vector3.forward * battleSkillInfo._senderPointZ;
 
             CProjectile projectile = BattlePrefabManager.Instance.GetBattlePoolObjectToOutScreen(projectileStr);
-            projectile.CreateOneMagicBall(nThis, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager, battleSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, 0, senderPoint, true, nSkip);
+            projectile.CreateOneMagicBall(nThis, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager, battleSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, skillInfoVec.IndexOf(battleSkillInfo), senderPoint, true, nSkip);
             projectile.SetAdditionID(_additionID);
             projectile.SetDelegate(this, "CFireMage");
             if (BFLogic)
