@@ -130,7 +130,7 @@ namespace LuaFramework
                             // through UseSkill_Unit with that skill's sid.
                             if (nHiter._additionID < 0)
                             {
-                                Shoot_IE_Update_IE(nHiter._hiter, nHiter._additionID, 0f);
+                                Shoot_IE_Update_IE(nHiter._hiter, nHiter._additionID, 0f, nHiter._battleSkillInfo);
                             }
                             else
                             {
@@ -709,6 +709,10 @@ namespace LuaFramework
                                     break;
                             }
                         }
+                        else
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
@@ -1124,15 +1128,15 @@ namespace LuaFramework
 
         #endregion
         #region//攻击内部
-        private void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay)
+        private void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay, BattleSkillInfo hitSkillInfo)
         {
             List<BattleSkillInfo> battleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             if (battleSkillInfoVec == null || battleSkillInfoVec.Count <= 0)
             {
                 return;
             }
-            // A plain arrow always uses the first entry of the common skill.
-            BattleSkillInfo info = battleSkillInfoVec[0];
+            // A plain arrow uses the queued hit's own entry of the common skill.
+            BattleSkillInfo info = hitSkillInfo;
             string projectileStr = info._projectile;
             CUnit unit = this;
             bool nSkip = GetAttributeManager().GetSkip();
@@ -1140,7 +1144,7 @@ namespace LuaFramework
             CProjectile projectile = BattlePrefabManager.Instance.GetBattlePoolObjectToOutScreen(projectileStr);
             // A plain arrow passes the common skill and false for its skill flag. Skill arrows
             // pass null and true.
-            projectile.CreateOneArrow(unit, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager, info, GetInitiativenessManager().GetCommonSkill(), false, 0, senderPoint,false,nSkip);
+            projectile.CreateOneArrow(unit, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager, info, GetInitiativenessManager().GetCommonSkill(), false, battleSkillInfoVec.IndexOf(info), senderPoint,false,nSkip);
             projectile.SetAdditionID(_additionID);
             projectile.SetDelegate(this, "CCentaurShooter");
             if (BFLogic)
