@@ -140,7 +140,7 @@ namespace LuaFramework
                         // into the common addition skill's entries and goes through UseSkill_Unit.
                         if (tmpHiter._additionID < 0)
                         {
-                            Shoot_IE_Update_IE(tmpHiter._hiter, tmpHiter._additionID, 0.0f);
+                            Shoot_IE_Update_IE(tmpHiter._hiter, tmpHiter._additionID, 0.0f, tmpHiter._battleSkillInfo);
                         }
                         else
                         {
@@ -886,6 +886,10 @@ namespace LuaFramework
                             }
 
                         }
+                        else
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
@@ -1261,7 +1265,7 @@ namespace LuaFramework
             }
             BattlePrefabManager.Instance.ReturnBattleObjectToPool(nameStr, obj);
         }
-        private void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay)
+        private void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay, BattleSkillInfo hitSkillInfo)
         {
             List<BattleSkillInfo> tmpList = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             if (tmpList == null || tmpList.Count <= 0)
@@ -1269,15 +1273,15 @@ namespace LuaFramework
                 return;
             }
 
-            // Plain arrows always use the first entry of the common skill for the projectile and
-            // sender point.
-            BattleSkillInfo tmpSkillInfo = tmpList[0];
+            // Plain arrows use the queued hit's own entry of the common skill for the projectile
+            // and sender point.
+            BattleSkillInfo tmpSkillInfo = hitSkillInfo;
             string projectileStr = tmpSkillInfo._projectile;
             CUnit unit = this;
             bool nSkip = GetAttributeManager().GetSkip();
             Vector3 senderPoint = (Vector3.right * tmpSkillInfo._senderPointX + Vector3.up * tmpSkillInfo._senderPointY + Vector3.forward * tmpSkillInfo._senderPointZ);
 			CProjectile projectile = BattlePrefabManager.Instance.GetBattlePoolObjectToOutScreen(projectileStr);
-			projectile.CreateOneBullet(unit, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager, tmpSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, 0, senderPoint, nSkip);
+			projectile.CreateOneBullet(unit, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager, tmpSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, tmpList.IndexOf(tmpSkillInfo), senderPoint, nSkip);
 			projectile.SetAdditionID (_additionID);
 			projectile.SetDelegate ( (CUnit)this,"CElvenArcher");
             if (BFLogic)
