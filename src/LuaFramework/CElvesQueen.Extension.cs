@@ -197,7 +197,7 @@ namespace LuaFramework
 							// Negative _additionID is a plain attack that fires a projectile; zero
 							// or above routes through the addition skill instead.
 							if (m_HiterTemp._additionID < 0) {
-								Shoot_IE_Update_IE (m_HiterTemp._hiter, m_HiterTemp._additionID, 0);
+								Shoot_IE_Update_IE (m_HiterTemp._hiter, m_HiterTemp._additionID, 0, m_HiterTemp._battleSkillInfo);
 							} else {
 								m_iAttack = false;
 								m_countDowm_Atk = 0;
@@ -714,6 +714,8 @@ namespace LuaFramework
 								Coroutine coroutine = StartCoroutine ( UseSkill_Unit_Callback_Action (_actionName, _actionTime_1 + _actionTime_2, _sid));
 								m_skillHiteList.Add (coroutine);
 							}
+						} else {
+							iActionSkilling = false;
 						}
 					} else {
 						iActionSkilling = false;
@@ -1230,14 +1232,13 @@ namespace LuaFramework
 
 		// 投射物追踪代码
 		// 投射物回调目前是Harm函数操作攻击逻辑
-		private void Shoot_IE_Update_IE( CUnit objUnit, int _additionID, float delay){
+		private void Shoot_IE_Update_IE( CUnit objUnit, int _additionID, float delay, BattleSkillInfo hitSkillInfo){
 			List<BattleSkillInfo> _battleSkillInfoVec = GetInitiativenessManager ().GetCommonSkill ()._battleSkillInfoVec;
 			if (_battleSkillInfoVec == null || _battleSkillInfoVec.Count <= 0) {
 				return;
 			}
-			// Plain attacks always shoot the first sub-skill's projectile; the others add nothing
-			// here.
-			BattleSkillInfo battleSkillInfo = _battleSkillInfoVec [0];
+			// Plain attacks shoot the projectile of the queued hit's own sub-skill.
+			BattleSkillInfo battleSkillInfo = hitSkillInfo;
 			// 子弹名称
 			string projectileStr = battleSkillInfo._projectile;
 
@@ -1249,7 +1250,7 @@ namespace LuaFramework
 			// Projectile池出来
 			CProjectile _projectile = BattlePrefabManager.Instance.GetBattlePoolObjectToOutScreen( projectileStr );
 			// 目标、目标位置、方向、弹丸速度、预制、skillID、对战状态中间件、武将技能信息、是否攻击逻辑、附加技能排序编号
-			_projectile.CreateOneBullet( handlerSaver, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager, battleSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, 0, senderPoint, nSkip);
+			_projectile.CreateOneBullet( handlerSaver, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager, battleSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, _battleSkillInfoVec.IndexOf(battleSkillInfo), senderPoint, nSkip);
 			// 获取--附加技能组序列ID
 			_projectile.SetAdditionID( _additionID );
 			// 投射物回调
