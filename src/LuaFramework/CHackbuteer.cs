@@ -159,7 +159,7 @@ namespace LuaFramework {
                             // entry of the additional common skill to cast instead.
                             if(_hiter._additionID < 0)
                             {
-                                Shoot_IE_Update_IE(_hiter._hiter,_hiter._additionID,0.0f);
+                                Shoot_IE_Update_IE(_hiter._hiter,_hiter._additionID,0.0f,_hiter._battleSkillInfo);
                             }
                             else
                             {
@@ -748,6 +748,10 @@ namespace LuaFramework {
                                 m_skillHiteList.Add(_coroutine);
                             }
                         }
+                        else
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
@@ -1140,7 +1144,7 @@ namespace LuaFramework {
         /// <summary>
         /// 持续性输出的发射模式
         /// </summary>
-        private void Shoot_IE_Update_IE(CUnit objUnit,int _additionID,float delay)
+        private void Shoot_IE_Update_IE(CUnit objUnit,int _additionID,float delay,BattleSkillInfo hitSkillInfo)
         {
             //获取主动普攻系列
             List<BattleSkillInfo> m_battleSkillList = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
@@ -1148,8 +1152,8 @@ namespace LuaFramework {
             {
                 return;
             }
-            //目前都读取第一个数据
-            var _battleSkiInfo  = m_battleSkillList[0];
+            // the queued hit's own entry
+            var _battleSkiInfo  = hitSkillInfo;
             //获取投射物
             string _projectileStr = _battleSkiInfo._projectile;
             
@@ -1158,7 +1162,7 @@ namespace LuaFramework {
             Vector3 _senderPoint = (Vector3.right * _battleSkiInfo._senderPointX)+(Vector3.up * _battleSkiInfo._senderPointY)+(Vector3.forward * _battleSkiInfo._senderPointZ);
             CProjectile _projectile = BattlePrefabManager.Instance.GetBattlePoolObjectToOutScreen(_projectileStr);
             // Aims at the target's position at the moment of firing, not at where it will be.
-            _projectile.CreateOneBullet(m_hiter, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, _projectileStr, m_battleManager, _battleSkiInfo, GetInitiativenessManager().GetCommonSkill(), false, 0,_senderPoint, _skip);
+            _projectile.CreateOneBullet(m_hiter, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, _projectileStr, m_battleManager, _battleSkiInfo, GetInitiativenessManager().GetCommonSkill(), false, m_battleSkillList.IndexOf(_battleSkiInfo),_senderPoint, _skip);
             
             _projectile.SetAdditionID(_additionID);
             _projectile.SetDelegate(this,"CHackbuteer");
