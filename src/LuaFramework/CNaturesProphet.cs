@@ -168,7 +168,7 @@ namespace LuaFramework {
                         // A negative addition ID is a plain ranged basic attack and fires a
                         // projectile; zero or above casts the addition skill with that index.
                         if (onHiter._additionID < 0) {
-                            Shoot_IE_Update_IE(onHiter._hiter, onHiter._additionID, 0f);
+                            Shoot_IE_Update_IE(onHiter._hiter, onHiter._additionID, 0f, onHiter._battleSkillInfo);
                         } else {
                             int _sid = GetInitiativenessManager().GetCommonSkill_Addition()._sid;
                             UseSkill_Unit(_sid, onHiter._hiter, onHiter._additionID);
@@ -668,6 +668,8 @@ namespace LuaFramework {
                         }
                         break;
                     }
+                } else {
+                    iActionSkilling = false;
                 }
             } else {
                 iActionSkilling = false;
@@ -1049,18 +1051,18 @@ namespace LuaFramework {
         /// <summary>
         /// 会被反复调用,远程攻击类型
         /// </summary>
-        public void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay) {
+        public void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay, BattleSkillInfo hitSkillInfo) {
             List<BattleSkillInfo> battleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             if (battleSkillInfoVec == null || battleSkillInfoVec.Count <= 0) {
                 return;
             }
-            BattleSkillInfo battleSkillInfo = battleSkillInfoVec[0];
+            BattleSkillInfo battleSkillInfo = hitSkillInfo;
             string mode = battleSkillInfo._projectile;
             CUnit followActionNoHiterUnit = this;
             bool nSkip = GetAttributeManager().GetSkip();
             Vector3 senderPoint = Vector3.right * battleSkillInfo._senderPointX + Vector3.up * battleSkillInfo._senderPointY + Vector3.forward * battleSkillInfo._senderPointZ;
             CProjectile projectile = BattlePrefabManager.Instance.GetBattlePoolObjectToOutScreen(mode);
-            projectile.CreateOneMagicBall(followActionNoHiterUnit, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, mode, m_battleManager, battleSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, 0, senderPoint, true, nSkip);
+            projectile.CreateOneMagicBall(followActionNoHiterUnit, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, mode, m_battleManager, battleSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, battleSkillInfoVec.IndexOf(battleSkillInfo), senderPoint, true, nSkip);
             projectile.SetAdditionID (_additionID);
             projectile.SetDelegate(this, "CNaturesProphet");
             if (BFLogic) {
