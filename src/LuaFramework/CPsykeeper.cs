@@ -141,7 +141,7 @@ namespace LuaFramework
                 {
                     if (hiter._additionID < 0)
                     {
-                        Shoot_IE_Update_IE(hiter._hiter, hiter._additionID, 0.0f);
+                        Shoot_IE_Update_IE(hiter._hiter, hiter._additionID, 0.0f, hiter._battleSkillInfo);
                     }
                     else
                     {
@@ -689,6 +689,10 @@ namespace LuaFramework
                                 m_skillHiteList.Add(sc);
                             }
                         }
+                        else
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
@@ -1117,21 +1121,21 @@ namespace LuaFramework
             BattlePrefabManager.Instance.ReturnBattleObjectToPool(nameStr, obj);
         }
 
-        void Shoot_IE_Update_IE(CUnit objUnit,int _additionID, float delay)
+        void Shoot_IE_Update_IE(CUnit objUnit,int _additionID, float delay, BattleSkillInfo hitSkillInfo)
         {
             List<BattleSkillInfo> battleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             // With no common skill entries there is nothing to shoot and the attack fires no
             // projectile.
             if (battleSkillInfoVec == null || battleSkillInfoVec.Count <= 0)
                 return;
-            BattleSkillInfo battleSkillInfo = battleSkillInfoVec[0];
+            BattleSkillInfo battleSkillInfo = hitSkillInfo;
             string projectileStr = battleSkillInfo._projectile;
 
             CUnit unit = this;
             bool skip = GetAttributeManager().GetSkip();
             Vector3 senderPoint = Vector3.right * battleSkillInfo._senderPointX + Vector3.up * battleSkillInfo._senderPointY + Vector3.forward * battleSkillInfo._senderPointZ;
             CProjectile projectile = BattlePrefabManager.Instance.GetBattlePoolObjectToOutScreen(projectileStr);
-            projectile.CreateOneBullet(unit, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager, battleSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, 0,  senderPoint, skip);
+            projectile.CreateOneBullet(unit, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager, battleSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, battleSkillInfoVec.IndexOf(battleSkillInfo),  senderPoint, skip);
             projectile.SetAdditionID(_additionID);
             projectile.SetDelegate(this, "CPsykeeper");
             if (BFLogic)
