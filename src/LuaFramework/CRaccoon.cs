@@ -174,7 +174,7 @@ namespace LuaFramework
 					{
 						if (_tmpHiter._additionID < 0) 
 						{
-							Shoot_IE_Update_IE (_tmpHiter._hiter, _tmpHiter._additionID,0f);
+							Shoot_IE_Update_IE (_tmpHiter._hiter, _tmpHiter._additionID,0f,_tmpHiter._battleSkillInfo);
 						}
 						else
 						{
@@ -757,6 +757,10 @@ namespace LuaFramework
 								m_skillHiteList.Add(_UseSkill_Unit_Callback_Action);
 							}
 						}
+						else
+						{
+							iActionSkilling = false;
+						}
 					} else {
 						// When no action is played, the hits still go out, but the unit does not
 						// count as skilling.
@@ -1127,15 +1131,15 @@ namespace LuaFramework
 		}
 
 
-		private void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay)
+		private void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay, BattleSkillInfo hitSkillInfo)
 		{
 			List<BattleSkillInfo> _tmpBattleSkillInfo = GetInitiativenessManager ().GetCommonSkill ()._battleSkillInfoVec;
 			if (_tmpBattleSkillInfo == null || _tmpBattleSkillInfo.Count <= 0) {
 				return;
 			}
 
-			// Only the first common attack entry decides the projectile.
-			BattleSkillInfo _battleSkillInfo = _tmpBattleSkillInfo [0];
+			// The queued hit's own common attack entry decides the projectile.
+			BattleSkillInfo _battleSkillInfo = hitSkillInfo;
 			string _projectile = _battleSkillInfo._projectile;
 
 			CUnit _sender = this;
@@ -1144,7 +1148,7 @@ namespace LuaFramework
 			Vector3 senderPoint = Vector3.right * _battleSkillInfo._senderPointX + Vector3.up * _battleSkillInfo._senderPointY + Vector3.forward * _battleSkillInfo._senderPointZ;
 			CProjectile _Projectile = BattlePrefabManager.Instance.GetBattlePoolObjectToOutScreen (_projectile);
 			// The bullet is aimed at where the target is at the moment of firing.
-			_Projectile.CreateOneBullet (_sender, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, _projectile, m_battleManager, _battleSkillInfo, GetInitiativenessManager ().GetCommonSkill (), false,0, senderPoint,nSkip);
+			_Projectile.CreateOneBullet (_sender, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, _projectile, m_battleManager, _battleSkillInfo, GetInitiativenessManager ().GetCommonSkill (), false,_tmpBattleSkillInfo.IndexOf (_battleSkillInfo), senderPoint,nSkip);
 			_Projectile.SetAdditionID (_additionID);
 			_Projectile.SetDelegate (this,"CRaccoon");
 			if (BFLogic) {
