@@ -141,7 +141,7 @@ namespace LuaFramework
                             // A negative addition id is a plain shot; a non-negative one casts the
                             // basic attack's add-on skill.
                             if (hiter._additionID < 0)
-                                Shoot_IE_Update_IE(hiter._hiter, hiter._additionID, 0);
+                                Shoot_IE_Update_IE(hiter._hiter, hiter._additionID, 0, hiter._battleSkillInfo);
                             else
                             {
                                 int _sid = GetInitiativenessManager().GetCommonSkill_Addition()._sid;
@@ -615,6 +615,10 @@ namespace LuaFramework
                                 m_skillHiteList.Add(coroutine);
                             }
                         }
+                        else
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                         iActionSkilling = false;
@@ -1040,20 +1044,20 @@ namespace LuaFramework
             BattlePrefabManager.Instance.ReturnBattleObjectToPool(nameStr, obj);
         }
 
-        public void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay)
+        public void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay, BattleSkillInfo hitSkillInfo)
         {
             List<BattleSkillInfo> battleSkillInforVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
-            // Only the first entry of the basic skill sets the projectile.
+            // The queued hit's own entry of the basic skill sets the projectile.
             if (battleSkillInforVec == null || battleSkillInforVec.Count <= 0)
                 return;
 
-            BattleSkillInfo battleSkillInfor = battleSkillInforVec[0];
+            BattleSkillInfo battleSkillInfor = hitSkillInfo;
             string nameStr = battleSkillInfor._projectile;
             CUnit manager = this;
             bool nSkip = GetAttributeManager().GetSkip();
             Vector3 senderPoint = Vector3.right * battleSkillInfor._senderPointX + Vector3.up * battleSkillInfor._senderPointY + Vector3.forward * battleSkillInfor._senderPointZ;
             CProjectile temp2 = BattlePrefabManager.Instance.GetBattlePoolObjectToOutScreen(nameStr);
-            temp2.CreateOneMagicBall(manager, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, nameStr, m_battleManager, battleSkillInfor, GetInitiativenessManager().GetCommonSkill(), false, 0, senderPoint, true, nSkip);
+            temp2.CreateOneMagicBall(manager, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, nameStr, m_battleManager, battleSkillInfor, GetInitiativenessManager().GetCommonSkill(), false, battleSkillInforVec.IndexOf(battleSkillInfor), senderPoint, true, nSkip);
             temp2.SetAdditionID(_additionID);
             temp2.SetDelegate(this, "CRavenMage");
             if (BFLogic)
