@@ -183,7 +183,7 @@ namespace LuaFramework
                         // addition, run through UseSkill_Unit.
                         if(hiter._additionID < 0)
                         {
-                            Shoot_IE_Update_IE( hiter._hiter, hiter._additionID, 0.0f);
+                            Shoot_IE_Update_IE( hiter._hiter, hiter._additionID, 0.0f, hiter._battleSkillInfo);
                         }
                         else
                         {
@@ -743,9 +743,9 @@ namespace LuaFramework
                         }
                     }
                     // This lock is what blocks other casts and normal attacks. The coroutine ends
-                    // it after wind-up plus release time. If no such coroutine starts, for example
-                    // with no action name or a type that is not listed, the lock stays until
-                    // BreakInSkill clears it.
+                    // it after wind-up plus release time; a cast with no action name drops it at
+                    // once. If no such coroutine starts for a type that is not listed, the lock
+                    // stays until BreakInSkill clears it.
                     iActionSkilling = true;
                     Coroutine actionAnim_Coroutine = null;
                     if(iAction)
@@ -781,6 +781,10 @@ namespace LuaFramework
                                 break;
                             }
                             }
+                        }
+                        else
+                        {
+                            iActionSkilling = false;
                         }
                     }
                     else
@@ -1308,24 +1312,24 @@ namespace LuaFramework
         }
 
         /// <summary>
-        /// Fires the normal-attack projectile from the first effect of the common skill, from the
-        /// configured sender offset. The addition ID is stored on the projectile so its callback
-        /// can tell which kind of attack it was.
+        /// Fires the normal-attack projectile from the queued hit's own effect of the common skill,
+        /// from the configured sender offset. The addition ID is stored on the projectile so its
+        /// callback can tell which kind of attack it was.
         /// </summary>
-        public void Shoot_IE_Update_IE( CUnit objUnit, int _additionID, float delay )
+        public void Shoot_IE_Update_IE( CUnit objUnit, int _additionID, float delay, BattleSkillInfo hitSkillInfo )
         {
             List< BattleSkillInfo > battleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             if(battleSkillInfoVec == null || battleSkillInfoVec.Count <= 0)
             {
                 return;
             }
-            BattleSkillInfo battleSkillInfo = battleSkillInfoVec[ 0 ];
+            BattleSkillInfo battleSkillInfo = hitSkillInfo;
             string nModeName = battleSkillInfo._projectile;
             CUnit nParent = this;
             bool nSkip = GetAttributeManager().GetSkip();
             Vector3 senderPoint = (Vector3.right * battleSkillInfo._senderPointX + Vector3.up * battleSkillInfo._senderPointY + Vector3.forward * battleSkillInfo._senderPointZ);
             CProjectile projectile = BattlePrefabManager.Instance.GetBattlePoolObjectToOutScreen(nModeName);
-            projectile.CreateOneMagicBall( nParent, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, nModeName, m_battleManager, battleSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, 0, senderPoint, true, nSkip );
+            projectile.CreateOneMagicBall( nParent, objUnit, objUnit.gameObject.transform.position, m_bulletAngle, m_bulletSpeed, nModeName, m_battleManager, battleSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, battleSkillInfoVec.IndexOf( battleSkillInfo ), senderPoint, true, nSkip );
             projectile.SetAdditionID( _additionID );
             projectile.SetDelegate( this, @"CSuccubus" );
             if(BFLogic)
