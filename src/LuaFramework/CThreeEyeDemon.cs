@@ -186,7 +186,7 @@ namespace LuaFramework
 							// skill, which is cast through UseSkill_Unit.
 							if(hiter._additionID < 0)
 							{
-								Shoot_IE_Update_IE(hiter._hiter,hiter._additionID,0f);
+								Shoot_IE_Update_IE(hiter._hiter,hiter._additionID,0f,hiter._battleSkillInfo);
 							}
 							else
 							{
@@ -881,6 +881,10 @@ namespace LuaFramework
 								break;
 							}
 						}
+						else
+						{
+							iActionSkilling = false;
+						}
 					}
 					else
 					{
@@ -1434,7 +1438,7 @@ namespace LuaFramework
 		/// <summary>
 		/// 射击回调
 		/// </summary>
-		private void Shoot_IE_Update_IE(CUnit objUnit,int _additionID,float delay)
+		private void Shoot_IE_Update_IE(CUnit objUnit,int _additionID,float delay,BattleSkillInfo hitSkillInfo)
 		{
 			List<BattleSkillInfo> list = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
 			if(list == null || list.Count <= 0)
@@ -1442,7 +1446,7 @@ namespace LuaFramework
 				return ;
 			}
 			
-			BattleSkillInfo battleSkillInfo = list[0];
+			BattleSkillInfo battleSkillInfo = hitSkillInfo;
 			
 			string projectileStr = battleSkillInfo._projectile;
 			CUnit atk = this;
@@ -1454,7 +1458,7 @@ namespace LuaFramework
 			
 			projectile.CreateOneBullet(atk,objUnit, objUnit.gameObject.transform.position,m_bulletAngle,
 			                           m_bulletSpeed,projectileStr,m_battleManager,
-			                           battleSkillInfo,GetInitiativenessManager().GetCommonSkill(),false,0,senderPoint,nSkip);
+			                           battleSkillInfo,GetInitiativenessManager().GetCommonSkill(),false,list.IndexOf(battleSkillInfo),senderPoint,nSkip);
 			
 			projectile.SetAdditionID(_additionID);
 			
