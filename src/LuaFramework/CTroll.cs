@@ -166,7 +166,7 @@ namespace LuaFramework
                     {
                         if (tempOne._additionID < 0)
                         {
-                            Shoot_IE_Update_IE(tempOne._hiter, tempOne._additionID, 0f);
+                            Shoot_IE_Update_IE(tempOne._hiter, tempOne._additionID, 0f, tempOne._battleSkillInfo);
                         }
                         else
                         {
@@ -767,6 +767,10 @@ namespace LuaFramework
                                     }
                             }
                         }
+                        else
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
@@ -1326,12 +1330,12 @@ namespace LuaFramework
         /// <summary>
         /// 无技能弓箭
         /// </summary>
-        public void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay)
+        public void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay, BattleSkillInfo hitSkillInfo)
         {
             List<BattleSkillInfo> tempVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
             if (tempVec == null || tempVec.Count <= 0)
                 return;
-            BattleSkillInfo nBattleSkillInfo = tempVec[0];
+            BattleSkillInfo nBattleSkillInfo = hitSkillInfo;
 
             //攻击类型判断
             string projectileStr = nBattleSkillInfo._projectile;
@@ -1339,10 +1343,10 @@ namespace LuaFramework
             bool nSkip = GetAttributeManager().GetSkip();
             Vector3 senderPoint = Vector3.right * nBattleSkillInfo._senderPointX + Vector3.up * nBattleSkillInfo._senderPointY + Vector3.forward * nBattleSkillInfo._senderPointZ;
             CProjectile projectile = BattlePrefabManager.Instance.GetBattlePoolObjectToOutScreen(projectileStr);
-            // Plain arrows always use the first hit entry of the common skill.
+            // Plain arrows use the queued hit's own entry of the common skill.
             projectile.CreateOneArrow(thisUnit, objUnit, objUnit.gameObject.transform.position,
                 m_bulletAngle, m_bulletSpeed,
-                    projectileStr, m_battleManager, nBattleSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, 0, senderPoint, false, nSkip);
+                    projectileStr, m_battleManager, nBattleSkillInfo, GetInitiativenessManager().GetCommonSkill(), false, tempVec.IndexOf(nBattleSkillInfo), senderPoint, false, nSkip);
             projectile.SetAdditionID(_additionID);
             projectile.SetDelegate(this, "CTroll");
             if (BFLogic)
