@@ -169,7 +169,7 @@ namespace LuaFramework
                         // sub-hit.
                         if (hiterInfoZero._additionID < 0)
                         {
-                            Shoot_IE_Update_IE(hiterInfoZero._hiter, hiterInfoZero._additionID, 0.0f);
+                            Shoot_IE_Update_IE(hiterInfoZero._hiter, hiterInfoZero._additionID, 0.0f, hiterInfoZero._battleSkillInfo);
                         }
                         else
                         {
@@ -747,6 +747,10 @@ namespace LuaFramework
                                 m_skillHiteList.Add(cor);
                             }
                         }
+                        else
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
@@ -1177,7 +1181,7 @@ namespace LuaFramework
 
         }
 
-        private void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay)
+        private void Shoot_IE_Update_IE(CUnit objUnit, int _additionID, float delay, BattleSkillInfo hitSkillInfo)
         {
 
             List<BattleSkillInfo> battleSkillInfoVec = GetInitiativenessManager().GetCommonSkill()._battleSkillInfoVec;
@@ -1185,8 +1189,8 @@ namespace LuaFramework
             {
                 return;
             }
-            // Plain shots always use the first sub-skill of the common skill.
-            BattleSkillInfo battleSkillInfo = battleSkillInfoVec[0];
+            // Plain shots use the queued hit's own sub-skill of the common skill.
+            BattleSkillInfo battleSkillInfo = hitSkillInfo;
             string projectileStr = battleSkillInfo._projectile;
             CUnit unit = this;
             bool nSkip = GetAttributeManager().GetSkip();
@@ -1194,7 +1198,7 @@ namespace LuaFramework
             CProjectile projectile = BattlePrefabManager.Instance.GetBattlePoolObjectToOutScreen(projectileStr);
             projectile.CreateOneBullet(unit, objUnit, objUnit.gameObject.transform.position,
                 m_bulletAngle, m_bulletSpeed, projectileStr, m_battleManager, battleSkillInfo,
-                GetInitiativenessManager().GetCommonSkill(), true, 0, senderPoint, nSkip);
+                GetInitiativenessManager().GetCommonSkill(), true, battleSkillInfoVec.IndexOf(battleSkillInfo), senderPoint, nSkip);
             projectile.SetAdditionID(_additionID);
             projectile.SetDelegate(this, "Cyclops");
             if (BFLogic)
