@@ -780,6 +780,10 @@ namespace LuaFramework
                                     break;
                             }
                         }
+                        else
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
