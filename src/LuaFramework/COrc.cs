@@ -848,6 +848,10 @@ namespace LuaFramework
                                     break;
                             }
                         }
+                        else
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
