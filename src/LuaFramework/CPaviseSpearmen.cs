@@ -644,12 +644,15 @@ namespace LuaFramework
                                 stype == SkillsType.forcibly)
                             {
                                 // The busy flag is cleared only after the wind-up and the action
-                                // time have both passed. Other skill types, and skills with no
-                                // action name, leave iActionSkilling set until BreakInSkill or a
-                                // death check clears it.
+                                // time have both passed. Other skill types leave iActionSkilling
+                                // set until BreakInSkill or a death check clears it.
                                 Coroutine _corCallback = StartCoroutine(UseSkill_Unit_Callback_Action(_actionName, _actionTime_1 + _actionTime_2, _sid));
                                 m_skillHiteList.Add(_corCallback);
                             }
+                        }
+                        else
+                        {
+                            iActionSkilling = false;
                         }
                     }
                     else
