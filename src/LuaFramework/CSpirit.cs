@@ -732,6 +732,10 @@ namespace LuaFramework
                                     break;
                             }
                         }
+                        else
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else {
                         iActionSkilling = false;
