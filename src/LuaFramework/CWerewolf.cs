@@ -823,6 +823,10 @@ namespace LuaFramework
                                 m_skillHiteList.Add(_ie);
                             }
                         }
+                        else
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
