@@ -882,7 +882,9 @@ namespace LuaFramework {
                             {}
                         }
                         else
-                        {}
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
