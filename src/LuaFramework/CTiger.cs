@@ -572,6 +572,10 @@ namespace LuaFramework
                                     break;
                             }
                         }
+                        else if (_moveType != 4 && _moveType != 6 && _moveType != 7 && (utype == SkillsType.Initiative || utype == SkillsType.Summon_Skill || utype == SkillsType.forcibly))
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
