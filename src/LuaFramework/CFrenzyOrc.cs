@@ -510,6 +510,10 @@ namespace LuaFramework
                                     break;
                             }
                         }
+                        else if (moveType != 4 && moveType != 6 && moveType != 7 && (nSkillType == SkillsType.Initiative || nSkillType == SkillsType.Summon_Skill || nSkillType == SkillsType.forcibly))
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
