@@ -529,6 +529,10 @@ namespace LuaFramework
 
 
 					    }
+					    else if(_moveType != 4 && _moveType != 6 && _moveType != 7 && (_utype == SkillsType.Initiative || _utype == SkillsType.Summon_Skill || _utype == SkillsType.forcibly))
+					    {
+						    iActionSkilling = false;
+					    }
 				    }
 				    else
 				    {
