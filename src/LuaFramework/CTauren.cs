@@ -672,6 +672,9 @@ namespace LuaFramework {
                                 }
                             }
                         }
+                        else if (nMovementType != (int) SkillsMoveType.MoveWithoutCollisionFront && (nUType == SkillsType.Initiative || nUType == SkillsType.Summon_Skill || nUType == SkillsType.forcibly)) {
+                            iActionSkilling = false;
+                        }
                     }
                     else {
                         iActionSkilling = false;
