@@ -449,6 +449,10 @@ namespace LuaFramework
                                 }
                             }
                         }
+                        else if (_moveType != (int)SkillMoveType.ResurgenceStatus && _moveType != (int)SkillMoveType.RecoverHP && (nType == SkillsType.Initiative || nType == SkillsType.Summon_Skill || nType == SkillsType.forcibly))
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
