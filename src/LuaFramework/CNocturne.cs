@@ -431,6 +431,8 @@ namespace LuaFramework{
 									m_skillHiteList.Add(tmpCoroutine);
 								}
 							}
+						}else if(_moveType != (int)PlayMoveSpeedType.ImmobilizeRun && _moveType != (int)PlayMoveSpeedType.ImmobilizeWalk && _moveType != (int)PlayMoveSpeedType.DisposableRun && (_utype == SkillsType.Initiative || _utype == SkillsType.Summon_Skill || _utype == SkillsType.forcibly)){
+							iActionSkilling = false;
 						}
 					}else{
 						// Casting without an action never blocks other skills.
