@@ -653,6 +653,10 @@ namespace LuaFramework
                                         break;
                                 }
                             }
+                            else if (innerUType == SkillsType.Initiative || innerUType == SkillsType.Summon_Skill || innerUType == SkillsType.forcibly)
+                            {
+                                iActionSkilling = false;
+                            }
                         }
                         else
                         {
