@@ -679,6 +679,10 @@ namespace LuaFramework
                                     break;
                             }
                         }
+                        else if (_utype == SkillsType.Initiative || _utype == SkillsType.Summon_Skill || _utype == SkillsType.forcibly)
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
