@@ -92,6 +92,16 @@ namespace Game.Tests
         [InlineData("CNaturesProphet", 368)]
         [InlineData("CElvesQueen", 369)]
         [InlineData("CSummonArchon", 370)]
+        [InlineData("CGriffin", 334)]
+        [InlineData("CDragonKnight", 336)]
+        [InlineData("CTauren", 337)]
+        [InlineData("CKomodo", 338)]
+        [InlineData("CMagicLion", 339)]
+        [InlineData("CTiger", 342)]
+        [InlineData("CPitFiend", 343)]
+        [InlineData("CFrenzyOrc", 348)]
+        [InlineData("CUnicorn", 354)]
+        [InlineData("CNocturne", 356)]
         public void AUnitsSkillWithoutActionOfItsOwnLetsItAttackAfterwards(string kind, int corps)
         {
             BattleManager bm = ShooterDuel(out LuaManager lm, out CUnit own, out CUnit foe, corps, @"
