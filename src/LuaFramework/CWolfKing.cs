@@ -880,6 +880,10 @@ namespace LuaFramework
                                     break;
                             }
                         }
+                        else if ((num11 != 4) && (num11 != 6) && (num11 != 7) && ((type == SkillsType.Initiative) || (type == SkillsType.Summon_Skill) || (type == SkillsType.forcibly)))
+                        {
+                            this.iActionSkilling = false;
+                        }
                     }
                     else
                     {
