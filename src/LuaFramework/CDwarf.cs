@@ -642,6 +642,8 @@ public partial class CDwarf : CUnit
                                 m_skillHiteList.Add(CR);
                             }
                         }
+                    }else if(moveType != 3 && (nSkillsType == SkillsType.Initiative || nSkillsType == SkillsType.Summon_Skill || nSkillsType == SkillsType.forcibly)){
+                        iActionSkilling = false;
                     }
                 }else{
                     iActionSkilling = false;
