@@ -850,6 +850,10 @@ namespace LuaFramework
                                 }
                             }
                         }
+                        else if (_moveType != 3 && (_utype == SkillsType.Initiative || _utype == SkillsType.Summon_Skill || _utype == SkillsType.forcibly))
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
