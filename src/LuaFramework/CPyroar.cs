@@ -420,6 +420,10 @@ namespace LuaFramework
 								}
 							}
 						}
+						else if( _moveType != (int)MoveType.TowardsTarget && _moveType != (int)MoveType.HitfixationMove && _moveType != (int)MoveType.FixationMove && ( _type == (int)SkillsType.Initiative || _type == (int)SkillsType.Summon_Skill || _type == (int)SkillsType.forcibly ) )
+						{
+							iActionSkilling				= false;
+						}
 					}
 					else
 					{
