@@ -545,6 +545,10 @@ namespace LuaFramework {
                             }
                           
                         }
+                        else if (moveType != (int)MoveType.Hold_Position && moveType != (int)MoveType.Break_Move && moveType != (int)MoveType.Hold_Position_Flash && (utype == SkillsType.Initiative || utype == SkillsType.Summon_Skill || utype == SkillsType.forcibly))
+                        {
+                            iActionSkilling = false;
+                        }
                     }
                     else
                     {
