@@ -515,7 +515,6 @@ namespace LuaFramework
                             // Only these skill types schedule the return to idle after
                             // actionTime_1 + actionTime_2. For other types iActionSkilling stays
                             // set until something else clears it.
-                            if(_moveType != (int)SkillMoveType.Nothing)
                             {
                                 switch (utype)
                                 {
@@ -531,6 +530,10 @@ namespace LuaFramework
                                         break;
                                 }
                             }
+                        }
+                        else if (utype == SkillsType.Initiative || utype == SkillsType.Summon_Skill || utype == SkillsType.forcibly)
+                        {
+                            iActionSkilling = false;
                         }
                     }
                     else
