@@ -102,6 +102,15 @@ namespace Game.Tests
         [InlineData("CFrenzyOrc", 348)]
         [InlineData("CUnicorn", 354)]
         [InlineData("CNocturne", 356)]
+        [InlineData("CHellfire", 340)]
+        [InlineData("CDwarf", 345)]
+        [InlineData("CWolfKing", 346)]
+        [InlineData("CApes", 347)]
+        [InlineData("CBehemoth", 349)]
+        [InlineData("CBalckDragon", 350)]
+        [InlineData("CHellEvilSpirit", 351)]
+        [InlineData("CPyroar", 352)]
+        [InlineData("CCerberus", 353)]
         public void AUnitsSkillWithoutActionOfItsOwnLetsItAttackAfterwards(string kind, int corps)
         {
             BattleManager bm = ShooterDuel(out LuaManager lm, out CUnit own, out CUnit foe, corps, @"
