@@ -433,7 +433,7 @@ namespace LuaFramework
 								}
 							}
 						}
-						else if (num10 != 4 && num10 != 6 && num10 != 7 && (skillsType == SkillsType.Initiative || skillsType == SkillsType.Summon_Skill || skillsType == SkillsType.forcibly))
+						else if (num10 == 0 && (skillsType == SkillsType.Initiative || skillsType == SkillsType.Summon_Skill || skillsType == SkillsType.forcibly))
 						{
 							this.iActionSkilling = false;
 						}

@@ -531,7 +531,7 @@ namespace LuaFramework
                                 }
                             }
                         }
-                        else if (utype == SkillsType.Initiative || utype == SkillsType.Summon_Skill || utype == SkillsType.forcibly)
+                        else if (_moveType == 0 && (utype == SkillsType.Initiative || utype == SkillsType.Summon_Skill || utype == SkillsType.forcibly))
                         {
                             iActionSkilling = false;
                         }

@@ -545,7 +545,7 @@ namespace LuaFramework {
                             }
                           
                         }
-                        else if (moveType != (int)MoveType.Hold_Position && moveType != (int)MoveType.Break_Move && moveType != (int)MoveType.Hold_Position_Flash && (utype == SkillsType.Initiative || utype == SkillsType.Summon_Skill || utype == SkillsType.forcibly))
+                        else if (moveType == 0 && (utype == SkillsType.Initiative || utype == SkillsType.Summon_Skill || utype == SkillsType.forcibly))
                         {
                             iActionSkilling = false;
                         }

@@ -709,7 +709,7 @@ namespace LuaFramework
                                     break;
                             }
                         }
-                        else
+                        else if ((isIndex == false ? GetInitiativenessManager().GetCommonSkill_Addition()._moveType : GetInitiativenessManager().GetSkillsMap()[_sid]._moveType) == 0)
                         {
                             iActionSkilling = false;
                         }

@@ -453,7 +453,7 @@ namespace LuaFramework
 								}
 							}
 						}
-						else if (num9 != 4 && num9 != 6 && num9 != 7 && (skillsType == SkillsType.Initiative || skillsType == SkillsType.Summon_Skill || skillsType == SkillsType.forcibly || skillsType == SkillsType.Initiative_Addition))
+						else if (num9 == 0 && (skillsType == SkillsType.Initiative || skillsType == SkillsType.Summon_Skill || skillsType == SkillsType.forcibly || skillsType == SkillsType.Initiative_Addition))
 						{
 							this.iActionSkilling = false;
 						}

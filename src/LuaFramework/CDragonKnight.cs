@@ -484,7 +484,7 @@ namespace LuaFramework
                                 }
                             }
                         }
-                        else if ( _moveType != (int)CDragonKnightMove.Assault && ( ( utype == (int)SkillsType.Initiative ) || ( utype == (int)SkillsType.Summon_Skill ) || ( utype == (int)SkillsType.forcibly ) ) ) { iActionSkilling = false; }
+                        else if ( _moveType == 0 && ( ( utype == (int)SkillsType.Initiative ) || ( utype == (int)SkillsType.Summon_Skill ) || ( utype == (int)SkillsType.forcibly ) ) ) { iActionSkilling = false; }
                     }
                     else { iActionSkilling = false; }
 

@@ -642,7 +642,7 @@ public partial class CDwarf : CUnit
                                 m_skillHiteList.Add(CR);
                             }
                         }
-                    }else if(moveType != 3 && (nSkillsType == SkillsType.Initiative || nSkillsType == SkillsType.Summon_Skill || nSkillsType == SkillsType.forcibly)){
+                    }else if(moveType == 0 && (nSkillsType == SkillsType.Initiative || nSkillsType == SkillsType.Summon_Skill || nSkillsType == SkillsType.forcibly)){
                         iActionSkilling = false;
                     }
                 }else{

@@ -886,7 +886,7 @@ namespace LuaFramework
                             }
 
                         }
-                        else
+                        else if ((!iInitiative_null ? GetInitiativenessManager().GetCommonSkill_Addition()._moveType : GetInitiativenessManager().GetSkillsMap()[_sid]._moveType) == 0)
                         {
                             iActionSkilling = false;
                         }

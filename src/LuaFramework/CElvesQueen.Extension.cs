@@ -714,7 +714,7 @@ namespace LuaFramework
 								Coroutine coroutine = StartCoroutine ( UseSkill_Unit_Callback_Action (_actionName, _actionTime_1 + _actionTime_2, _sid));
 								m_skillHiteList.Add (coroutine);
 							}
-						} else {
+						} else if ((!isExist ? GetInitiativenessManager().GetCommonSkill_Addition()._moveType : GetInitiativenessManager().GetSkillsMap()[_sid]._moveType) == 0) {
 							iActionSkilling = false;
 						}
 					} else {

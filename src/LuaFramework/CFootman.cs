@@ -780,7 +780,7 @@ namespace LuaFramework
                                     break;
                             }
                         }
-                        else
+                        else if (moveType == 0)
                         {
                             iActionSkilling = false;
                         }

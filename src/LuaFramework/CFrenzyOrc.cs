@@ -510,7 +510,7 @@ namespace LuaFramework
                                     break;
                             }
                         }
-                        else if (moveType != 4 && moveType != 6 && moveType != 7 && (nSkillType == SkillsType.Initiative || nSkillType == SkillsType.Summon_Skill || nSkillType == SkillsType.forcibly))
+                        else if (moveType == 0 && (nSkillType == SkillsType.Initiative || nSkillType == SkillsType.Summon_Skill || nSkillType == SkillsType.forcibly))
                         {
                             iActionSkilling = false;
                         }

@@ -653,7 +653,7 @@ namespace LuaFramework
                                         break;
                                 }
                             }
-                            else if (innerUType == SkillsType.Initiative || innerUType == SkillsType.Summon_Skill || innerUType == SkillsType.forcibly)
+                            else if (innerMoveType == 0 && (innerUType == SkillsType.Initiative || innerUType == SkillsType.Summon_Skill || innerUType == SkillsType.forcibly))
                             {
                                 iActionSkilling = false;
                             }

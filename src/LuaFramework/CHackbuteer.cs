@@ -748,7 +748,7 @@ namespace LuaFramework {
                                 m_skillHiteList.Add(_coroutine);
                             }
                         }
-                        else
+                        else if((!isInitiativenessSkillMap ? GetInitiativenessManager().GetCommonSkill_Addition()._moveType : GetInitiativenessManager().GetSkillsMap()[_sid]._moveType) == 0)
                         {
                             iActionSkilling = false;
                         }

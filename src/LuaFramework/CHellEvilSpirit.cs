@@ -439,7 +439,7 @@ namespace LuaFramework
                                 m_skillHiteList.Add(_ie);
                             }
                         }
-                        else if (moveType != (int)MoveType.MOVETYPE_INPLACE && moveType != (int)MoveType.MOVETYPE_FIRE && moveType != (int)MoveType.MOVETYPE_SOUL && moveType != (int)MoveType.MOVETYPE_SHAKE && (utype == SkillsType.Initiative || utype == SkillsType.Summon_Skill || utype == SkillsType.forcibly))
+                        else if (moveType == 0 && (utype == SkillsType.Initiative || utype == SkillsType.Summon_Skill || utype == SkillsType.forcibly))
                         {
                             iActionSkilling = false;
                         }

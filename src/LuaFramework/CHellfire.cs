@@ -850,7 +850,7 @@ namespace LuaFramework
                                 }
                             }
                         }
-                        else if (_moveType != 3 && (_utype == SkillsType.Initiative || _utype == SkillsType.Summon_Skill || _utype == SkillsType.forcibly))
+                        else if (_moveType == 0 && (_utype == SkillsType.Initiative || _utype == SkillsType.Summon_Skill || _utype == SkillsType.forcibly))
                         {
                             iActionSkilling = false;
                         }

@@ -679,7 +679,7 @@ namespace LuaFramework
                                     break;
                             }
                         }
-                        else if (_utype == SkillsType.Initiative || _utype == SkillsType.Summon_Skill || _utype == SkillsType.forcibly)
+                        else if (MoveType == 0 && (_utype == SkillsType.Initiative || _utype == SkillsType.Summon_Skill || _utype == SkillsType.forcibly))
                         {
                             iActionSkilling = false;
                         }

@@ -559,7 +559,7 @@ namespace LuaFramework
                                 }
                             }
                         }
-                        else if (moveType != (int)ScopeType.Tracer && moveType != (int)ScopeType.TracerNoUnitID && moveType != (int)ScopeType.TracerNoUnitGroup && (skillType == SkillsType.Initiative || skillType == SkillsType.Summon_Skill || skillType == SkillsType.forcibly))
+                        else if (moveType == 0 && (skillType == SkillsType.Initiative || skillType == SkillsType.Summon_Skill || skillType == SkillsType.forcibly))
                         {
                             iActionSkilling = false;
                         }

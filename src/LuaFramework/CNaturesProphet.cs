@@ -668,7 +668,7 @@ namespace LuaFramework {
                         }
                         break;
                     }
-                } else {
+                } else if (moveType == 0) {
                     iActionSkilling = false;
                 }
             } else {

@@ -431,7 +431,7 @@ namespace LuaFramework{
 									m_skillHiteList.Add(tmpCoroutine);
 								}
 							}
-						}else if(_moveType != (int)PlayMoveSpeedType.ImmobilizeRun && _moveType != (int)PlayMoveSpeedType.ImmobilizeWalk && _moveType != (int)PlayMoveSpeedType.DisposableRun && (_utype == SkillsType.Initiative || _utype == SkillsType.Summon_Skill || _utype == SkillsType.forcibly)){
+						}else if(_moveType == 0 && (_utype == SkillsType.Initiative || _utype == SkillsType.Summon_Skill || _utype == SkillsType.forcibly)){
 							iActionSkilling = false;
 						}
 					}else{

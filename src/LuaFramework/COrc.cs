@@ -848,7 +848,7 @@ namespace LuaFramework
                                     break;
                             }
                         }
-                        else
+                        else if ((!iCase ? GetInitiativenessManager().GetCommonSkill_Addition()._moveType : GetInitiativenessManager().GetSkillsMap()[_sid]._moveType) == 0)
                         {
                             iActionSkilling = false;
                         }

@@ -650,7 +650,7 @@ namespace LuaFramework
                                 m_skillHiteList.Add(_corCallback);
                             }
                         }
-                        else
+                        else if (_moveType == 0)
                         {
                             iActionSkilling = false;
                         }

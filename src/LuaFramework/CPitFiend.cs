@@ -529,7 +529,7 @@ namespace LuaFramework
 
 
 					    }
-					    else if(_moveType != 4 && _moveType != 6 && _moveType != 7 && (_utype == SkillsType.Initiative || _utype == SkillsType.Summon_Skill || _utype == SkillsType.forcibly))
+					    else if(_moveType == 0 && (_utype == SkillsType.Initiative || _utype == SkillsType.Summon_Skill || _utype == SkillsType.forcibly))
 					    {
 						    iActionSkilling = false;
 					    }

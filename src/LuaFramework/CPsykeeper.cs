@@ -689,7 +689,7 @@ namespace LuaFramework
                                 m_skillHiteList.Add(sc);
                             }
                         }
-                        else
+                        else if (moveType == 0)
                         {
                             iActionSkilling = false;
                         }

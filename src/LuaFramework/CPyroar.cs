@@ -420,7 +420,7 @@ namespace LuaFramework
 								}
 							}
 						}
-						else if( _moveType != (int)MoveType.TowardsTarget && _moveType != (int)MoveType.HitfixationMove && _moveType != (int)MoveType.FixationMove && ( _type == (int)SkillsType.Initiative || _type == (int)SkillsType.Summon_Skill || _type == (int)SkillsType.forcibly ) )
+						else if( _moveType == 0 && ( _type == (int)SkillsType.Initiative || _type == (int)SkillsType.Summon_Skill || _type == (int)SkillsType.forcibly ) )
 						{
 							iActionSkilling				= false;
 						}

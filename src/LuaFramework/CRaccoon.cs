@@ -757,7 +757,7 @@ namespace LuaFramework
 								m_skillHiteList.Add(_UseSkill_Unit_Callback_Action);
 							}
 						}
-						else
+						else if (((!iCustomSkill) ? GetInitiativenessManager().GetCommonSkill_Addition()._moveType : GetInitiativenessManager().GetSkillsMap()[_sid]._moveType) == 0)
 						{
 							iActionSkilling = false;
 						}

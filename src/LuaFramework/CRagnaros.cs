@@ -881,7 +881,7 @@ namespace LuaFramework {
                             else
                             {}
                         }
-                        else
+                        else if (_moveType == 0)
                         {
                             iActionSkilling = false;
                         }

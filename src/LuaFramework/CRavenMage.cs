@@ -615,7 +615,7 @@ namespace LuaFramework
                                 m_skillHiteList.Add(coroutine);
                             }
                         }
-                        else
+                        else if (_moveType == 0)
                         {
                             iActionSkilling = false;
                         }

@@ -743,9 +743,10 @@ namespace LuaFramework
                         }
                     }
                     // This lock is what blocks other casts and normal attacks. The coroutine ends
-                    // it after wind-up plus release time; a cast with no action name drops it at
-                    // once. If no such coroutine starts for a type that is not listed, the lock
-                    // stays until BreakInSkill clears it.
+                    // it after wind-up plus release time; a cast with no action name that does not
+                    // move drops it at once, a moving one keeps it until its move ends. If no such
+                    // coroutine starts for a type that is not listed, the lock stays until
+                    // BreakInSkill clears it.
                     iActionSkilling = true;
                     Coroutine actionAnim_Coroutine = null;
                     if(iAction)
@@ -782,7 +783,7 @@ namespace LuaFramework
                             }
                             }
                         }
-                        else
+                        else if(_moveType == 0)
                         {
                             iActionSkilling = false;
                         }

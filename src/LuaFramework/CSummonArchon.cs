@@ -773,7 +773,7 @@ namespace LuaFramework
 								break;
 							}
 						}
-						else
+						else if(_moveType==0)
 						{
 							iActionSkilling=false;
 						}

@@ -672,7 +672,7 @@ namespace LuaFramework {
                                 }
                             }
                         }
-                        else if (nMovementType != (int) SkillsMoveType.MoveWithoutCollisionFront && (nUType == SkillsType.Initiative || nUType == SkillsType.Summon_Skill || nUType == SkillsType.forcibly)) {
+                        else if (nMovementType == 0 && (nUType == SkillsType.Initiative || nUType == SkillsType.Summon_Skill || nUType == SkillsType.forcibly)) {
                             iActionSkilling = false;
                         }
                     }

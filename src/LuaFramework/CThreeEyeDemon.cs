@@ -881,7 +881,7 @@ namespace LuaFramework
 								break;
 							}
 						}
-						else
+						else if((normalSkill?GetInitiativenessManager().GetSkillsMap()[_sid]._moveType:GetInitiativenessManager().GetCommonSkill_Addition()._moveType)==0)
 						{
 							iActionSkilling = false;
 						}

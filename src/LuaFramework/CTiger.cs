@@ -572,7 +572,7 @@ namespace LuaFramework
                                     break;
                             }
                         }
-                        else if (_moveType != 4 && _moveType != 6 && _moveType != 7 && (utype == SkillsType.Initiative || utype == SkillsType.Summon_Skill || utype == SkillsType.forcibly))
+                        else if (_moveType == 0 && (utype == SkillsType.Initiative || utype == SkillsType.Summon_Skill || utype == SkillsType.forcibly))
                         {
                             iActionSkilling = false;
                         }

@@ -767,7 +767,7 @@ namespace LuaFramework
                                     }
                             }
                         }
-                        else
+                        else if (moveType == 0)
                         {
                             iActionSkilling = false;
                         }

@@ -449,7 +449,7 @@ namespace LuaFramework
                                 }
                             }
                         }
-                        else if (_moveType != (int)SkillMoveType.ResurgenceStatus && _moveType != (int)SkillMoveType.RecoverHP && (nType == SkillsType.Initiative || nType == SkillsType.Summon_Skill || nType == SkillsType.forcibly))
+                        else if (_moveType == 0 && (nType == SkillsType.Initiative || nType == SkillsType.Summon_Skill || nType == SkillsType.forcibly))
                         {
                             iActionSkilling = false;
                         }

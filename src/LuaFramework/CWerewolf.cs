@@ -823,7 +823,7 @@ namespace LuaFramework
                                 m_skillHiteList.Add(_ie);
                             }
                         }
-                        else
+                        else if (moveType == 0)
                         {
                             iActionSkilling = false;
                         }

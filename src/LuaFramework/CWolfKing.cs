@@ -880,7 +880,7 @@ namespace LuaFramework
                                     break;
                             }
                         }
-                        else if ((num11 != 4) && (num11 != 6) && (num11 != 7) && ((type == SkillsType.Initiative) || (type == SkillsType.Summon_Skill) || (type == SkillsType.forcibly)))
+                        else if ((num11 == 0) && ((type == SkillsType.Initiative) || (type == SkillsType.Summon_Skill) || (type == SkillsType.forcibly)))
                         {
                             this.iActionSkilling = false;
                         }

@@ -747,7 +747,7 @@ namespace LuaFramework
                                 m_skillHiteList.Add(cor);
                             }
                         }
-                        else
+                        else if (((!iexist) ? GetInitiativenessManager().GetCommonSkill_Addition()._moveType : GetInitiativenessManager().GetSkillsMap()[_sid]._moveType) == 0)
                         {
                             iActionSkilling = false;
                         }
